@@ -36,7 +36,6 @@ namespace CoUsbkeypLib
 
         public void Dispose()
         {
-            this.Finalize();
             GC.SuppressFinalize(this);
         }
     }
