@@ -73,8 +73,8 @@ namespace EPDMSGT
             }
             try
             {
-                GetLockForm g = new GetLockForm();
-                keyNum = g.GetlockNumKey();
+                CoUsbkey g = new CoUsbkey();
+                keyNum = g.GetKeyNum(out strMsg);
             }
             catch (Exception err)
             {
@@ -84,7 +84,7 @@ namespace EPDMSGT
             {
                 if (string.IsNullOrEmpty(keyNum))
                 {
-                    keyNum = EPassNDKey.GetKeyNum(ref strMsg);
+                    keyNum = EPassNDKey.GetKeyNum(out strMsg);
                 }
             }
             catch(Exception err)
@@ -95,7 +95,7 @@ namespace EPDMSGT
             {
                 if (string.IsNullOrEmpty(keyNum))
                 {
-                    keyNum = EPass1000Key.GetKeyNum(ref strMsg);
+                    keyNum = EPass1000Key.GetKeyNum(out strMsg);
                 }
             }
             catch (Exception err)
@@ -106,7 +106,7 @@ namespace EPDMSGT
             {
                 if (string.IsNullOrEmpty(keyNum))
                 {
-                    keyNum = EPass1000NDKey.GetKeyNum(ref strMsg);               
+                    keyNum = EPass1000NDKey.GetKeyNum(out strMsg);               
                 }
             }
             catch (Exception err)
@@ -252,7 +252,7 @@ namespace EPDMSGT
             {
                 
                 EPDMSGT.EILockService.BelralinManageService Web = new EPDMSGT.EILockService.BelralinManageService();
-                Web.Url = "http://lockservice.example/EIService/BelralinManageService.asmx";
+                Web.Url = System.Configuration.ConfigurationManager.AppSettings["LockServiceUrl"] ?? "http://lockservice.example/EIService/BelralinManageService.asmx";
      m_dtLockInfo = Web.GetLockOutNum("<LOCK_SERVICE_KEY>", lockNum, ref strMsg);
                 if (m_dtLockInfo == null || m_dtLockInfo.Rows.Count < 1)
                 {
@@ -292,6 +292,7 @@ namespace EPDMSGT
             {
                 return;
             }
+            baseForm.m_eiClientService = m_eiClientService;
             saveUserLoginInfo();  // 保存登录信息
             this.DialogResult = DialogResult.OK;
             Hide();  
