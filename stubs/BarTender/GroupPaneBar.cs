@@ -31,12 +31,14 @@ namespace BarTender
     {
         private readonly GroupPaneBar m_bar;
         private readonly Control m_content;
+        private readonly int m_contentHeight;
         private readonly Label m_header = new Label();
 
         internal GroupPane(GroupPaneBar bar, Control content, string caption, Image image, bool expanded)
         {
             m_bar = bar;
             m_content = content;
+            m_contentHeight = content.Height;
             Text = caption;
             Dock = DockStyle.Top;
             m_header.Text = caption;
@@ -60,7 +62,7 @@ namespace BarTender
             {
                 m_content.Visible = value;
                 m_header.BackColor = value ? m_bar.HeaderColor1 : m_bar.HeaderColor2;
-                Height = m_header.Height + (value ? Math.Max(m_content.Height, m_bar.MinimumExpandedHeight) : 0);
+                Height = m_header.Height + (value ? Math.Max(m_contentHeight, m_bar.MinimumExpandedHeight) : 0);
             }
         }
     }
