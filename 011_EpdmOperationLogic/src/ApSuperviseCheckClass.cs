@@ -572,7 +572,7 @@ namespace Epdm.OperationLogic
                         dr1["AppCertNum"] = 1;
                     //保存到数据库
                     comm.CommandText = typeSql;
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@DeclareDate", DateTime.Now, DbType.DateTime));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@DeclareDate", DateTime.Now, 2));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@AppCertNum", dr1["AppCertNum"]));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@ATypeNum", dr1["ATypeNum"]));
@@ -663,7 +663,7 @@ namespace Epdm.OperationLogic
                 comm.Parameters.Add(m_UserInfo.CreateParamter("@CertMark", strCertName));
                 // CorpIntro is passed as binary. The print method decodes it back to text with the
                 // system default code page.
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@CorpIntro", ds.Tables["TBAPTITUDEBASICINFO"].Rows[0]["CorpIntro"], DbType.Binary));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@CorpIntro", ds.Tables["TBAPTITUDEBASICINFO"].Rows[0]["CorpIntro"], 1));
                 comm.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", strBarCode));
                 comm.ExecuteNonQuery();
 
@@ -803,7 +803,7 @@ namespace Epdm.OperationLogic
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@SpecialityNum", dr1["SpecialityNum"]));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@WorkYear", dr1["WorkYear"]));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@FinishSchool", dr1["FinishSchool"]));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@GraduateDate", dr1["GraduateDate"], DbType.DateTime));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@GraduateDate", dr1["GraduateDate"], 2));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", dr1["IDCard"]));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@Memo", dr1["Memo"]));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@LearnSpec", dr1["LearnSpec"]));
@@ -861,10 +861,10 @@ namespace Epdm.OperationLogic
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@projectNum", dr1["projectNum"]));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@opName", dr1["opName"]));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@ProlevelNum", dr1["ProlevelNum"]));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@comDate", dr1["comDate"], DbType.DateTime));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@comDate", dr1["comDate"], 2));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@OpSize", dr1["OpSize"]));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@Bdate", dr1["Bdate"], DbType.DateTime));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@Edate", dr1["Edate"], DbType.DateTime));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@Bdate", dr1["Bdate"], 2));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@Edate", dr1["Edate"], 2));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@MassResult", dr1["MassResult"]));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@Memo", dr1["Memo"]));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundNum", dr1["TradeBoundNum"]));

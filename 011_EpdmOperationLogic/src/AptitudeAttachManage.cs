@@ -1,12 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SQLite;
-using IPE.Data;
-using Epdm.DataLogic;
-using Common.Services;
-using Common.XmlTools;
 using Epdm.OperationLogic.AptitudeAttachManageService;
-using Epdm.BLL.ProPlanAttachModule;
 
 using System.Web;
 using System.Windows.Forms;

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Runtime.Remoting;
 using System.Windows.Forms;
-using Epdm.OperationLibrary;
-using Epdm.Util;
 namespace Epdm.OperationLogic
 {
     public partial class AptitudeManagerClass

@@ -1,20 +1,17 @@
 #region using
 using System;
 using System.Data;
-using IPE.Data;
 using System.Data.SqlClient;
 using Common;
 using System.Windows.Forms;
 using System.Security;
 using System.Security.Cryptography;
-using Epdm.Logic;
 #endregion
 
 namespace Epdm.OperationLogic
 {
-    public class AptitudeManagerClass
+    public partial class AptitudeManagerClass
     {
-        private UserInfo m_UserInfo=null;
 
         /// <summary>
         /// 检查编号是否为有效数字

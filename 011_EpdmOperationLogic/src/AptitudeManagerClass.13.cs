@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Data;
 using System.Data.OleDb;
-using BELRALIN.OperationLogic.EPS;
 using System.Text;
 using System.Collections.Generic; 
 using System.Net;

@@ -5,7 +5,6 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using System.Web.Services.Protocols;
-using Excel;
 using System.Data.SQLite;
 using Epdm.OperationLogic.EIReceiveService;
 using Epdm.OperationLogic.UpDataService;

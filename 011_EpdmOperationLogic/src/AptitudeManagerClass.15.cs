@@ -2,20 +2,10 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using System.IO;
-using Epdm.Framewok.DataBaseProxy;
-using Epdm.Framewok.AERT;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using Epdm.OperationLogic.BelralinService;
 using Epdm.OperationLogic.EIReceiveService;
-using Epdm.Framewok.DSAuthority;
-using Epdm.Framewok.Util;
-using Epdm.Framewok.DEK;
-using SLB_API.DataFormat;
-using SLB_API.Base;
-using SlbVerify;
-using SmxDataBus;
-using DataSetSurrogate;
 using System.Net; 
 
 namespace Epdm.OperationLogic

@@ -8,7 +8,6 @@ using System.Web.Services;
 
 using Epdm.OperationLogic.EIReceiveService;
 using Epdm.OperationLogic.OperationInterface;
-using Metrilog;
 
 
 

@@ -8,8 +8,6 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
 
-using Excel;
-using DataLib;
 
 namespace Epdm.OperationLogic
 {
@@ -19,9 +17,8 @@ namespace Epdm.OperationLogic
     /// the printed application report. Every public method opens the connection through m_UserInfo
     /// and closes it in its own finally block.
     /// </summary>
-    public class AptitudeManagerClass
+    public partial class AptitudeManagerClass
     {
-        private UserInfo m_UserInfo;
         /// <summary>
         /// iSendType 0 writes an .epk file into strDestDir and iSendType 1 sends the same bytes
         /// asynchronously. Any other value packs the data, closes the connection and returns true

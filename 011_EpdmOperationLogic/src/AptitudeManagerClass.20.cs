@@ -6,10 +6,8 @@ using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Web.Services.Protocols;
-using DataBaseProxy;
 using Epdm.OperationLogic.EIReceiveService;
 using System.Web.Services;
-using zlQuery;
 using System.Windows.Forms;
 using Microsoft.Win32;
 

@@ -4,9 +4,7 @@ using System.IO;
 using System.Data;
 using System.Globalization;
 using BelralinDataBaseProxy;
-using BelralinUtility;
 using Epdm.OperationLogic;
-using Epdm.Securityh;
 using Epdm.OperationLogic.EIReceiveService;
 
 namespace Epdm.OperationLogic

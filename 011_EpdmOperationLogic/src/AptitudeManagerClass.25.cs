@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Text;
 using System.Data;
-using Epdm.Constant;
 
 
 namespace Epdm.OperationLogic

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Data;
-using Epdm.DataAccessLogic;
 using System.Drawing.Text;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
@@ -11,10 +10,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Security.Cryptography;
 using BelralinDataBaseProxy;
-using Org.Mentalis.Security.Cryptography;
-using Org.Mentalis.Security.Certificates;
-using Epdm.DataAccessLogic.QEIService_Inner;
-using icuInterfaceFox;
 using System.Data.SQLite;  
 
 using Common;

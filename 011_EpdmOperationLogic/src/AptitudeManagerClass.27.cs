@@ -5,7 +5,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Text;
 using Common;
-using IPE.Data;
 using System.Data.SQLite;
 using Epdm.OperationLogic.EIReceiveService;
 

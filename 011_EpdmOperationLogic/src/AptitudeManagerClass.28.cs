@@ -6,14 +6,12 @@ using System.Windows.Forms;
 using System.Data;
 using System.IO;
 using System.Text;
-using Excel;
 using System.Xml.Linq;
 
 namespace Epdm.OperationLogic
 {
     public partial class AptitudeManagerClass
     {
-       private UserInfo m_UserInfo;
        #region 资质申请企业一次性办理申报表(安徽版)
 
        /// <summary>

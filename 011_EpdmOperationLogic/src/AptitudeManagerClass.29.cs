@@ -5,7 +5,6 @@ using System.Collections.Concurrent;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
-using IPE.Data;
 using Common;
 using Epdm.OperationLogic.EIReceiveService;
 using Epdm.OperationLogic.GanSuOutProRecordService;

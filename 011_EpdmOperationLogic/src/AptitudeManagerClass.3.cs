@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using Check_XZJD;
-using Excel;
-using IPE.Data;
 
 namespace Epdm.OperationLogic
 {

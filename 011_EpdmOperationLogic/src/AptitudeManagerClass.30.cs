@@ -5,8 +5,6 @@ using System.Text;
 using System.Security.Cryptography;
 using System.Xml.XPath;
 using System.Xml.Xsl;
-using IPE.Data;
-using EIDateUtility;
 using System.Xml.Serialization;
 using Epdm.OperationLogic.SystemEIService;
 using Epdm.OperationLogic.EIUploadService;

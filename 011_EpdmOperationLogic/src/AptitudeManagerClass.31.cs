@@ -1,13 +1,9 @@
 using System;
 using System.Text;
 using System.Data;
-using Belralin;
-using Belralin.OperationLogic;
 using System.IO.Compression;
 using System.Web;
 using System.Web.Services;
-using Belralin.Belralin_Data;
-using Belralin.DataSetSurrogate;
 using System.Xml.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Schema;
@@ -106,9 +102,9 @@ namespace Epdm.OperationLogic
                     // found.
                     myCommand.CommandText = "Select count(*) from tbUserInfo where UserName=@UserName and (IDCard=@IDCardS or IDCard=@IDCardT)";
                     myCommand.Parameters.Clear();
-                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserName", dr["UserName"].ToString(), BelralinDataType.StringType));
-                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IDCardS", strIDCardS, BelralinDataType.StringType));
-                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IDCardT", strIDCardT, BelralinDataType.StringType));
+                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserName", dr["UserName"].ToString(), -1));
+                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IDCardS", strIDCardS, -1));
+                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IDCardT", strIDCardT, -1));
                     object oCount = myCommand.ExecuteScalar();
                     if (int.Parse(oCount.ToString()) > 0)
                     {
@@ -119,11 +115,11 @@ namespace Epdm.OperationLogic
                         myCommand.Parameters.Clear();
                         // CaseStatusNum from the server is stored in IsBackUp for both updated and
                         // inserted rows.
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IsBackUp", dr["CaseStatusNum"], BelralinDataType.StringType));
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IDTypeNum", strIDType, BelralinDataType.StringType));
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IDCardS", strIDCardS, BelralinDataType.StringType));
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IDCardT", strIDCardT, BelralinDataType.StringType));
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserName", dr["UserName"].ToString(), BelralinDataType.StringType));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IsBackUp", dr["CaseStatusNum"], -1));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IDTypeNum", strIDType, -1));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IDCardS", strIDCardS, -1));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IDCardT", strIDCardT, -1));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserName", dr["UserName"].ToString(), -1));
                         myCommand.ExecuteNonQuery();
                     }
                     else
@@ -210,11 +206,11 @@ namespace Epdm.OperationLogic
                             // Everything else is sent as a string.
                             if (dc.DataType == typeof(byte[]))
                             {
-                                myCommand.Parameters.Add(m_UserInfo.CreateParamter(strParamName, dr[dc.ColumnName], BelralinDataType.BytesType));
+                                myCommand.Parameters.Add(m_UserInfo.CreateParamter(strParamName, dr[dc.ColumnName], 1));
                             }
                             else if (dc.DataType == typeof(DateTime))
                             {
-                                myCommand.Parameters.Add(m_UserInfo.CreateParamter(strParamName, dr[dc.ColumnName], BelralinDataType.DateTimeType));
+                                myCommand.Parameters.Add(m_UserInfo.CreateParamter(strParamName, dr[dc.ColumnName], 2));
                             }
                             else
                             {
@@ -222,19 +218,19 @@ namespace Epdm.OperationLogic
                                 // its place so the number fits the local sequence.
                                 if (dc.ColumnName.ToUpper() == "USERNUM")
                                 {
-                                    myCommand.Parameters.Add(m_UserInfo.CreateParamter(strParamName, nUserNum, BelralinDataType.StringType));
+                                    myCommand.Parameters.Add(m_UserInfo.CreateParamter(strParamName, nUserNum, -1));
                                 }
                                 else if (strType.Contains(dc.ColumnName.ToUpper()))
                                 {
-                                    myCommand.Parameters.Add(m_UserInfo.CreateParamter(strParamName, GetEIDicNum(dr[dc.ColumnName].ToString()), BelralinDataType.StringType));
+                                    myCommand.Parameters.Add(m_UserInfo.CreateParamter(strParamName, GetEIDicNum(dr[dc.ColumnName].ToString()), -1));
                                 }
                                 else
                                 {
-                                    myCommand.Parameters.Add(m_UserInfo.CreateParamter(strParamName, dr[dc.ColumnName], BelralinDataType.StringType));
+                                    myCommand.Parameters.Add(m_UserInfo.CreateParamter(strParamName, dr[dc.ColumnName], -1));
                                 }
                             }
                         }
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IsBackUp", dr["CaseStatusNum"], BelralinDataType.StringType));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IsBackUp", dr["CaseStatusNum"], -1));
                         myCommand.ExecuteNonQuery();
                         nUserNum++;
                     }
@@ -266,13 +262,13 @@ namespace Epdm.OperationLogic
                 {
                     myCommand.CommandText = "Select count(*) from tbCorpCertInfo where CertCode=@CertCode";
                     myCommand.Parameters.Clear();
-                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertCode", dr["CertCode"].ToString(), BelralinDataType.StringType));
+                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertCode", dr["CertCode"].ToString(), -1));
                     object oCount = myCommand.ExecuteScalar();
                     if (int.Parse(oCount.ToString()) > 0)
                     {
                         myCommand.CommandText = "update tbCorpCertInfo set IsDownload=1 where CertCode=@CertCode";
                         myCommand.Parameters.Clear();
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertCode", dr["CertCode"].ToString(), BelralinDataType.StringType));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertCode", dr["CertCode"].ToString(), -1));
                         myCommand.ExecuteNonQuery();
                     }
                     else
@@ -280,16 +276,16 @@ namespace Epdm.OperationLogic
                         strInsert = "insert into tbCorpCertInfo(CertNum,CertCode,CertTypeNum,AwardDate,CertEffectDate,AwardDepart,CertTradeRange,IsTempLevel,Memo,TitleLevel,IsDownload) values(@CertNum,@CertCode,@CertTypeNum,@AwardDate,@CertEffectDate,@AwardDepart,@CertTradeRange,@IsTempLevel,@Memo,@TitleLevel,1)";
                         myCommand.CommandText = strInsert;
                         myCommand.Parameters.Clear();
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertNum", nCertNum, BelralinDataType.StringType));
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertCode", dr["CertCode"], BelralinDataType.StringType));
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertTypeNum", GetEIDicNum(dr["CertTypeNum"].ToString()), BelralinDataType.StringType));
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@AwardDate", dr["AwardDate"], BelralinDataType.DateTimeType));
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertEffectDate", dr["CertEffectDate"], BelralinDataType.DateTimeType));
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@AwardDepart", dr["AwardDepart"], BelralinDataType.StringType));
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertTradeRange", dr["CertTradeRange"], BelralinDataType.StringType));
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IsTempLevel", dr["IsTempLevel"], BelralinDataType.StringType));
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@Memo", dr["Memo"], BelralinDataType.StringType));
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TitleLevel", GetEIDicNum(dr["TitleLevel"].ToString()), BelralinDataType.StringType));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertNum", nCertNum, -1));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertCode", dr["CertCode"], -1));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertTypeNum", GetEIDicNum(dr["CertTypeNum"].ToString()), -1));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@AwardDate", dr["AwardDate"], 2));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertEffectDate", dr["CertEffectDate"], 2));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@AwardDepart", dr["AwardDepart"], -1));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertTradeRange", dr["CertTradeRange"], -1));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IsTempLevel", dr["IsTempLevel"], -1));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@Memo", dr["Memo"], -1));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TitleLevel", GetEIDicNum(dr["TitleLevel"].ToString()), -1));
                         myCommand.ExecuteNonQuery();
 
                         // List rows belong to a certificate through the server's ServerCertNum.
@@ -302,12 +298,12 @@ namespace Epdm.OperationLogic
                                 strInsert = "insert into tbCertListInfo(CertListNum,CertNum,TradeTypeNum,TradeBoundNum,TitleLevelNum,IsPriTrade) values(@CertListNum,@CertNum,@TradeTypeNum,@TradeBoundNum,@TitleLevelNum,@IsPriTrade)";
                                 myCommand.CommandText = strInsert;
                                 myCommand.Parameters.Clear();
-                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertListNum", nCertListNum, BelralinDataType.StringType));
-                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertNum", nCertNum, BelralinDataType.StringType));
-                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TradeTypeNum", GetEIDicNum(drNew["TradeTypeNum"].ToString()), BelralinDataType.StringType));
-                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundNum", GetEIDicNum(drNew["TradeBoundNum"].ToString()), BelralinDataType.StringType));
-                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TitleLevelNum", GetEIDicNum(drNew["TitleLevel"].ToString()), BelralinDataType.StringType));
-                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IsPriTrade", drNew["IsPriTrade"], BelralinDataType.StringType));
+                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertListNum", nCertListNum, -1));
+                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertNum", nCertNum, -1));
+                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TradeTypeNum", GetEIDicNum(drNew["TradeTypeNum"].ToString()), -1));
+                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundNum", GetEIDicNum(drNew["TradeBoundNum"].ToString()), -1));
+                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TitleLevelNum", GetEIDicNum(drNew["TitleLevel"].ToString()), -1));
+                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IsPriTrade", drNew["IsPriTrade"], -1));
                                 myCommand.ExecuteNonQuery();
                                 nCertListNum++;
                             }
@@ -326,13 +322,13 @@ namespace Epdm.OperationLogic
                 {
                     myCommand.CommandText = "Select count(*) from tbCorpCertInfo where CertCode=@CertCode";
                     myCommand.Parameters.Clear();
-                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertCode", dr["CertCode"].ToString(), BelralinDataType.StringType));
+                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertCode", dr["CertCode"].ToString(), -1));
                     object oCount = myCommand.ExecuteScalar();
                     if (int.Parse(oCount.ToString()) > 0)
                     {
                         myCommand.CommandText = "update tbCorpCertInfo set IsDownload=1 where CertCode=@CertCode";
                         myCommand.Parameters.Clear();
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertCode", dr["CertCode"].ToString(), BelralinDataType.StringType));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertCode", dr["CertCode"].ToString(), -1));
                         myCommand.ExecuteNonQuery();
                     }
                     else
@@ -340,16 +336,16 @@ namespace Epdm.OperationLogic
                         strInsert = "insert into tbCorpCertInfo(CertNum,CertCode,CertTypeNum,AwardDate,CertEffectDate,AwardDepart,CertTradeRange,IsTempLevel,Memo,TitleLevel,IsDownload) values(@CertNum,@CertCode,@CertTypeNum,@AwardDate,@CertEffectDate,@AwardDepart,@CertTradeRange,@IsTempLevel,@Memo,@TitleLevel,1)";
                         myCommand.CommandText = strInsert;
                         myCommand.Parameters.Clear();
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertNum", nCertNum, BelralinDataType.StringType));
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertCode", dr["CertCode"], BelralinDataType.StringType));
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertTypeNum", GetEIDicNum(dr["CertTypeNum"].ToString()), BelralinDataType.StringType));
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@AwardDate", dr["AwardDate"], BelralinDataType.DateTimeType));
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertEffectDate", dr["CertEffectDate"], BelralinDataType.DateTimeType));
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@AwardDepart", dr["AwardDepart"], BelralinDataType.StringType));
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertTradeRange", dr["CertTradeRange"], BelralinDataType.StringType));
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IsTempLevel", dr["IsTempLevel"], BelralinDataType.StringType));
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@Memo", dr["Memo"], BelralinDataType.StringType));
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TitleLevel", GetEIDicNum(dr["TitleLevel"].ToString()), BelralinDataType.StringType));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertNum", nCertNum, -1));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertCode", dr["CertCode"], -1));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertTypeNum", GetEIDicNum(dr["CertTypeNum"].ToString()), -1));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@AwardDate", dr["AwardDate"], 2));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertEffectDate", dr["CertEffectDate"], 2));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@AwardDepart", dr["AwardDepart"], -1));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertTradeRange", dr["CertTradeRange"], -1));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IsTempLevel", dr["IsTempLevel"], -1));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@Memo", dr["Memo"], -1));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TitleLevel", GetEIDicNum(dr["TitleLevel"].ToString()), -1));
                         myCommand.ExecuteNonQuery();
 
                         DataRow[] drs = ds.Tables["tbBJCertListInfoOld"].Select("ServerCertNum='" + dr["ServerCertNum"].ToString() + "'");
@@ -360,15 +356,15 @@ namespace Epdm.OperationLogic
                                 strInsert = "insert into tbCertListInfo(CertListNum,CertNum,TradeTypeNum,TradeBoundNum,TitleLevelNum,IsPriTrade,IsTempLevel,TradeName,AvailableDate) values(@CertListNum,@CertNum,@TradeTypeNum,@TradeBoundNum,@TitleLevelNum,@IsPriTrade,@IsTempLevel,@TradeName,@AvailableDate)";
                                 myCommand.CommandText = strInsert;
                                 myCommand.Parameters.Clear();
-                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertListNum", nCertListNum, BelralinDataType.StringType));
-                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertNum", nCertNum, BelralinDataType.StringType));
-                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TradeTypeNum", GetEIDicNum(drNew["TradeTypeNum"].ToString()), BelralinDataType.StringType));
-                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundNum", GetEIDicNum(drNew["TradeBoundNum"].ToString()), BelralinDataType.StringType));
-                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TitleLevelNum", GetEIDicNum(drNew["TitleLevel"].ToString()), BelralinDataType.StringType));
-                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IsPriTrade", drNew["IsPriTrade"], BelralinDataType.StringType));
-                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IsTempLevel", drNew["IsTempLevel"], BelralinDataType.StringType));
-                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TradeName", drNew["TradeName"], BelralinDataType.StringType));
-                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@AvailableDate", drNew["AvailableDate"], BelralinDataType.DateTimeType));
+                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertListNum", nCertListNum, -1));
+                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertNum", nCertNum, -1));
+                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TradeTypeNum", GetEIDicNum(drNew["TradeTypeNum"].ToString()), -1));
+                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundNum", GetEIDicNum(drNew["TradeBoundNum"].ToString()), -1));
+                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TitleLevelNum", GetEIDicNum(drNew["TitleLevel"].ToString()), -1));
+                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IsPriTrade", drNew["IsPriTrade"], -1));
+                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IsTempLevel", drNew["IsTempLevel"], -1));
+                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TradeName", drNew["TradeName"], -1));
+                                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@AvailableDate", drNew["AvailableDate"], 2));
                                 myCommand.ExecuteNonQuery();
                                 nCertListNum++;
                             }
@@ -521,7 +517,7 @@ namespace Epdm.OperationLogic
                     // certificate is new.
                     myCommand.CommandText = "Select CertNum from tbCorpCertInfo where CertCode=@CertCode";
                     myCommand.Parameters.Clear();
-                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertCode", dr["CertCode"].ToString(), BelralinDataType.StringType));
+                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertCode", dr["CertCode"].ToString(), -1));
                     object oCount = myCommand.ExecuteScalar();
                     if (oCount != null && oCount != DBNull.Value && oCount.ToString().Trim() != "")
                     {
@@ -530,7 +526,7 @@ namespace Epdm.OperationLogic
                         // between the two.
                         myCommand.CommandText = "delete from tbCertListInfo where CertNum=@CertNum";
                         myCommand.Parameters.Clear();
-                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertNum", oCount.ToString(), BelralinDataType.StringType));
+                        myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertNum", oCount.ToString(), -1));
                         myCommand.ExecuteNonQuery();
                         myCommand.CommandText = "delete from tbCorpCertInfo where CertNum=@CertNum";
                         myCommand.ExecuteNonQuery();
@@ -549,16 +545,16 @@ namespace Epdm.OperationLogic
                     strInsert = "insert into tbCorpCertInfo(CertNum,CertCode,CertTypeNum,AwardDate,CertEffectDate,AwardDepart,CertTradeRange,IsTempLevel,Memo,TitleLevel,IsDownload) values(@CertNum,@CertCode,@CertTypeNum,@AwardDate,@CertEffectDate,@AwardDepart,@CertTradeRange,@IsTempLevel,@Memo,@TitleLevel,1)";
                     myCommand.CommandText = strInsert;
                     myCommand.Parameters.Clear();
-                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertNum", nCert, BelralinDataType.StringType));
-                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertCode", dr["CertCode"], BelralinDataType.StringType));
-                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertTypeNum", GetEIDicNum(dr["CertTypeNum"].ToString()), BelralinDataType.StringType));
-                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@AwardDate", dr["AwardDate"], BelralinDataType.DateTimeType));
-                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertEffectDate", dr["CertEffectDate"], BelralinDataType.DateTimeType));
-                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@AwardDepart", dr["AwardDepart"], BelralinDataType.StringType));
-                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertTradeRange", dr["CertTradeRange"], BelralinDataType.StringType));
-                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IsTempLevel", dr["IsTempLevel"], BelralinDataType.StringType));
-                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@Memo", dr["Memo"], BelralinDataType.StringType));
-                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TitleLevel", GetEIDicNum(dr["TitleLevel"].ToString()), BelralinDataType.StringType));
+                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertNum", nCert, -1));
+                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertCode", dr["CertCode"], -1));
+                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertTypeNum", GetEIDicNum(dr["CertTypeNum"].ToString()), -1));
+                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@AwardDate", dr["AwardDate"], 2));
+                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertEffectDate", dr["CertEffectDate"], 2));
+                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@AwardDepart", dr["AwardDepart"], -1));
+                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertTradeRange", dr["CertTradeRange"], -1));
+                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IsTempLevel", dr["IsTempLevel"], -1));
+                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@Memo", dr["Memo"], -1));
+                    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TitleLevel", GetEIDicNum(dr["TitleLevel"].ToString()), -1));
                     myCommand.ExecuteNonQuery();
 
                     DataRow[] drs = ds.Tables["tbCertListInfoNew"].Select("ServerCertNum='" + dr["ServerCertNum"].ToString() + "'");
@@ -572,13 +568,13 @@ namespace Epdm.OperationLogic
                             strInsert = "insert into tbCertListInfo(CertListNum,CertNum,TradeTypeNum,TradeBoundNum,TitleLevelNum,IsPriTrade,TradeTypeBoundChildMark) values(@CertListNum,@CertNum,@TradeTypeNum,@TradeBoundNum,@TitleLevelNum,@IsPriTrade,@TradeTypeBoundChildMark)";
                             myCommand.CommandText = strInsert;
                             myCommand.Parameters.Clear();
-                            myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertListNum", nCertListNum, BelralinDataType.StringType));
-                            myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertNum", nCert, BelralinDataType.StringType));
-                            myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TradeTypeNum", GetEIDicNum(drNew["TradeTypeNum"].ToString()), BelralinDataType.StringType));
-                            myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundNum", GetEIDicNum(drNew["TradeBoundNum"].ToString()), BelralinDataType.StringType));
-                            myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TitleLevelNum", GetEIDicNum(drNew["TitleLevel"].ToString()), BelralinDataType.StringType));
-                            myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IsPriTrade", drNew["IsPriTrade"], BelralinDataType.StringType));
-                            myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TradeTypeBoundChildMark", drNew["TradeTypeBoundChildMark"], BelralinDataType.StringType));
+                            myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertListNum", nCertListNum, -1));
+                            myCommand.Parameters.Add(m_UserInfo.CreateParamter("@CertNum", nCert, -1));
+                            myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TradeTypeNum", GetEIDicNum(drNew["TradeTypeNum"].ToString()), -1));
+                            myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundNum", GetEIDicNum(drNew["TradeBoundNum"].ToString()), -1));
+                            myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TitleLevelNum", GetEIDicNum(drNew["TitleLevel"].ToString()), -1));
+                            myCommand.Parameters.Add(m_UserInfo.CreateParamter("@IsPriTrade", drNew["IsPriTrade"], -1));
+                            myCommand.Parameters.Add(m_UserInfo.CreateParamter("@TradeTypeBoundChildMark", drNew["TradeTypeBoundChildMark"], -1));
                             myCommand.ExecuteNonQuery();
                             nCertListNum++;
                         }

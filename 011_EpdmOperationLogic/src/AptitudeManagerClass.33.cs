@@ -4,7 +4,6 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using Epdm.OperationLogic;
-using Epdm.BusinessLogic;
 
 namespace Epdm.OperationLogic
 {

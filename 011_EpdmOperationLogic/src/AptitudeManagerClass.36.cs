@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using Common;
 using BelralinDataBaseProxy;
-using IPE.Data.DataAccessFactory;
 using Epdm.OperationLogic;
 using Epdm.OperationLogic.SigPicService;
 

@@ -10,7 +10,6 @@ using System.Data.OleDb;
 using System.Runtime.Remoting;
 using Epdm.OperationLogic.ZJCaseWebService;
 
-using IPEDataOP;
 using Epdm.OperationLogic.EIReceiveService;
 
 
@@ -230,7 +229,7 @@ namespace Epdm.OperationLogic
 
                             DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@RegCertNum", drUser["CertNum"], -1));
                             DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@RegSealNum", drUser["StampNum"], -1));
-                            DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@AvailabilityDate", drUser["StampEffectDate"], (int)(MyDbType.DateTime)));
+                            DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@AvailabilityDate", drUser["StampEffectDate"], 2));
 
                             DbCommand.ExecuteNonQuery();
 
@@ -251,7 +250,7 @@ namespace Epdm.OperationLogic
 
                             DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@RegCertNum", drUser["CertNum"], -1));
                             DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@RegSealNum", drUser["StampNum"], -1));
-                            DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@AvailabilityDate", drUser["StampEffectDate"], (int)(MyDbType.DateTime)));
+                            DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@AvailabilityDate", drUser["StampEffectDate"], 2));
 
                             DbCommand.ExecuteNonQuery();
 
@@ -294,7 +293,7 @@ namespace Epdm.OperationLogic
                         DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@IdTypeNum", strIDTypeNum, -1));
                         DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", drUser["PersonCard18"].ToString().ToUpper(), -1));
                         DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@DeclareType", iDeclareType, -1));
-                        DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@CreateDate", DateTime.Now, (int)(MyDbType.DateTime)));
+                        DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@CreateDate", DateTime.Now, 2));
                         DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@IsUpload", 0, -1));
                         DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@DepartID", strUseDepartNum, -1));
 
@@ -376,7 +375,7 @@ namespace Epdm.OperationLogic
 
                             DbCommand.Parameters.Clear();
 
-                            DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserImage", drUser["SigPic"], (int)(MyDbType.Image)));
+                            DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserImage", drUser["SigPic"], 1));
                             DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserName", drUser["PersonName"], -1));
                             DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", drUser["PersonCard18"].ToString().ToUpper(), -1));
 
@@ -405,7 +404,7 @@ namespace Epdm.OperationLogic
                             DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@IdTypeNum", dtt.Rows[0]["IdTypeNum"], -1));
                             DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", drUser["PersonCard18"].ToString().ToUpper(), -1));
                             DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ImageType", "0", -1));
-                            DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserImage", drUser["SigPic"], (int)(MyDbType.Image)));
+                            DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserImage", drUser["SigPic"], 1));
                             DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ImgIndex", "1", -1));
 
                             DbCommand.ExecuteNonQuery();
@@ -555,7 +554,7 @@ namespace Epdm.OperationLogic
                                 DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserName", dr1["UserName"], -1));
                                 DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@IdTypeNum", rowUserDt["IdTypeNum"], -1));
                                 DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", dr1["IDCard"], -1));
-                                DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserImage", dr1["UserImage"], (int)(MyDbType.Image)));
+                                DbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserImage", dr1["UserImage"], 1));
 
                                 DbCommand.ExecuteNonQuery();
 

@@ -129,7 +129,7 @@ namespace Epdm.OperationLogic
                             comm.Parameters.Add(this.m_UserInfo.CreateParamter("@IdTypeNum", strIDTypeNum, -1));
                             comm.Parameters.Add(this.m_UserInfo.CreateParamter("@IDCard", strIDCard, -1));
                             comm.Parameters.Add(this.m_UserInfo.CreateParamter("@DeclareType", 1, -1));
-                            comm.Parameters.Add(this.m_UserInfo.CreateParamter("@CreateDate", DateTime.Now, (int)DBParamterType.DBPT_DATETIME));
+                            comm.Parameters.Add(this.m_UserInfo.CreateParamter("@CreateDate", DateTime.Now, 2));
                             comm.Parameters.Add(this.m_UserInfo.CreateParamter("@IsUpload", 0, -1));
                             comm.Parameters.Add(this.m_UserInfo.CreateParamter("@DepartID", strDeptNum, -1));
                             comm.Parameters.Add(this.m_UserInfo.CreateParamter("@IsYZC", strIsYZC, -1));
@@ -169,11 +169,11 @@ namespace Epdm.OperationLogic
                             string strParamName = "@P" + colItem.Ordinal.ToString();
                             if (colItem.DataType == typeof(byte[]))
                             {
-                                comm.Parameters.Add(this.m_UserInfo.CreateParamter(strParamName, rowRegInfo[colItem.ColumnName], (int)DBParamterType.DBPT_IMAGE));
+                                comm.Parameters.Add(this.m_UserInfo.CreateParamter(strParamName, rowRegInfo[colItem.ColumnName], 1));
                             }
                             else if (colItem.DataType == typeof(DateTime))
                             {
-                                comm.Parameters.Add(this.m_UserInfo.CreateParamter(strParamName, rowRegInfo[colItem.ColumnName], (int)DBParamterType.DBPT_DATETIME));
+                                comm.Parameters.Add(this.m_UserInfo.CreateParamter(strParamName, rowRegInfo[colItem.ColumnName], 2));
                             }
                             else
                             {
@@ -217,7 +217,7 @@ namespace Epdm.OperationLogic
                             comm.Parameters.Add(this.m_UserInfo.CreateParamter("@IdTypeNum", strIDTypeNum, -1));
                             comm.Parameters.Add(this.m_UserInfo.CreateParamter("@IDCard", strIDCard, -1));
                             comm.Parameters.Add(this.m_UserInfo.CreateParamter("@DeclareType", 1, -1));
-                            comm.Parameters.Add(this.m_UserInfo.CreateParamter("@CreateDate", DateTime.Now, (int)DBParamterType.DBPT_DATETIME));
+                            comm.Parameters.Add(this.m_UserInfo.CreateParamter("@CreateDate", DateTime.Now, 2));
                             comm.Parameters.Add(this.m_UserInfo.CreateParamter("@IsUpload", 0, -1));
                             // This matches the DepartNum -1 given to the newly inserted person.
                             comm.Parameters.Add(this.m_UserInfo.CreateParamter("@DepartID", -1, -1));
@@ -295,8 +295,8 @@ namespace Epdm.OperationLogic
                         comm.Parameters.Add(this.m_UserInfo.CreateParamter("@RegEngineerTypeNum", strRegNum, -1));
                         comm.Parameters.Add(this.m_UserInfo.CreateParamter("@RegCertNum", rowDet["CertNum"], -1));
                         comm.Parameters.Add(this.m_UserInfo.CreateParamter("@RegSealNum", rowDet["StampNum"], -1));
-                        comm.Parameters.Add(this.m_UserInfo.CreateParamter("@GetCertDate", rowDet["AwardDate"], (int)DBParamterType.DBPT_DATETIME));
-                        comm.Parameters.Add(this.m_UserInfo.CreateParamter("@AvailabilityDate", rowDet["RegValidDate"], (int)DBParamterType.DBPT_DATETIME));
+                        comm.Parameters.Add(this.m_UserInfo.CreateParamter("@GetCertDate", rowDet["AwardDate"], 2));
+                        comm.Parameters.Add(this.m_UserInfo.CreateParamter("@AvailabilityDate", rowDet["RegValidDate"], 2));
                         comm.ExecuteNonQuery();
                         comm.Parameters.Clear();
                     }
@@ -309,8 +309,8 @@ namespace Epdm.OperationLogic
                         comm.Parameters.Add(this.m_UserInfo.CreateParamter("@RegEngineerTypeNum", strRegNum, -1));
                         comm.Parameters.Add(this.m_UserInfo.CreateParamter("@RegCertNum", rowDet["CertNum"], -1));
                         comm.Parameters.Add(this.m_UserInfo.CreateParamter("@RegSealNum", rowDet["StampNum"], -1));
-                        comm.Parameters.Add(this.m_UserInfo.CreateParamter("@GetCertDate", rowDet["AwardDate"], (int)DBParamterType.DBPT_DATETIME));
-                        comm.Parameters.Add(this.m_UserInfo.CreateParamter("@AvailabilityDate", rowDet["RegValidDate"], (int)DBParamterType.DBPT_DATETIME));
+                        comm.Parameters.Add(this.m_UserInfo.CreateParamter("@GetCertDate", rowDet["AwardDate"], 2));
+                        comm.Parameters.Add(this.m_UserInfo.CreateParamter("@AvailabilityDate", rowDet["RegValidDate"], 2));
                         comm.ExecuteNonQuery();
                         comm.Parameters.Clear();
                     }
@@ -369,7 +369,7 @@ namespace Epdm.OperationLogic
                                 //更新
                                 comm.CommandText = "update ZJ_DeclareUserImage set UserImage=@UserImage where UserName=@UserName and IDCard=@IDCard and ImageType=0";
                                 comm.Parameters.Clear();
-                                comm.Parameters.Add(this.m_UserInfo.CreateParamter("@UserImage", rowPic["SigPic"], (int)DBParamterType.DBPT_IMAGE));
+                                comm.Parameters.Add(this.m_UserInfo.CreateParamter("@UserImage", rowPic["SigPic"], 1));
                                 comm.Parameters.Add(this.m_UserInfo.CreateParamter("@UserName", strPersonName, -1));
                                 comm.Parameters.Add(this.m_UserInfo.CreateParamter("@IDCard", strIDCard, -1));
                                 comm.ExecuteNonQuery();
@@ -390,7 +390,7 @@ namespace Epdm.OperationLogic
                                 comm.Parameters.Add(this.m_UserInfo.CreateParamter("@IdTypeNum", dtUser.Rows[0]["IdTypeNum"], -1));
                                 comm.Parameters.Add(this.m_UserInfo.CreateParamter("@IDCard", strIDCard, -1));
                                 comm.Parameters.Add(this.m_UserInfo.CreateParamter("@ImageType", "0", -1));
-                                comm.Parameters.Add(this.m_UserInfo.CreateParamter("@UserImage", rowPic["SigPic"], (int)DBParamterType.DBPT_IMAGE));
+                                comm.Parameters.Add(this.m_UserInfo.CreateParamter("@UserImage", rowPic["SigPic"], 1));
                                 comm.Parameters.Add(this.m_UserInfo.CreateParamter("@ImgIndex", "1", -1));
                                 comm.ExecuteNonQuery();
                                 comm.Parameters.Clear();
@@ -595,15 +595,6 @@ namespace Epdm.OperationLogic
                 services = null;
                 buffer = null;
             }
-        }
-
-        /// <summary>
-        /// This wraps a name in brackets and doubles any closing bracket, so "a]b" becomes
-        /// "[a]]b]".
-        /// </summary>
-        private static string QuoteColumnName(string strName)
-        {
-            return "[" + strName.Replace("]", "]]") + "]";
         }
 
         /// <summary>

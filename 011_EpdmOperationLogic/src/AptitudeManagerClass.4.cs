@@ -8,13 +8,8 @@ namespace Epdm.OperationLogic
 	/// <summary>
 	/// 处理项目资质相关业务逻辑
 	/// </summary>
-	public class AptitudeManagerClass
+	public partial class AptitudeManagerClass
 	{
-        /// <summary>
-        /// The methods below read this field's database type and open and close its connection
-        /// through it, so it must be set before any of them is called.
-        /// </summary>
-        private UserInfo m_UserInfo = null;
 
 		/// <summary>
         /// 获取项目信息列表

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Epdm.CashService;
 
 namespace Epdm.OperationLogic
 {
@@ -81,9 +80,9 @@ namespace Epdm.OperationLogic
                     //修改个人图片信息
                     comm.CommandText = "update tbReportImageDetail set Name=@Name,createdate=@createdate,img=@img,thumbnail=@thumbnail,ImgVer=ImgVer+1 where ReportImageDetailID=@ReportImageDetailID";
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@Name", dr["Name"]));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@createdate", DateTime.Now, DbType.Byte));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@img", dr["img"], DbType.Binary));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@thumbnail", dr["thumbnail"], DbType.Binary));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@createdate", DateTime.Now, 2));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@img", dr["img"], 1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@thumbnail", dr["thumbnail"], 1));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@ReportImageDetailID", strReportImageDetailID));
                     comm.ExecuteNonQuery();
                     comm.Parameters.Clear();
@@ -112,10 +111,10 @@ namespace Epdm.OperationLogic
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@UserName", dr["UserName"]));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@IdCard", dr["IdCard"]));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@IdCardType", dr["IdCardType"]));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@img", dr["img"], DbType.Binary));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@thumbnail", dr["thumbnail"], DbType.Binary));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@img", dr["img"], 1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@thumbnail", dr["thumbnail"], 1));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@ImgIndex", dr["ImgIndex"]));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@createdate", DateTime.Now, DbType.Byte));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@createdate", DateTime.Now, 2));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@ImgType", dr["ImgType"]));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@ImgVer", dr["ImgVer"]));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@UserType", dr["UserType"]));
@@ -249,10 +248,10 @@ namespace Epdm.OperationLogic
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@UserName", dr["UserName"]));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@IdCard", dr["IdCard"]));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@IdCardType", dr["IdCardType"]));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@img", dr["img"], DbType.Binary));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@thumbnail", dr["thumbnail"], DbType.Binary));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@img", dr["img"], 1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@thumbnail", dr["thumbnail"], 1));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@ImgIndex", dr["ImgIndex"]));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@createdate", DateTime.Now, DbType.Byte));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@createdate", DateTime.Now, 2));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@ImgType", dr["ImgType"]));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@ImgVer", dr["ImgVer"]));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@UserType", dr["UserType"]));
@@ -278,7 +277,7 @@ namespace Epdm.OperationLogic
                         comm.Parameters.Add(m_UserInfo.CreateParamter("@IdCard", dr["IdCard"]));
                         comm.Parameters.Add(m_UserInfo.CreateParamter("@IdCardType", dr["IdCardType"]));
                         comm.Parameters.Add(m_UserInfo.CreateParamter("@ImgIndex", dr["ImgIndex"]));
-                        comm.Parameters.Add(m_UserInfo.CreateParamter("@createdate", DateTime.Now, DbType.Byte));
+                        comm.Parameters.Add(m_UserInfo.CreateParamter("@createdate", DateTime.Now, 2));
                         comm.Parameters.Add(m_UserInfo.CreateParamter("@ImgType", dr["ImgType"]));
                         comm.Parameters.Add(m_UserInfo.CreateParamter("@ImgVer", dr["ImgVer"]));
                         comm.Parameters.Add(m_UserInfo.CreateParamter("@UserType", dr["UserType"]));
@@ -383,10 +382,10 @@ namespace Epdm.OperationLogic
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@UserName", dr["UserName"]));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@IdCard", dr["IdCard"]));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@IdCardType", dr["IdCardType"]));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@img", dr["img"], DbType.Binary));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@thumbnail", dr["thumbnail"], DbType.Binary));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@img", dr["img"], 1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@thumbnail", dr["thumbnail"], 1));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@ImgIndex", dr["ImgIndex"]));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@createdate", DateTime.Now, DbType.Byte));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@createdate", DateTime.Now, 2));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@ImgType", dr["ImgType"]));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@ImgVer", dr["ImgVer"]));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@UserType", dr["UserType"]));
@@ -554,7 +553,7 @@ namespace Epdm.OperationLogic
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@CorpName", m_UserInfo.CorpName));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@FullCorpCode", m_UserInfo.FullCorpCode));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@CorpCode", m_UserInfo.CorpCode));//企业组织机构代码
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@createdate", DateTime.Now, DbType.Byte));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@createdate", DateTime.Now, 2));
                     // The ip column is stored as NULL on insert.
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@ip", System.DBNull.Value));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@filename", strFileName));
@@ -718,9 +717,9 @@ namespace Epdm.OperationLogic
                 comm.CommandText = "update tbReportImageDetail set Name=@Name,createdate=@createdate,img=@img,thumbnail=@thumbnail,ImgVer=ImgVer+1 where ReportImageDetailID=@ReportImageDetailID";
 
                 comm.Parameters.Add(m_UserInfo.CreateParamter("@Name", dr["Name"]));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@createdate", DateTime.Now, DbType.Byte));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@img", dr["img"], DbType.Binary));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@thumbnail", dr["thumbnail"], DbType.Binary));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@createdate", DateTime.Now, 2));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@img", dr["img"], 1));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@thumbnail", dr["thumbnail"], 1));
                 comm.Parameters.Add(m_UserInfo.CreateParamter("@ReportImageDetailID", dr["ReportImageDetailID"]));
                 comm.ExecuteNonQuery();
                 trans.Commit();

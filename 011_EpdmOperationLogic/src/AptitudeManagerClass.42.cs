@@ -40,7 +40,7 @@ namespace Epdm.OperationLogic
                     dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@FileSizeShow", dr["FileSizeShow"]));
                     // CreateTime comes from the local clock, not from dr. The two inserts each
                     // read DateTime.Now, so their times may differ by the time between the calls.
-                    dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@CreateTime", DateTime.Now, EnumDataType.C_ORA_TYP_DATE));
+                    dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@CreateTime", DateTime.Now, 2));
                     dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@Description", dr["Description"]));
                     dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@AttachTypeID", dr["AttachTypeID"]));
                     dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@AttachIndex", dr["AttachIndex"]));
@@ -71,7 +71,7 @@ namespace Epdm.OperationLogic
                     dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@Extension", dr["Extension"]));
                     dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@FileSize", dr["FileSize"]));
                     dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@FileSizeShow", dr["FileSizeShow"]));
-                    dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@CreateTime", DateTime.Now, EnumDataType.C_ORA_TYP_DATE));
+                    dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@CreateTime", DateTime.Now, 2));
                     dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@Description", dr["Description"]));
                     dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@AttachTypeID", dr["AttachTypeID"]));
                     dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@AttachIndex", dr["AttachIndex"]));
@@ -99,7 +99,7 @@ namespace Epdm.OperationLogic
                     dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@Extension", dr["Extension"]));
                     dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@FileSize", dr["FileSize"]));
                     dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@FileSizeShow", dr["FileSizeShow"]));
-                    dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@CreateTime", DateTime.Now, EnumDataType.C_ORA_TYP_DATE));
+                    dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@CreateTime", DateTime.Now, 2));
                     dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@Description", dr["Description"]));
                     dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@RegEngineerTypeNum", dr["RegEngineerTypeNum"]));
                     dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@EduLevelNum", dr["EduLevelNum"]));
@@ -117,7 +117,7 @@ namespace Epdm.OperationLogic
                     dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@Extension", dr["Extension"]));
                     dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@FileSize", dr["FileSize"]));
                     dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@FileSizeShow", dr["FileSizeShow"]));
-                    dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@CreateTime", DateTime.Now, EnumDataType.C_ORA_TYP_DATE));
+                    dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@CreateTime", DateTime.Now, 2));
                     dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@Description", dr["Description"]));
                     dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@RegEngineerTypeNum", dr["RegEngineerTypeNum"]));
                     dbCmd.Parameters.Add(m_UserInfo.CreateParamter("@EduLevelNum", dr["EduLevelNum"]));

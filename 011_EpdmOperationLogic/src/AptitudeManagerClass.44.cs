@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using Epdm.OperationLogic.GanSuOutProRecordService;
 using System.Data;
-using Epdm.Interface;
 using System.Xml;
 using System.Windows.Forms;
 using System.Web.Services.Protocols;

@@ -1,5 +1,4 @@
 using Common;
-using Common.Belralin;
 using Epdm.OperationLogic.AptitudeGSGGService;
 using Epdm.OperationLogic.DynamicCheckQueryService;
 using Epdm.OperationLogic.DynamicCheckService;

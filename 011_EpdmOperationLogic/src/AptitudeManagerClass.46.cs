@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 
 namespace Epdm.OperationLogic
 {
-    public class AptitudeManagerClass
+    public partial class AptitudeManagerClass
     {
         /// <summary>
         /// 年报资质年报数据上报检查数据的有效性

@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using Epdm.Common;
-using IPE.Data;
 
 namespace Epdm.OperationLogic
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using PBCommonManage = Epdm.CommonClass.PublicMethod;
 
 
 namespace Epdm.OperationLogic

@@ -3,7 +3,6 @@ using System.Data;
 using System.Web;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
-using ManagementCenter.ClassCode;
 
 
 namespace Epdm.OperationLogic

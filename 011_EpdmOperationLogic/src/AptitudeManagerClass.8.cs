@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using Epdm.ConfigInfo;
-using BELRALIN.Util;   
 
 
 namespace Epdm.OperationLogic
@@ -370,7 +368,7 @@ namespace Epdm.OperationLogic
                     strSql = string.Format(strSql, strIDYear, 0, strUpFileName, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), m_UserInfo.UserID);
                     cmd.CommandText = strSql;
                     cmd.Parameters.Clear();
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UpFileName", strUpFileName, typeCode.isDoubleString));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UpFileName", strUpFileName, -1));
                     cmd.ExecuteNonQuery();
                     cmd.Parameters.Clear();
 
@@ -388,7 +386,7 @@ namespace Epdm.OperationLogic
                     // rolls back.
                     strID = Int32.Parse(strID).ToString();
                     cmd.Parameters.Clear();
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UpFileName", strUpFileName, typeCode.isDoubleString));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UpFileName", strUpFileName, -1));
                     cmd.CommandText = string.Format("update tbUpFile set CreateDate='{2}',UserNum={1},UpfileName=@UpFileName,SENDSUCCESSTIME=null,SendImageDate=null,IsSendImage=0 where UpFileNum={0}", strID, m_UserInfo.UserID, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                     cmd.ExecuteNonQuery();
                     cmd.CommandText = string.Format("update  tbupfile set UpFileName=@UpFileName where UpFileNum ={0} ", strID);
@@ -479,16 +477,16 @@ namespace Epdm.OperationLogic
                         drApp["AppCertNum"] = 1;
 
                     cmd.CommandText = strAppSql;
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@DeclareDate", DateTime.Now, typeCode.isDateTime));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AppCertNum", drApp["AppCertNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ATypeNum", drApp["ATypeNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Trade", drApp["Trade"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundNum", drApp["TradeBoundNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AppLevel", drApp["AppLevel"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CertTypeNum", drApp["CertTypeNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundChildName", drApp["TradeBoundChildName"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundChildID", drApp["TradeBoundChildID"], typeCode.isDoubleString));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@DeclareDate", DateTime.Now, 2));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AppCertNum", drApp["AppCertNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ATypeNum", drApp["ATypeNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Trade", drApp["Trade"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundNum", drApp["TradeBoundNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AppLevel", drApp["AppLevel"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CertTypeNum", drApp["CertTypeNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundChildName", drApp["TradeBoundChildName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundChildID", drApp["TradeBoundChildID"], -1));
                     cmd.ExecuteNonQuery();
                 }
 
@@ -576,21 +574,21 @@ namespace Epdm.OperationLogic
                 cmd.Parameters.Clear();
                 //基本信息
                 cmd.CommandText = strJibSql;
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@APTITUDENUM", strID, typeCode.isDoubleString));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@APTITUDENUM", strID, -1));
                 // The kind number and the check memo are taken from the first TBAPTITUDEBASICINFO
                 // row of ds. An empty table throws and rolls back.
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@APTITUDEKINDNUM", ds.Tables["TBAPTITUDEBASICINFO"].Rows[0]["APTITUDEKINDNUM"], typeCode.isDoubleString));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@ADMINSUBJECTIONNAME", strCompName, typeCode.isDoubleString));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@ISTECHTYPE", 0, typeCode.isDoubleString));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CHECKMEMO", ds.Tables["TBAPTITUDEBASICINFO"].Rows[0]["CHECKMEMO"], typeCode.isDoubleString));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeCertNum", strCert, typeCode.isDoubleString));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@OldAptitudeContent", strOldAptitudeContent, typeCode.isDoubleString));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CertMark", newCertInfo, typeCode.isDoubleString));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", strNewBarCode, typeCode.isDoubleString));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@APTITUDEKINDNUM", ds.Tables["TBAPTITUDEBASICINFO"].Rows[0]["APTITUDEKINDNUM"], -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@ADMINSUBJECTIONNAME", strCompName, -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@ISTECHTYPE", 0, -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CHECKMEMO", ds.Tables["TBAPTITUDEBASICINFO"].Rows[0]["CHECKMEMO"], -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeCertNum", strCert, -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@OldAptitudeContent", strOldAptitudeContent, -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CertMark", newCertInfo, -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", strNewBarCode, -1));
                 // "B" format gives a 38-character value wrapped in braces. It is needed again
                 // below to repoint tbReportManage.
                 string newrowGuid = Guid.NewGuid().ToString("B");
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", newrowGuid, typeCode.isDoubleString));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", newrowGuid, -1));
                 cmd.ExecuteNonQuery();
 
                 //把原先的条形码替换掉
@@ -614,30 +612,30 @@ namespace Epdm.OperationLogic
                     System.Data.DataRow drTemp = (System.Data.DataRow)objTemp;
                     cmd.Parameters.Clear();
                     cmd.CommandText = strWupSql;
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SpecialityNum", drTemp["SpecialityNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegNum", drTemp["RegNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegLevel", drTemp["RegLevel"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserName", drTemp["UserName"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Age", drTemp["Age"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegEngineerTypeNum", drTemp["RegEngineerTypeNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegSealNum", drTemp["RegSealNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@IsRetire", drTemp["IsRetire"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", drTemp["IDCard"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Memo", drTemp["Memo"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", drTemp["SortNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegCertNum", drTemp["RegCertNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegSpecialtyNum", drTemp["RegSpecialtyNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CopyRegSpecialtyNum", drTemp["CopyRegSpecialtyNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@IDTypeNum", drTemp["IDTypeNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Sex", drTemp["Sex"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BirthDay", drTemp["BirthDay"], typeCode.isDateTime));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LearnSpec", drTemp["LearnSpec"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@FinishSchool", drTemp["FinishSchool"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@GraduateDate", drTemp["GraduateDate"], typeCode.isDateTime));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@EduLevelNum", drTemp["EduLevelNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechTitleNum", drTemp["TechTitleNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@WorkYear", drTemp["WorkYear"], typeCode.isDoubleString));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SpecialityNum", drTemp["SpecialityNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegNum", drTemp["RegNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegLevel", drTemp["RegLevel"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserName", drTemp["UserName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Age", drTemp["Age"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegEngineerTypeNum", drTemp["RegEngineerTypeNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegSealNum", drTemp["RegSealNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@IsRetire", drTemp["IsRetire"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", drTemp["IDCard"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Memo", drTemp["Memo"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", drTemp["SortNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegCertNum", drTemp["RegCertNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegSpecialtyNum", drTemp["RegSpecialtyNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CopyRegSpecialtyNum", drTemp["CopyRegSpecialtyNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@IDTypeNum", drTemp["IDTypeNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Sex", drTemp["Sex"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BirthDay", drTemp["BirthDay"], 2));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LearnSpec", drTemp["LearnSpec"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@FinishSchool", drTemp["FinishSchool"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@GraduateDate", drTemp["GraduateDate"], 2));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@EduLevelNum", drTemp["EduLevelNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechTitleNum", drTemp["TechTitleNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@WorkYear", drTemp["WorkYear"], -1));
                     cmd.ExecuteNonQuery();
                 }
 
@@ -672,7 +670,7 @@ namespace Epdm.OperationLogic
                     titleCount = new System.Data.DataTable();
                     sda.SelectCommand.CommandText = string.Format(strSel, DateTime.Now.ToString("yyyy-MM-dd"));
                     sda.SelectCommand.Parameters.Clear();
-                    sda.SelectCommand.Parameters.Add(m_UserInfo.CreateParamter("@RegUserNum", drvTemp["TechNum"], typeCode.isDoubleString));
+                    sda.SelectCommand.Parameters.Add(m_UserInfo.CreateParamter("@RegUserNum", drvTemp["TechNum"], -1));
                     m_UserInfo.DataAdapterFill(sda, titleCount);
                     sda.SelectCommand.Parameters.Clear();
                     cmd.Parameters.Clear();
@@ -695,31 +693,31 @@ namespace Epdm.OperationLogic
                     strQua = RedQualification(cmd, drvTemp["TechNum"].ToString());
 
                     cmd.CommandText = strTecSql;
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@DutyNum", drvTemp["DutyNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechTitleNum", drvTemp["TechTitleNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechNum", drvTemp["TechNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserName", drvTemp["UserName"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Sex", drvTemp["Sex"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Age", drvTemp["Age"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SpecialityNum", drvTemp["SpecialityNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@WorkYear", drvTemp["WorkYear"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@FinishSchool", drvTemp["FinishSchool"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@GraduateDate", drvTemp["GraduateDate"], typeCode.isDateTime));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", drvTemp["IDCard"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Memo", drvTemp["Memo"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LearnSpec", drvTemp["LearnSpec"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", drvTemp["SortNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechType", drvTemp["TechType"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Degree", drvTemp["Degree"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Qualification", strQua, typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegCertNum", drvTemp["RegCertNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@regSealNum", drvTemp["regSealNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegSpecialtyNum", drvTemp["RegSpecialtyNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@IDTypeNum", drvTemp["IDTypeNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@EduLevelNum", drvTemp["EduLevelNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BirthDay", drvTemp["BirthDay"], typeCode.isDateTime));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@IsRetire", drvTemp["IsRetire"], typeCode.isDoubleString));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@DutyNum", drvTemp["DutyNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechTitleNum", drvTemp["TechTitleNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechNum", drvTemp["TechNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserName", drvTemp["UserName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Sex", drvTemp["Sex"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Age", drvTemp["Age"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SpecialityNum", drvTemp["SpecialityNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@WorkYear", drvTemp["WorkYear"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@FinishSchool", drvTemp["FinishSchool"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@GraduateDate", drvTemp["GraduateDate"], 2));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", drvTemp["IDCard"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Memo", drvTemp["Memo"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LearnSpec", drvTemp["LearnSpec"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", drvTemp["SortNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechType", drvTemp["TechType"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Degree", drvTemp["Degree"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Qualification", strQua, -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegCertNum", drvTemp["RegCertNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@regSealNum", drvTemp["regSealNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegSpecialtyNum", drvTemp["RegSpecialtyNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@IDTypeNum", drvTemp["IDTypeNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@EduLevelNum", drvTemp["EduLevelNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BirthDay", drvTemp["BirthDay"], 2));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@IsRetire", drvTemp["IsRetire"], -1));
                     cmd.ExecuteNonQuery();
                 }
                 dv.Dispose();
@@ -730,14 +728,14 @@ namespace Epdm.OperationLogic
                     System.Data.DataRow drTemp = (System.Data.DataRow)objTemp;
                     cmd.Parameters.Clear();
                     cmd.CommandText = strTreCom;
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeCompNum", drTemp["TradeCompNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@parentNum", drTemp["parentNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@HasUser", drTemp["HasUser"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@NodeType", drTemp["NodeType"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@NodeName", drTemp["NodeName"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserCount", drTemp["UserCount"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Ktechtype", drTemp["Ktechtype"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, typeCode.isDoubleString));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeCompNum", drTemp["TradeCompNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@parentNum", drTemp["parentNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@HasUser", drTemp["HasUser"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@NodeType", drTemp["NodeType"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@NodeName", drTemp["NodeName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserCount", drTemp["UserCount"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Ktechtype", drTemp["Ktechtype"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, -1));
                     cmd.ExecuteNonQuery();
                 }
 
@@ -748,14 +746,14 @@ namespace Epdm.OperationLogic
                     cmd.Parameters.Clear();
 
                     cmd.CommandText = strUsrOwn;
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechNum", drTemp["TechNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@KTechType", drTemp["KTechType"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeCompNum", drTemp["TradeCompNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", drTemp["SortNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SPName", drTemp["SPName"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserCount", drTemp["UserCount"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@OwnerSpecialityName", drTemp["OwnerSpecialityName"], typeCode.isDoubleString));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechNum", drTemp["TechNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@KTechType", drTemp["KTechType"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeCompNum", drTemp["TradeCompNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", drTemp["SortNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SPName", drTemp["SPName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserCount", drTemp["UserCount"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@OwnerSpecialityName", drTemp["OwnerSpecialityName"], -1));
                     cmd.ExecuteNonQuery();
                 }
 
@@ -767,32 +765,32 @@ namespace Epdm.OperationLogic
                     cmd.Parameters.Clear();
 
                     cmd.CommandText = strProSql;
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@projectNum", drTemp["projectNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@opName", drTemp["opName"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProlevelNum", drTemp["ProlevelNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@comDate", drTemp["comDate"], typeCode.isDateTime));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpSize", drTemp["OpSize"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Bdate", drTemp["Bdate"], typeCode.isDateTime));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Edate", drTemp["Edate"], typeCode.isDateTime));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@MassResult", drTemp["MassResult"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Memo", drTemp["Memo"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundNum", drTemp["TradeBoundNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@DworkPhaseNum", drTemp["DWorkPhaseNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpTypeNum", drTemp["OpTypeNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", newFirYearCheckNum, typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@IsBackUP", drTemp["IsBackUP"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, typeCode.isDoubleString));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@projectNum", drTemp["projectNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@opName", drTemp["opName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProlevelNum", drTemp["ProlevelNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@comDate", drTemp["comDate"], 2));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpSize", drTemp["OpSize"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Bdate", drTemp["Bdate"], 2));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Edate", drTemp["Edate"], 2));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@MassResult", drTemp["MassResult"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Memo", drTemp["Memo"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundNum", drTemp["TradeBoundNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@DworkPhaseNum", drTemp["DWorkPhaseNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpTypeNum", drTemp["OpTypeNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", newFirYearCheckNum, -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@IsBackUP", drTemp["IsBackUP"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, -1));
 
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProvinceNum", drTemp["ProvinceNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BuildAddress", drTemp["BuildAddress"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProjectType", drTemp["ProjectType"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CityNum", drTemp["CityNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@KcSjCompany", drTemp["KcSjCompany"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@KcSjCompanyCertLevel", drTemp["KcSjCompanyCertLevel"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BuilderContactPerson", drTemp["BuilderContactPerson"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BuilderMobilePhone", drTemp["BuilderMobilePhone"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BuilderPhone", drTemp["BuilderPhone"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ZJBSerialNumber", drTemp["ZJBSerialNumber"], typeCode.isDoubleString));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProvinceNum", drTemp["ProvinceNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BuildAddress", drTemp["BuildAddress"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProjectType", drTemp["ProjectType"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CityNum", drTemp["CityNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@KcSjCompany", drTemp["KcSjCompany"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@KcSjCompanyCertLevel", drTemp["KcSjCompanyCertLevel"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BuilderContactPerson", drTemp["BuilderContactPerson"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BuilderMobilePhone", drTemp["BuilderMobilePhone"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BuilderPhone", drTemp["BuilderPhone"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ZJBSerialNumber", drTemp["ZJBSerialNumber"], -1));
 
                     cmd.ExecuteNonQuery();
                 }
@@ -808,14 +806,14 @@ namespace Epdm.OperationLogic
                     cmd.Parameters.Clear();
 
                     cmd.CommandText = strEquSql;
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@EquipNum", drvTemp["EquipNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@EquipName", drvTemp["EquipName"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Spec", drvTemp["Spec"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@EquipCount", drvTemp["EquipCount"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Perform", drvTemp["Perform"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Memo", drvTemp["Memo"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", newFirYearCheckNum, typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, typeCode.isDoubleString));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@EquipNum", drvTemp["EquipNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@EquipName", drvTemp["EquipName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Spec", drvTemp["Spec"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@EquipCount", drvTemp["EquipCount"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Perform", drvTemp["Perform"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Memo", drvTemp["Memo"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", newFirYearCheckNum, -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, -1));
                     cmd.ExecuteNonQuery();
                 }
                 dv.Dispose();
@@ -827,17 +825,17 @@ namespace Epdm.OperationLogic
                     System.Data.DataRow drTemp = (System.Data.DataRow)objTemp;
                     cmd.Parameters.Clear();
                     cmd.CommandText = strAwdSql;
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AwardNum", drTemp["AwardNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@projectName", drTemp["projectName"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@IsAward", drTemp["IsAward"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@priseTypeLevel", drTemp["priseTypeLevel"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@PriseDate", drTemp["PriseDate"], typeCode.isDateTime));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AwardDepart", drTemp["AwardDepart"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Memo", drTemp["Memo"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", drTemp["SortNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeName", drTemp["TradeName"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechFruitTypeNum", drTemp["TechFruitTypeNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, typeCode.isDoubleString));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AwardNum", drTemp["AwardNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@projectName", drTemp["projectName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@IsAward", drTemp["IsAward"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@priseTypeLevel", drTemp["priseTypeLevel"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@PriseDate", drTemp["PriseDate"], 2));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AwardDepart", drTemp["AwardDepart"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Memo", drTemp["Memo"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", drTemp["SortNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeName", drTemp["TradeName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechFruitTypeNum", drTemp["TechFruitTypeNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, -1));
                     cmd.ExecuteNonQuery();
                 }
 
@@ -848,17 +846,17 @@ namespace Epdm.OperationLogic
                     System.Data.DataRow drTemp = (System.Data.DataRow)objTemp;
                     cmd.Parameters.Clear();
                     cmd.CommandText = strAwdSql;
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AwardNum", drTemp["AwardNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@projectName", drTemp["projectName"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@IsAward", drTemp["IsAward"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@priseTypeLevel", drTemp["priseTypeLevel"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@PriseDate", drTemp["PriseDate"], typeCode.isDateTime));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AwardDepart", drTemp["AwardDepart"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Memo", drTemp["Memo"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", drTemp["SortNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeName", drTemp["TradeName"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechFruitTypeNum", drTemp["TechFruitTypeNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, typeCode.isDoubleString));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AwardNum", drTemp["AwardNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@projectName", drTemp["projectName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@IsAward", drTemp["IsAward"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@priseTypeLevel", drTemp["priseTypeLevel"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@PriseDate", drTemp["PriseDate"], 2));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AwardDepart", drTemp["AwardDepart"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Memo", drTemp["Memo"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", drTemp["SortNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeName", drTemp["TradeName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechFruitTypeNum", drTemp["TechFruitTypeNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, -1));
                     cmd.ExecuteNonQuery();
                 }
 
@@ -869,12 +867,12 @@ namespace Epdm.OperationLogic
                     cmd.Parameters.Clear();
 
                     cmd.CommandText = strFirSql;
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@checkNum", drTemp["checkNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@checkYear", drTemp["checkYear"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@checkDate", drTemp["checkDate"], typeCode.isDateTime));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CheckDepart", drTemp["CheckDepart"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CheckResult", drTemp["CheckResult"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, typeCode.isDoubleString));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@checkNum", drTemp["checkNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@checkYear", drTemp["checkYear"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@checkDate", drTemp["checkDate"], 2));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CheckDepart", drTemp["CheckDepart"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CheckResult", drTemp["CheckResult"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, -1));
                     cmd.ExecuteNonQuery();
                 }
 
@@ -884,32 +882,32 @@ namespace Epdm.OperationLogic
                 // gathered before the transaction began.
                 cmd.CommandText = "insert into tbAptitudePeople(AptitudeNum,ChiefEngineer,Degree,Specialty,ProTitle,Qualification,JobSeniority,TECHPEOPLE,HTITLE,MTITLE,BTITLE,RegPeopleTotal,RegConstruct,RegSupervision,NotRegPeopleTotal) " +
                         "values(@APTITUDENUM,@ChiefEngineer,@Degree,@Specialty,@ProTitle,@Qualification,@JobSeniority,@TECHPEOPLE,@HTITLE,@MTITLE,@BTITLE,@RegPeopleTotal,@RegConstruct,@RegSupervision,@NotRegPeopleTotal)";
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@APTITUDENUM", strID, typeCode.isDoubleString));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@ChiefEngineer", strUserNum, typeCode.isDoubleString));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@Degree", strMinzhi, typeCode.isDoubleString));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@Specialty", strXueli, typeCode.isDoubleString));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProTitle", strZhuanye, typeCode.isDoubleString));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@Qualification", strFuze, typeCode.isDoubleString));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@JobSeniority", jobSen, typeCode.isDoubleString));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@TECHPEOPLE", techPeople, typeCode.isDoubleString));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@HTITLE", htitle, typeCode.isDoubleString));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@MTITLE", mtitle, typeCode.isDoubleString));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BTITLE", btitle, typeCode.isDoubleString));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegPeopleTotal", regpeopletotal, typeCode.isDoubleString));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegConstruct", regconstruct, typeCode.isDoubleString));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegSupervision", regsupervision, typeCode.isDoubleString));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@APTITUDENUM", strID, -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@ChiefEngineer", strUserNum, -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@Degree", strMinzhi, -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@Specialty", strXueli, -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProTitle", strZhuanye, -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@Qualification", strFuze, -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@JobSeniority", jobSen, -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@TECHPEOPLE", techPeople, -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@HTITLE", htitle, -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@MTITLE", mtitle, -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BTITLE", btitle, -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegPeopleTotal", regpeopletotal, -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegConstruct", regconstruct, -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegSupervision", regsupervision, -1));
                 // Only for kind "005" does NotRegPeopleTotal carry a value: the number of
                 // tbAptitudeTech rows with TechType 12. Every other kind stores "0".
                 if (ds.Tables["TBAPTITUDEBASICINFO"].Rows[0]["APTITUDEKINDNUM"].ToString() == "005")
                 {
                     DataRow[] drTitle = ds.Tables["tbAptitudeTech"].Select("TechType=12");
                     if (drTitle != null && drTitle.Length > 0)
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@NotRegPeopleTotal", drTitle.Length, typeCode.isDoubleString));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@NotRegPeopleTotal", drTitle.Length, -1));
                     else
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@NotRegPeopleTotal", "0", typeCode.isDoubleString));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@NotRegPeopleTotal", "0", -1));
                 }
                 else
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@NotRegPeopleTotal", "0", typeCode.isDoubleString));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@NotRegPeopleTotal", "0", -1));
                 cmd.ExecuteNonQuery();
 
                 //添加工作业绩
@@ -919,26 +917,26 @@ namespace Epdm.OperationLogic
                     cmd.Parameters.Clear();
 
                     cmd.CommandText = strJacSql;
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@DeedNum", drTemp["DeedNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", drTemp["UserNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@EDate", drTemp["EDate"], typeCode.isDateTime));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProjectName", drTemp["ProjectName"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProjectSize", drTemp["ProjectSize"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@WorkPhase", drTemp["WorkPhase"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegDate", drTemp["RegDate"], typeCode.isDateTime));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TakeonPart", drTemp["TakeonPart"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@FinishThing", drTemp["FinishThing"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AwardThing", drTemp["AwardThing"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SpecialtyName", drTemp["SpecialtyName"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", drTemp["OpNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", drTemp["DWorkPhaseNum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", drTemp["LinkPhone"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Authenticator", drTemp["Authenticator"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@corpname", drTemp["corpname"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@level", drTemp["level"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@username", drTemp["username"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@sortnum", drTemp["sortnum"], typeCode.isDoubleString));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@IsProOuter", drTemp["IsProOuter"], typeCode.isDoubleString));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@DeedNum", drTemp["DeedNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", drTemp["UserNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@EDate", drTemp["EDate"], 2));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProjectName", drTemp["ProjectName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProjectSize", drTemp["ProjectSize"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@WorkPhase", drTemp["WorkPhase"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegDate", drTemp["RegDate"], 2));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TakeonPart", drTemp["TakeonPart"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@FinishThing", drTemp["FinishThing"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AwardThing", drTemp["AwardThing"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SpecialtyName", drTemp["SpecialtyName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", drTemp["OpNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", drTemp["DWorkPhaseNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", drTemp["LinkPhone"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Authenticator", drTemp["Authenticator"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@corpname", drTemp["corpname"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@level", drTemp["level"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@username", drTemp["username"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@sortnum", drTemp["sortnum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@IsProOuter", drTemp["IsProOuter"], -1));
                     // These parameters use the CreateParamter overload without a type code, while
                     // every other parameter here passes one.
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@FinishCorpStateName", drTemp["FinishCorpStateName"]));
@@ -947,7 +945,7 @@ namespace Epdm.OperationLogic
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@ZJBSerialNumber", drTemp["ZJBSerialNumber"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpTypeNum", drTemp["OpTypeNum"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundNum", drTemp["TradeBoundNum"]));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, typeCode.isDoubleString));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, -1));
                     cmd.ExecuteNonQuery();
                 }
 
@@ -1014,10 +1012,10 @@ namespace Epdm.OperationLogic
 
                 cmd.Parameters.Clear();
                 cmd.CommandText = strJapSql;
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, typeCode.isDoubleString));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, -1));
                 for (int k = 0; k < userNumList.Count; k++)
                 {
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserNum" + k, userNumList[k], typeCode.isDoubleString));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserNum" + k, userNumList[k], -1));
                 }
                 cmd.ExecuteNonQuery();
 
@@ -1027,7 +1025,7 @@ namespace Epdm.OperationLogic
                 // Copies only the foreign-investment rows whose ForeignNational and HostPromotors
                 // are both non-null and non-empty.
                 cmd.CommandText = strFroSql;
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, typeCode.isDoubleString));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, -1));
                 cmd.ExecuteNonQuery();
 
 

@@ -3,10 +3,7 @@ using System.Data;
 using System.Xml;
 using System.Windows.Forms;
 using System.Runtime.Remoting;
-using VELVINOR.Common.Utility;
 using Common;
-using DataSetSurrogate;
-using VELVINOR.SNYD.Utility;
 
 namespace Epdm.OperationLogic
 {
@@ -269,7 +266,7 @@ namespace Epdm.OperationLogic
 					comm.Parameters.Add(this.m_UserInfo.CreateParamter("@Extension",r["Extension"]));
 					comm.Parameters.Add(this.m_UserInfo.CreateParamter("@FileSize",r["FileSize"]));
 					comm.Parameters.Add(this.m_UserInfo.CreateParamter("@FileSizeShow",r["FileSizeShow"]));
-					comm.Parameters.Add(this.m_UserInfo.CreateParamter("@CreateTime",r["CreateTime"],Common.CommondDefinitions.DbTypes.DATETIME));
+					comm.Parameters.Add(this.m_UserInfo.CreateParamter("@CreateTime",r["CreateTime"],2));
 					comm.Parameters.Add(this.m_UserInfo.CreateParamter("@Description",r["Description"]));
 					comm.Parameters.Add(this.m_UserInfo.CreateParamter("@AttachTypeID",r["AttachTypeID"]));
 					comm.Parameters.Add(this.m_UserInfo.CreateParamter("@AttachIndex",r["AttachIndex"]));
@@ -289,11 +286,11 @@ namespace Epdm.OperationLogic
 					comm.Parameters.Add(this.m_UserInfo.CreateParamter("@HeYanResult",r["HeYanResult"]));
 					comm.Parameters.Add(this.m_UserInfo.CreateParamter("@HeYanAdvice",r["HeYanAdvice"]));
 					comm.Parameters.Add(this.m_UserInfo.CreateParamter("@HeYanUser",r["HeYanUser"]));
-					comm.Parameters.Add(this.m_UserInfo.CreateParamter("@HeYanDate",r["HeYanDate"],Common.CommondDefinitions.DbTypes.DATETIME));
+					comm.Parameters.Add(this.m_UserInfo.CreateParamter("@HeYanDate",r["HeYanDate"],2));
 					comm.Parameters.Add(this.m_UserInfo.CreateParamter("@CensorResult",r["CensorResult"]));
 					comm.Parameters.Add(this.m_UserInfo.CreateParamter("@CensorAdvice",r["CensorAdvice"]));
 					comm.Parameters.Add(this.m_UserInfo.CreateParamter("@CensorUser",r["CensorUser"]));
-					comm.Parameters.Add(this.m_UserInfo.CreateParamter("@CensorDate",r["CensorDate"],Common.CommondDefinitions.DbTypes.DATETIME));
+					comm.Parameters.Add(this.m_UserInfo.CreateParamter("@CensorDate",r["CensorDate"],2));
 
 					comm.ExecuteNonQuery();
 				}
@@ -635,7 +632,7 @@ namespace Epdm.OperationLogic
 			comm.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum",strAptitudeNum));
 			comm.Parameters.Add(m_UserInfo.CreateParamter("@UserName",strCorpMan));
 			comm.Parameters.Add(m_UserInfo.CreateParamter("@sex",sex));
-			comm.Parameters.Add(m_UserInfo.CreateParamter("@BirthDay",birthday,Common.CommondDefinitions.DbTypes.DATETIME));
+			comm.Parameters.Add(m_UserInfo.CreateParamter("@BirthDay",birthday,2));
 			comm.Parameters.Add(m_UserInfo.CreateParamter("@Duty",duty));
 			comm.Parameters.Add(m_UserInfo.CreateParamter("@TechTitleName",techtitlename));
 			comm.Parameters.Add(m_UserInfo.CreateParamter("@EduLevelName",edulevelname));

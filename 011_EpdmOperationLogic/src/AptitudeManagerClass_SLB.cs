@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 
 using System.Net;
-using IPE.Data;
 using Common;
 
 using System.IO;
-using Excel;
 using System.Windows.Forms;
 using Epdm.OperationLogic.BelralinService;
 

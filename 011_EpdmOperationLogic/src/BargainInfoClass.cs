@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Epdm.V3;
 
 namespace Epdm.OperationLogic
 {
@@ -141,7 +140,7 @@ namespace Epdm.OperationLogic
             {
                 cmd = m_UserInfo.CreateCommand();
                 cmd.CommandText = strSql;
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strID, (int)GridViewCellType.Other));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strID, -1));
                 dBAdapter = m_UserInfo.CreateDataAdapter(cmd);
                 dt = new DataTable();
                 m_UserInfo.DataAdapterFill(dBAdapter, dt);
@@ -236,7 +235,7 @@ namespace Epdm.OperationLogic
             {
                 cmd = m_UserInfo.CreateCommand();
                 cmd.CommandText = "select BargainNum from tbBargain where BargainCode=@BargainCode";
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainCode", dr["BargainCode"].ToString(), (int)GridViewCellType.Other));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainCode", dr["BargainCode"].ToString(), -1));
                 obj = cmd.ExecuteScalar();
                 cmd.Parameters.Clear();
                 if (obj != null && obj != DBNull.Value && obj.ToString() != dr["BargainNum"].ToString())
@@ -246,7 +245,7 @@ namespace Epdm.OperationLogic
                 }
 
                 cmd.CommandText = "select BargainNum from tbBargain where BargainName=@BargainName";
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainName", dr["BargainName"].ToString(), (int)GridViewCellType.Other));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainName", dr["BargainName"].ToString(), -1));
                 obj = cmd.ExecuteScalar();
                 cmd.Parameters.Clear();
                 if (obj != null && obj != DBNull.Value && obj.ToString() != dr["BargainNum"].ToString())
@@ -258,7 +257,7 @@ namespace Epdm.OperationLogic
                 if (dr["OwnerName"].ToString() != "" && dr["KeHuID"].ToString() == "")
                 {
                     cmd.CommandText = "select ClientNum from tbClient where ClientName=@ClientName";
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ClientName", dr["OwnerName"].ToString(), (int)GridViewCellType.Other));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ClientName", dr["OwnerName"].ToString(), -1));
                     obj = cmd.ExecuteScalar();
                     cmd.Parameters.Clear();
                     if (obj == null || obj == DBNull.Value)
@@ -270,9 +269,9 @@ namespace Epdm.OperationLogic
                         else
                             iClientNum = 1;
                         cmd.CommandText = string.Format("insert into tbClient(ClientNum,ClientName,LinkMan,PhoneNO,UserNum) values({0},@ClientName,@LinkMan,@PhoneNO,{1})", iClientNum, m_UserInfo.UserID);
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@ClientName", dr["OwnerName"].ToString(), (int)GridViewCellType.Other));
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@LinkMan", dr["OwnerMan"].ToString(), (int)GridViewCellType.Other));
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@PhoneNO", dr["OwnerPhone"].ToString(), (int)GridViewCellType.Other));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@ClientName", dr["OwnerName"].ToString(), -1));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@LinkMan", dr["OwnerMan"].ToString(), -1));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@PhoneNO", dr["OwnerPhone"].ToString(), -1));
                         cmd.ExecuteNonQuery();
                         cmd.Parameters.Clear();
                         dr["KeHuID"] = iClientNum;
@@ -304,14 +303,14 @@ namespace Epdm.OperationLogic
                     else if (!bIsAdd && string.Compare(dc.ColumnName, "BargainNum", true) == 0)
                         continue;
                     else if (dc.DataType == typeof(byte[]))
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)GridViewCellType.Image));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], 1));
                     else if (dc.DataType == typeof(DateTime))
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)GridViewCellType.DateTime));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], 2));
                     else
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)GridViewCellType.Other));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], -1));
                 }
                 if (!bIsAdd)
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", dr["BargainNum"], (int)GridViewCellType.Other));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", dr["BargainNum"], -1));
 
                 cmd.ExecuteNonQuery();
                 if (bIsAdd)
@@ -325,8 +324,8 @@ namespace Epdm.OperationLogic
 
                 //bargainCode和合同项目必须一致
                 cmd.CommandText = "update tbop set BargainCode=@BargainCode where BargainNum=@BargainNum";
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainCode", dr["BargainCode"].ToString(), (int)GridViewCellType.Other));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", dr["BargainNum"], (int)GridViewCellType.Other));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainCode", dr["BargainCode"].ToString(), -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", dr["BargainNum"], -1));
                 cmd.ExecuteNonQuery();
 
                 transaction.Commit();
@@ -515,8 +514,8 @@ namespace Epdm.OperationLogic
 
                         //根据合同编号和合同名称查询数据库中是否有该合同，没有就新增，有就更新
                         cmd.CommandText = "select BargainNum from tbBargain where BargainCode=@BargainCode and BargainName=@BargainName";
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainCode", dr["BargainCode"].ToString().Trim(), (int)GridViewCellType.Other));
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainName", dr["BargainName"].ToString().Trim(), (int)GridViewCellType.Other));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainCode", dr["BargainCode"].ToString().Trim(), -1));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainName", dr["BargainName"].ToString().Trim(), -1));
                         obj = cmd.ExecuteScalar();
                         cmd.Parameters.Clear();
                         if (obj != null && obj != DBNull.Value)
@@ -535,7 +534,7 @@ namespace Epdm.OperationLogic
                             string strOwnerMan = dt.Columns.Contains("OwnerMan") ? dr["OwnerMan"].ToString() : "";
                             string strOwnerPhone = dt.Columns.Contains("OwnerPhone") ? dr["OwnerPhone"].ToString() : "";
                             cmd.CommandText = "select ClientNum from tbClient where ClientName=@ClientName";
-                            cmd.Parameters.Add(m_UserInfo.CreateParamter("@ClientName", dr["OwnerName"].ToString(), (int)GridViewCellType.Other));
+                            cmd.Parameters.Add(m_UserInfo.CreateParamter("@ClientName", dr["OwnerName"].ToString(), -1));
                             obj = cmd.ExecuteScalar();
                             cmd.Parameters.Clear();
                             if (obj == null || obj == DBNull.Value)
@@ -547,9 +546,9 @@ namespace Epdm.OperationLogic
                                 else
                                     iClientNum = 1;
                                 cmd.CommandText = string.Format("insert into tbClient(ClientNum,ClientName,LinkMan,PhoneNO,UserNum) values({0},@ClientName,@LinkMan,@PhoneNO,{1})", iClientNum, m_UserInfo.UserID);
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@ClientName", dr["OwnerName"].ToString(), (int)GridViewCellType.Other));
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@LinkMan", strOwnerMan, (int)GridViewCellType.Other));
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@PhoneNO", strOwnerPhone, (int)GridViewCellType.Other));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@ClientName", dr["OwnerName"].ToString(), -1));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@LinkMan", strOwnerMan, -1));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@PhoneNO", strOwnerPhone, -1));
                                 cmd.ExecuteNonQuery();
                                 cmd.Parameters.Clear();
                                 strClientNum = iClientNum.ToString();
@@ -581,52 +580,52 @@ namespace Epdm.OperationLogic
                             else if (string.Compare(dc.ColumnName, "BargainTypeNum", true) == 0)
                             {
                                 if (strBargainTypeNum != "")
-                                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainTypeNum", strBargainTypeNum, (int)GridViewCellType.Other));
+                                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainTypeNum", strBargainTypeNum, -1));
                                 else
-                                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainTypeNum", DBNull.Value, (int)GridViewCellType.Other));
+                                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainTypeNum", DBNull.Value, -1));
                             }
                             else if (string.Compare(dc.ColumnName, "KeHuID", true) == 0)
                             {
                                 if (strClientNum != "")
-                                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@KeHuID", strClientNum, (int)GridViewCellType.Other));
+                                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@KeHuID", strClientNum, -1));
                                 else
-                                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@KeHuID", DBNull.Value, (int)GridViewCellType.Other));
+                                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@KeHuID", DBNull.Value, -1));
                             }
                             else if (string.Compare(dc.ColumnName, "ProjectPlaceNum", true) == 0)
                             {
                                 if (strProjectPlaceNum != "")
-                                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProjectPlaceNum", strProjectPlaceNum, (int)GridViewCellType.Other));
+                                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProjectPlaceNum", strProjectPlaceNum, -1));
                                 else
-                                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProjectPlaceNum", DBNull.Value, (int)GridViewCellType.Other));
+                                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProjectPlaceNum", DBNull.Value, -1));
                             }
                             else if (dc.DataType == typeof(byte[]))
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)GridViewCellType.Image));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], 1));
                             else if (dc.DataType == typeof(DateTime))
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)GridViewCellType.DateTime));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], 2));
                             else
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)GridViewCellType.Other));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], -1));
                         }
 
                         if (!dt.Columns.Contains("BargainTypeNum"))
                         {
                             if (strBargainTypeNum != "")
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainTypeNum", strBargainTypeNum, (int)GridViewCellType.Other));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainTypeNum", strBargainTypeNum, -1));
                             else
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainTypeNum", DBNull.Value, (int)GridViewCellType.Other));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainTypeNum", DBNull.Value, -1));
                         }
                         if (!dt.Columns.Contains("KeHuID"))
                         {
                             if (strClientNum != "")
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@KeHuID", strClientNum, (int)GridViewCellType.Other));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@KeHuID", strClientNum, -1));
                             else
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@KeHuID", DBNull.Value, (int)GridViewCellType.Other));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@KeHuID", DBNull.Value, -1));
                         }
                         if (!dt.Columns.Contains("ProjectPlaceNum"))
                         {
                             if (strProjectPlaceNum != "")
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProjectPlaceNum", strProjectPlaceNum, (int)GridViewCellType.Other));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProjectPlaceNum", strProjectPlaceNum, -1));
                             else
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProjectPlaceNum", DBNull.Value, (int)GridViewCellType.Other));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProjectPlaceNum", DBNull.Value, -1));
                         }
                         cmd.ExecuteNonQuery();
                         cmd.Parameters.Clear();
@@ -706,7 +705,7 @@ namespace Epdm.OperationLogic
                 cmd = m_UserInfo.CreateCommand();
 
                 cmd.CommandText = "select opNum from tbop where BargainNum=@BargainNum";
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strID, (int)GridViewCellType.Other));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strID, -1));
                 object objID = cmd.ExecuteScalar();
                 if (objID != null && objID != DBNull.Value)
                 {
@@ -769,23 +768,23 @@ namespace Epdm.OperationLogic
                 cmd.Transaction = transaction;
 
                 cmd.CommandText = strIsExistSql;
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strID, (int)GridViewCellType.Other));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strID, -1));
                 object obj = cmd.ExecuteScalar();
                 cmd.Parameters.Clear();
                 if (obj != null && obj != DBNull.Value)
                     cmd.CommandText = strUpdateSql;
                 else
                     cmd.CommandText = strInsertSql;
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@FileName", strFileName, (int)GridViewCellType.Other));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@Content", buf, (int)GridViewCellType.Image));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strID, (int)GridViewCellType.Other));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@FileName", strFileName, -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@Content", buf, 1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strID, -1));
                 cmd.ExecuteNonQuery();
 
                 //更新合同数据的附件名称
                 cmd.Parameters.Clear();
                 cmd.CommandText = strUpdateSql2;
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@FileName", strFileName, (int)GridViewCellType.Other));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strID, (int)GridViewCellType.Other));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@FileName", strFileName, -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strID, -1));
                 cmd.ExecuteNonQuery();
 
                 transaction.Commit();
@@ -824,7 +823,7 @@ namespace Epdm.OperationLogic
             {
                 cmd = m_UserInfo.CreateCommand();
                 cmd.CommandText = strContentSql;
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strID, (int)GridViewCellType.Other));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strID, -1));
 
                 object obj = cmd.ExecuteScalar();
                 if (obj == null || obj == DBNull.Value)
@@ -870,7 +869,7 @@ namespace Epdm.OperationLogic
                 transaction = m_UserInfo.BeginTransaction();
                 cmd.Transaction = transaction;
 
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strID, (int)GridViewCellType.Other));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strID, -1));
                 cmd.CommandText = strSql1;
                 cmd.ExecuteNonQuery();
 
@@ -931,7 +930,7 @@ namespace Epdm.OperationLogic
 
                     cmd.CommandText = strSql;
                     for (int i = 1; i <= 6; i++)
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@field" + i, dt.Rows[0]["field" + i].ToString(), (int)GridViewCellType.Other));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@field" + i, dt.Rows[0]["field" + i].ToString(), -1));
                     cmd.ExecuteNonQuery();
                 }
 
@@ -1042,7 +1041,7 @@ namespace Epdm.OperationLogic
             {
                 cmd = m_UserInfo.CreateCommand();
                 cmd.CommandText = strSql;
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strID, (int)GridViewCellType.Other));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strID, -1));
                 dBAdapter = m_UserInfo.CreateDataAdapter(cmd);
                 dt = new DataTable();
                 m_UserInfo.DataAdapterFill(dBAdapter, dt);
@@ -1086,7 +1085,7 @@ namespace Epdm.OperationLogic
                 cmd = m_UserInfo.CreateCommand();
 
                 cmd.CommandText = "select BargainAmount from tbBargain where BargainNum=@BargainNum";
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", dr["BargainNum"], (int)GridViewCellType.Other));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", dr["BargainNum"], -1));
                 obj = cmd.ExecuteScalar();
                 cmd.Parameters.Clear();
                 double dBargainAmount = 0;
@@ -1108,13 +1107,13 @@ namespace Epdm.OperationLogic
                 {
                     cmd.CommandText = strSql2;
                 }
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", dr["BargainNum"], (int)GridViewCellType.Other));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@GetorName", dr["GetorName"], (int)GridViewCellType.Other));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@Sender", dr["Sender"], (int)GridViewCellType.Other));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@SendType", dr["SendType"], (int)GridViewCellType.Other));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@GetTime", dr["GetTime"], (int)GridViewCellType.DateTime));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@GetMoney", dr["GetMoney"], (int)GridViewCellType.Other));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainMoneyNum", dr["BargainMoneyNum"], (int)GridViewCellType.Other));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", dr["BargainNum"], -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@GetorName", dr["GetorName"], -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@Sender", dr["Sender"], -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@SendType", dr["SendType"], -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@GetTime", dr["GetTime"], 2));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@GetMoney", dr["GetMoney"], -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainMoneyNum", dr["BargainMoneyNum"], -1));
                 cmd.ExecuteNonQuery();
 
                 return true;
@@ -1233,7 +1232,7 @@ namespace Epdm.OperationLogic
                         if (dt.Columns.Contains("BargainCode") && dr["BargainCode"].ToString().Trim() != "")
                         {//根据合同编号查询数据库中是否有该合同
                             cmd.CommandText = "select BargainNum from tbBargain where BargainCode=@BargainCode";
-                            cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainCode", dr["BargainCode"].ToString().Trim(), (int)GridViewCellType.Other));
+                            cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainCode", dr["BargainCode"].ToString().Trim(), -1));
                             obj = cmd.ExecuteScalar();
                             cmd.Parameters.Clear();
                             if (obj != null && obj != DBNull.Value)
@@ -1243,7 +1242,7 @@ namespace Epdm.OperationLogic
                         if (strBargainNum == "" && dt.Columns.Contains("BargainName") && dr["BargainName"].ToString().Trim() != "")
                         {//根据合同名称查询数据库中是否有该合同
                             cmd.CommandText = "select BargainNum from tbBargain where BargainName=@BargainName";
-                            cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainName", dr["BargainName"].ToString().Trim(), (int)GridViewCellType.Other));
+                            cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainName", dr["BargainName"].ToString().Trim(), -1));
                             obj = cmd.ExecuteScalar();
                             cmd.Parameters.Clear();
                             if (obj != null && obj != DBNull.Value)
@@ -1278,23 +1277,23 @@ namespace Epdm.OperationLogic
                             else if (string.Compare(dc.ColumnName, "BargainNum", true) == 0)
                             {
                                 if (strBargainNum != "")
-                                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strBargainNum, (int)GridViewCellType.Other));
+                                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strBargainNum, -1));
                                 else
-                                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", DBNull.Value, (int)GridViewCellType.Other));
+                                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", DBNull.Value, -1));
                             }
                             else if (dc.DataType == typeof(byte[]))
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)GridViewCellType.Image));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], 1));
                             else if (dc.DataType == typeof(DateTime))
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)GridViewCellType.DateTime));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], 2));
                             else
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)GridViewCellType.Other));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], -1));
                         }
                         if (!dt.Columns.Contains("BargainNum"))
                         {
                             if (strBargainNum != "")
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strBargainNum, (int)GridViewCellType.Other));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strBargainNum, -1));
                             else
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", DBNull.Value, (int)GridViewCellType.Other));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", DBNull.Value, -1));
                          }
                         cmd.ExecuteNonQuery();
                         transaction.Commit();
@@ -1356,7 +1355,7 @@ namespace Epdm.OperationLogic
             {
                 cmd = m_UserInfo.CreateCommand();
                 cmd.CommandText = strSql1;
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainMoneyNum", strID, (int)GridViewCellType.Other));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainMoneyNum", strID, -1));
                 cmd.ExecuteNonQuery();
                 return true;
             }
@@ -1391,7 +1390,7 @@ namespace Epdm.OperationLogic
             {
                 cmd = m_UserInfo.CreateCommand();
                 cmd.CommandText = strSql;
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strID, (int)GridViewCellType.Other));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strID, -1));
                 dBAdapter = m_UserInfo.CreateDataAdapter(cmd);
                 dt = new DataTable();
                 m_UserInfo.DataAdapterFill(dBAdapter, dt);
@@ -1447,7 +1446,7 @@ namespace Epdm.OperationLogic
                 if (dr["ID"].ToString() != "" && dr["ID"].ToString() != "-1")
                 {
                     cmd.CommandText = "select LastRemindDate from tbBargainRemind where ID=@ID";
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ID", dr["ID"], (int)GridViewCellType.Other));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ID", dr["ID"], -1));
                     obj = cmd.ExecuteScalar();
                     cmd.Parameters.Clear();
                     if (obj != null && obj != DBNull.Value)
@@ -1475,13 +1474,13 @@ namespace Epdm.OperationLogic
                 {
                     cmd.CommandText = strSql2;
                 }
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", dr["BargainNum"], (int)GridViewCellType.Other));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@AfterDate", dr["AfterDate"], (int)GridViewCellType.Other));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@Money", dr["Money"], (int)GridViewCellType.Other));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BeforeRemind", dr["BeforeRemind"], (int)GridViewCellType.Other));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@frequency", dr["frequency"], (int)GridViewCellType.Other));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@Mark", dr["Mark"], (int)GridViewCellType.Other));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@ID", dr["ID"], (int)GridViewCellType.Other));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", dr["BargainNum"], -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@AfterDate", dr["AfterDate"], -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@Money", dr["Money"], -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BeforeRemind", dr["BeforeRemind"], -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@frequency", dr["frequency"], -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@Mark", dr["Mark"], -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@ID", dr["ID"], -1));
                 cmd.ExecuteNonQuery();
 
                 transaction.Commit();
@@ -1639,26 +1638,26 @@ namespace Epdm.OperationLogic
                                 continue;
                             else if (string.Compare(dc.ColumnName, "BargainNum", true) == 0)
                             {
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strForeignKey, (int)GridViewCellType.Other));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strForeignKey, -1));
                             }
                             else if (string.Compare(dc.ColumnName, "frequency", true) == 0)
                             {
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@frequency", strFrqValue, (int)GridViewCellType.Other));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@frequency", strFrqValue, -1));
                             }
                             else if (dc.DataType == typeof(byte[]))
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)GridViewCellType.Image));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], 1));
                             else if (dc.DataType == typeof(DateTime))
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)GridViewCellType.DateTime));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], 2));
                             else
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)GridViewCellType.Other));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], -1));
                         }
                         if (!dt.Columns.Contains("BargainNum"))
                         {
-                            cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strForeignKey, (int)GridViewCellType.Other));
+                            cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainNum", strForeignKey, -1));
                         }
                         if (!dt.Columns.Contains("frequency"))
                         {
-                            cmd.Parameters.Add(m_UserInfo.CreateParamter("@frequency", strFrqValue, (int)GridViewCellType.Other));
+                            cmd.Parameters.Add(m_UserInfo.CreateParamter("@frequency", strFrqValue, -1));
                         }
                         cmd.ExecuteNonQuery();
                         transaction.Commit();
@@ -1720,7 +1719,7 @@ namespace Epdm.OperationLogic
             {
                 cmd = m_UserInfo.CreateCommand();
                 cmd.CommandText = "select LastRemindDate from tbBargainRemind where ID=@ID";
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@ID", strID, (int)GridViewCellType.Other));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@ID", strID, -1));
                 object objLastRemindDate = cmd.ExecuteScalar();
                 if (objLastRemindDate != null && objLastRemindDate != DBNull.Value)
                 {

@@ -88,8 +88,8 @@ namespace Epdm.OperationLogic
 
                 odbCommand = m_UserInfo.CreateCommand();
                 odbCommand.CommandText = "select ID from tbBluePrintsGroupDic where ParentID=@ParentID and name=@Name";
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ParentID", strParentID, (int)ParameterType.String));
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@Name", strName, (int)ParameterType.String));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ParentID", strParentID, -1));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@Name", strName, -1));
                 objValue = odbCommand.ExecuteScalar();
                 odbCommand.Parameters.Clear();
                 if (objValue != null && objValue != DBNull.Value && objValue.ToString() != strID)
@@ -107,7 +107,7 @@ namespace Epdm.OperationLogic
                     if (objValue == null || objValue == DBNull.Value) strID = "1";
                     else strID = (int.Parse(objValue.ToString()) + 1).ToString();
                     odbCommand.CommandText = "select max(sortnum) from tbBluePrintsGroupDic where ParentID=@ParentID";
-                    odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ParentID", strParentID, (int)ParameterType.String));
+                    odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ParentID", strParentID, -1));
                     objValue = odbCommand.ExecuteScalar();
                     odbCommand.Parameters.Clear();
                     if (objValue == null || objValue == DBNull.Value) strSortNum = "1";
@@ -115,9 +115,9 @@ namespace Epdm.OperationLogic
                     strSqlInsert = string.Format(strSqlInsert, strID, strName, strSortNum, strParentID);
                 }
                 odbCommand.CommandText = strSqlInsert;
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@Name", strName, (int)ParameterType.String));
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ParentID", strParentID, (int)ParameterType.String));
-                if (!blAdd) odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ID", strID, (int)ParameterType.String));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@Name", strName, -1));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ParentID", strParentID, -1));
+                if (!blAdd) odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ID", strID, -1));
                 odbCommand.ExecuteNonQuery();
                 odbTrans.Commit();
                 return true;
@@ -160,7 +160,7 @@ namespace Epdm.OperationLogic
             {
                 odbCommand = m_UserInfo.CreateCommand();
                 odbCommand.CommandText = "select sortnum from tbBluePrintsGroupDic where ID=@ID";
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ID", strID1, (int)ParameterType.String));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ID", strID1, -1));
                 objValue = odbCommand.ExecuteScalar();
                 odbCommand.Parameters.Clear();
                 if (objValue == null || objValue == DBNull.Value)
@@ -170,7 +170,7 @@ namespace Epdm.OperationLogic
                 }
                 strTemp = objValue.ToString();
                 odbCommand.CommandText = "select sortnum from tbBluePrintsGroupDic where ID=@ID";
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ID", strID2, (int)ParameterType.String));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ID", strID2, -1));
                 objValue = odbCommand.ExecuteScalar();
                 odbCommand.Parameters.Clear();
                 if (objValue == null || objValue == DBNull.Value)
@@ -182,11 +182,11 @@ namespace Epdm.OperationLogic
                 odbTrans = m_UserInfo.BeginTransaction();
                 odbCommand.Transaction = odbTrans;
                 odbCommand.CommandText = string.Format("update tbBluePrintsGroupDic set SortNum={0} where ID=@ID", strTemp1);
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ID", strID1, (int)ParameterType.String));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ID", strID1, -1));
                 odbCommand.ExecuteNonQuery();
                 odbCommand.Parameters.Clear();
                 odbCommand.CommandText = string.Format("update tbBluePrintsGroupDic set SortNum={0} where ID=@ID", strTemp);
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ID", strID2, (int)ParameterType.String));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ID", strID2, -1));
                 odbCommand.ExecuteNonQuery();
                 odbCommand.Parameters.Clear();
                 odbTrans.Commit();
@@ -232,7 +232,7 @@ namespace Epdm.OperationLogic
             {
                 odbCommand = m_UserInfo.CreateCommand();
                 odbCommand.CommandText = "select Id,sortnum from tbBluePrintsGroupDic where ParentID in(select ParentID from tbBluePrintsGroupDic where ID=@ID) order by sortnum";
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ID", strID, (int)ParameterType.String));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ID", strID, -1));
                 odbAdapter = m_UserInfo.CreateDataAdapter(odbCommand);
                 itemDataTable = new DataTable();
                 m_UserInfo.DataAdapterFill(odbAdapter, itemDataTable);
@@ -308,8 +308,8 @@ namespace Epdm.OperationLogic
                 odbTrans = m_UserInfo.BeginTransaction();
                 odbCommand.Transaction = odbTrans;
                 odbCommand.CommandText = "update tbop set BluePrintsGroupID=@BluePrintsGroupID where OpCode in(select OpCode from tbop where opnum=@OpNum)";
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsGroupID", strBluePrintsGroupID, (int)ParameterType.String));
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", strOpNum, (int)ParameterType.String));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsGroupID", strBluePrintsGroupID, -1));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", strOpNum, -1));
                 odbCommand.ExecuteNonQuery();
                 odbTrans.Commit();
                 return true;
@@ -440,11 +440,11 @@ namespace Epdm.OperationLogic
                 odbCommand.CommandText = strSqlBluePrints;
                 if (strDWorkPhaseNum != null)
                 {
-                    odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", strOpNum, (int)ParameterType.String));
-                    odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", strDWorkPhaseNum, (int)ParameterType.String));
+                    odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", strOpNum, -1));
+                    odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", strDWorkPhaseNum, -1));
                 }
-                else if (strOpNum == null) odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsGroupID", strBluePrintsGroupID, (int)ParameterType.String));
-                else odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", strOpNum, (int)ParameterType.String));
+                else if (strOpNum == null) odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsGroupID", strBluePrintsGroupID, -1));
+                else odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", strOpNum, -1));
                 itemDataTable = new DataTable();
                 odbAdapter = m_UserInfo.CreateDataAdapter(odbCommand);
                 m_UserInfo.DataAdapterFill(odbAdapter, itemDataTable);
@@ -539,7 +539,7 @@ namespace Epdm.OperationLogic
             {
                 odbCommand = m_UserInfo.CreateCommand();
                 odbCommand.CommandText = strSqlSelect;
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsID", strBluePrintsID, (int)ParameterType.String));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsID", strBluePrintsID, -1));
                 itemDataTable = new DataTable();
                 odbAdapter = m_UserInfo.CreateDataAdapter(odbCommand);
                 m_UserInfo.DataAdapterFill(odbAdapter, itemDataTable);
@@ -622,7 +622,7 @@ namespace Epdm.OperationLogic
             {
                 odbCommand = m_UserInfo.CreateCommand();
                 odbCommand.CommandText = strSql;
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsID", strID, (int)ParameterType.String));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsID", strID, -1));
                 objValue = odbCommand.ExecuteScalar();
                 if (objValue != null && objValue != DBNull.Value) buf = (byte[])objValue;
                 return buf;
@@ -680,9 +680,9 @@ namespace Epdm.OperationLogic
             {
                 odbCommand = m_UserInfo.CreateCommand();
                 odbCommand.CommandText = "select ID from tbBluePrintsManage where OpNum=@OpNum and DWorkPhaseNum=@DWorkPhaseNum and BluePrintName=@BluePrintName";
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", dr["OpNum"], (int)ParameterType.String));
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", dr["DWorkPhaseNum"], (int)ParameterType.String));
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintName", dr["BluePrintName"], (int)ParameterType.String));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", dr["OpNum"], -1));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", dr["DWorkPhaseNum"], -1));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintName", dr["BluePrintName"], -1));
                 objValue = odbCommand.ExecuteScalar();
                 odbCommand.Parameters.Clear();
                 if (objValue != null && objValue != DBNull.Value && objValue.ToString() != dr["ID"].ToString())
@@ -691,9 +691,9 @@ namespace Epdm.OperationLogic
                     return false;
                 }
                 odbCommand.CommandText = "select ID from tbBluePrintsManage where OpNum=@OpNum and DWorkPhaseNum=@DWorkPhaseNum and PlotNO=@PlotNO";
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", dr["OpNum"], (int)ParameterType.String));
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", dr["DWorkPhaseNum"], (int)ParameterType.String));
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@PlotNO", dr["PlotNO"], (int)ParameterType.String));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", dr["OpNum"], -1));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", dr["DWorkPhaseNum"], -1));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@PlotNO", dr["PlotNO"], -1));
                 objValue = odbCommand.ExecuteScalar();
                 odbCommand.Parameters.Clear();
                 if (objValue != null && objValue != DBNull.Value && objValue.ToString() != dr["ID"].ToString())
@@ -704,7 +704,7 @@ namespace Epdm.OperationLogic
                 if (dr["ID"] != DBNull.Value)
                 {
                     odbCommand.CommandText = "select IsBorrow from tbBluePrintsManage where id=@id";
-                    odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@id", dr["ID"], (int)ParameterType.String));
+                    odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@id", dr["ID"], -1));
                     objValue = odbCommand.ExecuteScalar();
                     odbCommand.Parameters.Clear();
                     if (objValue != null && objValue != DBNull.Value && (bool)objValue)
@@ -726,19 +726,19 @@ namespace Epdm.OperationLogic
                 }
                 if (blAdd) odbCommand.CommandText = strSQLInsert;
                 else odbCommand.CommandText = strSQLUpdate;
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintName", dr["BluePrintName"], (int)ParameterType.String));
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@PlotNO", dr["PlotNO"], (int)ParameterType.String));
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@CreateDate", dr["CreateDate"], (int)ParameterType.DateTime));
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", dr["OpNum"], (int)ParameterType.String));
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", dr["DWorkPhaseNum"], (int)ParameterType.String));
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@FileName", dr["FileName"], (int)ParameterType.String));
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@mark", dr["mark"], (int)ParameterType.String));
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@id", dr["id"], (int)ParameterType.String));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintName", dr["BluePrintName"], -1));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@PlotNO", dr["PlotNO"], -1));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@CreateDate", dr["CreateDate"], 2));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", dr["OpNum"], -1));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", dr["DWorkPhaseNum"], -1));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@FileName", dr["FileName"], -1));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@mark", dr["mark"], -1));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@id", dr["id"], -1));
                 odbCommand.ExecuteNonQuery();
                 odbCommand.Parameters.Clear();
                 if (m_UserInfo.DataType == DatabaseType.MSSQL) odbCommand.CommandText = "delete      tbBluePrintsUserManage where BluePrintID=@BluePrintID";
                 else if (m_UserInfo.DataType == DatabaseType.Access || m_UserInfo.DataType == DatabaseType.SQLite) odbCommand.CommandText = "delete from tbBluePrintsUserManage where BluePrintID=@BluePrintID";
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintID", dr["ID"], (int)ParameterType.String));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintID", dr["ID"], -1));
                 if (m_UserInfo.DataType == DatabaseType.MSSQL || m_UserInfo.DataType == DatabaseType.Access || m_UserInfo.DataType == DatabaseType.SQLite) odbCommand.ExecuteNonQuery();
                 odbCommand.Parameters.Clear();
                 string strTemp = dr["DrawUserID"].ToString();
@@ -747,8 +747,8 @@ namespace Epdm.OperationLogic
                 {
                     if (str == "") continue;
                     odbCommand.CommandText = "insert into tbBluePrintsUserManage(BluePrintID,UserNum,[Type]) values(@BluePrintID,@UserNum,0)";
-                    odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintID", dr["ID"], (int)ParameterType.String));
-                    odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", str, (int)ParameterType.String));
+                    odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintID", dr["ID"], -1));
+                    odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", str, -1));
                     odbCommand.ExecuteNonQuery();
                     odbCommand.Parameters.Clear();
                 }
@@ -758,8 +758,8 @@ namespace Epdm.OperationLogic
                 {
                     if (str == "") continue;
                     odbCommand.CommandText = "insert into tbBluePrintsUserManage(BluePrintID,UserNum,[Type]) values(@BluePrintID,@UserNum,1)";
-                    odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintID", dr["ID"], (int)ParameterType.String));
-                    odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", str, (int)ParameterType.String));
+                    odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintID", dr["ID"], -1));
+                    odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", str, -1));
                     odbCommand.ExecuteNonQuery();
                     odbCommand.Parameters.Clear();
                 }
@@ -768,12 +768,12 @@ namespace Epdm.OperationLogic
                 {
                     odbCommand.CommandText = "delete tbBluePrintsImage where BluePrintsID=@BluePrintsID";
                     if (m_UserInfo.DataType == DatabaseType.SQLite) odbCommand.CommandText = "delete from tbBluePrintsImage where BluePrintsID=@BluePrintsID";
-                    odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsID", dr["ID"], (int)ParameterType.String));
+                    odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsID", dr["ID"], -1));
                     odbCommand.ExecuteNonQuery();
                     odbCommand.Parameters.Clear();
                     odbCommand.CommandText = strSqlImageInsert;
-                    odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsID", dr["ID"], (int)ParameterType.String));
-                    odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@Content", buf, (int)ParameterType.Binary));
+                    odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsID", dr["ID"], -1));
+                    odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@Content", buf, 1));
                     odbCommand.ExecuteNonQuery();
                 }
                 odbTrans.Commit();
@@ -869,7 +869,7 @@ namespace Epdm.OperationLogic
             {
                 odbCommand = m_UserInfo.CreateCommand();
                 odbCommand.CommandText = "select IsBorrow from tbBluePrintsManage where id=@id";
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@id", strID, (int)ParameterType.String));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@id", strID, -1));
                 objValue = odbCommand.ExecuteScalar();
                 if (objValue != null && objValue != DBNull.Value && (bool)objValue)
                 {
@@ -938,7 +938,7 @@ namespace Epdm.OperationLogic
             {
                 odbCommand = m_UserInfo.CreateCommand();
                 odbCommand.CommandText = "select BorrowUserNum from tbBluePrintsBorrowManage where BluePrintsID=@BluePrintsID and EndDate is null";
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsID", dr["BluePrintsID"], (int)ParameterType.String));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsID", dr["BluePrintsID"], -1));
                 objValue = odbCommand.ExecuteScalar();
                 odbCommand.Parameters.Clear();
                 if (objValue != null && objValue != DBNull.Value && objValue.ToString() != dr["BorrowUserNum"].ToString())
@@ -947,8 +947,8 @@ namespace Epdm.OperationLogic
                     return false;
                 }
                 odbCommand.CommandText = "select ID from tbBluePrintsBorrowManage where BluePrintsID=@BluePrintsID and BorrowUserNum=@BorrowUserNum and EndDate is null";
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsID", dr["BluePrintsID"], (int)ParameterType.String));
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BorrowUserNum", dr["BorrowUserNum"], (int)ParameterType.String));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsID", dr["BluePrintsID"], -1));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BorrowUserNum", dr["BorrowUserNum"], -1));
                 objValue = odbCommand.ExecuteScalar();
                 odbCommand.Parameters.Clear();
                 if (objValue != null && objValue != DBNull.Value && objValue.ToString() != dr["ID"].ToString())
@@ -968,17 +968,17 @@ namespace Epdm.OperationLogic
                 }
                 if (blAdd) odbCommand.CommandText = strSQLInsert;
                 else odbCommand.CommandText = strSQLUpdate;
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsID", dr["BluePrintsID"], (int)ParameterType.String));
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BorrowUserNum", dr["BorrowUserNum"], (int)ParameterType.String));
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@StartDate", dr["StartDate"], (int)ParameterType.DateTime));
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dr["UserNum"], (int)ParameterType.String));
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@mark", dr["mark"], (int)ParameterType.String));
-                if (!blAdd) odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@EndDate", dr["EndDate"], (int)ParameterType.DateTime));
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@id", dr["id"], (int)ParameterType.String));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsID", dr["BluePrintsID"], -1));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BorrowUserNum", dr["BorrowUserNum"], -1));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@StartDate", dr["StartDate"], 2));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dr["UserNum"], -1));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@mark", dr["mark"], -1));
+                if (!blAdd) odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@EndDate", dr["EndDate"], 2));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@id", dr["id"], -1));
                 odbCommand.ExecuteNonQuery();
                 odbCommand.Parameters.Clear();
                 odbCommand.CommandText = "select id from tbBluePrintsBorrowManage where EndDate is null and BluePrintsID=@BluePrintsID";
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsID", dr["BluePrintsID"], (int)ParameterType.String));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsID", dr["BluePrintsID"], -1));
                 objValue = odbCommand.ExecuteScalar();
                 if (objValue == null || objValue == DBNull.Value) odbCommand.CommandText = "update tbBluePrintsManage set IsBorrow=0 where id=@BluePrintsID";
                 else odbCommand.CommandText = "update tbBluePrintsManage set IsBorrow=1 where id=@BluePrintsID";
@@ -1027,13 +1027,13 @@ namespace Epdm.OperationLogic
                 odbTrans = m_UserInfo.BeginTransaction();
                 odbCommand.Transaction = odbTrans;
                 odbCommand.CommandText = strSqlUpdate;
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@EndDate", strEndDate, (int)ParameterType.DateTime));
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@Mark", strMark, (int)ParameterType.String));
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@id", strID, (int)ParameterType.String));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@EndDate", strEndDate, 2));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@Mark", strMark, -1));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@id", strID, -1));
                 odbCommand.ExecuteNonQuery();
                 odbCommand.Parameters.Clear();
                 odbCommand.CommandText = "update tbBluePrintsManage set IsBorrow=0 where id=@BluePrintsID";
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsID", strBluePrintsID, (int)ParameterType.String));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsID", strBluePrintsID, -1));
                 odbCommand.ExecuteNonQuery();
                 odbTrans.Commit();
                 return true;
@@ -1079,11 +1079,11 @@ namespace Epdm.OperationLogic
                 odbTrans = m_UserInfo.BeginTransaction();
                 odbCommand.Transaction = odbTrans;
                 odbCommand.CommandText = strSqlDelete;
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@id", strID, (int)ParameterType.String));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@id", strID, -1));
                 odbCommand.ExecuteNonQuery();
                 odbCommand.Parameters.Clear();
                 odbCommand.CommandText = "select id from tbBluePrintsBorrowManage where EndDate is null and BluePrintsID=@BluePrintsID";
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsID", strBluePrintsID, (int)ParameterType.String));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsID", strBluePrintsID, -1));
                 objValue = odbCommand.ExecuteScalar();
                 if (objValue == null || objValue == DBNull.Value) odbCommand.CommandText = "update tbBluePrintsManage set IsBorrow=0 where id=@BluePrintsID";
                 else odbCommand.CommandText = "update tbBluePrintsManage set IsBorrow=1 where id=@BluePrintsID";
@@ -1126,7 +1126,7 @@ namespace Epdm.OperationLogic
             {
                 odbCommand = m_UserInfo.CreateCommand();
                 odbCommand.CommandText = strSqlSelect;
-                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsID", strID, (int)ParameterType.String));
+                odbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BluePrintsID", strID, -1));
                 objValue = odbCommand.ExecuteScalar();
                 if (objValue == null || objValue == DBNull.Value) return 0;
                 return 1;

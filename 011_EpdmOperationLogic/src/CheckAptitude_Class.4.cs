@@ -3,7 +3,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
-using IPE.Data;
 
 namespace Epdm.OperationLogic
 {
@@ -398,9 +397,9 @@ namespace Epdm.OperationLogic
                     // The text is stored as bytes in the system default code page. An empty area
                     // is stored as NULL.
                     if (strAppArea != "")
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@AppArea", Encoding.Default.GetBytes(strAppArea), (int)SqlDbType.Binary));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@AppArea", Encoding.Default.GetBytes(strAppArea), 1));
                     else
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@AppArea", System.DBNull.Value, (int)SqlDbType.Binary));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@AppArea", System.DBNull.Value, 1));
 
                     cmd.ExecuteNonQuery();
                 }

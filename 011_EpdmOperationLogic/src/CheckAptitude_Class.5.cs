@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Data;
-using Epdm.Interface;
 using System.Windows.Forms;
 namespace Epdm.OperationLogic
 {
@@ -563,13 +562,13 @@ namespace Epdm.OperationLogic
                 // Area texts are stored as bytes in the system default ANSI code page. An empty
                 // text is stored as NULL.
                 if (strAppArea != "")
-                    myCmd.Parameters.Add(m_UserInfo.CreateParamter("@appArea", System.Text.Encoding.Default.GetBytes(strAppArea), ParameterDirection.Input));
+                    myCmd.Parameters.Add(m_UserInfo.CreateParamter("@appArea", System.Text.Encoding.Default.GetBytes(strAppArea), 1));
                 else
-                    myCmd.Parameters.Add(m_UserInfo.CreateParamter("@appArea", DBNull.Value, ParameterDirection.Input));
+                    myCmd.Parameters.Add(m_UserInfo.CreateParamter("@appArea", DBNull.Value, 1));
                 if (strSepcialStr != "")
-                    myCmd.Parameters.Add(m_UserInfo.CreateParamter("@OldArea", System.Text.Encoding.Default.GetBytes(strSepcialStr), ParameterDirection.Input));
+                    myCmd.Parameters.Add(m_UserInfo.CreateParamter("@OldArea", System.Text.Encoding.Default.GetBytes(strSepcialStr), 1));
                 else
-                    myCmd.Parameters.Add(m_UserInfo.CreateParamter("@OldArea", DBNull.Value, ParameterDirection.Input));
+                    myCmd.Parameters.Add(m_UserInfo.CreateParamter("@OldArea", DBNull.Value, 1));
                 myCmd.Parameters.Add(m_UserInfo.CreateParamter("@DeclareDate", DateTime.Now, 2));
                 myCmd.ExecuteNonQuery();
                 //以下为获取人员信息

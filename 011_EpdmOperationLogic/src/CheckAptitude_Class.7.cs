@@ -229,7 +229,7 @@ namespace Epdm.OperationLogic
 			try
 			{
 				myCommand = m_UserInfo.CreateCommand() ;
-				myCommand.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strUpFileNum, (int)BelralinDbType.Varchar));
+				myCommand.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strUpFileNum, -1));
 				myCommand.CommandText = string.Format(strSql_tbAPtitude, strUpFileNum);
 				myDataAdapter = m_UserInfo.CreateDataAdapter(myCommand);
 				dstemp = new DataSet();
@@ -748,10 +748,10 @@ namespace Epdm.OperationLogic
 			    // The bytes use Encoding.Default, the same code page the read paths decode with.
 			    // Saving and reading on machines with different code pages will not round-trip.
 			    if (strOldArea != "")
-					myCommand.Parameters.Add(m_UserInfo.CreateParamter("@OldArea", System.Text.Encoding.Default.GetBytes(strOldArea), (int)BelralinDbType.Binary )); 
+					myCommand.Parameters.Add(m_UserInfo.CreateParamter("@OldArea", System.Text.Encoding.Default.GetBytes(strOldArea), 1 )); 
 			    else
-				    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@OldArea", System.DBNull.Value, (int)BelralinDbType.Binary )); 
-			    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, (int)BelralinDbType.Varchar)); 
+				    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@OldArea", System.DBNull.Value, 1 )); 
+			    myCommand.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, -1)); 
 			
 			    myCommand.ExecuteNonQuery();
 
@@ -800,7 +800,7 @@ namespace Epdm.OperationLogic
 			try
 			{
 				myCommand = m_UserInfo.CreateCommand() ;
-				myCommand.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strUpFileNum, (int)BelralinDbType.Varchar));
+				myCommand.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strUpFileNum, -1));
 				myCommand.CommandText = string.Format(strSql_tbAPtitude, strUpFileNum);
 				myDataAdapter = m_UserInfo.CreateDataAdapter(myCommand);
 				dsTemp = new DataSet();

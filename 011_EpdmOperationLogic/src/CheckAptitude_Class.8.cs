@@ -1,9 +1,5 @@
 using System;
 using System.Data;
-using Returns;
-using Epdm;
-using AssemblyCollection;
-using IPE.Data;
 
 namespace Epdm.OperationLogic
 {

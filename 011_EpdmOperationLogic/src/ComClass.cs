@@ -3,10 +3,7 @@ using System.Data.SqlClient;
 using System.Data;
 using System.Data.OleDb;
 using System.Windows.Forms;
-using Epdm.Error;
 using System.Security.Cryptography;
-using Epdm.Guids;
-using IPE.Data;
 
 namespace Epdm.OperationLogic
 {

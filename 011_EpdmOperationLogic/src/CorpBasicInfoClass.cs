@@ -326,15 +326,15 @@ namespace Epdm.OperationLogic
 
 					if(dc.DataType==typeof(byte[]))
 					{
-						cmd.Parameters.Add(m_UserInfo.CreateParamter("@"+dc.ColumnName.ToUpper(),ds.Tables["tbCorpBasicInfo"].Rows[0][dc.ColumnName],BelralinDbType.BLOB));
+						cmd.Parameters.Add(m_UserInfo.CreateParamter("@"+dc.ColumnName.ToUpper(),ds.Tables["tbCorpBasicInfo"].Rows[0][dc.ColumnName],1));
 					}
 					else if(dc.DataType==typeof(DateTime))
 					{
-						cmd.Parameters.Add(m_UserInfo.CreateParamter("@"+dc.ColumnName.ToUpper(),ds.Tables["tbCorpBasicInfo"].Rows[0][dc.ColumnName],BelralinDbType.DATETIME));
+						cmd.Parameters.Add(m_UserInfo.CreateParamter("@"+dc.ColumnName.ToUpper(),ds.Tables["tbCorpBasicInfo"].Rows[0][dc.ColumnName],2));
 					}
 					else
 					{
-						cmd.Parameters.Add(m_UserInfo.CreateParamter("@"+dc.ColumnName.ToUpper(),ds.Tables["tbCorpBasicInfo"].Rows[0][dc.ColumnName],BelralinDbType.Varchar));
+						cmd.Parameters.Add(m_UserInfo.CreateParamter("@"+dc.ColumnName.ToUpper(),ds.Tables["tbCorpBasicInfo"].Rows[0][dc.ColumnName],-1));
 					}
 					
 				}
@@ -344,7 +344,7 @@ namespace Epdm.OperationLogic
 				cmd.CommandText="select PROVINCENUM from TBPROVINCEDIC " +
 					" where STATENUM = @STATENUM";
 				cmd.Parameters.Clear();
-				cmd.Parameters.Add(m_UserInfo.CreateParamter("@STATENUM",ds.Tables["tbCorpBasicInfo"].Rows[0]["STATENUM"].ToString(),BelralinDbType.Varchar));
+				cmd.Parameters.Add(m_UserInfo.CreateParamter("@STATENUM",ds.Tables["tbCorpBasicInfo"].Rows[0]["STATENUM"].ToString(),-1));
 				BelralinDataReader dr=cmd.ExecuteReader();
 				// Only the first matching row is used. If there is none, ZCRY_ManageDeptNum keeps
 				// its previous value.
@@ -443,8 +443,8 @@ namespace Epdm.OperationLogic
 				{
 					cmd.CommandText=sql2;
 					cmd.Parameters.Clear();
-					cmd.Parameters.Add(m_UserInfo.CreateParamter("@FULLCORPCODE",dr["FullCorpCode"].ToString(),BelralinDbType.Varchar));
-					cmd.Parameters.Add(m_UserInfo.CreateParamter("@CORPNAME",dr["CenSorShipName"].ToString(),BelralinDbType.Varchar));
+					cmd.Parameters.Add(m_UserInfo.CreateParamter("@FULLCORPCODE",dr["FullCorpCode"].ToString(),-1));
+					cmd.Parameters.Add(m_UserInfo.CreateParamter("@CORPNAME",dr["CenSorShipName"].ToString(),-1));
 					cmd.ExecuteNonQuery();
 				}
 				
@@ -522,20 +522,20 @@ namespace Epdm.OperationLogic
 						continue;
 					if(dc.DataType==typeof(byte[]))
 					{
-						cmd.Parameters.Add(m_UserInfo.CreateParamter("@"+dc.ColumnName.ToUpper(),dr[dc.ColumnName],BelralinDbType.BLOB));
+						cmd.Parameters.Add(m_UserInfo.CreateParamter("@"+dc.ColumnName.ToUpper(),dr[dc.ColumnName],1));
 					}
 					else if(dc.DataType==typeof(DateTime))
 					{
-						cmd.Parameters.Add(m_UserInfo.CreateParamter("@"+dc.ColumnName.ToUpper(),dr[dc.ColumnName],BelralinDbType.DATETIME));
+						cmd.Parameters.Add(m_UserInfo.CreateParamter("@"+dc.ColumnName.ToUpper(),dr[dc.ColumnName],2));
 					}
 					else
 					{
-						cmd.Parameters.Add(m_UserInfo.CreateParamter("@"+dc.ColumnName.ToUpper(),dr[dc.ColumnName],BelralinDbType.Varchar));
+						cmd.Parameters.Add(m_UserInfo.CreateParamter("@"+dc.ColumnName.ToUpper(),dr[dc.ColumnName],-1));
 					}
 				}
 				
 				if(!IsAdd)
-					cmd.Parameters.Add(m_UserInfo.CreateParamter("@CORPNUM",dr["CORPNUM"],BelralinDbType.Varchar));
+					cmd.Parameters.Add(m_UserInfo.CreateParamter("@CORPNUM",dr["CORPNUM"],-1));
 
 				cmd.ExecuteNonQuery();
 
@@ -613,15 +613,15 @@ namespace Epdm.OperationLogic
 						continue;
 					if(dc.DataType==typeof(byte[]))
 					{
-						cmd.Parameters.Add(m_UserInfo.CreateParamter("@"+dc.ColumnName.ToUpper(),dr[dc.ColumnName],BelralinDbType.BLOB));
+						cmd.Parameters.Add(m_UserInfo.CreateParamter("@"+dc.ColumnName.ToUpper(),dr[dc.ColumnName],1));
 					}
 					else if(dc.DataType==typeof(DateTime))
 					{
-						cmd.Parameters.Add(m_UserInfo.CreateParamter("@"+dc.ColumnName.ToUpper(),dr[dc.ColumnName],BelralinDbType.DATETIME));
+						cmd.Parameters.Add(m_UserInfo.CreateParamter("@"+dc.ColumnName.ToUpper(),dr[dc.ColumnName],2));
 					}
 					else
 					{
-						cmd.Parameters.Add(m_UserInfo.CreateParamter("@"+dc.ColumnName.ToUpper(),dr[dc.ColumnName],BelralinDbType.Varchar));
+						cmd.Parameters.Add(m_UserInfo.CreateParamter("@"+dc.ColumnName.ToUpper(),dr[dc.ColumnName],-1));
 					}
 				}
 				cmd.ExecuteNonQuery();
@@ -670,7 +670,7 @@ namespace Epdm.OperationLogic
 				
 				cmd=m_UserInfo.CreateCommand();
 				cmd.CommandText=sql1;
-				cmd.Parameters.Add(m_UserInfo.CreateParamter("@FOREIGNINFONUM",strID,BelralinDbType.Varchar));
+				cmd.Parameters.Add(m_UserInfo.CreateParamter("@FOREIGNINFONUM",strID,-1));
 
 				cmd.ExecuteNonQuery();
 
@@ -766,7 +766,7 @@ namespace Epdm.OperationLogic
 				
 				cmd=m_UserInfo.CreateCommand();
 				cmd.CommandText=sql1;
-				cmd.Parameters.Add(m_UserInfo.CreateParamter("@CORPNUM",strID,BelralinDbType.Varchar));
+				cmd.Parameters.Add(m_UserInfo.CreateParamter("@CORPNUM",strID,-1));
 
 				cmd.ExecuteNonQuery();
 

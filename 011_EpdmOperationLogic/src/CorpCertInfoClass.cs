@@ -327,9 +327,9 @@ where tbCertListInfo.CertNum=@CertNum order by tbCertListInfo.IsPriTrade desc";
 				comm.Parameters.Add(m_UserInfo.CreateParamter("@CertTypeNum",dr["CertTypeNum"],-1));
 				comm.Parameters.Add(m_UserInfo.CreateParamter("@CertCode",dr["CertCode"],-1));
 				comm.Parameters.Add(m_UserInfo.CreateParamter("@TitleLevel",dr["TitleLevel"],-1));
-				comm.Parameters.Add(m_UserInfo.CreateParamter("@AwardDate",dr["AwardDate"],(int)PubLogicCls.SelectDBValueType.SDT_DateTime));
+				comm.Parameters.Add(m_UserInfo.CreateParamter("@AwardDate",dr["AwardDate"],2));
 				comm.Parameters.Add(m_UserInfo.CreateParamter("@AwardDepart",dr["AwardDepart"],-1));
-				comm.Parameters.Add(m_UserInfo.CreateParamter("@CertEffectDate",dr["CertEffectDate"],(int)PubLogicCls.SelectDBValueType.SDT_DateTime));
+				comm.Parameters.Add(m_UserInfo.CreateParamter("@CertEffectDate",dr["CertEffectDate"],2));
 				comm.Parameters.Add(m_UserInfo.CreateParamter("@CertTradeRange",dr["CertTradeRange"],-1));
 				comm.Parameters.Add(m_UserInfo.CreateParamter("@memo",dr["memo"],-1));
                 comm.Parameters.Add(m_UserInfo.CreateParamter("@IsNewAp", dr["IsNewAp"], -1));
@@ -365,7 +365,7 @@ where tbCertListInfo.CertNum=@CertNum order by tbCertListInfo.IsPriTrade desc";
 					comm.Parameters.Add(m_UserInfo.CreateParamter("@TradeTypeNum",dr1["TradeTypeNum"],-1));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundNum", dr1["TradeBoundNum"], -1));
 					comm.Parameters.Add(m_UserInfo.CreateParamter("@TitleLevelNum",dr1["TitleLevelNum"],-1));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@ApproveDate",dr1["ApproveDate"],(int)PubLogicCls.SelectDBValueType.SDT_DateTime));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@ApproveDate",dr1["ApproveDate"],2));
 					comm.Parameters.Add(m_UserInfo.CreateParamter("@TradeTypeBoundChildMark",dr1["TradeBoundChildName"],-1));
 					comm.ExecuteNonQuery();
 				}
@@ -554,11 +554,11 @@ where tbCertListInfo.CertNum=@CertNum order by tbCertListInfo.IsPriTrade desc";
 							{
 								if(dc.DataType==typeof(byte[]))
 								{
-									comm.Parameters.Add(m_UserInfo.CreateParamter("@"+dc.ColumnName.ToUpper(),dr[dc.ColumnName],(int)PubLogicCls.SelectDBValueType.SDT_Binary));
+									comm.Parameters.Add(m_UserInfo.CreateParamter("@"+dc.ColumnName.ToUpper(),dr[dc.ColumnName],1));
 								}
 								else if(dc.DataType==typeof(DateTime))
 								{
-									comm.Parameters.Add(m_UserInfo.CreateParamter("@"+dc.ColumnName.ToUpper(),dr[dc.ColumnName],(int)PubLogicCls.SelectDBValueType.SDT_DateTime));
+									comm.Parameters.Add(m_UserInfo.CreateParamter("@"+dc.ColumnName.ToUpper(),dr[dc.ColumnName],2));
 								}
 								else
 								{

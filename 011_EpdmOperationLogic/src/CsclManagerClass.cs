@@ -3,11 +3,8 @@ using System.Data;
 using System.Windows.Forms;
 using System.IO;
 using System.Net;
-using Cymefen.Public.OperationLogic.Test;
-using IPE.Data.IData;
 
 using System.Data.SqlClient;
-using BelralinDataAccess;
 
 
 namespace Epdm.OperationLogic

@@ -3,7 +3,6 @@ using System.IO;
 using System.Xml;
 using System.Data;
 using System.Globalization;
-using PDMFrame;
 
 namespace Epdm.OperationLogic
 {

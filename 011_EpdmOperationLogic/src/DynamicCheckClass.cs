@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Epdm;
 using Common;
 using System.Data;
 using System.Data.Common;

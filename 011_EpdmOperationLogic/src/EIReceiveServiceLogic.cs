@@ -1,5 +1,4 @@
 using Epdm.OperationLogic.EIReceiveService;
-using Epdm.Operation.Verify;
 using System.Collections;
 using System.Xml.Serialization;
 using Common;

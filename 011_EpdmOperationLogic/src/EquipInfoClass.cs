@@ -125,12 +125,12 @@ namespace Epdm.OperationLogic
                         continue;
                     if (dcol.DataType == typeof(System.Byte[]))
                     {
-                        dc.Parameters.Add(m_UserInfo.CreateParamter("@" + dcol.ColumnName.ToUpper(), dr[dcol.ColumnName], ParameterTypeEnum.DBPTE_LVarBinary));
+                        dc.Parameters.Add(m_UserInfo.CreateParamter("@" + dcol.ColumnName.ToUpper(), dr[dcol.ColumnName], 1));
                         continue;
                     }
                     if (dcol.DataType == typeof(DateTime))
                     {
-                        dc.Parameters.Add(m_UserInfo.CreateParamter("@" + dcol.ColumnName.ToUpper(), dr[dcol.ColumnName], ParameterTypeEnum.DBPTE_DateTime));
+                        dc.Parameters.Add(m_UserInfo.CreateParamter("@" + dcol.ColumnName.ToUpper(), dr[dcol.ColumnName], 2));
                         continue;
                     }
                     dc.Parameters.Add(m_UserInfo.CreateParamter("@" + dcol.ColumnName.ToUpper(), dr[dcol.ColumnName]));
@@ -235,12 +235,12 @@ namespace Epdm.OperationLogic
                                 continue;
                             if (dcol.DataType == typeof(System.Byte[]))
                             {
-                                dc.Parameters.Add(m_UserInfo.CreateParamter("@" + dcol.ColumnName.ToUpper(), dr[dcol.ColumnName], ParameterTypeEnum.DBPTE_LVarBinary));
+                                dc.Parameters.Add(m_UserInfo.CreateParamter("@" + dcol.ColumnName.ToUpper(), dr[dcol.ColumnName], 1));
                                 continue;
                             }
                             if (dcol.DataType == typeof(DateTime))
                             {
-                                dc.Parameters.Add(m_UserInfo.CreateParamter("@" + dcol.ColumnName.ToUpper(), dr[dcol.ColumnName], ParameterTypeEnum.DBPTE_DateTime));
+                                dc.Parameters.Add(m_UserInfo.CreateParamter("@" + dcol.ColumnName.ToUpper(), dr[dcol.ColumnName], 2));
                                 continue;
                             }
                             dc.Parameters.Add(m_UserInfo.CreateParamter("@" + dcol.ColumnName.ToUpper(), dr[dcol.ColumnName]));

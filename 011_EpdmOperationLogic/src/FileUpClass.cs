@@ -36,13 +36,13 @@ namespace Epdm.OperationLogic
             {
                 comTemp = m_UserInfo.CreateCommand();
                 comTemp.CommandText = strSQL;
-                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@Content", Content, UnitDataBase.ParamterType.InPut_dbVarChar));
-                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@ManageTitleName", MANAGETITLENAME, UnitDataBase.ParamterType.InPut_dbVarChar));
-                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@OutManageDepart", OutManageDepart, UnitDataBase.ParamterType.InPut_dbVarChar));
-                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@ManageContent", ManageContent, UnitDataBase.ParamterType.InPut_dbVarChar));
-                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@CensorDate", CensorDate, UnitDataBase.ParamterType.InPut_dbDate));
-                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@CensorStatusNum", CensorStatusNum, UnitDataBase.ParamterType.InPut_dbVarChar));
-                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@OutProvinceNum", strUpFileNum, UnitDataBase.ParamterType.InPut_dbVarChar));
+                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@Content", Content, -1));
+                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@ManageTitleName", MANAGETITLENAME, -1));
+                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@OutManageDepart", OutManageDepart, -1));
+                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@ManageContent", ManageContent, -1));
+                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@CensorDate", CensorDate, 2));
+                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@CensorStatusNum", CensorStatusNum, -1));
+                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@OutProvinceNum", strUpFileNum, -1));
                 comTemp.ExecuteNonQuery();
                 return true;
             }
@@ -76,7 +76,7 @@ namespace Epdm.OperationLogic
             try
             {
                 comTemp = m_UserInfo.CreateCommand();
-                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@OutProvinceNum", strUpFileNum, UnitDataBase.ParamterType.InPut_dbVarChar));
+                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@OutProvinceNum", strUpFileNum, -1));
                 dpTemp = m_UserInfo.CreateDataAdapter(comTemp);
                 dsTemp = new DataSet();
                 dpTemp.SelectCommand.CommandText = strSQL;
@@ -115,7 +115,7 @@ namespace Epdm.OperationLogic
             {
                 comTemp = m_UserInfo.CreateCommand();
                 comTemp.CommandText = strSQL;
-                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@UpFileNum", strUpFileNum, UnitDataBase.ParamterType.InPut_dbVarChar));
+                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@UpFileNum", strUpFileNum, -1));
                  o= comTemp.ExecuteScalar();
                   if (o != null && o != DBNull.Value)
                     return o.ToString();
@@ -151,7 +151,7 @@ namespace Epdm.OperationLogic
             {
                 comTemp = m_UserInfo.CreateCommand();
                 comTemp.CommandText = strSQL;
-                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@OutProvinceNum", strUpFileNum, UnitDataBase.ParamterType.InPut_dbVarChar));
+                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@OutProvinceNum", strUpFileNum, -1));
                 comTemp.ExecuteNonQuery();
                 return true;
             }
@@ -198,7 +198,7 @@ namespace Epdm.OperationLogic
             {
                 comTemp = m_UserInfo.CreateCommand();
                 comTemp.CommandText = sqlc;
-                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@BarCodeLike", strBarCode + "%", UnitDataBase.ParamterType.InPut_dbVarChar));
+                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@BarCodeLike", strBarCode + "%", -1));
                 // The sequence lookup runs before the transaction begins, so two saves in the same
                 // month can read the same maximum and produce the same barcode.
                 o = comTemp.ExecuteScalar();
@@ -250,7 +250,7 @@ namespace Epdm.OperationLogic
                         {
                             // This parameter stays on the command when the insert batch is
                             // executed below; the insert text does not reference it.
-                            comTemp.Parameters.Add(m_UserInfo.CreateParamter("@OldUpFileNum", strNewUpFileNum, UnitDataBase.ParamterType.InPut_dbVarChar));
+                            comTemp.Parameters.Add(m_UserInfo.CreateParamter("@OldUpFileNum", strNewUpFileNum, -1));
                             comTemp.CommandText ="delete from tbOutProvince where OutProvinceNum=@OldUpFileNum";
                             comTemp.ExecuteNonQuery();
                             comTemp.CommandText = "delete from tbupfile      where upfileNum=@OldUpFileNum";
@@ -261,20 +261,20 @@ namespace Epdm.OperationLogic
                         // same number, so OutProvinceNum always equals the UpFileNum of its header
                         // row.
                         comTemp.CommandText = strSQL;
-                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@UpFileNum", strUpFileNum, UnitDataBase.ParamterType.InPut_dbVarChar));
-                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@UpFileTypeNum", 11, UnitDataBase.ParamterType.InPut_dbVarChar));
-                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@UpFileName", "出省证明" + strGenTime, UnitDataBase.ParamterType.InPut_dbVarChar));
-                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@CreateDate", System.DateTime.Now, UnitDataBase.ParamterType.InPut_dbDate));
-                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", strID, UnitDataBase.ParamterType.InPut_dbVarChar));
-                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@OutProvinceNum", strUpFileNum, UnitDataBase.ParamterType.InPut_dbVarChar));
-                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@TitleName", strTitle, UnitDataBase.ParamterType.InPut_dbVarChar));
-                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@ManageDepartName", strDep, UnitDataBase.ParamterType.InPut_dbVarChar));
-                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@CorpName", strName, UnitDataBase.ParamterType.InPut_dbVarChar));
-                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@Content", con, UnitDataBase.ParamterType.InPut_dbVarChar));
-                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@CreateDate2", strGenTime, UnitDataBase.ParamterType.InPut_dbDate));
-                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", strBarCode, UnitDataBase.ParamterType.InPut_dbVarChar));
-                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@FileName", strFileName, UnitDataBase.ParamterType.InPut_dbVarChar));
-                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@FileContent", buf, UnitDataBase.ParamterType.InPut_dbBinary));
+                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@UpFileNum", strUpFileNum, -1));
+                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@UpFileTypeNum", 11, -1));
+                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@UpFileName", "出省证明" + strGenTime, -1));
+                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@CreateDate", System.DateTime.Now, 2));
+                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", strID, -1));
+                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@OutProvinceNum", strUpFileNum, -1));
+                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@TitleName", strTitle, -1));
+                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@ManageDepartName", strDep, -1));
+                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@CorpName", strName, -1));
+                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@Content", con, -1));
+                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@CreateDate2", strGenTime, 2));
+                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", strBarCode, -1));
+                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@FileName", strFileName, -1));
+                        comTemp.Parameters.Add(m_UserInfo.CreateParamter("@FileContent", buf, 1));
                         comTemp.ExecuteNonQuery();
                         tran.Commit();
                         // The ref argument is only updated after commit, so on failure the caller
@@ -357,7 +357,7 @@ namespace Epdm.OperationLogic
             {
                 comTemp = m_UserInfo.CreateCommand();
                 comTemp.CommandText = "select SENDSUCCESSTIME from tbUpFile where UpFileNum=@UpFileNum";
-                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@UpFileNum", strUpFileNum, UnitDataBase.ParamterType.InPut_dbVarChar));
+                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@UpFileNum", strUpFileNum, -1));
                 o = comTemp.ExecuteScalar();
                 // A DBNull send time gives "" from ToString, so only a real timestamp blocks
                 // resending.
@@ -468,7 +468,7 @@ namespace Epdm.OperationLogic
             {
                 comTemp = m_UserInfo.CreateCommand();
                 comTemp.CommandText = strSQL1;
-                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@UpFileNum", strUpFileNum, UnitDataBase.ParamterType.InPut_dbVarChar));
+                comTemp.Parameters.Add(m_UserInfo.CreateParamter("@UpFileNum", strUpFileNum, -1));
                 comTemp.ExecuteNonQuery();
                 return true;
             }

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using IPE.Data;
 using System.Data.Common;
 using System.Web;
 

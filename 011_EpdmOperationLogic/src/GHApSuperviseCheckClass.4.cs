@@ -1,10 +1,5 @@
 using System.Data;
 using System.Data.SqlClient;
-using IPE.Data;
-using IPE.Data.ManageData;
-using IPE.Data.OleDb;
-using IPE.Data.OracleClient;
-using IPE.Excel;
 
 namespace Epdm.OperationLogic
 {

@@ -226,7 +226,7 @@ namespace Epdm.OperationLogic
                     else
                         tmpDr["AppCertNum"] = 1;
                     cmd.CommandText = strAptitudeSql;
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@DeclareDate", DateTime.Now, DataType.DateTime));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@DeclareDate", DateTime.Now, 2));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@AppCertNum", tmpDr["AppCertNum"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@ATypeNum", tmpDr["ATypeNum"]));
@@ -307,7 +307,7 @@ namespace Epdm.OperationLogic
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@ADMINSUBJECTIONNAME", adminSubjection));
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeCertNum", strAptitudeCertNum));
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@CertMark", certInfo));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpIntro", ds.Tables["TBAPTITUDEBASICINFO"].Rows[0]["CorpIntro"], DataType.Text));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpIntro", ds.Tables["TBAPTITUDEBASICINFO"].Rows[0]["CorpIntro"], -1));
                 // The barcode was worked out before the transaction began, so two saves made at
                 // the same time in the same month could read the same maximum.
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", s_barCode));
@@ -446,7 +446,7 @@ namespace Epdm.OperationLogic
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@SpecialityNum", drv["SpecialityNum"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@WorkYear", drv["WorkYear"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@FinishSchool", drv["FinishSchool"]));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@GraduateDate", drv["GraduateDate"], DataType.DateTime));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@GraduateDate", drv["GraduateDate"], 2));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", drv["IDCard"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@Memo", drv["Memo"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@LearnSpec", drv["LearnSpec"]));
@@ -501,10 +501,10 @@ namespace Epdm.OperationLogic
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@projectNum", tmpDr["projectNum"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@opName", tmpDr["opName"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProlevelNum", tmpDr["ProlevelNum"]));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@comDate", tmpDr["comDate"], DataType.DateTime));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@comDate", tmpDr["comDate"], 2));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpSize", tmpDr["OpSize"]));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Bdate", tmpDr["Bdate"], DataType.DateTime));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Edate", tmpDr["Edate"], DataType.DateTime));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Bdate", tmpDr["Bdate"], 2));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Edate", tmpDr["Edate"], 2));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@MassResult", tmpDr["MassResult"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@Memo", tmpDr["Memo"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundNum", tmpDr["TradeBoundNum"]));

@@ -1,4 +1,3 @@
-using Epdm.DataBaseProxy;
 using System;
 using System.Linq;
 using System.Data;
@@ -8,7 +7,7 @@ namespace Epdm.OperationLogic
     /// <summary>
     /// 监督检查Logic组件
     /// </summary>
-    public class GHApSuperviseCheckClass
+    public partial class GHApSuperviseCheckClass
     {
         //登录用户共用信息类
         private UserInfo m_UserInfo = null;

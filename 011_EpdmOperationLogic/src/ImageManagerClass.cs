@@ -389,7 +389,7 @@ namespace Epdm.OperationLogic
                 if (IsAdd) oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ID", strID, -1));
                 oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@GroupID", strGroupID, -1));
                 oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ImageName", strImageName, -1));
-                oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@TextImage", buf, DbType.Binary));
+                oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@TextImage", buf, 1));
                 oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserID", strUserID, -1));
                 //如果更新，则加入更新条件。
                 if (!IsAdd) oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ID", strID, -1));
@@ -476,7 +476,7 @@ namespace Epdm.OperationLogic
                     oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ID", strID, -1));
                     oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@GroupID", dr["GroupID"], -1));
                     oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ImageName", dr["ImageName"], -1));
-                    oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@TextImage", dr["TextImage"], DbType.Binary));
+                    oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@TextImage", dr["TextImage"], 1));
                     oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@userid", strUserID, -1));
                     oDbCommand.ExecuteNonQuery();
 
@@ -722,7 +722,7 @@ namespace Epdm.OperationLogic
                     oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@FileName", strFileName, -1));
                     oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@OrderByNum", strID, -1));
                     oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@FileType", strFileType, -1));
-                    oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ImageName", buf, DbType.Binary));
+                    oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ImageName", buf, 1));
                 }
                 // For an update, RowGuid goes last because it appears in the WHERE clause.
                 if (!IsAdd)
@@ -730,7 +730,7 @@ namespace Epdm.OperationLogic
                     oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ToRowGuid", strToRowGuid, -1));
                     oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@GroupID", strGroupID, -1));
                     oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@FileName", strFileName, -1));
-                    oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ImageName", buf, DbType.Binary));
+                    oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ImageName", buf, 1));
                     oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@FileType", strFileType, -1));
                     oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@RowGuid", strRowGuid, -1));
                 }
@@ -804,7 +804,7 @@ namespace Epdm.OperationLogic
                     oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@GroupID", dr["GroupId"], -1));
                     oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@FileName", dr["FileName"], -1));
                     oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@OrderByNum", dr["OrderByNum"], -1));
-                    oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ImageName", dr["ImageName"], DbType.Binary));
+                    oDbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ImageName", dr["ImageName"], 1));
                     
                     oDbCommand.ExecuteNonQuery();
 

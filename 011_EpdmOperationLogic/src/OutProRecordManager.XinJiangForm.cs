@@ -1,7 +1,6 @@
 using System;
 using Epdm.OperationLogic;
 using System.Data;
-using IPE.Data;
 
 namespace Epdm.OperationLogic
 {

@@ -1,13 +1,5 @@
 using System;
 using System.Data;
-using Epdm.DataAccessLogic;
-using Epdm.Export;
-using Epdm.Import;
-using Epdm.MisLogic;
-using Epdm.PrintProject;
-using IPE.OrgTreeControl;
-using MyOperationLogic;
-using AcceptID;
 
 namespace Epdm.OperationLogic
 {

@@ -1,15 +1,6 @@
 using System.Data;
 using System.Windows.Forms;
 
-using IPE.Data;
-using Epdm.Util;
-using Epdm.Util.User;
-using Epdm.Util.LogInFrm;
-using Epdm.Util.Log;
-using Epdm.Util.BackupDB;
-using Epdm.DataAccessLogic.OperateZCondition;
-using Epdm.Util.DbConnection.DBOperate;
-using Epdm.Util.DbConnection.DataSetOperate;
 
 namespace Epdm.OperationLogic
 {

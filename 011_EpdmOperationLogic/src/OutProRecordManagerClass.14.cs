@@ -1,13 +1,7 @@
 using System;
 using System.Data;
 using System.Web.Services.Protocols;
-using EPDM.Interface.DataTransfer;
-using EPDM.Interface.Dbpower;
-using Epdm;
 using Epdm.Data;//CCIR用到
-using Epdm.DataSetSurrogate;
-using Epdm.Excel;
-using Epdm.Tools;
 namespace Epdm.OperationLogic
 {
     /// <summary>

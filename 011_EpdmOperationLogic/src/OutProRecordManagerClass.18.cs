@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using Common;
-using Excel = Microsoft.Office.Interop.Excel;
 namespace Epdm.OperationLogic
 {
     /// <summary>

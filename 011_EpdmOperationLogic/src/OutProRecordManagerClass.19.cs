@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Epdm.BasicLogic;
 using System.Data;
 
 namespace Epdm.OperationLogic
@@ -458,7 +457,7 @@ namespace Epdm.OperationLogic
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@UpFileTypeNum", 17));
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@UpFileName", "出京证明(" + dr["ProjectName"].ToString() + ")"));
 
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CreateDate", DateTime.Now, BelralinDbType.DateTime));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CreateDate", DateTime.Now, 2));
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", strID));
                 cmd.ExecuteNonQuery();
                 cmd.Parameters.Clear();
@@ -477,13 +476,13 @@ namespace Epdm.OperationLogic
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@ApplyYear", dr["ApplyYear"]));
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@ReceiveDepart", dr["ReceiveDepart"]));
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@ApplySubject", dr["ApplySubject"]));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@DeclareDate", dr["DeclareDate"], BelralinDbType.DateTime));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@DeclareDate", dr["DeclareDate"], 2));
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@Remark", dr["Remark"]));
                 // Every new application starts with ReceiveStatus 0 and SrcType 1. The creation
                 // date uses the local clock at the moment of saving.
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@ReceiveStatus", 0));
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@SrcType", 1));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CreateDate", DateTime.Now, BelralinDbType.DateTime));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CreateDate", DateTime.Now, 2));
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@Address", dr["Address"]));
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@LegalMan", dr["LegalMan"]));
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@CertCode", dr["CertCode"]));

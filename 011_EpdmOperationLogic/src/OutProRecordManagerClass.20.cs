@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Ipe.Data;
-using Ipe.Data.SQLite;
 using Epdm.OperationLogic;  
 
 namespace Epdm.OperationLogic

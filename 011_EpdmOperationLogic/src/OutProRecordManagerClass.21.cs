@@ -1,17 +1,12 @@
 using System;
-using IPE3;
 using System.Data;
-using IPE.Data;
-using Epdm.DataAccessLogic;
 using System.Windows.Forms;
 using BelralinDataBaseProxy;
-using Epdm.Interface;
 
 namespace Epdm.OperationLogic
 {
-    public class OutProRecordManagerClass
+    public partial class OutProRecordManagerClass
     {
-        private UserInfo m_UserInfo;
 
         /// <summary>
         /// Saves one yearly inspection declaration from ds in a single transaction. strID is both

@@ -2,19 +2,9 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using Epdm.OperationLogic;
-using BELRALIN.Module.BelralinDataBaseProxy;
-using IPE.Data;
 using System.IO.Compression;
 using System.Net.Mail;
-using Epdm.Filing.CLFilingLogic;
 using System.Windows.Forms;
-using RgsChk;       
-using Interop.EIRegistCOMLib;
-using EPSNDSCLib;
-using EPDM.OperationLogic.LSFilingLogic;
-using EPSMODULELib;
-using Common.CORBaseInfo;
-using Epdm.Interface.SASForeign;
 using Common;
 namespace Epdm.OperationLogic
 {
@@ -22,13 +12,8 @@ namespace Epdm.OperationLogic
     /// OutProRecordManagerClass writes uploaded submission records to the local database through
     /// the connection held by m_UserInfo.
     /// </summary>
-    public class OutProRecordManagerClass
+    public partial class OutProRecordManagerClass
     {
-        /// <summary>
-        /// m_UserInfo supplies the connection, commands, parameters, transactions, the user number
-        /// and the full company code used for barcodes.
-        /// </summary>
-        private UserInfo m_UserInfo;
 
 
         

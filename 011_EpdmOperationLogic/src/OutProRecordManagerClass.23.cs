@@ -1,15 +1,13 @@
 using System;
 using System.Data;
-using BELRALIN.DataAccess;
 
 namespace Epdm.OperationLogic
 {
     /// <summary>
     /// 转出备案数据处理
     /// </summary>
-    public class OutProRecordManagerClass
+    public partial class OutProRecordManagerClass
     {
-        private BELRALIN.DataAccess.UserInfo m_UserInfo;
 
         /// <summary>
         /// 年度检查显示基础数据

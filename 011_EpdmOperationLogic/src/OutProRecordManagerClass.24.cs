@@ -1,6 +1,4 @@
 using System;
-using Epdm.ModuleLogic;
-using IPE.Data;
 using System.Data;
 using System.Windows.Forms;
 using System.Data.SqlClient;

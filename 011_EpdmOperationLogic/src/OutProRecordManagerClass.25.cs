@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
-using Epdm.Common;
 using Epdm.OperationLogic.EIReceiveService;
 namespace Epdm.OperationLogic
 {

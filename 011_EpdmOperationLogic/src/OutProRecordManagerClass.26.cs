@@ -1,20 +1,12 @@
 using System;
-using Pelvonia.Model;
-using Pelvonia.DbProxy;
-using Pelvonia.Utility;
 
 using System.Data;
 
 
 namespace Epdm.OperationLogic
 {
-    public class OutProRecordManagerClass
+    public partial class OutProRecordManagerClass
     {
-        /// <summary>
-        /// All connections, commands, transactions, adapters and parameters are created through
-        /// this object. Each public method opens and closes its own connection.
-        /// </summary>
-        private UserInfo m_UserInfo;
 
         #region 北京 修改序号
 

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 
 using Common;
-using IPE.Data;
 
 using Epdm.OperationLogic.CertRegCheckService;
 

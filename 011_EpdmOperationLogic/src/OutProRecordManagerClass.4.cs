@@ -1,11 +1,9 @@
 using System;
 using System.Data;
-using IPE.Data;
 namespace Epdm.OperationLogic
 {
-    public class OutProRecordManagerClass
+    public partial class OutProRecordManagerClass
     {
-        private UserInfo m_UserInfo = null;
         /// <summary>
         /// 保存安徽试点地勘企业备案业务数据2005.07.13
         /// </summary>
@@ -221,8 +219,8 @@ namespace Epdm.OperationLogic
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@PostCode", r["PostCode"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", r["LinkPhone"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@UpManageDepart", r["UpManageDepart"], -1));
-                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@FirstBirthDate", r["FirstBirthDate"], (int)FieldType.Date));
-                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@CorpBirthDate", r["CorpBirthDate"], (int)FieldType.Date));
+                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@FirstBirthDate", r["FirstBirthDate"], 2));
+                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@CorpBirthDate", r["CorpBirthDate"], 2));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@EconTypeNum", r["EconTypeNum"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@LicenseNum", r["LicenseNum"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@RegPrin", r["RegPrin"], -1));
@@ -248,7 +246,7 @@ namespace Epdm.OperationLogic
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@RetireGeotech", r["RetireGeotech"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@ElseRegPeople", r["ElseRegPeople"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@RetireElseRegPeople", r["RetireElseRegPeople"], -1));
-                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@CorpIntro", r["CorpIntro"], (int)FieldType.MaxLen));
+                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@CorpIntro", r["CorpIntro"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@CorpCode", r["CorpCode"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@StateNum", r["StateNum"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity, -1));
@@ -280,7 +278,7 @@ namespace Epdm.OperationLogic
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@PostCode", r["PostCode"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", r["LinkPhone"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@RegAddr", r["RegAddr"], -1));
-                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@CorpBirthDate", r["CorpBirthDate"], (int)FieldType.Date));
+                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@CorpBirthDate", r["CorpBirthDate"], 2));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@LicenseNum", r["LicenseNum"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@RegPrin", r["RegPrin"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@PrincipalUnitNum", r["PrincipalUnitNum"], -1));
@@ -320,7 +318,7 @@ namespace Epdm.OperationLogic
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", r["UserNum"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserName", r["UserName"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@Age", r["Age"], -1));
-                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@Birthday", r["Birthday"], (int)FieldType.Date));
+                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@Birthday", r["Birthday"], 2));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@RegEngineerTypeNum", r["RegEngineerTypeNum"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@RegSealNum", r["RegSealNum"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", r["IDCard"], -1));
@@ -350,7 +348,7 @@ namespace Epdm.OperationLogic
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserName", r["UserName"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@Sex", r["Sex"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@Age", r["Age"], -1));
-                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@BirthDay", r["BirthDay"], (int)FieldType.Date));
+                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@BirthDay", r["BirthDay"], 2));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@TechTitleNum", r["TechTitleNum"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@SpecialtyName", r["SpecialtyName"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", r["IDCard"], -1));
@@ -375,9 +373,9 @@ namespace Epdm.OperationLogic
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@ProjectNum", r["ProjectNum"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@OpName", r["OpName"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@OpSize", r["OpSize"], -1));
-                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@Bdate", r["Bdate"], (int)FieldType.Date));
-                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@Edate", r["Edate"], (int)FieldType.Date));
-                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@ComDate", r["ComDate"], (int)FieldType.Date));
+                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@Bdate", r["Bdate"], 2));
+                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@Edate", r["Edate"], 2));
+                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@ComDate", r["ComDate"], 2));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@MassResult", r["MassResult"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@Memo", r["Memo"], -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", interTemp, -1));

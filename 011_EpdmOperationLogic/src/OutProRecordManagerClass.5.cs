@@ -1,14 +1,7 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
-using CommonDataSetSurrogate;
-using FDO;
-using FDO.Common;
-using IPEData;
 using BelralinDataBaseProxy;
-using Wr.Data;
-using BusiLogicAssis;
-using Epdm.ClientLogic;
 using Epdm.OperationLogic;
 
 namespace Epdm.OperationLogic
@@ -16,10 +9,8 @@ namespace Epdm.OperationLogic
     /// <summary>
     /// 产量产值上报数据操作类。
     /// </summary>
-    public class OutProRecordManagerClass
+    public partial class OutProRecordManagerClass
     {
-        // 用户登录信息
-        private UserInfo m_UserInfo;
 
         /// <summary>
         /// 保存安徽省工程勘察设计企、事业单位基本情况统计表
@@ -62,7 +53,7 @@ namespace Epdm.OperationLogic
                 // this month's prefix, so the serial starts again at 000001 each month.
                 strDefaultCardID = strCorpCode + System.DateTime.Now.ToString("yyyyMM") + "11";
                 Cmd.Parameters.Clear();
-                Cmd.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", strDefaultCardID + "%", DBType.String));
+                Cmd.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", strDefaultCardID + "%", -1));
                 Cmd.CommandText = "Select Max(BarCode) from AH_SingleCorpBasicInfo where BarCode like @BarCode";
                 objData = Cmd.ExecuteScalar();
                 Cmd.Parameters.Clear();
@@ -116,8 +107,8 @@ namespace Epdm.OperationLogic
                     strUpFileSql = string.Format(strUpFileSql, strNewID, 21, System.DateTime.Now.ToString("yyyy-MM-dd HH:mm"), m_UserInfo.UserID);
                     Cmd.CommandText = strUpFileSql;
                     Cmd.Parameters.Clear();
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@UpFileName", strUpFileName ?? "", DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity ?? "", DBType.String));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@UpFileName", strUpFileName ?? "", -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity ?? "", -1));
                     Cmd.ExecuteNonQuery();
                     Cmd.Parameters.Clear();
                     // strID is passed by ref. The caller sees the new number from this point on,
@@ -130,7 +121,7 @@ namespace Epdm.OperationLogic
                 Cmd.Parameters.Clear();
                 // The deletes run under the number passed in, before any renumbering. This clears
                 // the old rows of an existing record. For a new record there is nothing to clear.
-                Cmd.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, DBType.String));
+                Cmd.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, -1));
                 Cmd.CommandText = "delete from AH_SingleTechPeople  where RecordNum=@RecordNum";
                 Cmd.ExecuteNonQuery();
                 Cmd.CommandText = "delete from AH_SingleCorpBasicInfo where RecordNum=@RecordNum";
@@ -143,8 +134,8 @@ namespace Epdm.OperationLogic
                     // 更新上传记录
                     Cmd.CommandText = string.Format("update tbUpFile set CreateDate='{1}',UserNum={0},UpfileName=@UpFileName,SENDSUCCESSTIME=null,OwnerCity=@OwnerCity where UpFileNum=@RecordNum",
                          m_UserInfo.UserID, System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@UpFileName", strUpFileName ?? "", DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity ?? "", DBType.String));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@UpFileName", strUpFileName ?? "", -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity ?? "", -1));
                     Cmd.ExecuteNonQuery();
                     Cmd.Parameters.Clear();
 
@@ -159,7 +150,7 @@ namespace Epdm.OperationLogic
                     {
                         strNewID = "1";
                     }
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, DBType.String));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, -1));
                     // An existing record is moved to the highest number plus one, so a re-saved
                     // record always ends up with the newest number. Its old rows were already
                     // deleted under the previous number, and the new rows are inserted under the
@@ -190,28 +181,28 @@ namespace Epdm.OperationLogic
                     Cmd.CommandText = strExcelSql;
 
                     // Format "B" gives the GUID wrapped in braces.
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", Guid.NewGuid().ToString("B"), DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpName", dr["CorpName"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@Address", dr["Address"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@EconTypeNum", dr["EconTypeNum"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@PostCode", dr["PostCode"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@LegalMan", dr["LegalMan"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@OfficePhone", dr["OfficePhone"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@LinkMan", dr["LinkMan"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", dr["LinkPhone"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@CertTradeRange", dr["CertTradeRange"], DBType.String));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", Guid.NewGuid().ToString("B"), -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpName", dr["CorpName"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@Address", dr["Address"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@EconTypeNum", dr["EconTypeNum"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@PostCode", dr["PostCode"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@LegalMan", dr["LegalMan"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@OfficePhone", dr["OfficePhone"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@LinkMan", dr["LinkMan"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", dr["LinkPhone"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@CertTradeRange", dr["CertTradeRange"], -1));
                     // Every company row gets the same project summary and the same bar code built
                     // above.
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProjectInfo", strPro, DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", strDefaultCardID, DBType.String));                    
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpCode", dr["CorpCode"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@StateNum", dr["StateNum"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity, DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@ReportDate", dr["ReportDate"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@CityNum", dr["CityNum"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@CityName", dr["CityName"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpApKindNum", dr["CorpApKindNum"], DBType.String));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProjectInfo", strPro, -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", strDefaultCardID, -1));                    
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpCode", dr["CorpCode"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@StateNum", dr["StateNum"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity, -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@ReportDate", dr["ReportDate"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@CityNum", dr["CityNum"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@CityName", dr["CityName"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpApKindNum", dr["CorpApKindNum"], -1));
 
                     Cmd.ExecuteNonQuery();
                 }
@@ -221,28 +212,28 @@ namespace Epdm.OperationLogic
                     Cmd.Parameters.Clear();
                     Cmd.CommandText = strSingleProSql;
 
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", Guid.NewGuid().ToString("B"), DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpName", dr["OpName"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpSize", dr["OpSize"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@Bdate", dr["Bdate"], DBType.Date));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@Edate", dr["Edate"], DBType.Date));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@ComDate", dr["ComDate"], DBType.Date));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@MassResult", dr["MassResult"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@Memo", dr["Memo"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@DworkPhaseNum", dr["DWorkPhaseNum"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpTypeNum", dr["OpTypeNum"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundNum", dr["TradeBoundNum"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProlevelNum", dr["ProlevelNum"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProvinceNum", dr["ProvinceNum"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@CityNum", dr["CityNum"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainCode", dr["BargainCode"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpCode", dr["OpCode"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@BuildAddress", dr["BuildAddress"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@FinishInvest", dr["FinishInvest"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@BuildArea", dr["BuildArea"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainSignDate", dr["BargainSignDate"], DBType.Date));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@DesignFees", dr["DesignFees"], DBType.String));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", Guid.NewGuid().ToString("B"), -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpName", dr["OpName"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpSize", dr["OpSize"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@Bdate", dr["Bdate"], 2));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@Edate", dr["Edate"], 2));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@ComDate", dr["ComDate"], 2));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@MassResult", dr["MassResult"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@Memo", dr["Memo"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@DworkPhaseNum", dr["DWorkPhaseNum"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpTypeNum", dr["OpTypeNum"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundNum", dr["TradeBoundNum"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProlevelNum", dr["ProlevelNum"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProvinceNum", dr["ProvinceNum"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@CityNum", dr["CityNum"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainCode", dr["BargainCode"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpCode", dr["OpCode"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@BuildAddress", dr["BuildAddress"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@FinishInvest", dr["FinishInvest"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@BuildArea", dr["BuildArea"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@BargainSignDate", dr["BargainSignDate"], 2));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@DesignFees", dr["DesignFees"], -1));
 
                     Cmd.ExecuteNonQuery();
                 }
@@ -259,18 +250,18 @@ namespace Epdm.OperationLogic
                     dr["SortNum"] = intExcel;
                     Cmd.Parameters.Clear();
                     Cmd.CommandText = strTechPeopleSql;
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", Guid.NewGuid().ToString("B"), DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dr["UserNum"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserName", dr["UserName"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechTitleNum", dr["TechTitleNum"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@SpecialtyName", dr["SpecialtyName"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@BearRole", dr["BearRole"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", dr["LinkPhone"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@Sex", dr["Sex"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", dr["IDCard"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", dr["SortNum"], DBType.String));
-                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@IsProjectHead", dr["IsProjectHead"], DBType.String));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", Guid.NewGuid().ToString("B"), -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dr["UserNum"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserName", dr["UserName"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechTitleNum", dr["TechTitleNum"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@SpecialtyName", dr["SpecialtyName"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@BearRole", dr["BearRole"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", dr["LinkPhone"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@Sex", dr["Sex"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", dr["IDCard"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", dr["SortNum"], -1));
+                    Cmd.Parameters.Add(m_UserInfo.CreateParamter("@IsProjectHead", dr["IsProjectHead"], -1));
                     Cmd.ExecuteNonQuery();
                 }
                 dvExecel.Dispose();
@@ -573,7 +564,7 @@ namespace Epdm.OperationLogic
             try
             {
                 Cmd = m_UserInfo.CreateCommand();
-                Cmd.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, DBType.String));
+                Cmd.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, -1));
 
                 // 读取单位基本情况表数据
                 Cmd.CommandText = strCorpBasicInfoSql;

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Data;
-using IPE.Data.Access;
 
 
 namespace Epdm.OperationLogic

@@ -9,7 +9,6 @@ namespace Epdm.OperationLogic
 {
     public partial class OutProRecordManagerClass
     {
-        private UserInfo m_UserInfo;
 
         private static string EscapeSql(string value) {
             return ( value ?? "" ).Replace( "'", "''" );

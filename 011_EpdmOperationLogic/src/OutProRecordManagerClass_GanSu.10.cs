@@ -1,21 +1,14 @@
 using System;
 using System.Data;
 using System.Web.Services;
-using Epdm;
-using GS.Check.DataSet.Vo;
 
 namespace Epdm.OperationLogic {
     /// <summary>
     /// Reads one branch-office registration record together with its detail tables.
     /// </summary>
-    public class OutProRecordManagerClass_GanSu 
+    public partial class OutProRecordManagerClass_GanSu 
     {
 
-        /// <summary>
-        /// Supplies the connection, commands, adapters and the DidscDS lookup cache used by every
-        /// step below.
-        /// </summary>
-        private UserInfo m_UserInfo;
 
         #region " ShanXi Start "
         /// <summary>

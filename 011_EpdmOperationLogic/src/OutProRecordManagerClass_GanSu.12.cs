@@ -1,9 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
-using COMTool=Common.QUADETOR.COMTool;
-using IPE.Data;
 
 
 namespace Epdm.OperationLogic

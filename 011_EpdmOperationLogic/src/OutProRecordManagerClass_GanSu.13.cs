@@ -5,9 +5,8 @@ namespace Epdm.OperationLogic{
 	/// <summary>
 	/// OutProRecordManagerClass 的摘要说明。
 	/// </summary>
-	public class OutProRecordManagerClass_GanSu
+	public partial class OutProRecordManagerClass_GanSu
 	{
-		private	UserInfo	m_UserInfo;
 		#region 保存新疆省分公司备案数据操作
 		/// <summary>
 		/// 保存新疆省分公司备案数据
@@ -431,7 +430,7 @@ namespace Epdm.OperationLogic{
 					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@YanTuEngineer",DR["YanTuEngineer"]));
 					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@BarCode",strCode));
 					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeContent",strAptitudeContent));
-					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@DeclareDate",DR["DeclareDate"],(int)Constant.ParameterType.DateTime));
+					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@DeclareDate",DR["DeclareDate"],2));
 					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@StateNum",DR["StateNum"]));
 					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@PrincipalUnitNum",DR["PrincipalUnitNum"]));
 					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@LegalManPhone",DR["LegalManPhone"]));
@@ -491,14 +490,14 @@ namespace Epdm.OperationLogic{
 					objCommand.CommandText = strTbXJCaseBranchHead;
 					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserNum",DR["UserNum"]));
 					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserName",DR["UserName"]));
-					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@BirthDay",DR["BirthDay"],(int)Constant.ParameterType.DateTime));
+					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@BirthDay",DR["BirthDay"],2));
 					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@CaseNum",strID));
 					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@Age",DR["Age"]));
 					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@Duty",DR["Duty"]));
 					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@IDCard",DR["IDCard"]));
 					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone",DR["LinkPhone"]));
 					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@TechTitleName",DR["TechTitleName"]));
-					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserImage",DR["UserImage"],(int)Constant.ParameterType.Binary));
+					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserImage",DR["UserImage"],1));
 					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserType",DR["UserType"]));
 					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@LinkMobile",DR["LinkMobile"]));
 					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@RegEngineerTypeName",DR["RegEngineerTypeName"]));
@@ -544,10 +543,10 @@ namespace Epdm.OperationLogic{
 					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@ProjectNum",DRV["ProjectNum"]));
 					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@ProjectType",DRV["ProjectType"]));
 					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@OpName",DRV["OpName"]));
-					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@ComDate",DRV["ComDate"],(int)Constant.ParameterType.DateTime));
+					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@ComDate",DRV["ComDate"],2));
 					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@OpSize",DRV["OpSize"]));
-					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@EconDesignBDate",DRV["EconDesignBDate"],(int)Constant.ParameterType.DateTime));
-					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@EconDesignEDate",DRV["EconDesignEDate"],(int)Constant.ParameterType.DateTime));
+					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@EconDesignBDate",DRV["EconDesignBDate"],2));
+					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@EconDesignEDate",DRV["EconDesignEDate"],2));
 					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@MassResult",DRV["MassResult"]));
 					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@SortNum",DRV["SortNum"]));
 					objCommand.Parameters.Add(m_UserInfo.CreateParamter("@CaseNum",strID));

@@ -2,10 +2,7 @@ using System;
 using System.Data;
 using Microsoft.Win32;
 using System.Windows.Forms;
-using Ipe.Data;
-using Common.Common;
 using System.Security.Cryptography;
-using Epdm.DataSetSurrogate;
 
 namespace Epdm.OperationLogic
 {

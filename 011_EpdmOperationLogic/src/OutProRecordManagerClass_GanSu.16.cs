@@ -160,7 +160,7 @@ namespace Epdm.OperationLogic
 					cmd.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity));
 					// DeclareDate and EconDesignDate are passed with an explicit date-time type.
 					// The other values are passed with their default type.
-					cmd.Parameters.Add(m_UserInfo.CreateParamter("@DeclareDate", i["DeclareDate"], SqlValueType.VDateTime));
+					cmd.Parameters.Add(m_UserInfo.CreateParamter("@DeclareDate", i["DeclareDate"], 2));
 					cmd.Parameters.Add(m_UserInfo.CreateParamter("@CaseYear", strCaseYear));
 					cmd.Parameters.Add(m_UserInfo.CreateParamter("@CityNum", i["CityNum"]));
 					cmd.Parameters.Add(m_UserInfo.CreateParamter("@CityName", i["CityName"]));
@@ -201,7 +201,7 @@ namespace Epdm.OperationLogic
 					cmd.Parameters.Add(m_UserInfo.CreateParamter("@EconCertContent", i["EconCertContent"]));
 					cmd.Parameters.Add(m_UserInfo.CreateParamter("@CensorShipName", i["CensorShipName"]));
 					cmd.Parameters.Add(m_UserInfo.CreateParamter("@CensorState", i["CensorState"]));
-					cmd.Parameters.Add(m_UserInfo.CreateParamter("@EconDesignDate", i["EconDesignDate"], SqlValueType.VDateTime));
+					cmd.Parameters.Add(m_UserInfo.CreateParamter("@EconDesignDate", i["EconDesignDate"], 2));
 					cmd.Parameters.Add(m_UserInfo.CreateParamter("@EconDesignFee", i["EconDesignFee"]));
 					cmd.ExecuteNonQuery();
 				}

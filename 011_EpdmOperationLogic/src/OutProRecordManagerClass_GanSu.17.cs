@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Web.Mail;
 using Common;
-using ExcelApp = Microsoft.Office.Interop.Excel;
 
 namespace Epdm.OperationLogic
 {

@@ -3,9 +3,7 @@ using System.Data;
 using System.Data.Common;
 using System.Drawing.Imaging;
 
-using Excel;
 
-using IPE.Data;
 using BelralinDataBaseProxy;
 using Common;
 

@@ -8,13 +8,8 @@ namespace Epdm.OperationLogic
     /// Loads project and staff data for the Gansu filing summary. Each query has a default form
     /// plus SQLite and Access variants, chosen from m_UserInfo.DataType.
     /// </summary>
-    public class OutProRecordManagerClass_GanSu
+    public partial class OutProRecordManagerClass_GanSu
     {
-        /// <summary>
-        /// This supplies the database type, connection handling and adapter fill for every read in
-        /// this class.
-        /// </summary>
-        private UserInfo m_UserInfo;
 
         /// <summary>
         /// Fills the caller's DataSet with the region's projects into "tbOp" and all equipment rows

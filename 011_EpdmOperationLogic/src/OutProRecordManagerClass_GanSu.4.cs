@@ -245,7 +245,7 @@ namespace Epdm.OperationLogic
                     DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@RegAddr", objRow["RegAddr"]));
                     // The date columns in this and the later tables are passed with an explicit
                     // date-time parameter type. The other columns use the default type.
-                    DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpBirthDate", objRow["CorpBirthDate"],ParameterType.ptDateTime));
+                    DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpBirthDate", objRow["CorpBirthDate"],2));
                     DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@LicenseNum", objRow["LicenseNum"]));
                     DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@RegPrin", objRow["RegPrin"]));
                     DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@PrincipalUnitNum", objRow["PrincipalUnitNum"]));
@@ -291,7 +291,7 @@ namespace Epdm.OperationLogic
 					DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@UserName",objRow["UserName"]));
 					DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@Sex",objRow["Sex"]));
 					DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@Age",objRow["Age"]));
-					DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@BirthDay",objRow["BirthDay"],ParameterType.ptDateTime));
+					DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@BirthDay",objRow["BirthDay"],2));
 					DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@TechTitleNum",objRow["TechTitleNum"]));
 					DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@SpecialtyName",objRow["SpecialtyName"]));
 					DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@IDCard",objRow["IDCard"]));
@@ -317,9 +317,9 @@ namespace Epdm.OperationLogic
 					DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@ProjectNum",objRow["ProjectNum"]));
 					DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@OpName",objRow["OpName"]));
 					DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@OpSize",objRow["OpSize"]));
-					DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@Bdate",objRow["Bdate"],ParameterType.ptDateTime));
-					DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@Edate",objRow["Edate"],ParameterType.ptDateTime));
-					DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@ComDate",objRow["ComDate"],ParameterType.ptDateTime));
+					DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@Bdate",objRow["Bdate"],2));
+					DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@Edate",objRow["Edate"],2));
+					DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@ComDate",objRow["ComDate"],2));
 					DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@MassResult",objRow["MassResult"]));
 					DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@Memo",objRow["Memo"]));
 					DBCmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum",j));

@@ -4,21 +4,16 @@ using System.Data.SqlClient;
 using System.Web;
 using System.Security.Cryptography;
 using System.Runtime.InteropServices;
-using Gixy.Workflow.Core;
-using ZENNETRA.EPDM;
-using Epdm.DataAccessLogic;
 using System.Security.Principal;
 using Microsoft.Win32;
 using System.Net.Sockets;
 using System.Data.OleDb;
-using IPE.Data;
 using System.Windows;
 
 namespace Epdm.OperationLogic
 {
-    public class OutProRecordManagerClass_GanSu
+    public partial class OutProRecordManagerClass_GanSu
     {
-        private UserInfo m_UserInfo;
                 #region 兰州分支机构备案数据
 
         public bool SaveGanSuBranchRecordData(ref string strID,string strCaseYear,string strUpFileName,string strOwnerCity,DataSet ds,out string strErrMsg)
@@ -368,7 +363,7 @@ namespace Epdm.OperationLogic
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", dr["LinkPhone"]));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@MobilePhone", dr["MobilePhone"]));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@RegAddr", dr["RegAddr"]));
-                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@CorpBirthDate", dr["CorpBirthDate"],SqlDbType.Bit));
+                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@CorpBirthDate", dr["CorpBirthDate"],2));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@LicenseNum", dr["LicenseNum"]));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@RegPrin", dr["RegPrin"]));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@PrincipalUnitNum", dr["PrincipalUnitNum"]));
@@ -413,7 +408,7 @@ namespace Epdm.OperationLogic
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserName", dr["UserName"]));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@Sex", dr["Sex"]));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@Age", dr["Age"]));
-                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@BirthDay", dr["BirthDay"],SqlDbType.Bit));
+                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@BirthDay", dr["BirthDay"],2));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@TechTitleNum", dr["TechTitleNum"]));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@SpecialtyName", dr["SpecialtyName"]));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", dr["IDCard"]));
@@ -440,9 +435,9 @@ namespace Epdm.OperationLogic
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@ProjectNum", dr["ProjectNum"]));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@OpName", dr["OpName"]));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@OpSize", dr["OpSize"]));
-                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@Bdate", dr["Bdate"],SqlDbType.Bit));
-                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@Edate", dr["Edate"],SqlDbType.Bit));
-                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@ComDate", dr["ComDate"],SqlDbType.Bit));
+                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@Bdate", dr["Bdate"],2));
+                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@Edate", dr["Edate"],2));
+                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@ComDate", dr["ComDate"],2));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@MassResult", dr["MassResult"]));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@Memo", dr["Memo"]));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", i_ProjectNum));

@@ -1,16 +1,11 @@
 namespace Epdm.OperationLogic
 {
-    using Epdm.Data.ProxySurrogate;
-    using Epdm.ObjectModel;
-    using Epdm.Support;
-    using DataSetSurrogate;
     using System;
     using System.Data;
     using System.Runtime.CompilerServices;
 
-    public class OutProRecordManagerClass_GanSu
+    public partial class OutProRecordManagerClass_GanSu
     {
-        private UserInfo m_UserInfo;
         public bool SaveGanSuNoBranchRecordData(ref string strID,string strCaseYear, string strUpFileName, string strOwnerCity, DataSet ds, out string strErrMsg)
         {
             strErrMsg = "";

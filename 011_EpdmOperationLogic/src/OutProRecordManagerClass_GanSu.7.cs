@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using IPE.Data;
 using Common;
 
 namespace Epdm.OperationLogic
@@ -85,15 +84,15 @@ namespace Epdm.OperationLogic
                     strInsert1 = string.Format(strInsert1, strID, 31, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), this.m_UserInfo.UserID);
                     cmm.CommandText = strInsert1;
                     cmm.Parameters.Clear();
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@UpFileName", strUpFileName, FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity, FieldAttr.FLD_ATTR_TEXT));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@UpFileName", strUpFileName, -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity, -1));
                     cmm.ExecuteNonQuery();
                     bSetTime = false;
                 }
 
                 //清理运输途中波动时的已经插入的数据
                 cmm.Parameters.Clear();
-                cmm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, FieldAttr.FLD_ATTR_TEXT));
+                cmm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, -1));
                 cmm.CommandText = "delete from GS_SingleTechPeople  where RecordNum=@RecordNum";
                 cmm.ExecuteNonQuery();
                 cmm.CommandText = "delete from GS_SingleCorpBasicInfo where RecordNum=@RecordNum";
@@ -110,8 +109,8 @@ namespace Epdm.OperationLogic
                 {
                     // Parameters are not cleared here, so @RecordNum still holds the old id and
                     // the WHERE clauses below match the row being renumbered.
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@UpFileName", strUpFileName, FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity, FieldAttr.FLD_ATTR_TEXT));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@UpFileName", strUpFileName, -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity, -1));
                     cmm.CommandText = string.Format("update tbUpFile set CreateDate='{1}',UserNum={0},UpfileName=@UpFileName,SENDSUCCESSTIME=null,OwnerCity=@OwnerCity where UpFileNum=@RecordNum", this.m_UserInfo.UserID, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                     cmm.ExecuteNonQuery();
 
@@ -135,34 +134,34 @@ namespace Epdm.OperationLogic
 
                     // Each row gets a fresh GUID in the braced "B" format, so a re-save never
                     // reuses an earlier Row_GUID.
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", Guid.NewGuid().ToString("B"), FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@CorpName", row["CorpName"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@Address", row["Address"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@PostCode", row["PostCode"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@LegalMan", row["LegalMan"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@LinkMan", row["LinkMan"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", row["LinkPhone"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@MobilePhone", row["MobilePhone"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@CertTradeRange", row["CertTradeRange"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@CertCode", row["CertCode"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@PrjDirector", row["PrjDirector"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@RegTechTitle", row["RegTechTitle"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", strFullBarCode, FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@CorpCode", row["CorpCode"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity, FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@ReportDate", row["ReportDate"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@IsHaveBranch", row["IsHaveBranch"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@BranchMainPhone", row["BranchMainPhone"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@IsBranchRegist", row["IsBranchRegist"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@BranchEffectDate", row["BranchEffectDate"], FieldAttr.FLD_ATTR_TEXT));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", Guid.NewGuid().ToString("B"), -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@CorpName", row["CorpName"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@Address", row["Address"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@PostCode", row["PostCode"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@LegalMan", row["LegalMan"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@LinkMan", row["LinkMan"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", row["LinkPhone"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@MobilePhone", row["MobilePhone"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@CertTradeRange", row["CertTradeRange"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@CertCode", row["CertCode"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@PrjDirector", row["PrjDirector"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@RegTechTitle", row["RegTechTitle"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", strFullBarCode, -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@CorpCode", row["CorpCode"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity, -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@ReportDate", row["ReportDate"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@IsHaveBranch", row["IsHaveBranch"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@BranchMainPhone", row["BranchMainPhone"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@IsBranchRegist", row["IsBranchRegist"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@BranchEffectDate", row["BranchEffectDate"], -1));
 
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@localReceiveDate", row["localReceiveDate"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@localReceiveAdvice", row["localReceiveAdvice"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@localReceiveStatusName", row["localReceiveStatusName"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@localProCaseAdvice", row["localProCaseAdvice"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@localCaseDate", row["localCaseDate"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@localCaseStatusName", row["localCaseStatusName"], FieldAttr.FLD_ATTR_TEXT));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@localReceiveDate", row["localReceiveDate"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@localReceiveAdvice", row["localReceiveAdvice"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@localReceiveStatusName", row["localReceiveStatusName"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@localProCaseAdvice", row["localProCaseAdvice"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@localCaseDate", row["localCaseDate"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@localCaseStatusName", row["localCaseStatusName"], -1));
                     cmm.ExecuteNonQuery();
                 }
 
@@ -172,30 +171,30 @@ namespace Epdm.OperationLogic
                     cmm.Parameters.Clear();
                     cmm.CommandText = strInsert5;
 
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", Guid.NewGuid().ToString("B"), FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@OpName", row["OpName"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@BuildCorpName", row["BuildCorpName"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@BuildCorpLinkMan", row["BuildCorpLinkMan"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@BuildCorpLinkPhone", row["BuildCorpLinkPhone"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@OpType", row["OpType"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@PrjPhaseNum", row["PrjPhaseNum"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@OpSize", row["OpSize"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@ProvinceNum", row["ProvinceNum"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@CityNum", row["CityNum"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@BuildAddress", row["BuildAddress"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@BargainSignDate", row["BargainSignDate"], FieldAttr.FLD_ATTR_DATETIME));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@BargainValue", row["BargainValue"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@YDGHCertNum", row["YDGHCertNum"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@GCGHCertNum", row["GCGHCertNum"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@GCGHAwardDepart", row["GCGHAwardDepart"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@YDGHAwardDepart", row["YDGHAwardDepart"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@PrjLX", row["PrjLX"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@PrjLXFileNum", row["PrjLXFileNum"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@PrjXZ", row["PrjXZ"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@PrjDJ", row["PrjDJ"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@IsGSHT", row["IsGSHT"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@PlanLicenseNum", row["PlanLicenseNum"], FieldAttr.FLD_ATTR_TEXT));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", Guid.NewGuid().ToString("B"), -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@OpName", row["OpName"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@BuildCorpName", row["BuildCorpName"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@BuildCorpLinkMan", row["BuildCorpLinkMan"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@BuildCorpLinkPhone", row["BuildCorpLinkPhone"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@OpType", row["OpType"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@PrjPhaseNum", row["PrjPhaseNum"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@OpSize", row["OpSize"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@ProvinceNum", row["ProvinceNum"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@CityNum", row["CityNum"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@BuildAddress", row["BuildAddress"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@BargainSignDate", row["BargainSignDate"], 2));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@BargainValue", row["BargainValue"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@YDGHCertNum", row["YDGHCertNum"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@GCGHCertNum", row["GCGHCertNum"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@GCGHAwardDepart", row["GCGHAwardDepart"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@YDGHAwardDepart", row["YDGHAwardDepart"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@PrjLX", row["PrjLX"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@PrjLXFileNum", row["PrjLXFileNum"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@PrjXZ", row["PrjXZ"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@PrjDJ", row["PrjDJ"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@IsGSHT", row["IsGSHT"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@PlanLicenseNum", row["PlanLicenseNum"], -1));
                     cmm.ExecuteNonQuery();
                 }
 
@@ -214,20 +213,20 @@ namespace Epdm.OperationLogic
                     cmm.Parameters.Clear();
                     cmm.CommandText = strInsert4;
 
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", Guid.NewGuid().ToString("B"), FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", row["UserNum"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@UserName", row["UserName"], FieldAttr.FLD_ATTR_TEXT));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", Guid.NewGuid().ToString("B"), -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", row["UserNum"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@UserName", row["UserName"], -1));
                     //增加职业资格证号码(建设部证书号)字段
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@TechTitleNum", row["TechTitleNum"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@SpecialtyName", row["SpecialtyName"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@BearRole", row["BearRole"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@RegEngineerType", row["RegEngineerType"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@Sex", row["Sex"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", row["IDCard"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", row["SortNum"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@IsProjectHead", row["IsProjectHead"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@NOWSPECIALITYBDATE", row["NOWSPECIALITYBDATE"], FieldAttr.FLD_ATTR_TEXT));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@TechTitleNum", row["TechTitleNum"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@SpecialtyName", row["SpecialtyName"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@BearRole", row["BearRole"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@RegEngineerType", row["RegEngineerType"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@Sex", row["Sex"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", row["IDCard"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", row["SortNum"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@IsProjectHead", row["IsProjectHead"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@NOWSPECIALITYBDATE", row["NOWSPECIALITYBDATE"], -1));
 
                     cmm.ExecuteNonQuery();
                 }
@@ -242,10 +241,10 @@ namespace Epdm.OperationLogic
                     cmm.Parameters.Clear();
                     cmm.CommandText = strInsert6;
 
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", Guid.NewGuid().ToString("B"), FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@ScanTypeNum", row["ScanTypeNum"], FieldAttr.FLD_ATTR_TEXT));
-                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@ScanPic", row["ScanPic"], FieldAttr.FLD_ATTR_TEXT));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", Guid.NewGuid().ToString("B"), -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@ScanTypeNum", row["ScanTypeNum"], -1));
+                    cmm.Parameters.Add(m_UserInfo.CreateParamter("@ScanPic", row["ScanPic"], -1));
 
                     cmm.ExecuteNonQuery();
                 }
@@ -568,7 +567,7 @@ namespace Epdm.OperationLogic
             {
                 cmm = m_UserInfo.CreateCommand();
                 cmm.CommandText = strSQL1;
-                cmm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, FieldAttr.FLD_ATTR_TEXT));
+                cmm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, -1));
                 da = m_UserInfo.CreateDataAdapter(cmm);
                 ds = new DataSet();
                 m_UserInfo.DataAdapterFill(da, ds, "GS_SingleCorpBasicInfo");

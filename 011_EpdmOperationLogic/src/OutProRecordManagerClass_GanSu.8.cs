@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Epdm.Entity;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 
@@ -11,9 +10,8 @@ namespace Epdm.OperationLogic
     /// connection through m_UserInfo and closes it in finally, so calls never share a connection or
     /// a transaction.
     /// </summary>
-    public class OutProRecordManagerClass_GanSu
+    public partial class OutProRecordManagerClass_GanSu
     {
-        private UserInfo m_UserInfo;
 
         /// <summary>
         /// 读取甘肃电厂申报器申报登记信息

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Epdm.OperationLogic;
 using Epdm.OperationLogic.HighLevelConfigControl;
-using Excel = Microsoft.Office.Interop.Excel;
 using Epdm.OperationLogic.SigManagerControl;
 
 

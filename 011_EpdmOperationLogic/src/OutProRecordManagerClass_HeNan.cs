@@ -2,13 +2,9 @@ using System;
 using System.Xml;
 using System.Data;
 using System.Data.OleDb;
-using Excel;
-using Epdm.DataAccess;
-using Epdm.DataAccess.Stab;
 
 using System.IO;
 using System.Collections.Generic;
-using Epdm.DataAccess.XmlData;
 using System.Windows.Forms;
 using Epdm.OperationLogic.BelralinService;
 

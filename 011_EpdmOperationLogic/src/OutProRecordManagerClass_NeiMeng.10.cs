@@ -1,6 +1,5 @@
 using System.Data;
 using Epdm.OperationLogic;
-using Epdm.DataAdapter;
 
 namespace Epdm.OperationLogic
 {

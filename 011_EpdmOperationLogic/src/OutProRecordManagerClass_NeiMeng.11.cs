@@ -1,10 +1,7 @@
 using System;
 using System.Data;
-using Epdm.Windows.Ccirdb;
-using Epdm.Windows.Log;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Serialization;
-using Compare.Windows.Ccirdb;
 
 namespace Epdm.OperationLogic
 {
@@ -12,9 +9,8 @@ namespace Epdm.OperationLogic
     /// Writes one branch-office filing record (upload row, barcode and every child table) inside a
     /// single transaction on m_UserInfo's connection.
     /// </summary>
-    public class OutProRecordManagerClass_NeiMeng
+    public partial class OutProRecordManagerClass_NeiMeng
     {
-        private UserInfo m_UserInfo;
 
         /// <summary>
         /// strID is in and out: "" or "-1" creates a new upload row, anything else edits that row.
@@ -68,7 +64,7 @@ namespace Epdm.OperationLogic
                 //查询该单位该月分支机构的进京企业最大证号
                 cmd.CommandText = "Select Max(BarCode) from tbXJCaseBasicInfo where BarCode like @BarCode";
                 cmd.Parameters.Clear();
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", strCaseBarCode + "%", (int)DataIType.String));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", strCaseBarCode + "%", -1));
                 obj = cmd.ExecuteScalar();
                 cmd.Parameters.Clear();
                 // No earlier barcode for this prefix this month, so numbering starts at the first
@@ -121,8 +117,8 @@ namespace Epdm.OperationLogic
                         m_UserInfo.UserID);
                     cmd.CommandText = sqlupfile;
                     cmd.Parameters.Clear();
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UpFileName", strUpFileName, (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity, (int)DataIType.String));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UpFileName", strUpFileName, -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity, -1));
                     cmd.ExecuteNonQuery();
                     cmd.Parameters.Clear();
 
@@ -136,7 +132,7 @@ namespace Epdm.OperationLogic
                 // The single @CaseNum parameter stays on the command for all seven deletes. It is
                 // cleared once they are done, so the later statements do not inherit it.
                 cmd.Parameters.Clear();
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CaseNum", strID, (int)DataIType.INT));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CaseNum", strID, -1));
 
                 // Every child table for this case is emptied first, so the saved record is a full
                 // replacement of what ds holds and not a merge. For a new record these deletes
@@ -170,9 +166,9 @@ namespace Epdm.OperationLogic
                 {
                     cmd.CommandText = string.Format("update tbUpFile set CreateDate='{1}',UserNum={0},UpfileName=@UpFileName,SENDSUCCESSTIME=null,OwnerCity=@OwnerCity where UpFileNum=@UpFileNum",
                         m_UserInfo.UserID, System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UpFileName", strUpFileName, (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity, (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UpFileNum", strID, (int)DataIType.INT));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UpFileName", strUpFileName, -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity, -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UpFileNum", strID, -1));
                     cmd.ExecuteNonQuery();
                     cmd.Parameters.Clear();
 
@@ -188,7 +184,7 @@ namespace Epdm.OperationLogic
                     //修改upfile的主键，从源id更换为新的id
                     cmd.CommandText = string.Format("update  tbupfile set UpFileNum={0} where UpFileNum =@UpFileNum ",
                               strTmpUpFileID);
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UpFileNum", strID, (int)DataIType.INT));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UpFileNum", strID, -1));
                     cmd.ExecuteNonQuery();
                     cmd.Parameters.Clear();
 
@@ -230,11 +226,11 @@ namespace Epdm.OperationLogic
 
 
                     cmd.CommandText = strSqlCaseAptitude;
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AppCertNum", row["AppCertNum"], (int)DataIType.INT));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CaseNum", strID, (int)DataIType.INT));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeTypeNum", row["TradeTypeNum"], (int)DataIType.INT));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundNum", row["TradeBoundNum"], (int)DataIType.INT));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TitleLevelNum", row["TitleLevelNum"], (int)DataIType.INT));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AppCertNum", row["AppCertNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CaseNum", strID, -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeTypeNum", row["TradeTypeNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundNum", row["TradeBoundNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TitleLevelNum", row["TitleLevelNum"], -1));
                     cmd.ExecuteNonQuery();
                 }
                 // The trailing full-width semicolon is swapped for a full-width full stop, so
@@ -252,66 +248,66 @@ namespace Epdm.OperationLogic
                     cmd.Parameters.Clear();
 
                     cmd.CommandText = strBasicSql;
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CaseNum", strID, (int)DataIType.INT));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CaseYear", strCaseYear, (int)DataIType.INT));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpName", row1["CorpName"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Address", row1["Address"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", row1["LinkPhone"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Postalcode", row1["Postalcode"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LicenseNum", row1["LicenseNum"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegPrin", row1["RegPrin"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@OwnerDepart", row1["OwnerDepart"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpProperty", row1["CorpProperty"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LegalMan", row1["LegalMan"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LegalManDuty", row1["LegalManDuty"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LegalManTitleName", row1["LegalManTitleName"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpCMan", row1["CorpCMan"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpCManDuty", row1["CorpCManDuty"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpCManTitleName", row1["CorpCManTitleName"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CertLevelCertNum", row1["CertLevelCertNum"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity, (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@XJAddress", row1["XJAddress"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@XJLinkPhone", row1["XJLinkPhone"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@XJPostCode", row1["XJPostCode"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LegalManProxy", row1["LegalManProxy"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LegalManProxyDuty", row1["LegalManProxyDuty"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LegalManProxyTitleName", row1["LegalManProxyTitleName"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@XJTechMan", row1["XJTechMan"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@XJTechManDuty", row1["XJTechManDuty"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@XJTechManTitleName", row1["XJTechManTitleName"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechManTotle", row1["TechManTotle"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechManHighEngineer", row1["TechManHighEngineer"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechManEngineer", row1["TechManEngineer"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechManAssistEngineer", row1["TechManAssistEngineer"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AArchitect", row1["AArchitect"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BArchitect", row1["BArchitect"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AStruct", row1["AStruct"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BStruct", row1["BStruct"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@YanTuEngineer", row1["YanTuEngineer"], (int)DataIType.String));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CaseNum", strID, -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CaseYear", strCaseYear, -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpName", row1["CorpName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Address", row1["Address"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", row1["LinkPhone"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Postalcode", row1["Postalcode"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LicenseNum", row1["LicenseNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegPrin", row1["RegPrin"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@OwnerDepart", row1["OwnerDepart"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpProperty", row1["CorpProperty"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LegalMan", row1["LegalMan"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LegalManDuty", row1["LegalManDuty"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LegalManTitleName", row1["LegalManTitleName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpCMan", row1["CorpCMan"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpCManDuty", row1["CorpCManDuty"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpCManTitleName", row1["CorpCManTitleName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CertLevelCertNum", row1["CertLevelCertNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity, -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@XJAddress", row1["XJAddress"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@XJLinkPhone", row1["XJLinkPhone"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@XJPostCode", row1["XJPostCode"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LegalManProxy", row1["LegalManProxy"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LegalManProxyDuty", row1["LegalManProxyDuty"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LegalManProxyTitleName", row1["LegalManProxyTitleName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@XJTechMan", row1["XJTechMan"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@XJTechManDuty", row1["XJTechManDuty"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@XJTechManTitleName", row1["XJTechManTitleName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechManTotle", row1["TechManTotle"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechManHighEngineer", row1["TechManHighEngineer"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechManEngineer", row1["TechManEngineer"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechManAssistEngineer", row1["TechManAssistEngineer"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AArchitect", row1["AArchitect"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BArchitect", row1["BArchitect"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AStruct", row1["AStruct"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BStruct", row1["BStruct"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@YanTuEngineer", row1["YanTuEngineer"], -1));
                     // strCaseBarCode is built on every save, so editing a record also gives it a
                     // new barcode.
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", strCaseBarCode, (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeContent", strAppCertNum, (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@DeclareDate", row1["DeclareDate"], (int)DataIType.DateTime));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@StateNum", row1["StateNum"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@PrincipalUnitNum", row1["PrincipalUnitNum"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LegalManPhone", row1["LegalManPhone"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpCManPhone", row1["CorpCManPhone"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechManElse", row1["TechManElse"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@XJLicenseNum", row1["XJLicenseNum"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@XJDengJiHao", row1["XJDengJiHao"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpBasicAlter", row1["CorpBasicAlter"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegUserAlter", row1["RegUserAlter"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@XJLinkMan", row1["XJLinkMan"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Equip1", row1["Equip1"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Equip2", row1["Equip2"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Equip3", row1["Equip3"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Elec1", row1["Elec1"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Elec2", row1["Elec2"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Chemical", row1["Chemical"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpCode", row1["CorpCode"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CityNum", row1["CityNum"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CityName", row1["CityName"], (int)DataIType.String));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", strCaseBarCode, -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeContent", strAppCertNum, -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@DeclareDate", row1["DeclareDate"], 2));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@StateNum", row1["StateNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@PrincipalUnitNum", row1["PrincipalUnitNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LegalManPhone", row1["LegalManPhone"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpCManPhone", row1["CorpCManPhone"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechManElse", row1["TechManElse"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@XJLicenseNum", row1["XJLicenseNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@XJDengJiHao", row1["XJDengJiHao"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpBasicAlter", row1["CorpBasicAlter"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegUserAlter", row1["RegUserAlter"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@XJLinkMan", row1["XJLinkMan"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Equip1", row1["Equip1"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Equip2", row1["Equip2"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Equip3", row1["Equip3"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Elec1", row1["Elec1"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Elec2", row1["Elec2"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Chemical", row1["Chemical"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpCode", row1["CorpCode"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CityNum", row1["CityNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CityName", row1["CityName"], -1));
 
                     cmd.ExecuteNonQuery();
                 }
@@ -329,14 +325,14 @@ namespace Epdm.OperationLogic
                         row1["AppCertNum"] = 1;
 
                     cmd.CommandText = strSqlCertInfo;
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AppCertNum", row1["AppCertNum"], (int)DataIType.INT));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CaseNum", strID, (int)DataIType.INT));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeTypeNum", row1["TradeTypeNum"], (int)DataIType.INT));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundNum", row1["TradeBoundNum"], (int)DataIType.INT));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TitleLevelNum", row1["TitleLevelNum"], (int)DataIType.INT));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CertNum", row1["CertNum"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CertEffectDate", row1["CertEffectDate"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", row1["SortNum"], (int)DataIType.String));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AppCertNum", row1["AppCertNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CaseNum", strID, -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeTypeNum", row1["TradeTypeNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundNum", row1["TradeBoundNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TitleLevelNum", row1["TitleLevelNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CertNum", row1["CertNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CertEffectDate", row1["CertEffectDate"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", row1["SortNum"], -1));
                     cmd.ExecuteNonQuery();
                 }
 
@@ -345,22 +341,22 @@ namespace Epdm.OperationLogic
                     cmd.Parameters.Clear();
 
                     cmd.CommandText = strHeadSql;
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", row1["UserNum"], (int)DataIType.INT));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserName", row1["UserName"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BirthDay", row1["BirthDay"], (int)DataIType.DateTime));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CaseNum", strID, (int)DataIType.INT));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Age", row1["Age"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Duty", row1["Duty"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", row1["IDCard"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", row1["LinkPhone"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechTitleName", row1["TechTitleName"], (int)DataIType.String));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", row1["UserNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserName", row1["UserName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BirthDay", row1["BirthDay"], 2));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CaseNum", strID, -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Age", row1["Age"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Duty", row1["Duty"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", row1["IDCard"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", row1["LinkPhone"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechTitleName", row1["TechTitleName"], -1));
                     // The image column is sent with the Bol parameter type, not as a string.
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserImage", row1["UserImage"], (int)DataIType.Bol));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserType", row1["UserType"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LinkMobile", row1["LinkMobile"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegEngineerTypeName", row1["RegEngineerTypeName"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SexName", row1["SexName"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@NationName", row1["NationName"], (int)DataIType.String));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserImage", row1["UserImage"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserType", row1["UserType"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@LinkMobile", row1["LinkMobile"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegEngineerTypeName", row1["RegEngineerTypeName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SexName", row1["SexName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@NationName", row1["NationName"], -1));
                     cmd.ExecuteNonQuery();
                 }
 
@@ -380,16 +376,16 @@ namespace Epdm.OperationLogic
                     cmd.Parameters.Clear();
 
                     cmd.CommandText = strSqlCaseUser;
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CaseNum", strID, (int)DataIType.INT));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CaseUserNum", drv["CaseUserNum"], (int)DataIType.INT));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserName", drv["UserName"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Sex", drv["Sex"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Age", drv["Age"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegEngineerTypeNum", drv["RegEngineerTypeNum"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechTitleNum", drv["TechTitleNum"], (int)DataIType.INT));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SpecialityNum", drv["SpecialityNum"], (int)DataIType.INT));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", drv["IDCard"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", drv["SortNum"], (int)DataIType.INT));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CaseNum", strID, -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CaseUserNum", drv["CaseUserNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserName", drv["UserName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Sex", drv["Sex"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Age", drv["Age"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegEngineerTypeNum", drv["RegEngineerTypeNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechTitleNum", drv["TechTitleNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SpecialityNum", drv["SpecialityNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", drv["IDCard"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", drv["SortNum"], -1));
                     cmd.ExecuteNonQuery();
                 }
 
@@ -405,21 +401,21 @@ namespace Epdm.OperationLogic
 
                     cmd.Parameters.Clear();
                     cmd.CommandText = strProSql;
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProjectNum", drv["ProjectNum"], (int)DataIType.INT));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProjectType", drv["ProjectType"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpName", drv["OpName"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ComDate", drv["ComDate"], (int)DataIType.DateTime));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpSize", drv["OpSize"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@EconDesignBDate", drv["EconDesignBDate"], (int)DataIType.DateTime));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@EconDesignEDate", drv["EconDesignEDate"], (int)DataIType.DateTime));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@MassResult", drv["MassResult"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", drv["SortNum"], (int)DataIType.INT));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CaseNum", strID, (int)DataIType.INT));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BuildCorpName", drv["BuildCorpName"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpInvest", drv["OpInvest"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CityNum", drv["CityNum"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SGTCensorResult", drv["SGTCensorResult"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@StructType", drv["StructType"], (int)DataIType.String));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProjectNum", drv["ProjectNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProjectType", drv["ProjectType"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpName", drv["OpName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ComDate", drv["ComDate"], 2));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpSize", drv["OpSize"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@EconDesignBDate", drv["EconDesignBDate"], 2));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@EconDesignEDate", drv["EconDesignEDate"], 2));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@MassResult", drv["MassResult"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", drv["SortNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CaseNum", strID, -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BuildCorpName", drv["BuildCorpName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpInvest", drv["OpInvest"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CityNum", drv["CityNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SGTCensorResult", drv["SGTCensorResult"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@StructType", drv["StructType"], -1));
 
                     cmd.ExecuteNonQuery();
                 }
@@ -435,14 +431,14 @@ namespace Epdm.OperationLogic
                     cmd.Parameters.Clear();
 
                     cmd.CommandText = strEquipPro;
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CaseNum", strID, (int)DataIType.INT));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@EquipNum", row1["EquipNum"], (int)DataIType.INT));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@EquipName", row1["EquipName"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Spec", row1["Spec"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@EquipCount", row1["EquipCount"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Perform", row1["Perform"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Memo", row1["Memo"], (int)DataIType.String));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", iIndex, (int)DataIType.INT));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CaseNum", strID, -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@EquipNum", row1["EquipNum"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@EquipName", row1["EquipName"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Spec", row1["Spec"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@EquipCount", row1["EquipCount"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Perform", row1["Perform"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Memo", row1["Memo"], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", iIndex, -1));
                     cmd.ExecuteNonQuery();
                 }
                 #endregion

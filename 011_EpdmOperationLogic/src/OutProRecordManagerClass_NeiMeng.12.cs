@@ -6,9 +6,8 @@ namespace Epdm.OperationLogic
 {
     //该类主要用于处理主业省外承接OutProRecordManagerClass
 
-    public class OutProRecordManagerClass_NeiMeng
+    public partial class OutProRecordManagerClass_NeiMeng
     {
-        private UserInfo m_UserInfo;
         #region 新疆分中心造价专用
 
         /// <summary>
@@ -82,7 +81,7 @@ namespace Epdm.OperationLogic
                 cmd = m_UserInfo.CreateCommand();
                 // A null name is sent as an empty string, so it matches only users whose name is
                 // stored as empty.
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@USERNAME", strUserName == null ? "" : strUserName, (int)SqlDataType.SqlAll));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@USERNAME", strUserName == null ? "" : strUserName, -1));
                 dt = new DataTable();
                 da = m_UserInfo.CreateDataAdapter(cmd);
                 da.SelectCommand.CommandText = strSql;
@@ -123,7 +122,7 @@ namespace Epdm.OperationLogic
             {
                 cmd = m_UserInfo.CreateCommand();
                 cmd.CommandText = strSql;
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CASEYEAR", strCaseYear, (int)SqlDataType.SqlAll));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CASEYEAR", strCaseYear, -1));
                 object result = cmd.ExecuteScalar();
                 // count(*) comes back as different numeric types depending on the provider, so it
                 // is parsed through its string form.
@@ -191,17 +190,17 @@ namespace Epdm.OperationLogic
                         // come from the fixed list above, and all values are passed as parameters.
                         cmd.CommandText = string.Format("update {0} set SortNum=@SORTNUM where CaseNum=@CASENUM and {1}=@USERNAME", table.TableName, strIDFieldName);
                         cmd.Parameters.Clear();
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@SORTNUM", dr["SortNum"], (int)SqlDataType.SqlAll));
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@CASENUM", strRecordNum, (int)SqlDataType.SqlAll));
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@USERNAME", dr[strIDFieldName], (int)SqlDataType.SqlAll));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@SORTNUM", dr["SortNum"], -1));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@CASENUM", strRecordNum, -1));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@USERNAME", dr[strIDFieldName], -1));
                     }
                     else
                     {
                         cmd.CommandText = string.Format("update {0} set SortNum=@SORTNUM where CaseNum=@CASENUM and {1}=@IDVALUE", table.TableName, strIDFieldName);
                         cmd.Parameters.Clear();
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@SORTNUM", dr["SortNum"], (int)SqlDataType.SqlAll));
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@CASENUM", strRecordNum, (int)SqlDataType.SqlAll));
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@IDVALUE", dr[strIDFieldName], (int)SqlDataType.SqlAll));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@SORTNUM", dr["SortNum"], -1));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@CASENUM", strRecordNum, -1));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@IDVALUE", dr[strIDFieldName], -1));
                     }
                     cmd.ExecuteNonQuery();
                 }
@@ -252,7 +251,7 @@ namespace Epdm.OperationLogic
                 cmd.Transaction = trans;
                 cmd.CommandText = "select SENDSUCCESSTIME from TBUPFILE where UPFILENUM =@UPFILENUM";
                 cmd.Parameters.Clear();
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@UPFILENUM", strID, (int)SqlDataType.SqlAll));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@UPFILENUM", strID, -1));
                 result = cmd.ExecuteScalar();
                 // A non-null SENDSUCCESSTIME means this filing has already been sent. Only then is
                 // a new barcode issued and the sent flag cleared. An unsent filing keeps the
@@ -274,7 +273,7 @@ namespace Epdm.OperationLogic
                     // matching barcodes have the same length.
                     cmd.CommandText = "Select Max(BarCode) from tbXJCaseBasicInfo where BarCode like @BARCODEPREFIX";
                     cmd.Parameters.Clear();
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BARCODEPREFIX", strBarCode + "%", (int)SqlDataType.SqlAll));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BARCODEPREFIX", strBarCode + "%", -1));
                     result = cmd.ExecuteScalar();
                     if (result == null || result == DBNull.Value)
                         strMaxBarCode = "000001";
@@ -293,7 +292,7 @@ namespace Epdm.OperationLogic
                     // failure later rolls back both changes, and the filing still counts as sent.
                     cmd.CommandText = "Update TBUPFILE set SENDSUCCESSTIME=null where UPFILENUM=@UPFILENUM";
                     cmd.Parameters.Clear();
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UPFILENUM", strID, (int)SqlDataType.SqlAll));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@UPFILENUM", strID, -1));
                     cmd.ExecuteNonQuery();
                 }
 
@@ -302,7 +301,7 @@ namespace Epdm.OperationLogic
                 // CaseNum are untouched.
                 cmd.CommandText = "delete from tbXJCaseBasicInfo where CaseNum=@CASENUM";
                 cmd.Parameters.Clear();
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CASENUM", strID, (int)SqlDataType.SqlAll));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CASENUM", strID, -1));
                 cmd.ExecuteNonQuery();
                 cmd.Parameters.Clear();
                 strSql = "insert into tbXJCaseBasicInfo({0}) values({1})";
@@ -337,18 +336,18 @@ namespace Epdm.OperationLogic
                     // DeclareDate is bound as a date type and every other column as a general
                     // type. Only the first row of dt is saved, so dt must have at least one row.
                     if (dc.ColumnName.ToLower() == "declaredate")
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], (int)SqlDataType.SqlDateType));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], 2));
                     else if (dc.ColumnName.ToLower() == "barcode")
                     {
                         // A freshly generated barcode overrides the one carried in dt. If
                         // strBarCode is empty the record keeps its current barcode.
                         if (strBarCode.Trim() != "")
-                            cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), strBarCode, (int)SqlDataType.SqlAll));
+                            cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), strBarCode, -1));
                         else
-                            cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], (int)SqlDataType.SqlAll));
+                            cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], -1));
                     }
                     else
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], (int)SqlDataType.SqlAll));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], -1));
                 }
                 #endregion
                 cmd.ExecuteNonQuery();
@@ -403,7 +402,7 @@ namespace Epdm.OperationLogic
                 cmd = m_UserInfo.CreateCommand();
                 // One parameter serves every query below, since each reuses the same command
                 // through the adapter's SelectCommand.
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CASENUM", strID, (int)SqlDataType.SqlAll));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CASENUM", strID, -1));
                 cmd.CommandText = strSql;
                 da = m_UserInfo.CreateDataAdapter(cmd);
                 ds = new DataSet();
@@ -584,7 +583,7 @@ namespace Epdm.OperationLogic
             try
             {
                 cmd = m_UserInfo.CreateCommand();
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CASENUM", strRecordNum, (int)SqlDataType.SqlAll));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CASENUM", strRecordNum, -1));
                 cmd.CommandText = strEnterprise;
                 da = m_UserInfo.CreateDataAdapter(cmd);
                 ds = new DataSet();

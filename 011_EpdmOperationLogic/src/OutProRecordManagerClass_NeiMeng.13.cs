@@ -3,8 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using Common;
-using IPE.Data;
-using Epdm.DataAccessLogic;
 using Epdm.OperationLogic;
 
 namespace Epdm.OperationLogic

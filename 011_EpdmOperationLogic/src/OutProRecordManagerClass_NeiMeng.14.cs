@@ -1,27 +1,14 @@
 using System;
 using System.Data;
-using SteelCastingDesignDiagDataAdapter;
-using PartinfoFunctionNameManager;
-using EvaluateCertificateManager;
-using Excel = Microsoft.Office.Interop.Excel;
-using MdbDataManager;
-using WordTemplateForJs_256;
 using System.Windows.Forms;
-using EpdmLoginInfo;
-using ProjectManageForJs;
-using EpdmXmlFileManager;
-using CAFiletransformClass;
-using CaCertificateManager;
-using DataSetSurrogate;
 using System.Data.SQLite;
 
 
 namespace Epdm.OperationLogic
 {
-    public class OutProRecordManagerClass_NeiMeng
+    public partial class OutProRecordManagerClass_NeiMeng
     {
         #region 数据
-        private UserInfo m_UserInfo;
         #endregion
 
         #region 华北
@@ -216,7 +203,7 @@ namespace Epdm.OperationLogic
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpCode", row["CorpCode"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@StateNum", row["StateNum"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@DeclareDate", row["DeclareDate"],BelralinEnumType.DbParamterType.DateTime));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@DeclareDate", row["DeclareDate"],2));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@CaseYear", strCaseYear));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@CityNum", row["CityNum"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@CityName", row["CityName"]));
@@ -268,7 +255,7 @@ namespace Epdm.OperationLogic
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@EconCertContent", row["EconCertContent"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@CensorShipName", row["CensorShipName"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@CensorState", row["CensorState"]));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@EconDesignDate", row["EconDesignDate"],BelralinEnumType.DbParamterType.DateTime));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@EconDesignDate", row["EconDesignDate"],2));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@EconDesignFee", row["EconDesignFee"]));
 
                     cmd.ExecuteNonQuery();

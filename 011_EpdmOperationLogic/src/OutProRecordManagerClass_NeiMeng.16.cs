@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 
-using IPE.Data;
-using Common.Data;
 
 namespace Epdm.OperationLogic
 {

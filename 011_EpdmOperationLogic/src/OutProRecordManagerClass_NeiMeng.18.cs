@@ -10,12 +10,8 @@ namespace Epdm.OperationLogic
     /// the company, project and staff rows with a barcode, and keeps the tbUpFile upload record in
     /// step so an edited filing is marked for re-reporting.
     /// </summary>
-    public class OutProRecordManagerClass_NeiMeng
+    public partial class OutProRecordManagerClass_NeiMeng
     {
-        /// <summary>
-        /// Supplies the connection, the database type, the commands, the shared dictionary cache
-        /// and the current user's ID and company code for every method here.
-        /// </summary>
         private UserInfo m_UserInfo;//操作用户的信息（内部变量）
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Text;
-using IPE.Data;
 using Epdm.OperationLogic.NeiMengOutProRecordService;
 using Common;
 using System.Windows.Forms;
@@ -340,7 +339,7 @@ namespace Epdm.OperationLogic
                 // "出京证明(" plus the project name.
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@UpFileTypeNum", 17, -1));
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@UpFileName", "出京证明(" + dr["ProjectName"].ToString() + ")", -1));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CreateDate", DateTime.Now, (int)DbType.DateTime));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CreateDate", DateTime.Now, 2));
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", strID, -1));
 
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@OutAppID", Guid.NewGuid().ToString("B"), -1));
@@ -355,13 +354,13 @@ namespace Epdm.OperationLogic
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@ApplyYear", dr["ApplyYear"], -1));
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@ReceiveDepart", dr["ReceiveDepart"], -1));
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@ApplySubject", dr["ApplySubject"], -1));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@DeclareDate", dr["DeclareDate"], (int)DbType.DateTime));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@DeclareDate", dr["DeclareDate"], 2));
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@Remark", dr["Remark"], -1));
                 // Each new certificate is stored with ReceiveStatus 0 and SrcType 1 whatever the
                 // row passed in holds.
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@ReceiveStatus", 0, -1));
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@SrcType", 1, -1));
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CreateDate", DateTime.Now, (int)DbType.DateTime));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CreateDate", DateTime.Now, 2));
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@Address", dr["Address"], -1));
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@LegalMan", dr["LegalMan"], -1));
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@CertCode", dr["CertCode"], -1));

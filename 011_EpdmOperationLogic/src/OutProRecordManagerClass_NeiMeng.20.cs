@@ -1,13 +1,7 @@
 using System;
 
-using ds_C_NM;
 using System.Windows.Forms;
 using System.Data;
-using Caltania.DevBase.Project;
-using Caltania.ApplicationBase;
-using Caltania.DevBase.BaseTools;
-using SPPublic = Caltania.DevBase.SocialPension.SocialPensionCommon;
-using Caltania.ApplicationBase.ComplexPersistence;
 
 namespace Epdm.OperationLogic
 {

@@ -3,9 +3,8 @@ using System.Data;
 
 namespace Epdm.OperationLogic
 {
-    public class OutProRecordManagerClass_NeiMeng
+    public partial class OutProRecordManagerClass_NeiMeng
     {
-        UserInfo m_UserInfo;
         /// <summary>
         /// 动态考评用
         /// </summary>

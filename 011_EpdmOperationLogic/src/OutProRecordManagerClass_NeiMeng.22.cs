@@ -2,10 +2,6 @@ using System;
 using System.Data;
 
 using IPE.Data;//数据访问基础类
-using Epdm.DataAccess;
-using Epdm.Structure;
-using Epdm.Public;
-using Epdm.DataTransfer;
 
 namespace Epdm.OperationLogic
 {
@@ -13,9 +9,8 @@ namespace Epdm.OperationLogic
     /// The data-access logic for one region's dynamic review. All database work goes through
     /// m_UserInfo, which supplies the connection, the commands and the parameters.
     /// </summary>
-    public class OutProRecordManagerClass_NeiMeng
+    public partial class OutProRecordManagerClass_NeiMeng
     {
-        private UserInfo m_UserInfo;
         #region 内蒙动态核查数据入库
         /// <summary>
         /// 保存动态核查数据

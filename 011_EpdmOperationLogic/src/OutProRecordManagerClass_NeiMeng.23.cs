@@ -39,43 +39,43 @@ namespace Epdm.OperationLogic
                     if (string.Compare(table.TableName, "NM_ZZDTKH_CorpCertInfo", true) == 0)
                     {
                         cmd.CommandText = string.Format("update {0} set SortNum=@SORTNUM where CaseNum=@CASENUM and CertNum=@CERTNUM", table.TableName);
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@SORTNUM", dr["SortNum"], (int)enumSqlParamterType.VarChar));
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@CASENUM", strCaseNum, (int)enumSqlParamterType.VarChar));
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@CERTNUM", dr["CertNum"], (int)enumSqlParamterType.VarChar));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@SORTNUM", dr["SortNum"], -1));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@CASENUM", strCaseNum, -1));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@CERTNUM", dr["CertNum"], -1));
                     }
                     else if (string.Compare(table.TableName, "NM_ZZDTKH_UserInfo", true) == 0)
                     {
                         cmd.CommandText = string.Format("update {0} set SortNum=@SORTNUM where CaseNum=@CASENUM and UserNum=@USERNUM and UserType=@USERTYPE", table.TableName);
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@SORTNUM", dr["SortNum"], (int)enumSqlParamterType.VarChar));
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@CASENUM", strCaseNum, (int)enumSqlParamterType.VarChar));
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@USERNUM", dr["UserNum"], (int)enumSqlParamterType.VarChar));
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@USERTYPE", dr["UserType"], (int)enumSqlParamterType.VarChar));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@SORTNUM", dr["SortNum"], -1));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@CASENUM", strCaseNum, -1));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@USERNUM", dr["UserNum"], -1));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@USERTYPE", dr["UserType"], -1));
                     }
                     else if (string.Compare(table.TableName, "NM_ZZDTKH_RegUserInfo", true) == 0)
                     {
                         cmd.CommandText = string.Format("update {0} set SortNum=@SORTNUM where CaseNum=@CASENUM and UserNum=@USERNUM and RegEngineerTypeNum=@REGENGINEERTYPENUM", table.TableName);
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@SORTNUM", dr["SortNum"], (int)enumSqlParamterType.VarChar));
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@CASENUM", strCaseNum, (int)enumSqlParamterType.VarChar));
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@USERNUM", dr["UserNum"], (int)enumSqlParamterType.VarChar));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@SORTNUM", dr["SortNum"], -1));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@CASENUM", strCaseNum, -1));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@USERNUM", dr["UserNum"], -1));
                         // RegEngineerTypeNum is passed as a string (ToString), whereas the other
                         // keys pass the raw cell value. A DBNull in this column therefore becomes
                         // an empty string.
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@REGENGINEERTYPENUM", dr["RegEngineerTypeNum"].ToString(), (int)enumSqlParamterType.VarChar));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@REGENGINEERTYPENUM", dr["RegEngineerTypeNum"].ToString(), -1));
                     }
                     else if (string.Compare(table.TableName, "NM_ZZDTKH_Op", true) == 0)
                     {
                         cmd.CommandText = string.Format("update {0} set SortNum=@SORTNUM where CaseNum=@CASENUM and OpNum=@OPNUM and ProjectType=@PROJECTTYPE", table.TableName);
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@SORTNUM", dr["SortNum"], (int)enumSqlParamterType.VarChar));
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@CASENUM", strCaseNum, (int)enumSqlParamterType.VarChar));
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@OPNUM", dr["OpNum"], (int)enumSqlParamterType.VarChar));
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@PROJECTTYPE", dr["ProjectType"], (int)enumSqlParamterType.VarChar));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@SORTNUM", dr["SortNum"], -1));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@CASENUM", strCaseNum, -1));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@OPNUM", dr["OpNum"], -1));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@PROJECTTYPE", dr["ProjectType"], -1));
                     }
                     else if (string.Compare(table.TableName, "NM_ZZDTKH_EquipInfo", true) == 0)
                     {
                         cmd.CommandText = string.Format("update {0} set SortNum=@SORTNUM where CaseNum=@CASENUM and EquipNum=@EQUIPNUM", table.TableName);
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@SORTNUM", dr["SortNum"], (int)enumSqlParamterType.VarChar));
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@CASENUM", strCaseNum, (int)enumSqlParamterType.VarChar));
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@EQUIPNUM", dr["EquipNum"], (int)enumSqlParamterType.VarChar));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@SORTNUM", dr["SortNum"], -1));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@CASENUM", strCaseNum, -1));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@EQUIPNUM", dr["EquipNum"], -1));
                     }
                     // This runs for every row, even when the table name matched none of the
                     // branches above.
@@ -120,7 +120,7 @@ namespace Epdm.OperationLogic
                 cmd.Transaction = trans;
 
                 cmd.CommandText = "select SENDSUCCESSTIME from TBUPFILE where UPFILENUM =@UPFILENUM";
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@UPFILENUM", strID, (int)enumSqlParamterType.VarChar));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@UPFILENUM", strID, -1));
                 obj = cmd.ExecuteScalar();
                 // A non-null SENDSUCCESSTIME means the filing was already uploaded. Saving clears
                 // that time so the record must be uploaded again; if the user answers No, nothing
@@ -171,11 +171,11 @@ namespace Epdm.OperationLogic
                     // Declare and birth-year columns are sent as DateTime and the two long text
                     // fields as LongText. Every other column goes as VarChar.
                     if (dc.ColumnName.ToLower() == "declaredate" || dc.ColumnName.ToLower() == "firstbirthyear" || dc.ColumnName.ToLower() == "corpbirthyear")
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], (int)enumSqlParamterType.DateTime));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], 2));
                     else if (dc.ColumnName.ToLower() == "corpintro" || dc.ColumnName.ToLower() == "corpfeature")
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], (int)enumSqlParamterType.LongText));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], -1));
                     else
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], (int)enumSqlParamterType.VarChar));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], -1));
                 }
                 cmd.ExecuteNonQuery();
 
@@ -217,7 +217,7 @@ namespace Epdm.OperationLogic
 
                 cmd = m_UserInfo.CreateCommand();
                 cmd.CommandText = strSQL1;
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CASENUM", strID, (int)enumSqlParamterType.VarChar));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@CASENUM", strID, -1));
                 da = m_UserInfo.CreateDataAdapter(cmd);
                 ds = new DataSet();
                 m_UserInfo.DataAdapterFill(da, ds, "NM_ZZDTKH_CorpBasicInfo");

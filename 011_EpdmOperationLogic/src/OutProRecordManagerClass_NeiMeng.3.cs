@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Excel;
 using System.Windows.Forms;
 
 namespace Epdm.OperationLogic

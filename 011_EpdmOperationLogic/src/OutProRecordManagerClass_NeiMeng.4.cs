@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using IPE.Data;
 
 namespace Epdm.OperationLogic
 {
@@ -195,8 +194,8 @@ namespace Epdm.OperationLogic
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@UpManageDepart", dRow["UpManageDepart"]));
                     // Date columns are passed with an explicit DateTime type. Other columns take
                     // whatever type CreateParamter infers from the value.
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@FirstBirthDate", dRow["FirstBirthDate"], BelralinDbType.DateTime));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpBirthDate", dRow["CorpBirthDate"], BelralinDbType.DateTime));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@FirstBirthDate", dRow["FirstBirthDate"], 2));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpBirthDate", dRow["CorpBirthDate"], 2));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@EconTypeNum", dRow["EconTypeNum"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@LicenseNum", dRow["LicenseNum"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegPrin", dRow["RegPrin"]));
@@ -226,7 +225,7 @@ namespace Epdm.OperationLogic
 
 
                     // The company introduction is passed as Text, which allows long content.
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpIntro", dRow["CorpIntro"], BelralinDbType.Text));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpIntro", dRow["CorpIntro"], -1));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpCode", dRow["CorpCode"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@StateNum", dRow["StateNum"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity));
@@ -258,7 +257,7 @@ namespace Epdm.OperationLogic
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@PostCode", dRow["PostCode"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", dRow["LinkPhone"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegAddr", dRow["RegAddr"]));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpBirthDate", dRow["CorpBirthDate"], BelralinDbType.DateTime));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@CorpBirthDate", dRow["CorpBirthDate"], 2));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@LicenseNum", dRow["LicenseNum"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegPrin", dRow["RegPrin"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@PrincipalUnitNum", dRow["PrincipalUnitNum"]));
@@ -301,7 +300,7 @@ namespace Epdm.OperationLogic
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dRow["UserNum"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserName", dRow["UserName"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@Age", dRow["Age"]));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Birthday", dRow["Birthday"], BelralinDbType.DateTime));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Birthday", dRow["Birthday"], 2));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegEngineerTypeNum", dRow["RegEngineerTypeNum"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@RegSealNum", dRow["RegSealNum"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", dRow["IDCard"]));
@@ -333,7 +332,7 @@ namespace Epdm.OperationLogic
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserName", dRow["UserName"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@Sex", dRow["Sex"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@Age", dRow["Age"]));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BirthDay", dRow["BirthDay"], BelralinDbType.DateTime));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BirthDay", dRow["BirthDay"], 2));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechTitleNum", dRow["TechTitleNum"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@SpecialtyName", dRow["SpecialtyName"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", dRow["IDCard"]));
@@ -355,9 +354,9 @@ namespace Epdm.OperationLogic
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@ProjectNum", dRow["ProjectNum"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpName", dRow["OpName"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpSize", dRow["OpSize"]));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Bdate", dRow["Bdate"], BelralinDbType.DateTime));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Edate", dRow["Edate"], BelralinDbType.DateTime));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ComDate", dRow["ComDate"], BelralinDbType.DateTime));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Bdate", dRow["Bdate"], 2));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@Edate", dRow["Edate"], 2));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@ComDate", dRow["ComDate"], 2));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@MassResult", dRow["MassResult"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@Memo", dRow["Memo"]));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", iProSortNum));

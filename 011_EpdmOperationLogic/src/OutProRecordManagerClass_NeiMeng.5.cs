@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Epdm;
 using System.Security.Cryptography;
 using System.IO;
 using System.Windows.Forms;
@@ -53,7 +52,7 @@ namespace Epdm.OperationLogic
                 strSingleCode = strCorpCode + DateTime.Now.ToString("yyyyMM") + "05";
                 comm.CommandText = "Select Max(BarCode) from NM_SingleCorpBasicInfo where BarCode like @BarCode";
                 comm.Parameters.Clear();
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", strSingleCode + "%", OleDbParameterType.Default));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", strSingleCode + "%", -1));
                 obj = comm.ExecuteScalar();
                 comm.Parameters.Clear();
                 if (obj == null || obj == DBNull.Value || obj.ToString() == "")
@@ -97,8 +96,8 @@ namespace Epdm.OperationLogic
                     strCommUpFile = string.Format(strCommUpFile, strUpFilenum, 38, strUpFileName, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), m_UserInfo.UserID, m_UserInfo.DidscDS.Tables["tbcitydic"].Select(string.Format("citynum='{0}'", ds.Tables["NM_SingleProject"].Rows[0]["CityNum"].ToString()))[0]["CityName"].ToString());
                     comm.CommandText = strCommUpFile;
                     comm.Parameters.Clear();
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@UpFileName", strUpFileName, OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", m_UserInfo.DidscDS.Tables["tbcitydic"].Select(string.Format("citynum='{0}'", ds.Tables["NM_SingleProject"].Rows[0]["CityNum"].ToString()))[0]["CityName"].ToString(), OleDbParameterType.Default));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@UpFileName", strUpFileName, -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", m_UserInfo.DidscDS.Tables["tbcitydic"].Select(string.Format("citynum='{0}'", ds.Tables["NM_SingleProject"].Rows[0]["CityNum"].ToString()))[0]["CityName"].ToString(), -1));
                     comm.ExecuteNonQuery();
                     comm.Parameters.Clear();
                     strID = strUpFilenum;
@@ -110,7 +109,7 @@ namespace Epdm.OperationLogic
                 // number, before any renumbering. tbNeiMengImageInfo is not cleared, so stored
                 // ID-card images carry over and are moved along with the record.
                 comm.Parameters.Clear();
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, OleDbParameterType.Default));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, -1));
 
                 comm.CommandText = "delete from NM_SingleTechPeople  where RecordNum=@RecordNum";
                 comm.ExecuteNonQuery();
@@ -131,9 +130,9 @@ namespace Epdm.OperationLogic
                     // number.
                     comm.CommandText = string.Format("update tbUpFile set CreateDate='{2}',UserNum={1},UpfileName=@UpFileName,SENDSUCCESSTIME=null,OwnerCity=@OwnerCity where UpFileNum=@UpFileNum", strID, m_UserInfo.UserID, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), strUpFileName);
                     comm.Parameters.Clear();
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@UpFileName", strUpFileName, OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", m_UserInfo.DidscDS.Tables["tbcitydic"].Select(string.Format("citynum='{0}'", ds.Tables["NM_SingleProject"].Rows[0]["CityNum"].ToString()))[0]["CityName"].ToString(), OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@UpFileNum", strID, OleDbParameterType.Default));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@UpFileName", strUpFileName, -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", m_UserInfo.DidscDS.Tables["tbcitydic"].Select(string.Format("citynum='{0}'", ds.Tables["NM_SingleProject"].Rows[0]["CityNum"].ToString()))[0]["CityName"].ToString(), -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@UpFileNum", strID, -1));
                     comm.ExecuteNonQuery();
                     comm.Parameters.Clear();
 
@@ -153,8 +152,8 @@ namespace Epdm.OperationLogic
                     // run.
                     comm.CommandText = "update  tbupfile set UpFileNum=@NewNum where UpFileNum =@OldNum ";
                     comm.Parameters.Clear();
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@NewNum", strUpFilenum, OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@OldNum", strID, OleDbParameterType.Default));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@NewNum", strUpFilenum, -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@OldNum", strID, -1));
                     comm.ExecuteNonQuery();
 
                     // The images are renumbered together with tbUpfile. Without this, the
@@ -180,31 +179,31 @@ namespace Epdm.OperationLogic
                 {
                     comm.Parameters.Clear();
                     comm.CommandText = strCommCorp;
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", Guid.NewGuid().ToString("B"), OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@CorpName", dr["CorpName"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@Address", dr["Address"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@PostCode", dr["PostCode"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@LegalMan", dr["LegalMan"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@LegalManEmail", dr["LegalManEmail"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@LinkMan", dr["LinkMan"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", dr["LinkPhone"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@CertCode", dr["CertCode"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@CertTradeRange", dr["CertTradeRange"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@CertLevel", dr["CertLevel"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@CertAwardDepart", dr["CertAwardDepart"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", strSingleCode, OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@CorpCode", dr["CorpCode"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@StateNum", dr["StateNum"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", m_UserInfo.DidscDS.Tables["tbcitydic"].Select(string.Format("citynum='{0}'", ds.Tables["NM_SingleProject"].Rows[0]["CityNum"].ToString()))[0]["CityName"].ToString(), OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@ReportDate", dr["ReportDate"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@CityNum", dr["CityNum"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@CityName", dr["CityName"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@OfficePhone", dr["OfficePhone"], OleDbParameterType.Default));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", Guid.NewGuid().ToString("B"), -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@CorpName", dr["CorpName"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@Address", dr["Address"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@PostCode", dr["PostCode"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@LegalMan", dr["LegalMan"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@LegalManEmail", dr["LegalManEmail"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@LinkMan", dr["LinkMan"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", dr["LinkPhone"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@CertCode", dr["CertCode"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@CertTradeRange", dr["CertTradeRange"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@CertLevel", dr["CertLevel"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@CertAwardDepart", dr["CertAwardDepart"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", strSingleCode, -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@CorpCode", dr["CorpCode"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@StateNum", dr["StateNum"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", m_UserInfo.DidscDS.Tables["tbcitydic"].Select(string.Format("citynum='{0}'", ds.Tables["NM_SingleProject"].Rows[0]["CityNum"].ToString()))[0]["CityName"].ToString(), -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@ReportDate", dr["ReportDate"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@CityNum", dr["CityNum"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@CityName", dr["CityName"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@OfficePhone", dr["OfficePhone"], -1));
 
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@buspeoname", dr["buspeoname"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@buspeotele", dr["buspeotele"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@SCCorpName", strSCCorpName, OleDbParameterType.Default));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@buspeoname", dr["buspeoname"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@buspeotele", dr["buspeotele"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@SCCorpName", strSCCorpName, -1));
 
                     comm.ExecuteNonQuery();
                 }
@@ -218,27 +217,27 @@ namespace Epdm.OperationLogic
                     comm.Parameters.Clear();
                     comm.CommandText = strCommPro;
 
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", Guid.NewGuid().ToString("B"), OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@OpName", dr["OpName"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@OpSize", dr["OpSize"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@BuildCorpName", dr["BuildCorpName"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@BuildCorpLinkPhone", dr["BuildCorpLinkPhone"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@ProvinceNum", dr["ProvinceNum"], OleDbParameterType.Default));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", Guid.NewGuid().ToString("B"), -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@OpName", dr["OpName"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@OpSize", dr["OpSize"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@BuildCorpName", dr["BuildCorpName"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@BuildCorpLinkPhone", dr["BuildCorpLinkPhone"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@ProvinceNum", dr["ProvinceNum"], -1));
 
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@CityNum", dr["CityNum"], OleDbParameterType.Default));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@CityNum", dr["CityNum"], -1));
 
 
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@BuildAddress", dr["BuildAddress"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@FinishInvest", dr["FinishInvest"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@BuildCorpLinkMan", dr["BuildCorpLinkMan"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@BuildCorpLinkManPhone", dr["BuildCorpLinkManPhone"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@BuildCorpLinkEmail", dr["BuildCorpLinkEmail"], OleDbParameterType.Default));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@BuildAddress", dr["BuildAddress"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@FinishInvest", dr["FinishInvest"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@BuildCorpLinkMan", dr["BuildCorpLinkMan"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@BuildCorpLinkManPhone", dr["BuildCorpLinkManPhone"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@BuildCorpLinkEmail", dr["BuildCorpLinkEmail"], -1));
 
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@ProType", dr["ProType"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@BuildArea", dr["BuildArea"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@ProZZType", dr["ProZZType"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@BargainValue", dr["BargainValue"], OleDbParameterType.Default));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@ProType", dr["ProType"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@BuildArea", dr["BuildArea"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@ProZZType", dr["ProZZType"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@BargainValue", dr["BargainValue"], -1));
 
 
                     comm.ExecuteNonQuery();
@@ -255,22 +254,22 @@ namespace Epdm.OperationLogic
                     dr["SortNum"] = ii;
                     comm.Parameters.Clear();
                     comm.CommandText = strCommTech;
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", Guid.NewGuid().ToString("B"), OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dr["UserNum"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@UserName", dr["UserName"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@TechTitleNum", dr["TechTitleNum"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@SpecialityName", dr["SpecialityName"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@BearRole", dr["BearRole"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", dr["LinkPhone"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@Sex", dr["Sex"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", dr["IDCard"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", dr["SortNum"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@Age", dr["Age"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@IsProjectHead", dr["IsProjectHead"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RegCertNum", dr["RegCertNum"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RegSealNum", dr["RegSealNum"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RegEngineertypeNum", dr["RegEngineertypeNum"], OleDbParameterType.Default));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", Guid.NewGuid().ToString("B"), -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dr["UserNum"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@UserName", dr["UserName"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@TechTitleNum", dr["TechTitleNum"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@SpecialityName", dr["SpecialityName"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@BearRole", dr["BearRole"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", dr["LinkPhone"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@Sex", dr["Sex"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", dr["IDCard"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", dr["SortNum"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@Age", dr["Age"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@IsProjectHead", dr["IsProjectHead"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RegCertNum", dr["RegCertNum"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RegSealNum", dr["RegSealNum"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RegEngineertypeNum", dr["RegEngineertypeNum"], -1));
                     comm.ExecuteNonQuery();
 
                     // Staff who have a RegEngineertypeNum value get one pair of attachment and
@@ -294,22 +293,22 @@ namespace Epdm.OperationLogic
                     dr["SortNum"] = ii;
                     comm.Parameters.Clear();
                     comm.CommandText = strCommXcTech;
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", Guid.NewGuid().ToString("B"), OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dr["UserNum"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@UserName", dr["UserName"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@TechTitleNum", dr["TechTitleNum"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@SpecialityName", dr["SpecialityName"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@BearRole", dr["BearRole"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", dr["LinkPhone"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@Sex", dr["Sex"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", dr["IDCard"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", dr["SortNum"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@Age", dr["Age"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@IsProjectHead", dr["IsProjectHead"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RegCertNum", dr["RegCertNum"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RegSealNum", dr["RegSealNum"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RegEngineertypeNum", dr["RegEngineertypeNum"], OleDbParameterType.Default));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", Guid.NewGuid().ToString("B"), -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dr["UserNum"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@UserName", dr["UserName"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@TechTitleNum", dr["TechTitleNum"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@SpecialityName", dr["SpecialityName"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@BearRole", dr["BearRole"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", dr["LinkPhone"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@Sex", dr["Sex"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", dr["IDCard"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@SortNum", dr["SortNum"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@Age", dr["Age"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@IsProjectHead", dr["IsProjectHead"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RegCertNum", dr["RegCertNum"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RegSealNum", dr["RegSealNum"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RegEngineertypeNum", dr["RegEngineertypeNum"], -1));
                     comm.ExecuteNonQuery();
 
                     int AttachBigType = dr["RegEngineertypeNum"].ToString().Length > 0 ? 4 : 5;
@@ -361,10 +360,10 @@ namespace Epdm.OperationLogic
                 // duplicating images.
                 comm.CommandText = "SELECT COUNT(*) FROM tbNeiMengImageInfo WHERE RecordNum=@RecordNum and UserNum=@UserNum and AttachBigType=@AttachBigType and ImageType=@ImageType";
                 comm.Parameters.Clear();
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, OleDbParameterType.Default));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dr["UserNum"], OleDbParameterType.Default));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@AttachBigType", AttachBigType, OleDbParameterType.Default));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@ImageType", ImageType, OleDbParameterType.Default));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, -1));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dr["UserNum"], -1));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@AttachBigType", AttachBigType, -1));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@ImageType", ImageType, -1));
                 int i = Convert.ToInt32(comm.ExecuteScalar());
                 comm.Parameters.Clear();
                 if (i > 0)
@@ -373,7 +372,7 @@ namespace Epdm.OperationLogic
                 // A user with no stored ID-card image is not an error: the method returns true and
                 // no image row is written.
                 comm.CommandText = "SELECT UserImage FROM tbUserIDCardInfo WHERE UserNum=@UserNum";
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dr["UserNum"].ToString(), OleDbParameterType.Default));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dr["UserNum"].ToString(), -1));
                 object obj = comm.ExecuteScalar();
                 comm.Parameters.Clear();
                 if (obj != null && obj != DBNull.Value)
@@ -400,23 +399,23 @@ namespace Epdm.OperationLogic
                     comm.CommandText = string.Format(@"INSERT INTO tbNeiMengImageInfo(ImageNum,RecordNum,FileName,Extension,UserNum,UserName,IDCard,OpGuid,OpName,AttachBigType,ImageType,ImageContent,ImgIndex,FileSize,CreateDate)
                                                                                VALUES(@ImageNum,@RecordNum,@FileName,@Extension,@UserNum,@UserName,@IDCard,@OpGuid,@OpName,@AttachBigType,@ImageType,@ImageContent,@ImgIndex,@FileSize,@CreateDate)");
 
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@ImageNum", Guid.NewGuid().ToString("B"), OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@FileName", dr["UserName"].ToString() + "的身份证.jpg", OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@Extension", "JPG", OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dr["UserNum"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@UserName", dr["UserName"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", dr["IDCard"], OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@OpGuid", DBNull.Value, OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@OpName", DBNull.Value, OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@AttachBigType", AttachBigType, OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@ImageType", ImageType, OleDbParameterType.Default));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@ImageNum", Guid.NewGuid().ToString("B"), -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@FileName", dr["UserName"].ToString() + "的身份证.jpg", -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@Extension", "JPG", -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dr["UserNum"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@UserName", dr["UserName"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", dr["IDCard"], -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@OpGuid", DBNull.Value, -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@OpName", DBNull.Value, -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@AttachBigType", AttachBigType, -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@ImageType", ImageType, -1));
                     // The stored content is the original serialized buffer, not the JPEG that was
                     // measured. Both the extension and FileSize describe the JPEG.
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@ImageContent", buffer, OleDbParameterType.Image));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@ImgIndex", 1, OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@FileSize", intFileSize, OleDbParameterType.Default));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@CreateDate", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), OleDbParameterType.DateTime));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@ImageContent", buffer, 1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@ImgIndex", 1, -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@FileSize", intFileSize, -1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@CreateDate", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), 2));
                     comm.ExecuteNonQuery();
                 }
                 return true;

@@ -33,7 +33,7 @@ namespace Epdm.OperationLogic
                 tmpCommand.CommandText = sqlCorpBasicInfo;
                 // Each later query also uses @RECORDNUM. They share this command through the
                 // adapter's SelectCommand, so this one parameter serves all five fills.
-                tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, parameterType.parameter_other));
+                tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, -1));
                 tmpBelralinAdaper = m_UserInfo.CreateDataAdapter(tmpCommand);
                 dstable = new DataSet();
                 m_UserInfo.DataAdapterFill(tmpBelralinAdaper, dstable, "NM_SingleCorpBasicInfo");
@@ -115,7 +115,7 @@ namespace Epdm.OperationLogic
             {
                 tmpCommand = m_UserInfo.CreateCommand();
                 tmpCommand.CommandText = sqlCorpBasicInfo;
-                tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, parameterType.parameter_other));
+                tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, -1));
                 tmpBelralinAdaper = m_UserInfo.CreateDataAdapter(tmpCommand);
                 dstable = new DataSet();
                 m_UserInfo.DataAdapterFill(tmpBelralinAdaper, dstable, "NM_SingleCorpBasicInfo");
@@ -244,7 +244,7 @@ namespace Epdm.OperationLogic
                 // no row, or the value is null, the record counts as not submitted, and the save
                 // goes ahead without a prompt or a new barcode.
                 tmpCommand.CommandText = "select SENDSUCCESSTIME from TBUPFILE where UPFILENUM =@RECORDNUM";
-                tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, parameterType.parameter_other));
+                tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, -1));
                 //已上报在确认重新生成快照编号
                 objValue = tmpCommand.ExecuteScalar();
                 if (objValue != null && objValue != DBNull.Value)
@@ -264,7 +264,7 @@ namespace Epdm.OperationLogic
                     // The parameters must be cleared before each new statement. Otherwise the
                     // earlier @RECORDNUM would be sent along with the new parameters.
                     tmpCommand.Parameters.Clear();
-                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@BARCODE", strBarCode + "%", parameterType.parameter_other));
+                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@BARCODE", strBarCode + "%", -1));
                     objValue = tmpCommand.ExecuteScalar();
                     if (objValue == null || objValue == DBNull.Value)
                         strIndex = "000001";
@@ -282,20 +282,20 @@ namespace Epdm.OperationLogic
                     //更新快照编号
                     tmpCommand.CommandText = "Update NM_SingleCorpBasicInfo set BarCode=@BARCODE where RecordNum=@RECORDNUM";
                     tmpCommand.Parameters.Clear();
-                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@BARCODE", strBarCode, parameterType.parameter_other));
-                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, parameterType.parameter_other));
+                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@BARCODE", strBarCode, -1));
+                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, -1));
                     tmpCommand.ExecuteNonQuery();
                     //标记为未上报
                     tmpCommand.CommandText = "Update TBUPFILE set SENDSUCCESSTIME=null where UPFILENUM=@RECORDNUM";
                     tmpCommand.Parameters.Clear();
-                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, parameterType.parameter_other));
+                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, -1));
                     tmpCommand.ExecuteNonQuery();
                 }
                 // The row is replaced by delete-then-insert. If the insert fails, the rollback
                 // restores the deleted row.
                 tmpCommand.CommandText = "delete from NM_SingleCorpBasicInfo where RecordNum=@RECORDNUM";
                 tmpCommand.Parameters.Clear();
-                tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, parameterType.parameter_other));
+                tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, -1));
                 tmpCommand.ExecuteNonQuery();
                 tmpSql = "insert into NM_SingleCorpBasicInfo({0}) values({1})";
                 string strField = "", strValue = "";
@@ -320,7 +320,7 @@ namespace Epdm.OperationLogic
                     if (dc.ColumnName.ToLower() == "econtypename") continue;
                     // Only the first row of dt is saved. If dt has no rows, this throws and the
                     // transaction rolls back.
-                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], parameterType.parameter_other));
+                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], -1));
                 }
                 tmpCommand.ExecuteNonQuery();
                 tmpTransaction.Commit();
@@ -365,7 +365,7 @@ namespace Epdm.OperationLogic
                 tmpTransaction = m_UserInfo.BeginTransaction();
                 tmpCommand.Transaction = tmpTransaction;
                 tmpCommand.CommandText = "select SENDSUCCESSTIME from TBUPFILE where UPFILENUM =@RECORDNUM";
-                tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, parameterType.parameter_other));
+                tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, -1));
                 //已上报在确认重新生成快照编号
                 objValue = tmpCommand.ExecuteScalar();
                 if (objValue != null && objValue != DBNull.Value)
@@ -376,7 +376,7 @@ namespace Epdm.OperationLogic
                     strBarCode = m_UserInfo.FullCorpCode + System.DateTime.Now.ToString("yyyyMM") + "10";
                     tmpCommand.CommandText = "Select Max(BarCode) from NM_SingleCorpBasicInfo where BarCode like @BARCODE";
                     tmpCommand.Parameters.Clear();
-                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@BARCODE", strBarCode + "%", parameterType.parameter_other));
+                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@BARCODE", strBarCode + "%", -1));
                     objValue = tmpCommand.ExecuteScalar();
                     if (objValue == null || objValue == DBNull.Value)
                         strIndex = "000001";
@@ -390,18 +390,18 @@ namespace Epdm.OperationLogic
                     //更新快照编号
                     tmpCommand.CommandText = "Update NM_SingleCorpBasicInfo set BarCode=@BARCODE where RecordNum=@RECORDNUM";
                     tmpCommand.Parameters.Clear();
-                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@BARCODE", strBarCode, parameterType.parameter_other));
-                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, parameterType.parameter_other));
+                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@BARCODE", strBarCode, -1));
+                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, -1));
                     tmpCommand.ExecuteNonQuery();
                     //标记为未上报
                     tmpCommand.CommandText = "Update TBUPFILE set SENDSUCCESSTIME=null where UPFILENUM=@RECORDNUM";
                     tmpCommand.Parameters.Clear();
-                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, parameterType.parameter_other));
+                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, -1));
                     tmpCommand.ExecuteNonQuery();
                 }
                 tmpCommand.CommandText = "delete from NM_SingleCorpBasicInfo where RecordNum=@RECORDNUM";
                 tmpCommand.Parameters.Clear();
-                tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, parameterType.parameter_other));
+                tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, -1));
                 tmpCommand.ExecuteNonQuery();
                 tmpSql = "insert into NM_SingleCorpBasicInfo({0}) values({1})";
                 string strField = "", strValue = "";
@@ -424,11 +424,11 @@ namespace Epdm.OperationLogic
                     // The introduction is sent as ntext and the two birth dates as datetime. All
                     // other columns use the default parameter type.
                     if (dc.ColumnName.ToLower() == "corpintro")
-                        tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], parameterType.parameter_ntext));
+                        tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], -1));
                     else if (dc.ColumnName.ToLower()=="firstbirthdate" ||dc.ColumnName.ToLower()=="corpbirthdate")
-                        tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], parameterType.parameter_datetime));
+                        tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], 2));
                     else
-                        tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], parameterType.parameter_other));
+                        tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], -1));
                 }
                 tmpCommand.ExecuteNonQuery();
                 tmpTransaction.Commit();
@@ -473,7 +473,7 @@ namespace Epdm.OperationLogic
                 tmpTransaction = m_UserInfo.BeginTransaction();
                 tmpCommand.Transaction = tmpTransaction;
                 tmpCommand.CommandText = "select SENDSUCCESSTIME from TBUPFILE where UPFILENUM =@RECORDNUM";
-                tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, parameterType.parameter_other));
+                tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, -1));
                 //已上报在确认重新生成快照编号
                 objValue = tmpCommand.ExecuteScalar();
                 if (objValue != null && objValue != DBNull.Value)
@@ -484,7 +484,7 @@ namespace Epdm.OperationLogic
                     strBarCode = m_UserInfo.FullCorpCode + System.DateTime.Now.ToString("yyyyMM") + "10";
                     tmpCommand.CommandText = "Select Max(BarCode) from NM_SingleCorpBasicInfo where BarCode like @BARCODE";
                     tmpCommand.Parameters.Clear();
-                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@BARCODE", strBarCode + "%", parameterType.parameter_other));
+                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@BARCODE", strBarCode + "%", -1));
                     objValue = tmpCommand.ExecuteScalar();
                     if (objValue == null || objValue == DBNull.Value)
                         strIndex = "000001";
@@ -498,18 +498,18 @@ namespace Epdm.OperationLogic
                     //更新快照编号
                     tmpCommand.CommandText = "Update NM_SingleCorpBasicInfo set BarCode=@BARCODE where RecordNum=@RECORDNUM";
                     tmpCommand.Parameters.Clear();
-                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@BARCODE", strBarCode, parameterType.parameter_other));
-                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, parameterType.parameter_other));
+                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@BARCODE", strBarCode, -1));
+                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, -1));
                     tmpCommand.ExecuteNonQuery();
                     //标记为未上报
                     tmpCommand.CommandText = "Update TBUPFILE set SENDSUCCESSTIME=null where UPFILENUM=@RECORDNUM";
                     tmpCommand.Parameters.Clear();
-                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, parameterType.parameter_other));
+                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, -1));
                     tmpCommand.ExecuteNonQuery();
                 }
                 tmpCommand.CommandText = "delete from AH_DQCorpBranchBasicInfo where RecordNum=@RECORDNUM";
                 tmpCommand.Parameters.Clear();
-                tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, parameterType.parameter_other));
+                tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strID, -1));
                 tmpCommand.ExecuteNonQuery();
                 tmpSql = "insert into AH_DQCorpBranchBasicInfo({0}) values({1})";
                 string strField = "", strValue = "";
@@ -532,9 +532,9 @@ namespace Epdm.OperationLogic
                 {
                     if ( dc.ColumnName.ToUpper() == "PRINCIPALUNITNAME") continue;
                     if (dc.ColumnName.ToUpper() == "CORPBIRTHDATE")
-                        tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], parameterType.parameter_datetime));
+                        tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], 2));
                     else
-                        tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], parameterType.parameter_other));
+                        tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], -1));
                 }
                 tmpCommand.ExecuteNonQuery();
                 tmpTransaction.Commit();
@@ -583,11 +583,11 @@ namespace Epdm.OperationLogic
                     tmpCommand.CommandText =string.Format( "update {0} set SortNum=@SORTNUM where RecordNum=@RECORDNUM and {1}=@PKVALUE",
                            table.TableName, strPkName);
                     tmpCommand.Parameters.Clear();
-                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@SORTNUM", dr["SortNum"], parameterType.parameter_other));
-                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strRecordNum, parameterType.parameter_other));
+                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@SORTNUM", dr["SortNum"], -1));
+                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@RECORDNUM", strRecordNum, -1));
                     // The key is matched as text together with RecordNum, so a row from another
                     // record is never updated.
-                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@PKVALUE", dr[strPkName].ToString(), parameterType.parameter_other));
+                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@PKVALUE", dr[strPkName].ToString(), -1));
                     tmpCommand.ExecuteNonQuery();
                 }
                 // All sort numbers are committed together. One failed row rolls back the whole

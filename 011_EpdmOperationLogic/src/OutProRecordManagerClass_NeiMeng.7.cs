@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using Excel;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
 using System.Web;
@@ -11,9 +10,8 @@ using Common;
 
 namespace Epdm.OperationLogic
 {
-	public class OutProRecordManagerClass_NeiMeng
+	public partial class OutProRecordManagerClass_NeiMeng
 	{
-        private UserInfo m_UserInfo;
 
         //搜索甘肃省勘察设计企业按项目负责人筛选数据库表
         public DataTable ReadGanSuAllUserInfoDataTable(out string strErrMsg)

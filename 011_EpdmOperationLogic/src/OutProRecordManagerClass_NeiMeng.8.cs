@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using Epdm.OperationLogic;
-using Epdm.Base;
-using Epdm.PlatformManagement;
 using System.Windows.Forms;
 namespace Epdm.OperationLogic
 {
@@ -11,9 +9,8 @@ namespace Epdm.OperationLogic
     /// connection, command and adapter per call. Failures come back as a null data set with the
     /// reason in strErrMsg.
     /// </summary>
-    public class OutProRecordManagerClass_NeiMeng
+    public partial class OutProRecordManagerClass_NeiMeng
     {
-        private UserInfo m_UserInfo;
         /// <summary>
         /// Loads the firm's basic record and technical staff for the printed form. It adds display
         /// columns for dates and check marks, and folds the staff list into two entries per row.

@@ -4,12 +4,8 @@ using System.Data.OleDb;
 
 using System.Security.Cryptography;
 using System.Net.Sockets;
-using Excel;
 using System.Windows.Forms;
 using BelralinDataBaseProxy;
-using BelralinDataBaseProxy.Log;
-using BelralinDataBaseProxy.Schema;
-using BelralinDataBaseProxy.Schema.Entity;
 
 namespace Epdm.OperationLogic
 {

@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using System.Runtime.Remoting;
 using System.Xml.Xsl;
 using Microsoft.Win32;
-using IDGAppsClass;
-using Epdm.Interface;
-using Epdm.DbAccess;
 
 namespace Epdm.OperationLogic
 {

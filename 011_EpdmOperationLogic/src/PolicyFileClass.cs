@@ -30,7 +30,7 @@ namespace Epdm.OperationLogic
             {
                 cmd = m_UserInfo.CreateCommand();
                 cmd.CommandText = strSql;
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@FILETYPE", strFileType, (int)enumSqlParamterType.VarChar));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@FILETYPE", strFileType, -1));
                 da = m_UserInfo.CreateDataAdapter(cmd);
                 dt = new DataTable();
                 m_UserInfo.DataAdapterFill(da, dt);
@@ -196,7 +196,7 @@ namespace Epdm.OperationLogic
                 // The existence check runs before the transaction begins. The insert-or-update
                 // choice can therefore go stale if another writer changes the table in between.
                 cmd.CommandText = "select FileID from tbPolicyFile where FileID=@FILEID";
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@FILEID", dr["FileID"], (int)enumSqlParamterType.VarChar));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@FILEID", dr["FileID"], -1));
                 obj = cmd.ExecuteScalar();
                 cmd.Parameters.Clear();
                 if (obj != null && obj != DBNull.Value)
@@ -223,20 +223,20 @@ namespace Epdm.OperationLogic
                     // sent as VarChar.
                     if (dc.DataType == typeof(byte[]))
                     {
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)enumSqlParamterType.Image));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], 1));
                     }
                     else if (dc.DataType == typeof(DateTime))
                     {
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)enumSqlParamterType.DateTime));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], 2));
                     }
                     else
                     {
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)enumSqlParamterType.VarChar));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], -1));
                     }
                 }
 
                 if (!IsInsertSql)
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@FileID", dr["FileID"], (int)enumSqlParamterType.VarChar));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@FileID", dr["FileID"], -1));
 
                 cmd.ExecuteNonQuery();
 
@@ -268,7 +268,7 @@ namespace Epdm.OperationLogic
             {
                 cmd = m_UserInfo.CreateCommand();
                 cmd.CommandText = strSQL;
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@FILEID", strFileID, (int)enumSqlParamterType.VarChar));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@FILEID", strFileID, -1));
                 object objResult = cmd.ExecuteScalar();
                 if (objResult != null && objResult != DBNull.Value)
                     return objResult.ToString();

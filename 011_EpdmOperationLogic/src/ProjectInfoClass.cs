@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using DataSetSurrogate;
 namespace Epdm.OperationLogic
 {
     public class ProjectInfoClass

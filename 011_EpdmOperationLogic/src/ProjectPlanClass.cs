@@ -218,7 +218,7 @@ namespace Epdm.OperationLogic
             {
                 myComm = m_UserInfo.CreateCommand();
                 myComm.CommandText = strSql1;
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", strID, BelralinDbType.String));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", strID, -1));
 
                 myAdapter = m_UserInfo.CreateDataAdapter(myComm);
 
@@ -286,7 +286,7 @@ namespace Epdm.OperationLogic
             {
                 myComm = m_UserInfo.CreateCommand();
                 myComm.CommandText = strSql;
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", strID, BelralinDbType.String));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", strID, -1));
 
                 myAdapter = m_UserInfo.CreateDataAdapter(myComm);
 
@@ -332,7 +332,7 @@ namespace Epdm.OperationLogic
             {
                 myComm = m_UserInfo.CreateCommand();
                 myComm.CommandText = strSql;
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", strUserID, BelralinDbType.String));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", strUserID, -1));
                 myScalar = myComm.ExecuteScalar();
                 if (myScalar == null || myScalar == System.DBNull.Value) return null;
                 return (byte[])myScalar;
@@ -465,8 +465,8 @@ namespace Epdm.OperationLogic
 			{
 				myComm = m_UserInfo.CreateCommand();
 				myComm.CommandText = "select OpNum from tbOp where OpCode=@OpCode and OpName=@OpName";
-				myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpCode", dr["OpCode"].ToString(), BelralinDbType.String));
-				myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpName", dr["OpName"].ToString(), BelralinDbType.String));
+				myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpCode", dr["OpCode"].ToString(), -1));
+				myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpName", dr["OpName"].ToString(), -1));
 				myScalar = myComm.ExecuteScalar();
 				myComm.Parameters.Clear();
 
@@ -480,7 +480,7 @@ namespace Epdm.OperationLogic
                 if (dr["PrjGroupName"].ToString() != "" && dr["PrjGroupID"].ToString() == "")
                 {
                     myComm.CommandText = "select ID from tbPrjGroupDic where Name=@Name";
-                    myComm.Parameters.Add(m_UserInfo.CreateParamter("@Name", dr["PrjGroupName"].ToString(), BelralinDbType.String));
+                    myComm.Parameters.Add(m_UserInfo.CreateParamter("@Name", dr["PrjGroupName"].ToString(), -1));
                     myScalar = myComm.ExecuteScalar();
                     myComm.Parameters.Clear();
                     if (myScalar != null && myScalar != System.DBNull.Value && myScalar.ToString() != "")
@@ -495,7 +495,7 @@ namespace Epdm.OperationLogic
                         else
                             nNew = 1;
                         myComm.CommandText = string.Format("insert into tbPrjGroupDic(id,Name) values({0},@Name)", nNew);
-                        myComm.Parameters.Add(m_UserInfo.CreateParamter("@Name", dr["PrjGroupName"].ToString(), BelralinDbType.String));
+                        myComm.Parameters.Add(m_UserInfo.CreateParamter("@Name", dr["PrjGroupName"].ToString(), -1));
                         myComm.ExecuteNonQuery();
                         myComm.Parameters.Clear();
                         dr["PrjGroupID"] = nNew;
@@ -554,20 +554,20 @@ namespace Epdm.OperationLogic
 
 					if (dc.DataType ==typeof(byte[]))
 					{
-						myComm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(),dr[dc.ColumnName],BelralinDbType.Bytes));
+						myComm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(),dr[dc.ColumnName],1));
 					}
 					else if (dc.DataType ==typeof(DateTime))
 					{
-                        myComm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], BelralinDbType.DateTime));
+                        myComm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], 2));
 					}
 					else
 					{
-                        myComm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], BelralinDbType.String));
+                        myComm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], -1));
 					}
 				}
 
 				if(!bIsInsert)
-                    myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", dr["OpNum"], BelralinDbType.String));
+                    myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", dr["OpNum"], -1));
 
 				myComm.ExecuteNonQuery();
 
@@ -576,14 +576,14 @@ namespace Epdm.OperationLogic
                 myComm.Parameters.Clear();
 				string strDWorkPhaseNums = "";
 				string[] items = strDWorkPhaseNumList.Split(new char[] { ',' });
-				myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", strOpNum, BelralinDbType.String));
+				myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", strOpNum, -1));
 				for (int i = 0; i < items.Length; i++)
 				{
 					if (items[i].Trim() == "")
 						continue;
 
 					strDWorkPhaseNums += ",@DWorkPhaseNum" + i;
-					myComm.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum" + i, items[i].Trim(), BelralinDbType.String));
+					myComm.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum" + i, items[i].Trim(), -1));
 				}
 				strDWorkPhaseNums = strDWorkPhaseNums != "" ? strDWorkPhaseNums.Substring(1) : "-1";
 				myComm.CommandText = string.Format("delete tbOpInfoDetail where OpNum=@OpNum and DWorkPhaseNum not in({0})", strDWorkPhaseNums);
@@ -599,8 +599,8 @@ namespace Epdm.OperationLogic
 							continue;
 
 						myComm.Parameters.Clear();
-						myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", strOpNum, BelralinDbType.String));
-						myComm.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", item.Trim(), BelralinDbType.String));
+						myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", strOpNum, -1));
+						myComm.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", item.Trim(), -1));
 						myComm.CommandText = "select OpNum from tbOpInfoDetail where OpNum=@OpNum and DWorkPhaseNum=@DWorkPhaseNum";
 						myScalar = myComm.ExecuteScalar();
 						if (myScalar == null || myScalar.ToString() == "")
@@ -661,7 +661,7 @@ namespace Epdm.OperationLogic
             try
             {
                 myComm = m_UserInfo.CreateCommand();
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", strID, BelralinDbType.String));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", strID, -1));
                 myTran = m_UserInfo.BeginTransaction();
                 myComm.Transaction = myTran;
 
@@ -919,8 +919,8 @@ namespace Epdm.OperationLogic
                 myDataTable = new DataTable();
                 myComm = m_UserInfo.CreateCommand();
                 myComm.CommandText = strSql;
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", strOpNum, BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", strDWorkPhaseNum, BelralinDbType.String));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", strOpNum, -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", strDWorkPhaseNum, -1));
                 myAdapter = m_UserInfo.CreateDataAdapter(myComm);
                 m_UserInfo.DataAdapterFill(myAdapter, myDataTable);
 
@@ -973,9 +973,9 @@ namespace Epdm.OperationLogic
                 myDataTable = new DataTable();
                 myComm = m_UserInfo.CreateCommand();
                 myComm.CommandText = strSql;
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", strOpNum, BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", strDWorkPhaseNum, BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@ItemNum", strItemNum, BelralinDbType.String));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", strOpNum, -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", strDWorkPhaseNum, -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@ItemNum", strItemNum, -1));
                 myAdapter = m_UserInfo.CreateDataAdapter(myComm);
                 m_UserInfo.DataAdapterFill(myAdapter, myDataTable);
 
@@ -1025,24 +1025,24 @@ namespace Epdm.OperationLogic
                 myDS = new DataSet();
                 myComm = m_UserInfo.CreateCommand();
                 myComm.CommandText = strSql;
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", strOpNum, BelralinDbType.String));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", strOpNum, -1));
                 myAdapter = m_UserInfo.CreateDataAdapter(myComm);
                 m_UserInfo.DataAdapterFill(myAdapter, myDS, "tbop");
 
                 myAdapter.SelectCommand.CommandText = strSql1;
-                myAdapter.SelectCommand.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", strDWorkPhaseNum, BelralinDbType.String));
+                myAdapter.SelectCommand.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", strDWorkPhaseNum, -1));
                 m_UserInfo.DataAdapterFill(myAdapter, myDS, "tbOpInfoDetail");
 
                 myAdapter.SelectCommand.CommandText = strSql2;
                 myAdapter.SelectCommand.Parameters.Clear();
-                myAdapter.SelectCommand.Parameters.Add(m_UserInfo.CreateParamter("@ID", strID, BelralinDbType.String));
+                myAdapter.SelectCommand.Parameters.Add(m_UserInfo.CreateParamter("@ID", strID, -1));
                 m_UserInfo.DataAdapterFill(myAdapter, myDS, "tbOpItemManage");
 
                 myAdapter.SelectCommand.CommandText = strSql3;
                 myAdapter.SelectCommand.Parameters.Clear();
-                myAdapter.SelectCommand.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", strOpNum, BelralinDbType.String));
-                myAdapter.SelectCommand.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", strDWorkPhaseNum, BelralinDbType.String));
-                myAdapter.SelectCommand.Parameters.Add(m_UserInfo.CreateParamter("@ItemNum", strID, BelralinDbType.String));
+                myAdapter.SelectCommand.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", strOpNum, -1));
+                myAdapter.SelectCommand.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", strDWorkPhaseNum, -1));
+                myAdapter.SelectCommand.Parameters.Add(m_UserInfo.CreateParamter("@ItemNum", strID, -1));
                 m_UserInfo.DataAdapterFill(myAdapter, myDS, "tbWorkDeed");
                 myDS.AcceptChanges();
 
@@ -1157,9 +1157,9 @@ namespace Epdm.OperationLogic
             {
                 myComm = m_UserInfo.CreateCommand();
                 myComm.CommandText = "select min(BeginDate) from tbOpItemManage where OpNum=@OpNum and DWorkPhaseNum=@DWorkPhaseNum and ID<>@ID";
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", ds.Tables["tbOpItemManage"].Rows[0]["OpNum"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", ds.Tables["tbOpItemManage"].Rows[0]["DWorkPhaseNum"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@ID", ds.Tables["tbOpItemManage"].Rows[0]["ID"], BelralinDbType.String));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", ds.Tables["tbOpItemManage"].Rows[0]["OpNum"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", ds.Tables["tbOpItemManage"].Rows[0]["DWorkPhaseNum"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@ID", ds.Tables["tbOpItemManage"].Rows[0]["ID"], -1));
                 myScalar = myComm.ExecuteScalar();
                 if (myScalar != null && myScalar != System.DBNull.Value && DateTime.Parse(myScalar.ToString()).Date < ((DateTime)ds.Tables["tbOpInfoDetail"].Rows[0]["bdate"]).Date)
                 {
@@ -1181,7 +1181,7 @@ namespace Epdm.OperationLogic
                     ds.Tables["tbOpInfoDetail"].Rows[0]["percent"] = 0;
 
                 myComm.Parameters.Clear();
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@percent", ds.Tables["tbOpInfoDetail"].Rows[0]["percent"], BelralinDbType.String));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@percent", ds.Tables["tbOpInfoDetail"].Rows[0]["percent"], -1));
 
                 if (ds.Tables["tbOpInfoDetail"].Rows[0]["BuildArea"] == System.DBNull.Value)
                 {
@@ -1190,10 +1190,10 @@ namespace Epdm.OperationLogic
                 else
                 {
                     myComm.CommandText = string.Format("update tbop set bdate='{0}',edate='{1}',[percent]=@percent,BuildArea=@BuildArea where opnum=@opnum", ((DateTime)ds.Tables["tbOpInfoDetail"].Rows[0]["bdate"]).ToString("yyyy-MM-dd"), ((DateTime)ds.Tables["tbOpInfoDetail"].Rows[0]["edate"]).ToString("yyyy-MM-dd"));
-                    myComm.Parameters.Add(m_UserInfo.CreateParamter("@BuildArea", ds.Tables["tbOpInfoDetail"].Rows[0]["BuildArea"], BelralinDbType.String));
+                    myComm.Parameters.Add(m_UserInfo.CreateParamter("@BuildArea", ds.Tables["tbOpInfoDetail"].Rows[0]["BuildArea"], -1));
                 }
 
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@opnum", ds.Tables["tbOpInfoDetail"].Rows[0]["opnum"], BelralinDbType.String));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@opnum", ds.Tables["tbOpInfoDetail"].Rows[0]["opnum"], -1));
                 myComm.ExecuteNonQuery();
                 myComm.Parameters.Clear();
 
@@ -1219,20 +1219,20 @@ namespace Epdm.OperationLogic
 
                     if (dc.DataType == typeof(byte[]))
                     {
-                        myComm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), ds.Tables["tbOpInfoDetail"].Rows[0][dc.ColumnName], BelralinDbType.Bytes));
+                        myComm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), ds.Tables["tbOpInfoDetail"].Rows[0][dc.ColumnName], 1));
                     }
                     else if (dc.DataType == typeof(DateTime))
                     {
-                        myComm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), ds.Tables["tbOpInfoDetail"].Rows[0][dc.ColumnName], BelralinDbType.DateTime));
+                        myComm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), ds.Tables["tbOpInfoDetail"].Rows[0][dc.ColumnName], 2));
                     }
                     else
                     {
-                        myComm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), ds.Tables["tbOpInfoDetail"].Rows[0][dc.ColumnName], BelralinDbType.String));
+                        myComm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), ds.Tables["tbOpInfoDetail"].Rows[0][dc.ColumnName], -1));
                     }
                 }
 
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@opnum", ds.Tables["tbOpInfoDetail"].Rows[0]["opnum"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", ds.Tables["tbOpInfoDetail"].Rows[0]["DWorkPhaseNum"], BelralinDbType.String));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@opnum", ds.Tables["tbOpInfoDetail"].Rows[0]["opnum"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", ds.Tables["tbOpInfoDetail"].Rows[0]["DWorkPhaseNum"], -1));
                 myComm.ExecuteNonQuery();
 
                 myComm.Parameters.Clear();
@@ -1257,20 +1257,20 @@ namespace Epdm.OperationLogic
 
                     if (dc.DataType == typeof(byte[]))
                     {
-                        myComm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), ds.Tables["tbOpItemManage"].Rows[0][dc.ColumnName], BelralinDbType.Bytes));
+                        myComm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), ds.Tables["tbOpItemManage"].Rows[0][dc.ColumnName], 1));
                     }
                     else if (dc.DataType == typeof(DateTime))
                     {
-                        myComm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), ds.Tables["tbOpItemManage"].Rows[0][dc.ColumnName], BelralinDbType.DateTime));
+                        myComm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), ds.Tables["tbOpItemManage"].Rows[0][dc.ColumnName], 2));
                     }
                     else
                     {
-                        myComm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), ds.Tables["tbOpItemManage"].Rows[0][dc.ColumnName], BelralinDbType.String));
+                        myComm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), ds.Tables["tbOpItemManage"].Rows[0][dc.ColumnName], -1));
                     }
                 }
 
                 if (!bIsInsert)
-                    myComm.Parameters.Add(m_UserInfo.CreateParamter("@ID", ds.Tables["tbOpItemManage"].Rows[0]["ID"], BelralinDbType.String));
+                    myComm.Parameters.Add(m_UserInfo.CreateParamter("@ID", ds.Tables["tbOpItemManage"].Rows[0]["ID"], -1));
 
                 myComm.ExecuteNonQuery();
 
@@ -1326,7 +1326,7 @@ namespace Epdm.OperationLogic
             {
                 myComm = m_UserInfo.CreateCommand();
                 myComm.CommandText = "select [percent] from tbOpItemManage where id=@ID";
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@ID", strID, BelralinDbType.String));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@ID", strID, -1));
                 object myScalar = myComm.ExecuteScalar();
                 if (myScalar != null && myScalar != System.DBNull.Value && int.Parse(myScalar.ToString()) > 0)
                 {
@@ -1386,19 +1386,19 @@ namespace Epdm.OperationLogic
                     dr["DeedNum"] = 1;
                 dr.EndEdit();
                 comm.CommandText = strSql;
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dr["UserNum"], BelralinDbType.String));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", dr["OpNum"], BelralinDbType.String));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", dr["DWorkPhaseNum"], BelralinDbType.String));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@ItemNum", dr["ItemNum"], BelralinDbType.String));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@RegDate", dr["RegDate"], BelralinDbType.DateTime));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@EDate", dr["EDate"], BelralinDbType.DateTime));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@TakeonPart", dr["TakeonPart"], BelralinDbType.String));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@SpecialtyName", dr["SpecialtyName"], BelralinDbType.String));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@FinishThing", dr["FinishThing"], BelralinDbType.String));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@AwardThing", dr["AwardThing"], BelralinDbType.String));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@Authenticator", dr["Authenticator"], BelralinDbType.String));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", dr["LinkPhone"], BelralinDbType.String));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@DeedNum", dr["DeedNum"], BelralinDbType.String));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dr["UserNum"], -1));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", dr["OpNum"], -1));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", dr["DWorkPhaseNum"], -1));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@ItemNum", dr["ItemNum"], -1));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@RegDate", dr["RegDate"], 2));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@EDate", dr["EDate"], 2));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@TakeonPart", dr["TakeonPart"], -1));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@SpecialtyName", dr["SpecialtyName"], -1));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@FinishThing", dr["FinishThing"], -1));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@AwardThing", dr["AwardThing"], -1));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@Authenticator", dr["Authenticator"], -1));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", dr["LinkPhone"], -1));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@DeedNum", dr["DeedNum"], -1));
                 comm.ExecuteNonQuery();
             }
         }
@@ -1421,10 +1421,10 @@ namespace Epdm.OperationLogic
             {
                 myComm = m_UserInfo.CreateCommand();
                 myComm.CommandText = "select DeedNum from tbWorkDeed where Opnum=@OpNum and DWorkPhaseNum=@DWorkPhaseNum and ItemNum=@ItemNum and UserNum=@UserNum";
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", dr["OpNum"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", dr["DWorkPhaseNum"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@ItemNum", dr["ItemNum"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dr["UserNum"], BelralinDbType.String));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", dr["OpNum"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", dr["DWorkPhaseNum"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@ItemNum", dr["ItemNum"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dr["UserNum"], -1));
                 myScalar = myComm.ExecuteScalar();
                 myComm.Parameters.Clear();
                 if (myScalar != null && myScalar != System.DBNull.Value && myScalar.ToString() != dr["DeedNum"].ToString())
@@ -1451,21 +1451,21 @@ namespace Epdm.OperationLogic
                     myComm.CommandText = strInsert;
                 else
                     myComm.CommandText = strUpdate;
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dr["UserNum"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", dr["OpNum"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", dr["DWorkPhaseNum"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@ItemNum", dr["ItemNum"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@RegDate", dr["RegDate"], BelralinDbType.DateTime));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@EDate", dr["EDate"], BelralinDbType.DateTime));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@TakeonPart", dr["TakeonPart"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@SpecialtyName", dr["SpecialtyName"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@FinishThing", dr["FinishThing"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@AwardThing", dr["AwardThing"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@Authenticator", dr["Authenticator"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", dr["LinkPhone"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@DeedNum", dr["DeedNum"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@corpname", dr["corpname"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@level", dr["level"], BelralinDbType.String));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dr["UserNum"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", dr["OpNum"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", dr["DWorkPhaseNum"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@ItemNum", dr["ItemNum"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@RegDate", dr["RegDate"], 2));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@EDate", dr["EDate"], 2));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@TakeonPart", dr["TakeonPart"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@SpecialtyName", dr["SpecialtyName"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@FinishThing", dr["FinishThing"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@AwardThing", dr["AwardThing"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@Authenticator", dr["Authenticator"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", dr["LinkPhone"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@DeedNum", dr["DeedNum"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@corpname", dr["corpname"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@level", dr["level"], -1));
                 myComm.ExecuteNonQuery();
 
                 myTran.Commit();
@@ -1515,7 +1515,7 @@ namespace Epdm.OperationLogic
             {
                 myComm = m_UserInfo.CreateCommand();
                 myComm.CommandText = strSql;
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@DeedNum", strID, BelralinDbType.String));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@DeedNum", strID, -1));
                 myComm.ExecuteNonQuery();
                 return true;
             }
@@ -1556,9 +1556,9 @@ namespace Epdm.OperationLogic
                 if (dr["UserNum"].ToString() != "" && dr["UserNum"].ToString() != "-1")
                 {
                     myComm.CommandText = "select DeedNum from tbWorkDeed where Opnum=@OpNum and DWorkPhaseNum=@DWorkPhaseNum  and UserNum=@UserNum";
-                    myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", dr["OpNum"], BelralinDbType.String));
-                    myComm.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", dr["DWorkPhaseNum"], BelralinDbType.String));
-                    myComm.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dr["UserNum"], BelralinDbType.String));
+                    myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", dr["OpNum"], -1));
+                    myComm.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", dr["DWorkPhaseNum"], -1));
+                    myComm.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dr["UserNum"], -1));
                     myScalar = myComm.ExecuteScalar();
                     myComm.Parameters.Clear();
                     if (myScalar != null && myScalar != System.DBNull.Value && myScalar.ToString() != dr["DeedNum"].ToString())
@@ -1586,27 +1586,27 @@ namespace Epdm.OperationLogic
                     myComm.CommandText = strInsert;
                 else
                     myComm.CommandText = strUpdate;
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dr["UserNum"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@UserName", dr["UserName"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@IDTypeNum", dr["IDTypeNum"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", dr["IDCard"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", dr["OpNum"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", dr["DWorkPhaseNum"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@ItemNum", dr["ItemNum"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@RegDate", dr["RegDate"], BelralinDbType.DateTime));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@EDate", dr["EDate"], BelralinDbType.DateTime));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@TakeonPart", dr["TakeonPart"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@SpecialtyName", dr["SpecialtyName"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@FinishThing", dr["FinishThing"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@AwardThing", dr["AwardThing"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@Authenticator", dr["Authenticator"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", dr["LinkPhone"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@ProjectName", dr["ProjectName"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@ProjectSize", dr["ProjectSize"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@WorkPhase", dr["WorkPhase"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@corpname", dr["corpname"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@level", dr["level"], BelralinDbType.String));
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@DeedNum", dr["DeedNum"], BelralinDbType.String));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", dr["UserNum"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@UserName", dr["UserName"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@IDTypeNum", dr["IDTypeNum"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", dr["IDCard"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@OpNum", dr["OpNum"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@DWorkPhaseNum", dr["DWorkPhaseNum"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@ItemNum", dr["ItemNum"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@RegDate", dr["RegDate"], 2));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@EDate", dr["EDate"], 2));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@TakeonPart", dr["TakeonPart"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@SpecialtyName", dr["SpecialtyName"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@FinishThing", dr["FinishThing"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@AwardThing", dr["AwardThing"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@Authenticator", dr["Authenticator"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@LinkPhone", dr["LinkPhone"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@ProjectName", dr["ProjectName"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@ProjectSize", dr["ProjectSize"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@WorkPhase", dr["WorkPhase"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@corpname", dr["corpname"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@level", dr["level"], -1));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@DeedNum", dr["DeedNum"], -1));
                 myComm.ExecuteNonQuery();
 
                 myTran.Commit();
@@ -1664,7 +1664,7 @@ namespace Epdm.OperationLogic
                 else
                     strNewValue = "1";
                 myComm.CommandText = string.Format(strSql, strNewValue, "@DeedNum");
-                myComm.Parameters.Add(m_UserInfo.CreateParamter("@DeedNum", strID, BelralinDbType.String));
+                myComm.Parameters.Add(m_UserInfo.CreateParamter("@DeedNum", strID, -1));
 
                 myComm.ExecuteNonQuery();
 

@@ -1,8 +1,6 @@
 using System.Data;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using Microsoft.Office.Interop.Excel;
-using DataSetSurrogate;
 using System.Runtime.Remoting;
 using System;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Collections;
-using IPE.Data;
 using Common;
 using System.Drawing.Imaging;
 

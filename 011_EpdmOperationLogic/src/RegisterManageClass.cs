@@ -8,6 +8,8 @@ namespace Epdm.OperationLogic
 {
     public partial class RegisterManageClass
     {
+        private UserInfo m_UserInfo = UserInfo.CreateInstance();
+
         public bool DeleteWorkDeed(string strID, out string strErrMsg)
         {
             strErrMsg = "";

@@ -2,12 +2,9 @@ using System;
 using System.Data;
 
 using System.Data.OleDb;
-using Excel;
 using System.Collections;
 
 using Common;
-using BelralinProxy = BELRALIN_DATABASE_Proxy;
-using BelralinS = BELRALIN_DATABASE_Surrogate;
 
 namespace Epdm.OperationLogic
 {

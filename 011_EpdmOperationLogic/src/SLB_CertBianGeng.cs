@@ -8,7 +8,6 @@ using Common;
 using Epdm.OperationLogic.EIReceiveService;
 using Epdm.OperationLogic.BelralinService;
 using Epdm.OperationLogic.wsSLBReceiveData;
-using IPE.Data;
 
 
 namespace Epdm.OperationLogic

@@ -164,13 +164,13 @@ namespace Epdm.OperationLogic
                     // reused for both queries in all twelve months.
                     cBelralinCommand.Parameters.Clear();
                     cBelralinCommand.CommandText = strCmdText1;
-                    cBelralinCommand.Parameters.Add(m_UserInfo.CreateParamter("@date", date, DataType.DateTime));
-                    cBelralinCommand.Parameters.Add(m_UserInfo.CreateParamter("@endDate", endDate, DataType.DateTime));
+                    cBelralinCommand.Parameters.Add(m_UserInfo.CreateParamter("@date", date, 2));
+                    cBelralinCommand.Parameters.Add(m_UserInfo.CreateParamter("@endDate", endDate, 2));
                     byDayValue = cBelralinCommand.ExecuteScalar().ToString();
                     cBelralinCommand.Parameters.Clear();
                     cBelralinCommand.CommandText = strCmdText2;
-                    cBelralinCommand.Parameters.Add(m_UserInfo.CreateParamter("@date", date, DataType.DateTime));
-                    cBelralinCommand.Parameters.Add(m_UserInfo.CreateParamter("@endDate", endDate, DataType.DateTime));
+                    cBelralinCommand.Parameters.Add(m_UserInfo.CreateParamter("@date", date, 2));
+                    cBelralinCommand.Parameters.Add(m_UserInfo.CreateParamter("@endDate", endDate, 2));
                     byDesignValue = cBelralinCommand.ExecuteScalar().ToString();
                     // SUM over no rows gives a database null, whose ToString is empty, so empty is
                     // mapped to "0" here. This runs after both queries, so the null check must

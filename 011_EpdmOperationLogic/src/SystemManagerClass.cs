@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.Net;
-using IPE.Data;
 using System.Text;
 using System.Globalization;
 

@@ -146,7 +146,7 @@ namespace Epdm.OperationLogic
             {
                 cmd = m_UserInfo.CreateCommand();
                 cmd.CommandText = "select TechFruitNum from tbTechFruit where FruitCode=@FRUITCODE";
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@FRUITCODE", dr["FruitCode"].ToString(), (int)DynamicDBParamType.CommonParamter));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@FRUITCODE", dr["FruitCode"].ToString(), -1));
                 obj = cmd.ExecuteScalar();
                 cmd.Parameters.Clear();
                 if (obj != null && obj != DBNull.Value && obj.ToString() != dr["TechFruitNum"].ToString())
@@ -175,19 +175,19 @@ namespace Epdm.OperationLogic
                         continue;
                     if (dc.DataType == typeof(byte[]))
                     {
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)DynamicDBParamType.BinaryParamter));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], 1));
                     }
                     else if (dc.DataType == typeof(DateTime))
                     {
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)DynamicDBParamType.DateParamter));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], 2));
                     }
                     else
                     {
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)DynamicDBParamType.CommonParamter));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], -1));
                     }
                 }
                 if (!bolIsInsert)
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechFruitNum", dr["TechFruitNum"], (int)DynamicDBParamType.CommonParamter));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechFruitNum", dr["TechFruitNum"], -1));
                 cmd.ExecuteNonQuery();
                 if (bolIsInsert)
                 {
@@ -285,7 +285,7 @@ namespace Epdm.OperationLogic
                         if (dr["FruitCode"].ToString() != "")
                         {
                             cmd.CommandText = "select TechFruitNum from tbTechFruit where FruitCode=@FRUITCODE";
-                            cmd.Parameters.Add(m_UserInfo.CreateParamter("@FRUITCODE", dr["FruitCode"].ToString(), (int)DynamicDBParamType.CommonParamter));
+                            cmd.Parameters.Add(m_UserInfo.CreateParamter("@FRUITCODE", dr["FruitCode"].ToString(), -1));
                             obj = cmd.ExecuteScalar();
                             cmd.Parameters.Clear();
                             if (obj != null && obj != DBNull.Value && obj.ToString() != dr["TechFruitNum"].ToString())
@@ -325,15 +325,15 @@ namespace Epdm.OperationLogic
 
                             if (dc.DataType == typeof(byte[]))
                             {
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)DynamicDBParamType.BinaryParamter));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], 1));
                             }
                             else if (dc.DataType == typeof(DateTime))
                             {
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)DynamicDBParamType.DateParamter));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], 2));
                             }
                             else
                             {
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)DynamicDBParamType.CommonParamter));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], -1));
                             }
                         }
                         if (!dt.Columns.Contains("TechFruitTypeNum"))
@@ -342,12 +342,12 @@ namespace Epdm.OperationLogic
                             {
                                 drs = m_UserInfo.DidscDS.Tables["tbTechFruitTypeDic"].Select(string.Format("TechFruitTypeName='{0}'",dr["TechFruitTypeName"].ToString().Trim()));
                                 if (drs != null && drs.Length > 0)
-                                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechFruitTypeNum",drs[0]["TechFruitTypeNum"], (int)DynamicDBParamType.CommonParamter));
+                                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechFruitTypeNum",drs[0]["TechFruitTypeNum"], -1));
                                 else
-                                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechFruitTypeNum", System.DBNull.Value, (int)DynamicDBParamType.CommonParamter));
+                                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechFruitTypeNum", System.DBNull.Value, -1));
                             }
                             else
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechFruitTypeNum", System.DBNull.Value, (int)DynamicDBParamType.CommonParamter));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@TechFruitTypeNum", System.DBNull.Value, -1));
                         }
                         cmd.ExecuteNonQuery();
                         cmd.Parameters.Clear();
@@ -410,7 +410,7 @@ namespace Epdm.OperationLogic
             {
                 cmd = m_UserInfo.CreateCommand();
                 cmd.CommandText = strDelSql;
-                cmd.Parameters.Add(m_UserInfo.CreateParamter("@TECHFRUITNUM", strID, (int)DynamicDBParamType.CommonParamter));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@TECHFRUITNUM", strID, -1));
                 cmd.ExecuteNonQuery();
                 return true;
             }

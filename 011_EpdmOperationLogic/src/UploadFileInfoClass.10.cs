@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using IPE.Data;
 
 using Excel;
 

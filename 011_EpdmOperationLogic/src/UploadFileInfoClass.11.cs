@@ -1,6 +1,4 @@
 using System;
-using IPE.Data;
-using BelralinDB;
 using BelralinDataBaseProxy;
 using System.Data;
 using System.Windows.Forms;

@@ -2,14 +2,11 @@ using System;
 using System.Data;
 using System.Data.SQLite;
 using System.Windows.Forms;
-using IPE.Data;
 using System.Runtime.InteropServices;
 using System.Web;
 using Excel;
 using System.Net.Mail;
 using System.Net.Mime;
-using Epdm.ECSMS;
-using TaskCommon;
 
 
 namespace Epdm.OperationLogic

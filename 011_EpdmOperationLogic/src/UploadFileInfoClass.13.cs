@@ -3,19 +3,10 @@ using System;
 
 using System.Windows.Forms;
 using System.Security.Cryptography;
-using IPE.Data;
-using Ipe.Win.SmartFrame.Case;
-using Ipe.Win.SmartFrame.Data;
-using Ipe.Win.SmartFrame.File;
-using Ipe.Win.SmartFrame.Encrypt;
-using Ipe.Win.SmartFrame.Image;
-using Ipe.Win.SmartFrame.Data.Excel;
-using Ipe.Win.SmartFrame.Data.CellStyle;
 using System.Data.SqlClient;
 
 
 
-using Mcdoc.RuleEngine;
 
 
 namespace Epdm.OperationLogic

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using IPE.Data;
 using Common;
 
 namespace Epdm.OperationLogic 

@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using System.Globalization;
 using System.Windows.Forms;
-using Epdm.FileLogic; 
 using BelralinDataBaseProxy;
-using Com.Lordalin.Epdm.RemotingProxy;
 
 
 namespace Epdm.OperationLogic

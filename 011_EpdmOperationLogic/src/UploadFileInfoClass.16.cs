@@ -5,9 +5,8 @@ namespace Epdm.OperationLogic
 	/// Builds the print data sets for a periodic statistics filing. There is one method per report
 	/// layout, and each one queries the filing's tables and appends fixed item rows to JiBao.
 	/// </summary>
-	public class UploadFileInfoClass
+	public partial class UploadFileInfoClass
 	{
-		private UserInfo m_UserInfo = null;
 		/// <summary>
 		/// Newer layout. It returns a data set containing tbSRBasicInfo, tbSRPeople, tbSROperation,
 		/// tbSRFinance, JiBao and tbStatReport, or null with strErrMsg set. intSRRecTypeNum is not

@@ -1,5 +1,4 @@
 using System;
-using IPE.Data;
 using System.Data;
 using BelralinDataBaseProxy;
 namespace Epdm.OperationLogic

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using IPE.Data;
-using Epdm;
 namespace Epdm.OperationLogic
 {
     public partial class UploadFileInfoClass

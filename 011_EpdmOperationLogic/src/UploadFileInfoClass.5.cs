@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Belralin.BelralinDataBaseProxy;
 namespace Epdm.OperationLogic
 {
 	public partial class UploadFileInfoClass

@@ -8,9 +8,8 @@ namespace Epdm.OperationLogic
     /// Writes statistical report submissions to the database through the connection and command
     /// helpers held by m_UserInfo, and reads the staff and department data for a statistics date.
     /// </summary>
-    public class UploadFileInfoClass
+    public partial class UploadFileInfoClass
     {
-        private UserInfo m_UserInfo;
 
         #region 保存状态上报
         /// <summary>
@@ -35,19 +34,19 @@ namespace Epdm.OperationLogic
                     {
                         comm.Parameters.Clear();
                         comm.CommandText = "insert into tbStatReport(ReportNum,StatDate) values(@ReportNum,@StatDate)";
-                        comm.Parameters.Add(m_UserInfo.CreateParamter("@ReportNum", row["ReportNum"], BelralinDbType.VarChar));
+                        comm.Parameters.Add(m_UserInfo.CreateParamter("@ReportNum", row["ReportNum"], -1));
                         // StatDate is sent as a "yyyy-MM-dd" string, not a DateTime, so only the
                         // date part reaches the database. For example, 2011-12-31 15:30 is stored
                         // as "2011-12-31". A DBNull StatDate fails the cast.
-                        comm.Parameters.Add(m_UserInfo.CreateParamter("@StatDate", ((DateTime)row["StatDate"]).ToString("yyyy-MM-dd"), BelralinDbType.VarChar));
+                        comm.Parameters.Add(m_UserInfo.CreateParamter("@StatDate", ((DateTime)row["StatDate"]).ToString("yyyy-MM-dd"), -1));
                         comm.ExecuteNonQuery();
                     }
                     else if (row.RowState == DataRowState.Modified)
                     {
                         comm.Parameters.Clear();
                         comm.CommandText = "update tbStatReport set StatDate=@StatDate where ReportNum=@ReportNum";
-                        comm.Parameters.Add(m_UserInfo.CreateParamter("@StatDate", ((DateTime)row["StatDate"]).ToString("yyyy-MM-dd"), BelralinDbType.VarChar));
-                        comm.Parameters.Add(m_UserInfo.CreateParamter("@ReportNum", row["ReportNum"], BelralinDbType.VarChar));
+                        comm.Parameters.Add(m_UserInfo.CreateParamter("@StatDate", ((DateTime)row["StatDate"]).ToString("yyyy-MM-dd"), -1));
+                        comm.Parameters.Add(m_UserInfo.CreateParamter("@ReportNum", row["ReportNum"], -1));
                         comm.ExecuteNonQuery();
                     }
                 }
@@ -107,13 +106,13 @@ namespace Epdm.OperationLogic
                             // type as VarChar. Numeric values therefore reach the database as
                             // strings.
                             if (column.DataType == typeof(DateTime))
-                                comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, row[column.ColumnName], BelralinDbType.DateTime));
+                                comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, row[column.ColumnName], 2));
                             else
-                                comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, row[column.ColumnName], BelralinDbType.VarChar));
+                                comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, row[column.ColumnName], -1));
                         }
                     }
                     if (row.RowState == DataRowState.Modified)
-                        comm.Parameters.Add(m_UserInfo.CreateParamter("@ReportNum", row["ReportNum"], BelralinDbType.VarChar));
+                        comm.Parameters.Add(m_UserInfo.CreateParamter("@ReportNum", row["ReportNum"], -1));
                     comm.ExecuteNonQuery();
                 }
             }
@@ -182,15 +181,15 @@ namespace Epdm.OperationLogic
                             else
                             {
                                 if (column.DataType == typeof(DateTime))
-                                    comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, row[column.ColumnName], BelralinDbType.DateTime));
+                                    comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, row[column.ColumnName], 2));
                                 else
-                                    comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, row[column.ColumnName], BelralinDbType.VarChar));
+                                    comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, row[column.ColumnName], -1));
                             }
                         }
                         // @RecNum is bound after the other columns because the loop above skips it
                         // for modified rows.
                         if (row.RowState == DataRowState.Modified)
-                            comm.Parameters.Add(m_UserInfo.CreateParamter("@RecNum", row["RecNum"], BelralinDbType.VarChar));
+                            comm.Parameters.Add(m_UserInfo.CreateParamter("@RecNum", row["RecNum"], -1));
                         comm.ExecuteNonQuery();
                     }
                 }
@@ -253,13 +252,13 @@ namespace Epdm.OperationLogic
                             else
                             {
                                 if (column.DataType == typeof(DateTime))
-                                    comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, row[column.ColumnName], BelralinDbType.DateTime));
+                                    comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, row[column.ColumnName], 2));
                                 else
-                                    comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, row[column.ColumnName], BelralinDbType.VarChar));
+                                    comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, row[column.ColumnName], -1));
                             }
                         }
                         if (row.RowState == DataRowState.Modified)
-                            comm.Parameters.Add(m_UserInfo.CreateParamter("@RecNum", row["RecNum"], BelralinDbType.VarChar));
+                            comm.Parameters.Add(m_UserInfo.CreateParamter("@RecNum", row["RecNum"], -1));
                         comm.ExecuteNonQuery();
                     }
                 }
@@ -314,13 +313,13 @@ namespace Epdm.OperationLogic
                             else
                             {
                                 if (column.DataType == typeof(DateTime))
-                                    comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, row[column.ColumnName], BelralinDbType.DateTime));
+                                    comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, row[column.ColumnName], 2));
                                 else
-                                    comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, row[column.ColumnName], BelralinDbType.VarChar));
+                                    comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, row[column.ColumnName], -1));
                             }
                         }
                         if (row.RowState == DataRowState.Modified)
-                            comm.Parameters.Add(m_UserInfo.CreateParamter("@RecNum", row["RecNum"], BelralinDbType.VarChar));
+                            comm.Parameters.Add(m_UserInfo.CreateParamter("@RecNum", row["RecNum"], -1));
                         comm.ExecuteNonQuery();
                     }
                 }
@@ -375,13 +374,13 @@ namespace Epdm.OperationLogic
                             else
                             {
                                 if (column.DataType == typeof(DateTime))
-                                    comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, row[column.ColumnName], BelralinDbType.DateTime));
+                                    comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, row[column.ColumnName], 2));
                                 else
-                                    comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, row[column.ColumnName], BelralinDbType.VarChar));
+                                    comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, row[column.ColumnName], -1));
                             }
                         }
                         if (row.RowState == DataRowState.Modified)
-                            comm.Parameters.Add(m_UserInfo.CreateParamter("@RecNum", row["RecNum"], BelralinDbType.VarChar));
+                            comm.Parameters.Add(m_UserInfo.CreateParamter("@RecNum", row["RecNum"], -1));
                         comm.ExecuteNonQuery();
                     }
                 }
@@ -392,7 +391,7 @@ namespace Epdm.OperationLogic
                 // fully replaced for that ReportNum rather than merged.
                 comm.Parameters.Clear();
                 comm.CommandText = "Delete from tbSRUnderCorpInfo where ReportNum=@ReportNum";
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@ReportNum", strReportNum, BelralinDbType.VarChar));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@ReportNum", strReportNum, -1));
                 comm.ExecuteNonQuery();
                 #region 规模以上企业单位明细表
                 //规模以上企业单位明细表
@@ -427,9 +426,9 @@ namespace Epdm.OperationLogic
                     foreach (DataColumn column in ds.Tables["tbSRUnderCorpInfo"].Columns)
                     {
                         if (column.DataType == typeof(DateTime))
-                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, row[column.ColumnName], BelralinDbType.DateTime));
+                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, row[column.ColumnName], 2));
                         else
-                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, row[column.ColumnName], BelralinDbType.VarChar));
+                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, row[column.ColumnName], -1));
                     }
 
                     comm.ExecuteNonQuery();
@@ -522,13 +521,13 @@ namespace Epdm.OperationLogic
 
                 //统计表基本信息           
                 comm.CommandText = sSRBasicInfoSql;
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@CorporateDirector", ds.Tables["tbSRBasicInfo"].Rows[0]["CorporateDirector"], BelralinDbType.VarChar));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@Lister", ds.Tables["tbSRBasicInfo"].Rows[0]["Lister"], BelralinDbType.VarChar));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@Telephone", ds.Tables["tbSRBasicInfo"].Rows[0]["Telephone"], BelralinDbType.VarChar));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@PreparerPhone", ds.Tables["tbSRBasicInfo"].Rows[0]["PreparerPhone"], BelralinDbType.VarChar));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@ReportDate", ds.Tables["tbSRBasicInfo"].Rows[0]["ReportDate"], BelralinDbType.DateTime));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@CompanyMainBusiness", ds.Tables["tbSRBasicInfo"].Rows[0]["CompanyMainBusiness"], BelralinDbType.VarChar));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@ReportNum", ds.Tables["tbSRBasicInfo"].Rows[0]["ReportNum"], BelralinDbType.VarChar));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@CorporateDirector", ds.Tables["tbSRBasicInfo"].Rows[0]["CorporateDirector"], -1));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@Lister", ds.Tables["tbSRBasicInfo"].Rows[0]["Lister"], -1));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@Telephone", ds.Tables["tbSRBasicInfo"].Rows[0]["Telephone"], -1));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@PreparerPhone", ds.Tables["tbSRBasicInfo"].Rows[0]["PreparerPhone"], -1));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@ReportDate", ds.Tables["tbSRBasicInfo"].Rows[0]["ReportDate"], 2));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@CompanyMainBusiness", ds.Tables["tbSRBasicInfo"].Rows[0]["CompanyMainBusiness"], -1));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@ReportNum", ds.Tables["tbSRBasicInfo"].Rows[0]["ReportNum"], -1));
                 comm.ExecuteNonQuery();
                 //统计表人员信息明细表
                 for (int i = 0; i < ds.Tables["tbSRPeople"].Rows.Count; i++)
@@ -543,13 +542,13 @@ namespace Epdm.OperationLogic
                         {
                         }
                         else if (column.DataType == typeof(DateTime))
-                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, ds.Tables["tbSRPeople"].Rows[i][column.ColumnName], BelralinDbType.DateTime));
+                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, ds.Tables["tbSRPeople"].Rows[i][column.ColumnName], 2));
                         else
-                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, ds.Tables["tbSRPeople"].Rows[i][column.ColumnName], BelralinDbType.VarChar));
+                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, ds.Tables["tbSRPeople"].Rows[i][column.ColumnName], -1));
                     }
                     // @RecNum is bound last, after the SET values. The loop above skips it because
                     // it appears only in the WHERE clause.
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RecNum", ds.Tables["tbSRPeople"].Rows[i]["RecNum"], BelralinDbType.VarChar));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RecNum", ds.Tables["tbSRPeople"].Rows[i]["RecNum"], -1));
                     comm.ExecuteNonQuery();
                 }
 
@@ -565,11 +564,11 @@ namespace Epdm.OperationLogic
                         {
                         }
                         else if (column.DataType == typeof(DateTime))
-                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, ds.Tables["tbSROperation"].Rows[i][column.ColumnName], BelralinDbType.DateTime));
+                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, ds.Tables["tbSROperation"].Rows[i][column.ColumnName], 2));
                         else
-                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, ds.Tables["tbSROperation"].Rows[i][column.ColumnName], BelralinDbType.VarChar));
+                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, ds.Tables["tbSROperation"].Rows[i][column.ColumnName], -1));
                     }
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RecNum", ds.Tables["tbSROperation"].Rows[i]["RecNum"], BelralinDbType.VarChar));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RecNum", ds.Tables["tbSROperation"].Rows[i]["RecNum"], -1));
                     comm.ExecuteNonQuery();
                 }
 
@@ -584,11 +583,11 @@ namespace Epdm.OperationLogic
                         {
                         }
                         else if (column.DataType == typeof(DateTime))
-                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, ds.Tables["tbSRFinance"].Rows[i][column.ColumnName], BelralinDbType.DateTime));
+                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, ds.Tables["tbSRFinance"].Rows[i][column.ColumnName], 2));
                         else
-                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, ds.Tables["tbSRFinance"].Rows[i][column.ColumnName], BelralinDbType.VarChar));
+                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, ds.Tables["tbSRFinance"].Rows[i][column.ColumnName], -1));
                     }
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RecNum", ds.Tables["tbSRFinance"].Rows[i]["RecNum"], BelralinDbType.VarChar));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RecNum", ds.Tables["tbSRFinance"].Rows[i]["RecNum"], -1));
                     comm.ExecuteNonQuery();
                 }
 
@@ -603,11 +602,11 @@ namespace Epdm.OperationLogic
                         {
                         }
                         else if (column.DataType == typeof(DateTime))
-                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, ds.Tables["tbSRChongQingMonth"].Rows[i][column.ColumnName], BelralinDbType.DateTime));
+                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, ds.Tables["tbSRChongQingMonth"].Rows[i][column.ColumnName], 2));
                         else
-                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, ds.Tables["tbSRChongQingMonth"].Rows[i][column.ColumnName], BelralinDbType.VarChar));
+                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName, ds.Tables["tbSRChongQingMonth"].Rows[i][column.ColumnName], -1));
                     }
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RecNum", ds.Tables["tbSRChongQingMonth"].Rows[i]["RecNum"], BelralinDbType.VarChar));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@RecNum", ds.Tables["tbSRChongQingMonth"].Rows[i]["RecNum"], -1));
                     comm.ExecuteNonQuery();
                 }
 
@@ -617,7 +616,7 @@ namespace Epdm.OperationLogic
                 // only if every detail update has succeeded.
                 comm.Parameters.Clear();
                 comm.CommandText = sUpdateSendSuccessTimeSql;
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@ReportNum", ds.Tables["tbSRBasicInfo"].Rows[0]["ReportNum"], BelralinDbType.VarChar));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@ReportNum", ds.Tables["tbSRBasicInfo"].Rows[0]["ReportNum"], -1));
                 comm.ExecuteNonQuery();
 
                 myTrans.Commit();
@@ -678,9 +677,9 @@ namespace Epdm.OperationLogic
                 comm.CommandText = query;
                 // The same value is bound under three names because each placeholder in the query
                 // has its own parameter name.
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@StatDate1", strStatDateValue, BelralinDbType.VarChar));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@StatDate2", strStatDateValue, BelralinDbType.VarChar));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@StatDate3", strStatDateValue, BelralinDbType.VarChar));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@StatDate1", strStatDateValue, -1));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@StatDate2", strStatDateValue, -1));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@StatDate3", strStatDateValue, -1));
                 adap = m_UserInfo.CreateDataAdapter(comm);
 
 

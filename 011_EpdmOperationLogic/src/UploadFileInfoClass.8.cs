@@ -1,6 +1,4 @@
 using System;
-using BelralinCommon;
-using BelralinCommon.Log;
 using System.Windows.Forms;
 using System.Data;
 using System.Security.Cryptography;

@@ -7,7 +7,7 @@ using Epdm.OperationLogic.EIReceiveService;
 
 namespace Epdm.OperationLogic
 {
-    public class UploadFileInfoClass
+    public partial class UploadFileInfoClass
     {
         private UserInfo m_UserInfo = null;
 

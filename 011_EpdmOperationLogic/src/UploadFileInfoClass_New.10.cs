@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Runtime.InteropServices;
 using Excel;
-using TSQLMDatabaseUtils;
 namespace Epdm.OperationLogic
 {
     public partial class UploadFileInfoClass_New

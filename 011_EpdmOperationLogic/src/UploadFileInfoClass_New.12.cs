@@ -1,17 +1,14 @@
 using System;
 using System.Xml.XPath;
 using System.Windows.Forms;
-using EpdmGateway;
 
 
 using System.Diagnostics;
-using EpdmGateway.Com;
 
 
 
 
 
-using IPE.Data;
 namespace Epdm.OperationLogic
 {
     /// <summary>

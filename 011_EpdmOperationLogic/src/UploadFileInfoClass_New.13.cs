@@ -1,19 +1,15 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using EpdmOperation;
-using mivoNixCom;
 using Epdm.OperationLogic;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace Epdm.OperationLogic
 {
     /// <summary>
     /// 填报数据维护类
     /// </summary>
-    public class UploadFileInfoClass_New
+    public partial class UploadFileInfoClass_New
     {
-        private UserInfo m_UserInfo;
         /// <summary>
         /// Loads everything needed to print one submitted report. This covers the basic information
         /// with dictionary names, the raw people, operation and finance rows, and the upload's

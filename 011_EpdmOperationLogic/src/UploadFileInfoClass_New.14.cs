@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.OleDb;
 using System.IO.Compression;
-using Excel = Microsoft.Office.Interop.Excel;
-using IPE.Data;
 using Epdm.OperationLogic;
 using System.Data;
 

@@ -3,8 +3,6 @@ using System.Data;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows;
 using System.Windows.Forms;
-using IPE.Data;
-using IPE.Data.Info;
 using BelralinDataBaseProxy;
 
 

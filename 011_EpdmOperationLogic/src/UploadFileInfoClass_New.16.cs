@@ -2,15 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using Base;
 using System.IO.Compression;
-using IPE.Data;
 using System.Data.SqlTypes;
 namespace Epdm.OperationLogic
 {
-    public class UploadFileInfoClass_New
+    public partial class UploadFileInfoClass_New
     {
-        private UserInfo m_UserInfo;
 
 
 

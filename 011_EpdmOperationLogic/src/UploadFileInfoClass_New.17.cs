@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Data;
-using IPE.Data.DbFactory;
-using Epdm.Operation.CorpIndoin;
 using System.Web.Services;
 using Epdm.OperationLogic.StaticalReportsService;
 using System.IO;
@@ -603,7 +601,7 @@ namespace Epdm.OperationLogic
                     foreach (System.Data.DataColumn dc in ds.Tables["tbFinance_top"].Columns)
                     {
                         if (dc.DataType == typeof(DateTime))
-                            cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, dr[dc.ColumnName], IPE.Data.ParaType.Date));
+                            cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, dr[dc.ColumnName], 2));
                         else
                             cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, dr[dc.ColumnName]));
                     }

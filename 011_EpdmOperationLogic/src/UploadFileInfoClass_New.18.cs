@@ -12,12 +12,8 @@ namespace Epdm.OperationLogic
     /// <summary>
     /// 采集信息上传类(新）
     /// </summary>
-    public class UploadFileInfoClass_New
+    public partial class UploadFileInfoClass_New
     {
-        /// <summary>
-        /// 用户信息
-        /// </summary>
-        private UserInfo m_UserInfo;
 
         /// <summary>
         /// 转义SQL字符串中的单引号

@@ -7,14 +7,6 @@ using System.Web;
 using System.Security.Cryptography;
 
 using Common;
-using IPE.Data;
-using IPE.Data.SQLite;
-using CaAuthNF;
-using Common.CCommonLib;
-using Common.Algorithm.Code;
-using Common.Algorithm;
-using Common.CControlLib;
-using Epdm.Interface.UploadFilesIntf;
 
 namespace Epdm.OperationLogic
 {
@@ -765,17 +757,6 @@ namespace Epdm.OperationLogic
                 m_UserInfo.CloseConnection();
             }
 
-        }
-
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        private static string EscapeSql(string strValue)
-        {
-            // Doubling each single quote keeps a value inside its SQL string literal. For example,
-            // O'Brien becomes O''Brien. A null input stays null, and string.Format then writes it
-            // as an empty string.
-            return strValue == null ? null : strValue.Replace("'", "''");
         }
 
         //单个数据返回

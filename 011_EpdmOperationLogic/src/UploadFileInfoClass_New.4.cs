@@ -6,9 +6,6 @@ using System.Windows.Forms;
 using System.Linq;
 using System.Data.SQLite;
 
-using Epdm.Framework.Common;
-using Epdm.Data;
-using Excel;
 
 
 namespace Epdm.OperationLogic

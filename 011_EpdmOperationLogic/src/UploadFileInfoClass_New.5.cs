@@ -2,7 +2,6 @@ using System;
 using System.Data;
 
 using BelralinDataBaseProxy;
-using IPEClassLibrary;
 
 namespace Epdm.OperationLogic
 {
@@ -87,7 +86,7 @@ namespace Epdm.OperationLogic
                         dc = dcn;
                         if ((dr.RowState == DataRowState.Modified) && string.Compare(dc.ColumnName, "ReportNum", true) == 0) continue;
                         if (dc.DataType == typeof(System.DateTime))
-                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, dr[dc.ColumnName], OracleDbType.Date));
+                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, dr[dc.ColumnName], 2));
                         else
                             comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, dr[dc.ColumnName]));
                     }
@@ -138,7 +137,7 @@ namespace Epdm.OperationLogic
                             dc = dcn;
                             if ((dr.RowState == DataRowState.Modified) && string.Compare(dc.ColumnName, "RecNum", true) == 0) continue;
                             if (dc.DataType == typeof(System.DateTime))
-                                comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, dr[dc.ColumnName], OracleDbType.Date));
+                                comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, dr[dc.ColumnName], 2));
                             else
                                 comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, dr[dc.ColumnName]));
                         }
@@ -192,7 +191,7 @@ namespace Epdm.OperationLogic
                             dc = dcn;
                             if ((dr.RowState == DataRowState.Modified) && string.Compare(dc.ColumnName, "RecNum", true) == 0) continue;
                             if (dc.DataType == typeof(System.DateTime))
-                                comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, dr[dc.ColumnName], OracleDbType.Date));
+                                comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, dr[dc.ColumnName], 2));
                             else
                                 comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, dr[dc.ColumnName]));
                         }
@@ -242,7 +241,7 @@ namespace Epdm.OperationLogic
                             dc = dcn;
                             if ((dr.RowState == DataRowState.Modified) && string.Compare(dc.ColumnName, "RecNum", true) == 0) continue;
                             if (dc.DataType == typeof(System.DateTime))
-                                comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, dr[dc.ColumnName], OracleDbType.Date));
+                                comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, dr[dc.ColumnName], 2));
                             else
                                 comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, dr[dc.ColumnName]));
                         }
@@ -291,7 +290,7 @@ namespace Epdm.OperationLogic
                             dc = dcn;
                             if ((dr.RowState == DataRowState.Modified) && string.Compare(dc.ColumnName, "RecNum", true) == 0) continue;
                             if (dc.DataType == typeof(System.DateTime))
-                                comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, dr[dc.ColumnName], OracleDbType.Date));
+                                comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, dr[dc.ColumnName], 2));
                             else
                                 comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, dr[dc.ColumnName]));
                         }
@@ -329,7 +328,7 @@ namespace Epdm.OperationLogic
                     {
                         dc = dcn;
                         if (dc.DataType == typeof(System.DateTime))
-                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, dr[dc.ColumnName], OracleDbType.Date));
+                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, dr[dc.ColumnName], 2));
                         else
                             comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, dr[dc.ColumnName]));
                     }
@@ -433,7 +432,7 @@ TitleLevel=@TitleLevel,OutCompanyArea=@OutCompanyArea,CertCode=@CertCode,UpCorpN
                 comm.Parameters.Add(m_UserInfo.CreateParamter("@Lister", ds.Tables["tbSRBasicInfo"].Rows[0]["Lister"]));
                 comm.Parameters.Add(m_UserInfo.CreateParamter("@Telephone", ds.Tables["tbSRBasicInfo"].Rows[0]["Telephone"]));
                 comm.Parameters.Add(m_UserInfo.CreateParamter("@PreparerPhone", ds.Tables["tbSRBasicInfo"].Rows[0]["PreparerPhone"]));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@ReportDate", ds.Tables["tbSRBasicInfo"].Rows[0]["ReportDate"], OracleDbType.Date));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@ReportDate", ds.Tables["tbSRBasicInfo"].Rows[0]["ReportDate"], 2));
                 comm.Parameters.Add(m_UserInfo.CreateParamter("@CompanyMainBusiness", ds.Tables["tbSRBasicInfo"].Rows[0]["CompanyMainBusiness"]));
                 comm.Parameters.Add(m_UserInfo.CreateParamter("@ReportNum", ds.Tables["tbSRBasicInfo"].Rows[0]["ReportNum"]));
                 comm.Parameters.Add(m_UserInfo.CreateParamter("@StatisticsPerson", ds.Tables["tbSRBasicInfo"].Rows[0]["StatisticsPerson"]));
@@ -457,7 +456,7 @@ TitleLevel=@TitleLevel,OutCompanyArea=@OutCompanyArea,CertCode=@CertCode,UpCorpN
                 comm.Parameters.Add(m_UserInfo.CreateParamter("@PostalCode", ds.Tables["tbSRBasicInfo"].Rows[0]["PostalCode"]));
                 comm.Parameters.Add(m_UserInfo.CreateParamter("@PartOrganCount", ds.Tables["tbSRBasicInfo"].Rows[0]["PartOrganCount"]));
                 comm.Parameters.Add(m_UserInfo.CreateParamter("@HomePage", ds.Tables["tbSRBasicInfo"].Rows[0]["HomePage"]));
-                comm.Parameters.Add(m_UserInfo.CreateParamter("@setUpTime", ds.Tables["tbSRBasicInfo"].Rows[0]["setUpTime"], OracleDbType.Date));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@setUpTime", ds.Tables["tbSRBasicInfo"].Rows[0]["setUpTime"], 2));
                 comm.Parameters.Add(m_UserInfo.CreateParamter("@CertTypeNum", ds.Tables["tbSRBasicInfo"].Rows[0]["CertTypeNum"]));
 
                 comm.ExecuteNonQuery();
@@ -473,7 +472,7 @@ TitleLevel=@TitleLevel,OutCompanyArea=@OutCompanyArea,CertCode=@CertCode,UpCorpN
                         if (string.Compare(dc.ColumnName, "RecNum", true) == 0) continue;
 
                         if (dc.DataType == typeof(System.DateTime))
-                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, ds.Tables["tbSRPeople"].Rows[i][dc.ColumnName], OracleDbType.Date));
+                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, ds.Tables["tbSRPeople"].Rows[i][dc.ColumnName], 2));
                         else
                             comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, ds.Tables["tbSRPeople"].Rows[i][dc.ColumnName]));
                     }
@@ -493,7 +492,7 @@ TitleLevel=@TitleLevel,OutCompanyArea=@OutCompanyArea,CertCode=@CertCode,UpCorpN
                         if (string.Compare(dc.ColumnName, "RecNum", true) == 0) continue;
 
                         if (dc.DataType == typeof(System.DateTime))
-                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, ds.Tables["tbSROperation"].Rows[i][dc.ColumnName], OracleDbType.Date));
+                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, ds.Tables["tbSROperation"].Rows[i][dc.ColumnName], 2));
                         else
                             comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, ds.Tables["tbSROperation"].Rows[i][dc.ColumnName]));
                     }
@@ -511,7 +510,7 @@ TitleLevel=@TitleLevel,OutCompanyArea=@OutCompanyArea,CertCode=@CertCode,UpCorpN
                         dc = dcn;
                         if (string.Compare(dc.ColumnName, "RecNum", true) == 0) continue;
                         if (dc.DataType == typeof(System.DateTime))
-                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, ds.Tables["tbSRFinance"].Rows[i][dc.ColumnName], OracleDbType.Date));
+                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, ds.Tables["tbSRFinance"].Rows[i][dc.ColumnName], 2));
                         else
                             comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, ds.Tables["tbSRFinance"].Rows[i][dc.ColumnName]));
                     }
@@ -530,7 +529,7 @@ TitleLevel=@TitleLevel,OutCompanyArea=@OutCompanyArea,CertCode=@CertCode,UpCorpN
                         dc = dcn;
                         if (string.Compare(dc.ColumnName, "RecNum", true) == 0) continue;
                         if (dc.DataType == typeof(System.DateTime))
-                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, ds.Tables["tbSRChongQingMonth"].Rows[i][dc.ColumnName], OracleDbType.Date));
+                            comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, ds.Tables["tbSRChongQingMonth"].Rows[i][dc.ColumnName], 2));
                         else
                             comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName, ds.Tables["tbSRChongQingMonth"].Rows[i][dc.ColumnName]));
                     }

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 using Excel;
-using Epdm.BaseDataLogic;
-using Epdm.DataAccessLogic;
 namespace Epdm.OperationLogic
 {
     /// <summary>

@@ -3,8 +3,6 @@ using System.Data;
 using System.Security.Cryptography;
 using Common;
 using Excel;
-using IPE.Data;
-using IPE.Data.Helper;
 
 namespace Epdm.OperationLogic
 {

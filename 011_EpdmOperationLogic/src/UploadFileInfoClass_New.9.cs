@@ -1,9 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using IPE.Data;
 using System.Security.Cryptography;
-using Telrizo;
 using Excel;
 
 namespace Epdm.OperationLogic

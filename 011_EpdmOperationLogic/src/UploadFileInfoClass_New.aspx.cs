@@ -3,10 +3,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.OleDb;
 using System.Data.SqlClient;
-using Excel = Microsoft.Office.Interop.Excel;
-using IPE.Data.DataImpl;
-using Epdm.SqlOperationLogic;
-using Epdm.Common;
 using Epdm.OperationLogic.DataTaker;
 
 
@@ -91,7 +87,7 @@ where tbSRBasicInfo.ReportNum=@ReportNum";
             
                 //设置sql语句
                 dbCommand.CommandText = StrSql;
-                dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ReportNum", strUpFileNum, ParameterType.Number));
+                dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ReportNum", strUpFileNum, -1));
            
                 dbAdapter = m_UserInfo.CreateDataAdapter(dbCommand);
                 dtstRet = new DataSet();
@@ -243,13 +239,13 @@ where tbSRBasicInfo.ReportNum=@ReportNum";
 
                 //插入总表记录tbUpFile
                 dbCommand.CommandText = " Insert Into tbUpFile (UpFileNum,UpFileTypeNum,UpfileName,CreateDate,UserNum) values(@UpFileNum,@UpFileTypeNum,@UpfileName,@CreateDate,@UserNum)";
-                dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UpFileNum", strUpFileNum, ParameterType.Number));
-                dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UpFileTypeNum", nUpFileType, ParameterType.Number));
-                dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UpfileName", strUpFileName, ParameterType.Number));
+                dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UpFileNum", strUpFileNum, -1));
+                dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UpFileTypeNum", nUpFileType, -1));
+                dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UpfileName", strUpFileName, -1));
                 // The period end date is stored as CreateDate, which is how the duplicate check
                 // finds this record again.
-                dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@CreateDate", dtBase.ToString("yyyy-MM-dd"), ParameterType.String));
-                dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", m_UserInfo.UserID, ParameterType.Number));
+                dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@CreateDate", dtBase.ToString("yyyy-MM-dd"), -1));
+                dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", m_UserInfo.UserID, -1));
                 dbCommand.ExecuteNonQuery();
 
                 // The adapter is built on the same command, so it shares the open transaction.
@@ -346,9 +342,9 @@ where tbSRBasicInfo.ReportNum=@ReportNum";
 
                 //更新总表记录tbUpFile
                 dbCommand.CommandText = " update tbUpFile set UpfileName=@UpfileName,UserNum=@UserNum where UpFileNum=@UpFileNum";
-                dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UpfileName", strUpFileName, ParameterType.Number));
-                dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", m_UserInfo.UserID, ParameterType.Number));
-                dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UpFileNum", strUpFileNum, ParameterType.Number));
+                dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UpfileName", strUpFileName, -1));
+                dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", m_UserInfo.UserID, -1));
+                dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UpFileNum", strUpFileNum, -1));
                 // If no row has this UpFileNum, the update changes nothing and the summary is
                 // still rebuilt under that number.
                 dbCommand.ExecuteNonQuery();

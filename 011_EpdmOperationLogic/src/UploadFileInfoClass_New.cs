@@ -1,13 +1,12 @@
 using System;
 using System.Text;
-using Epdm.Core;
 
 namespace Epdm.OperationLogic
 {
     /// <summary>
     /// 工商_上报文件数据对象
     /// </summary>
-    public class UploadFileInfoClass_New
+    public partial class UploadFileInfoClass_New
     {
         private UserInfo m_UserInfo = null;
 

@@ -4,7 +4,6 @@ using System.Data;
 using BelralinDataBaseProxy;
 using System.Windows.Forms;
 using System.Runtime;
-using IPE.Data;
 
 namespace Epdm.OperationLogic
 {

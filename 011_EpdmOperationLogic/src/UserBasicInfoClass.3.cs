@@ -1,9 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlTypes;
-using IPE.Data;
 using BelralinDataBaseProxy;
-using DataSetSurrogate;
 using System.Data.Odbc;   //使用Excel要增加的命名空间 
 using System.Data.OleDb;
 using Epdm.OperationLogic.BusinessLogicDataSetTableAdapters;
@@ -283,11 +281,11 @@ namespace Epdm.OperationLogic
 				{ continue; }
 				else if (dc.DataType == typeof(byte[]))
 				{
-					comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)BelralinDataBaseProxy.ParamTypeList.BinaryParamType));
+					comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], 1));
 				}
 				else if (dc.DataType == typeof(DateTime))
 				{
-					comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)BelralinDataBaseProxy.ParamTypeList.DateParamType));
+					comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], 2));
 				}
 				else
 				{
@@ -395,11 +393,11 @@ namespace Epdm.OperationLogic
 
 					if (dc.DataType == typeof(byte[]))
 					{
-						comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)BelralinDataBaseProxy.ParamTypeList.BinaryParamType));
+						comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], 1));
 					}
 					else if (dc.DataType == typeof(DateTime))
 					{
-						comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], (int)BelralinDataBaseProxy.ParamTypeList.DateParamType));
+						comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], 2));
 					}
 					else
 					{
@@ -696,11 +694,11 @@ namespace Epdm.OperationLogic
 							{
 								if (dc.DataType == typeof(byte[]))
 								{
-									comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), r[dc.ColumnName], (int)BelralinDataBaseProxy.ParamTypeList.BinaryParamType));
+									comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), r[dc.ColumnName], 1));
 								}
 								else if (dc.DataType == typeof(DateTime))
 								{
-									comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), r[dc.ColumnName], (int)BelralinDataBaseProxy.ParamTypeList.DateParamType));
+									comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), r[dc.ColumnName], 2));
 								}
 								else
 								{

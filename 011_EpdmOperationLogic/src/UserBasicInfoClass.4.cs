@@ -1,8 +1,5 @@
 using System;
 using System.Data;
-using Epdm.UtilityInterface;
-using Epdm.FileUtility;
-using Excel;
 
 namespace Epdm.OperationLogic
 {

@@ -1,8 +1,5 @@
 using System;
 using System.Data;
-using Epdm.Support.Common; 
-using Epdm.PublicApp;
-using Epdm.Support.PublicClass;
 
 namespace Epdm.OperationLogic
 {

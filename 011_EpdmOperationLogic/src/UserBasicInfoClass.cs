@@ -8,7 +8,7 @@ namespace Epdm.OperationLogic
     /// <summary>
     /// 人员数据公共方法类
     /// </summary>
-    public class UserBasicInfoClass
+    public partial class UserBasicInfoClass
     {
         private UserInfo m_UserInfo;
         

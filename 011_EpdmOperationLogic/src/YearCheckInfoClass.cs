@@ -84,7 +84,7 @@ namespace Epdm.OperationLogic
             {
                 SelCmd = m_UserInfo.CreateCommand();
                 SelCmd.CommandText = "select CheckNum from tbYearCheck where CheckYear=@CheckYear";
-                SelCmd.Parameters.Add(m_UserInfo.CreateParamter("@CheckYear", dr["CheckYear"], enumDBFieldType.Other));
+                SelCmd.Parameters.Add(m_UserInfo.CreateParamter("@CheckYear", dr["CheckYear"], -1));
                 obj = SelCmd.ExecuteScalar();
                 SelCmd.Parameters.Clear();
                 if (obj != null && obj != DBNull.Value && obj.ToString() != dr["CheckNum"].ToString())
@@ -115,18 +115,18 @@ namespace Epdm.OperationLogic
                     }
                     if (dc.DataType == typeof(Byte[]))
                     {
-                        SelCmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName],enumDBFieldType.Image));
+                        SelCmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName],1));
                     }
                     else if (dc.DataType == typeof(DateTime))
                     {
-                        SelCmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], enumDBFieldType.DateTime));
+                        SelCmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], 2));
                     }
                     else
                     { 
-                        SelCmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], enumDBFieldType.Other));
+                        SelCmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], -1));
                     }
                 }
-                if (!bAdd) SelCmd.Parameters.Add(m_UserInfo.CreateParamter("@CheckNum", dr["CheckNum"], enumDBFieldType.Other)); 
+                if (!bAdd) SelCmd.Parameters.Add(m_UserInfo.CreateParamter("@CheckNum", dr["CheckNum"], -1)); 
                 SelCmd.ExecuteNonQuery();
                 Myconn.Commit();
                 return true;
@@ -192,7 +192,7 @@ namespace Epdm.OperationLogic
                     {
                         SelCmd.Parameters.Clear();
                         SelCmd.CommandText = "select CheckNum from tbYearCheck where CheckYear=@CheckYear";
-                        SelCmd.Parameters.Add(m_UserInfo.CreateParamter("@CheckYear", dr["CheckYear"], enumDBFieldType.Other));
+                        SelCmd.Parameters.Add(m_UserInfo.CreateParamter("@CheckYear", dr["CheckYear"], -1));
                         obj = SelCmd.ExecuteScalar();
                         SelCmd.Parameters.Clear();
                         if (obj != null && obj != DBNull.Value && obj.ToString() != dr["CheckNum"].ToString())
@@ -216,15 +216,15 @@ namespace Epdm.OperationLogic
                             if (!dt.Columns.Contains(dc.ColumnName)) continue;
                             if (dc.DataType == typeof(Byte[]))
                             {
-                                SelCmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], enumDBFieldType.Image));
+                                SelCmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], 1));
                             }
                             else if (dc.DataType == typeof(DateTime))
                             {
-                                SelCmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], enumDBFieldType.DateTime));
+                                SelCmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], 2));
                             }
                             else
                             {
-                                SelCmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], enumDBFieldType.Other));
+                                SelCmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dr[dc.ColumnName], -1));
                             }
                         }
                         SelCmd.ExecuteNonQuery();
@@ -275,7 +275,7 @@ namespace Epdm.OperationLogic
             {
                 SelCmd = m_UserInfo.CreateCommand();
                 SelCmd.CommandText = strSql;
-                SelCmd.Parameters.Add(m_UserInfo.CreateParamter("@CheckNum", strID, enumDBFieldType.Other));
+                SelCmd.Parameters.Add(m_UserInfo.CreateParamter("@CheckNum", strID, -1));
                 SelCmd.ExecuteNonQuery();
                 return true;
             }

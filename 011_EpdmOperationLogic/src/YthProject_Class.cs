@@ -2,9 +2,6 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
-using IPE.Data;
-using IPE.Data.SQLite;
-using OracleClient = IPE.Data.Oracle.OracleClient;
 
 
 namespace Epdm.OperationLogic

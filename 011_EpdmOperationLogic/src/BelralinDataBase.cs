@@ -1,0 +1,182 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.OleDb;
+using System.Data.SQLite;
+
+namespace BelralinDataBaseProxy
+{
+    /// <summary>
+    /// 参数：name, value and the type code of BelralinCommand (-1 other, 1 binary, 2 date).
+    /// </summary>
+    [Serializable]
+    public class BelralinDataParamter
+    {
+        public string ParameterName;
+        public object Value;
+        public int ParamterType;
+
+        public BelralinDataParamter(string strName, object objValue, int nType)
+        {
+            ParameterName = strName;
+            Value = objValue;
+            ParamterType = nType;
+        }
+    }
+
+    /// <summary>
+    /// 数据库代理：runs the commands of BelralinCommand on the local SQLite database. Open
+    /// transactions are kept under a string key, which BelralinTransaction holds.
+    /// </summary>
+    public class BelralinDataBase : IDisposable
+    {
+        private SQLiteConnection m_Connection = null;
+        private Dictionary<string, SQLiteTransaction> m_Transactions = new Dictionary<string, SQLiteTransaction>();
+
+        public BelralinDataBase(string strConnectionString)
+        {
+            m_Connection = new SQLiteConnection(strConnectionString);
+        }
+
+        public bool IsOpen { get { return m_Connection.State == ConnectionState.Open; } }
+
+        public void Open()
+        {
+            if (m_Connection.State != ConnectionState.Open) m_Connection.Open();
+        }
+
+        public void Close()
+        {
+            foreach (SQLiteTransaction trans in m_Transactions.Values) trans.Dispose();
+            m_Transactions.Clear();
+            m_Connection.Close();
+        }
+
+        public string BeginTransaction()
+        {
+            Open();
+            string strKey = Guid.NewGuid().ToString("N");
+            m_Transactions.Add(strKey, m_Connection.BeginTransaction());
+            return strKey;
+        }
+
+        public void Commit(string strKey)
+        {
+            m_Transactions[strKey].Commit();
+        }
+
+        public void Rollback(string strKey)
+        {
+            m_Transactions[strKey].Rollback();
+        }
+
+        public void CloseTransaction(string strKey)
+        {
+            SQLiteTransaction trans;
+            if (strKey == null || !m_Transactions.TryGetValue(strKey, out trans)) return;
+            trans.Dispose();
+            m_Transactions.Remove(strKey);
+        }
+
+        private SQLiteCommand CreateCommand(string strKey, string strSQL, int nCommandType, BelralinDataParamter[] parameters)
+        {
+            Open();
+            SQLiteCommand cmd = m_Connection.CreateCommand();
+            cmd.CommandText = strSQL;
+            cmd.CommandType = nCommandType == 1 ? CommandType.StoredProcedure : CommandType.Text;
+            SQLiteTransaction trans;
+            if (!string.IsNullOrEmpty(strKey) && m_Transactions.TryGetValue(strKey, out trans)) cmd.Transaction = trans;
+            if (parameters == null) return cmd;
+            foreach (BelralinDataParamter p in parameters)
+            {
+                SQLiteParameter parameter = new SQLiteParameter(p.ParameterName);
+                object value = p.Value ?? DBNull.Value;
+                if (p.ParamterType == 2)
+                {
+                    parameter.DbType = DbType.DateTime;
+                    if (value is string && ((string)value).Trim() == "") value = DBNull.Value;
+                }
+                else if (p.ParamterType == 1) parameter.DbType = DbType.Binary;
+                parameter.Value = value;
+                cmd.Parameters.Add(parameter);
+            }
+            return cmd;
+        }
+
+        public int ExecuteNonQuery(string strKey, string strSQL, int nCommandType, BelralinDataParamter[] parameters)
+        {
+            using (SQLiteCommand cmd = CreateCommand(strKey, strSQL, nCommandType, parameters))
+                return cmd.ExecuteNonQuery();
+        }
+
+        public object ExecuteScalar(string strKey, string strSQL, int nCommandType, BelralinDataParamter[] parameters)
+        {
+            using (SQLiteCommand cmd = CreateCommand(strKey, strSQL, nCommandType, parameters))
+                return cmd.ExecuteScalar();
+        }
+
+        /// <summary>
+        /// 读取第一行：column name → value; empty when the query gives no row.
+        /// </summary>
+        public IDictionary<string, object> Read(string strKey, string strSQL, int nCommandType, BelralinDataParamter[] parameters)
+        {
+            Dictionary<string, object> dic = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+            using (SQLiteCommand cmd = CreateCommand(strKey, strSQL, nCommandType, parameters))
+            using (SQLiteDataReader reader = cmd.ExecuteReader())
+            {
+                if (reader.Read())
+                {
+                    for (int i = 0; i < reader.FieldCount; i++)
+                        if (!dic.ContainsKey(reader.GetName(i))) dic.Add(reader.GetName(i), reader.GetValue(i));
+                }
+            }
+            return dic;
+        }
+
+        /// <summary>
+        /// 填充：fills the table (from nStartRecord, at most nMaxRecords rows when nMaxRecords &gt; 0).
+        /// </summary>
+        public int Fill(string strKey, string strSQL, int nCommandType, BelralinDataParamter[] parameters, DataTable dt, int nStartRecord, int nMaxRecords)
+        {
+            using (SQLiteCommand cmd = CreateCommand(strKey, strSQL, nCommandType, parameters))
+            using (SQLiteDataAdapter da = new SQLiteDataAdapter(cmd))
+            {
+                if (nMaxRecords > 0) return da.Fill(nStartRecord, nMaxRecords, dt);
+                return da.Fill(dt);
+            }
+        }
+
+        /// <summary>
+        /// 保存图纸附件到Access图片库 (tbBluePrintsImage of the .mdb named by the connection string).
+        /// </summary>
+        public bool SaveBluePrintsInfoForAccess(string strConnectionString, string strID, string strFileName, byte[] buf, ref string strErrMsg)
+        {
+            try
+            {
+                using (OleDbConnection conn = new OleDbConnection(strConnectionString))
+                {
+                    conn.Open();
+                    OleDbCommand cmd = conn.CreateCommand();
+                    cmd.CommandText = "delete from tbBluePrintsImage where BluePrintsID=?";
+                    cmd.Parameters.AddWithValue("@BluePrintsID", strID);
+                    cmd.ExecuteNonQuery();
+                    cmd.CommandText = "insert into tbBluePrintsImage(BluePrintsID,[Content]) values(?,?)";
+                    cmd.Parameters.Add("@Content", OleDbType.LongVarBinary).Value = buf;
+                    cmd.ExecuteNonQuery();
+                }
+                return true;
+            }
+            catch (Exception e)
+            {
+                strErrMsg = e.Message;
+                return false;
+            }
+        }
+
+        public void Dispose()
+        {
+            Close();
+            m_Connection.Dispose();
+        }
+    }
+}
