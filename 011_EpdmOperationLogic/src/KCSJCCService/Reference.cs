@@ -393,3 +393,226 @@ namespace Epdm.OperationLogic.KCSJCCService {
         }
     }
 }
+
+namespace Epdm.OperationLogic.KCSJCCService {
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.5483")]
+    public delegate void CheckCaseUserCompletedEventHandler(object sender, CheckCaseUserCompletedEventArgs e);
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.5483")]
+    public delegate void CheckCaseUserBlurredCompletedEventHandler(object sender, CheckCaseUserBlurredCompletedEventArgs e);
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.5483")]
+    public delegate void CheckCaseUser_NewCompletedEventHandler(object sender, CheckCaseUser_NewCompletedEventArgs e);
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.5483")]
+    public delegate void CheckRegUserCompletedEventHandler(object sender, CheckRegUserCompletedEventArgs e);
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.5483")]
+    public delegate void GetRegPersonDataSetCompletedEventHandler(object sender, GetRegPersonDataSetCompletedEventArgs e);
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.5483")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class CheckCaseUserBlurredCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+
+        private object[] results;
+
+        internal CheckCaseUserBlurredCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+
+        /// <remarks/>
+        public bool Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((bool)(this.results[0]));
+            }
+        }
+
+        /// <remarks/>
+        public CCPackage ccUserPkg {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((CCPackage)(this.results[1]));
+            }
+        }
+
+        /// <remarks/>
+        public CCPackage ccOutUserPkg {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((CCPackage)(this.results[2]));
+            }
+        }
+
+        /// <remarks/>
+        public string strErrMsg {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[3]));
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.5483")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class CheckCaseUser_NewCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+
+        private object[] results;
+
+        internal CheckCaseUser_NewCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+
+        /// <remarks/>
+        public bool Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((bool)(this.results[0]));
+            }
+        }
+
+        /// <remarks/>
+        public CCPackage ccTechManPkg {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((CCPackage)(this.results[1]));
+            }
+        }
+
+        /// <remarks/>
+        public CCPackage ccRegPkg {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((CCPackage)(this.results[2]));
+            }
+        }
+
+        /// <remarks/>
+        public int intNotRegUserStatus {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((int)(this.results[3]));
+            }
+        }
+
+        /// <remarks/>
+        public int intRegUserStatus {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((int)(this.results[4]));
+            }
+        }
+
+        /// <remarks/>
+        public string strErrMsg {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[5]));
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.5483")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class CheckRegUserCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+
+        private object[] results;
+
+        internal CheckRegUserCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+
+        /// <remarks/>
+        public bool Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((bool)(this.results[0]));
+            }
+        }
+
+        /// <remarks/>
+        public CCPackage ccTechManPkg {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((CCPackage)(this.results[1]));
+            }
+        }
+
+        /// <remarks/>
+        public CCPackage ccRegPkg {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((CCPackage)(this.results[2]));
+            }
+        }
+
+        /// <remarks/>
+        public int intNotRegUserStatus {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((int)(this.results[3]));
+            }
+        }
+
+        /// <remarks/>
+        public int intRegUserStatus {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((int)(this.results[4]));
+            }
+        }
+
+        /// <remarks/>
+        public string strErrMsg {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[5]));
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.5483")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class GetRegPersonDataSetCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+
+        private object[] results;
+
+        internal GetRegPersonDataSetCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+
+        /// <remarks/>
+        public System.Data.DataSet Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((System.Data.DataSet)(this.results[0]));
+            }
+        }
+
+        /// <remarks/>
+        public string strErrMsg {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[1]));
+            }
+        }
+    }
+}

@@ -6,11 +6,6 @@ namespace Epdm.OperationLogic.NewManageService {
     using System.Xml.Serialization;
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.5483")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="NewManageServiceSoap", Namespace="http://www.belralin.com.cn/")]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(object[]))]
     public partial class NewManageService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         public event GetAddCertDictionaryDataSetCompletedEventHandler GetAddCertDictionaryDataSetCompleted;
@@ -49,7 +44,7 @@ namespace Epdm.OperationLogic.NewManageService {
         
         public event ExchangeCertBasicInfoCompletedEventHandler ExchangeCertBasicInfoCompleted;
         
-        public event ExchangeCertBasicInfo_QmsdCompletedEventHandler ExchangeCertBasicInfo_QmsdCompleted;
+        public event ExchangeCertBasicInfo_CalsatiaCompletedEventHandler ExchangeCertBasicInfo_CalsatiaCompleted;
         
         public event GetCertModifyDataSetCompletedEventHandler GetCertModifyDataSetCompleted;
         

@@ -7,9 +7,9 @@ namespace Epdm.OperationLogic.NewManageService {
         /// including any Error, is dropped and nothing is raised.
         /// </summary>
         private void OnTestCorpBasicInfoFieldIsEditOperationCompleted(object arg) {
-            if ((this.mx != null)) {
+            if ((this.TestCorpBasicInfoFieldIsEditCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.mx(this, new TestCorpBasicInfoFieldIsEditCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.TestCorpBasicInfoFieldIsEditCompleted(this, new TestCorpBasicInfoFieldIsEditCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -66,9 +66,9 @@ namespace Epdm.OperationLogic.NewManageService {
         /// When my is null, the result is discarded and nothing is raised.
         /// </summary>
         private void OnGetCertificateInfoFieldDataSetOperationCompleted(object arg) {
-            if ((this.my != null)) {
+            if ((this.GetCertificateInfoFieldDataSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.my(this, new GetCertificateInfoFieldDataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetCertificateInfoFieldDataSetCompleted(this, new GetCertificateInfoFieldDataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -150,9 +150,9 @@ namespace Epdm.OperationLogic.NewManageService {
         /// When mz is null, the completion is dropped.
         /// </summary>
         private void OnUpdateCertificateInfoFieldOperationCompleted(object arg) {
-            if ((this.mz != null)) {
+            if ((this.UpdateCertificateInfoFieldCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.mz(this, new UpdateCertificateInfoFieldCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdateCertificateInfoFieldCompleted(this, new UpdateCertificateInfoFieldCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -193,9 +193,9 @@ namespace Epdm.OperationLogic.NewManageService {
         /// When na is null, the completion is dropped.
         /// </summary>
         private void OnDeleteCertificateInfoFieldOperationCompleted(object arg) {
-            if ((this.na != null)) {
+            if ((this.DeleteCertificateInfoFieldCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.na(this, new DeleteCertificateInfoFieldCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.DeleteCertificateInfoFieldCompleted(this, new DeleteCertificateInfoFieldCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -233,9 +233,9 @@ namespace Epdm.OperationLogic.NewManageService {
         /// When nb is null, the completion is dropped.
         /// </summary>
         private void OnGetCorpBasicAndCertificateFieldDataSetOperationCompleted(object arg) {
-            if ((this.nb != null)) {
+            if ((this.GetCorpBasicAndCertificateFieldDataSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.nb(this, new GetCorpBasicAndCertificateFieldDataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetCorpBasicAndCertificateFieldDataSetCompleted(this, new GetCorpBasicAndCertificateFieldDataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -284,9 +284,9 @@ namespace Epdm.OperationLogic.NewManageService {
         /// When nc is null, the completion is dropped.
         /// </summary>
         private void OnUpdateReportAndFormManageOperationCompleted(object arg) {
-            if ((this.nc != null)) {
+            if ((this.UpdateReportAndFormManageCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.nc(this, new UpdateReportAndFormManageCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdateReportAndFormManageCompleted(this, new UpdateReportAndFormManageCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -331,9 +331,9 @@ namespace Epdm.OperationLogic.NewManageService {
         /// When nd is null, the completion is dropped.
         /// </summary>
         private void OnGetReportAndFormManageDetailsOperationCompleted(object arg) {
-            if ((this.nd != null)) {
+            if ((this.GetReportAndFormManageDetailsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.nd(this, new GetReportAndFormManageDetailsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetReportAndFormManageDetailsCompleted(this, new GetReportAndFormManageDetailsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -375,9 +375,9 @@ namespace Epdm.OperationLogic.NewManageService {
         /// When ne is null, the completion is dropped.
         /// </summary>
         private void OnGetReportAndFormManageDetailsVerOperationCompleted(object arg) {
-            if ((this.ne != null)) {
+            if ((this.GetReportAndFormManageDetailsVerCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ne(this, new GetReportAndFormManageDetailsVerCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetReportAndFormManageDetailsVerCompleted(this, new GetReportAndFormManageDetailsVerCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -413,9 +413,9 @@ namespace Epdm.OperationLogic.NewManageService {
         /// When nf is null, the completion is dropped.
         /// </summary>
         private void OnGetCertPrintDictInfoDataSetOperationCompleted(object arg) {
-            if ((this.nf != null)) {
+            if ((this.GetCertPrintDictInfoDataSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.nf(this, new GetCertPrintDictInfoDataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetCertPrintDictInfoDataSetCompleted(this, new GetCertPrintDictInfoDataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -476,9 +476,9 @@ namespace Epdm.OperationLogic.NewManageService {
         /// When ng is null, the completion and its updated paging values are dropped.
         /// </summary>
         private void OnGetCertPrintDataSetOperationCompleted(object arg) {
-            if ((this.ng != null)) {
+            if ((this.GetCertPrintDataSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ng(this, new GetCertPrintDataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetCertPrintDataSetCompleted(this, new GetCertPrintDataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -515,9 +515,9 @@ namespace Epdm.OperationLogic.NewManageService {
         /// When nh is null, the completion is dropped.
         /// </summary>
         private void OnGetCertCopyPrintDataSetOperationCompleted(object arg) {
-            if ((this.nh != null)) {
+            if ((this.GetCertCopyPrintDataSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.nh(this, new GetCertCopyPrintDataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetCertCopyPrintDataSetCompleted(this, new GetCertCopyPrintDataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -561,9 +561,9 @@ namespace Epdm.OperationLogic.NewManageService {
         /// When ni is null, the completion is dropped.
         /// </summary>
         private void OnGetCertModifyPrintDataSetOperationCompleted(object arg) {
-            if ((this.ni != null)) {
+            if ((this.GetCertModifyPrintDataSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ni(this, new GetCertModifyPrintDataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetCertModifyPrintDataSetCompleted(this, new GetCertModifyPrintDataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 

@@ -7,11 +7,6 @@ using System.Xml.Serialization;
 #pragma warning disable 1591
 
 namespace Epdm.OperationLogic.NewManageService {
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.5483")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="NewManageServiceSoap", Namespace="http://www.belralin.com.cn/")]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(object[]))]
     public partial class NewManageService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         public void AddCertCopyCountFormAsync(string strUserID, string strLoginInfo, string strCertTypeNum, string strCertNum, string strCertID, int nCounterparts, int nCertCopyCount, bool IsNewCert, object userState) {

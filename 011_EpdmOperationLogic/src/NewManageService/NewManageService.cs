@@ -215,7 +215,7 @@ namespace Epdm.OperationLogic.NewManageService {
         
         private System.Threading.SendOrPostCallback ExchangeCertBasicInfoOperationCompleted;
         
-        private System.Threading.SendOrPostCallback ExchangeCertBasicInfo_QmsdOperationCompleted;
+        private System.Threading.SendOrPostCallback ExchangeCertBasicInfo_CalsatiaOperationCompleted;
         
         private System.Threading.SendOrPostCallback GetCertModifyDataSetOperationCompleted;
         
@@ -386,5 +386,31 @@ namespace Epdm.OperationLogic.NewManageService {
         
         /// <remarks/>
         public event DeleteUserInfoCompletedEventHandler DeleteUserInfoCompleted;
+    }
+}
+
+namespace Epdm.OperationLogic.NewManageService {
+
+    public partial class NewManageService {
+
+        private bool IsLocalFileSystemWebService(string url) {
+            if (((url == null) 
+                        || (url == string.Empty))) {
+                return false;
+            }
+            System.Uri wsUri = new System.Uri(url);
+            if (((wsUri.Port >= 1024) 
+                        && (string.Compare(wsUri.Host, "localHost", System.StringComparison.OrdinalIgnoreCase) == 0))) {
+                return true;
+            }
+            return false;
+        }
+
+        private void OnGetZHCertPrintNumberDataSetOperationCompleted(object arg) {
+            if ((this.GetZHCertPrintNumberDataSetCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.GetZHCertPrintNumberDataSetCompleted(this, new GetZHCertPrintNumberDataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
     }
 }

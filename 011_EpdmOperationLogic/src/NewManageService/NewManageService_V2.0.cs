@@ -62,13 +62,13 @@ namespace Epdm.OperationLogic.NewManageService {
         private void OnGetManageCertTypePowerInfoByUserIDOperationCompleted(object arg) {
             // If no handler is attached to ml when the reply arrives, the result and any error are
             // dropped without notice, so the handler must be attached before the call can finish.
-            if ((this.ml != null)) {
+            if ((this.GetManageCertTypePowerInfoByUserIDCompleted != null)) {
                 // The base class supplies this argument. Its Results array has the same layout as
                 // the synchronous call: the return value, then strErrMsg.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error and Cancelled are handed on rather than thrown here, so a failed or
                 // cancelled call still reaches the handler as a completion.
-                this.ml(this, new GetManageCertTypePowerInfoByUserIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetManageCertTypePowerInfoByUserIDCompleted(this, new GetManageCertTypePowerInfoByUserIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -105,9 +105,9 @@ namespace Epdm.OperationLogic.NewManageService {
         }
         
         private void OnSaveManageCertTypePowerInfoOperationCompleted(object arg) {
-            if ((this.mm != null)) {
+            if ((this.SaveManageCertTypePowerInfoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.mm(this, new SaveManageCertTypePowerInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SaveManageCertTypePowerInfoCompleted(this, new SaveManageCertTypePowerInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -142,9 +142,9 @@ namespace Epdm.OperationLogic.NewManageService {
         }
         
         private void OnGetManageUserInfoOperationCompleted(object arg) {
-            if ((this.mn != null)) {
+            if ((this.GetManageUserInfoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.mn(this, new GetManageUserInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetManageUserInfoCompleted(this, new GetManageUserInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -179,9 +179,9 @@ namespace Epdm.OperationLogic.NewManageService {
         }
         
         private void OnGetUserPowerInfoOperationCompleted(object arg) {
-            if ((this.mo != null)) {
+            if ((this.GetUserPowerInfoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.mo(this, new GetUserPowerInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetUserPowerInfoCompleted(this, new GetUserPowerInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -219,9 +219,9 @@ namespace Epdm.OperationLogic.NewManageService {
         }
         
         private void OnSaveUserPowerInfoOperationCompleted(object arg) {
-            if ((this.mp != null)) {
+            if ((this.SaveUserPowerInfoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.mp(this, new SaveUserPowerInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SaveUserPowerInfoCompleted(this, new SaveUserPowerInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -257,9 +257,9 @@ namespace Epdm.OperationLogic.NewManageService {
         }
         
         private void OnGetSelectUserInfoDataSetOperationCompleted(object arg) {
-            if ((this.mq != null)) {
+            if ((this.GetSelectUserInfoDataSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.mq(this, new GetSelectUserInfoDataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetSelectUserInfoDataSetCompleted(this, new GetSelectUserInfoDataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -292,9 +292,9 @@ namespace Epdm.OperationLogic.NewManageService {
         }
         
         private void OnGetCertTypeDataSetOperationCompleted(object arg) {
-            if ((this.mr != null)) {
+            if ((this.GetCertTypeDataSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.mr(this, new GetCertTypeDataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetCertTypeDataSetCompleted(this, new GetCertTypeDataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -345,9 +345,9 @@ namespace Epdm.OperationLogic.NewManageService {
         }
         
         private void OnUpdateCertTypeOperationCompleted(object arg) {
-            if ((this.ms != null)) {
+            if ((this.UpdateCertTypeCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ms(this, new UpdateCertTypeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdateCertTypeCompleted(this, new UpdateCertTypeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -381,9 +381,9 @@ namespace Epdm.OperationLogic.NewManageService {
         }
         
         private void OnDeleteCertTypeOperationCompleted(object arg) {
-            if ((this.mt != null)) {
+            if ((this.DeleteCertTypeCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.mt(this, new DeleteCertTypeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.DeleteCertTypeCompleted(this, new DeleteCertTypeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -418,9 +418,9 @@ namespace Epdm.OperationLogic.NewManageService {
         }
         
         private void OnGetCorpBasicInfoFieldDataSetOperationCompleted(object arg) {
-            if ((this.mu != null)) {
+            if ((this.GetCorpBasicInfoFieldDataSetCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.mu(this, new GetCorpBasicInfoFieldDataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetCorpBasicInfoFieldDataSetCompleted(this, new GetCorpBasicInfoFieldDataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -493,9 +493,9 @@ namespace Epdm.OperationLogic.NewManageService {
         }
         
         private void OnUpdateCorpBasicInfoFieldOperationCompleted(object arg) {
-            if ((this.mv != null)) {
+            if ((this.UpdateCorpBasicInfoFieldCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.mv(this, new UpdateCorpBasicInfoFieldCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdateCorpBasicInfoFieldCompleted(this, new UpdateCorpBasicInfoFieldCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -530,9 +530,9 @@ namespace Epdm.OperationLogic.NewManageService {
         }
         
         private void OnDeleteCorpBasicInfoFieldOperationCompleted(object arg) {
-            if ((this.mw != null)) {
+            if ((this.DeleteCorpBasicInfoFieldCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.mw(this, new DeleteCorpBasicInfoFieldCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.DeleteCorpBasicInfoFieldCompleted(this, new DeleteCorpBasicInfoFieldCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 

@@ -296,3 +296,48 @@ namespace Epdm.OperationLogic.OutBJProveSearchService {
 }
 
 #pragma warning restore 1591
+
+namespace Epdm.OperationLogic.OutBJProveSearchService {
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.5483")]
+    public delegate void GetAutomatism_OutBJProveCompletedEventHandler(object sender, GetAutomatism_OutBJProveCompletedEventArgs e);
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.5483")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class GetAutomatism_OutBJProveCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+
+        private object[] results;
+
+        internal GetAutomatism_OutBJProveCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+
+        /// <remarks/>
+        public OutBJResult Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((OutBJResult)(this.results[0]));
+            }
+        }
+
+        /// <remarks/>
+        public int CensorState {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((int)(this.results[1]));
+            }
+        }
+
+        /// <remarks/>
+        public bool CensorStateSpecified {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((bool)(this.results[2]));
+            }
+        }
+    }
+}

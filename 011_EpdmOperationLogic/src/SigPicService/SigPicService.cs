@@ -307,3 +307,273 @@ namespace Epdm.OperationLogic.SigPicService {
 }
 
 #pragma warning restore 1591
+
+namespace Epdm.OperationLogic.SigPicService {
+
+    public partial class SigPicService {
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/AddDeclareImage", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public bool AddDeclareImage(string strSQL, out string strErrMsg) {
+            object[] results = this.Invoke("AddDeclareImage", new object[] {
+                        strSQL});
+            strErrMsg = ((string)(results[1]));
+            return ((bool)(results[0]));
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/BGConfirm", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public bool BGConfirm(string DeclareInfoNum, out string strErrMsg) {
+            object[] results = this.Invoke("BGConfirm", new object[] {
+                        DeclareInfoNum});
+            strErrMsg = ((string)(results[1]));
+            return ((bool)(results[0]));
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/CheckPersonIsExistSigPic_BeiAn", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public byte[] CheckPersonIsExistSigPic_BeiAn(byte[] buf, out string strErrMsg) {
+            object[] results = this.Invoke("CheckPersonIsExistSigPic_BeiAn", new object[] {
+                        buf});
+            strErrMsg = ((string)(results[1]));
+            return ((byte[])(results[0]));
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ClearIsBuZheng", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public bool ClearIsBuZheng(string DeclareInfoNum, out string strErrMsg) {
+            object[] results = this.Invoke("ClearIsBuZheng", new object[] {
+                        DeclareInfoNum});
+            strErrMsg = ((string)(results[1]));
+            return ((bool)(results[0]));
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/DeleteDeclareImage", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public bool DeleteDeclareImage(string rowGuid, string DeclareInfoNum, string FileID, string strCurImgIndex, out string strErrMsg) {
+            object[] results = this.Invoke("DeleteDeclareImage", new object[] {
+                        rowGuid,
+                        DeclareInfoNum,
+                        FileID,
+                        strCurImgIndex});
+            strErrMsg = ((string)(results[1]));
+            return ((bool)(results[0]));
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/FirstDeclareCheck_New", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public bool FirstDeclareCheck_New(string strSpecialtyTypeNum, string strPersonName, string strPersonCard, string strCorpName, out string strErrMsg) {
+            object[] results = this.Invoke("FirstDeclareCheck_New", new object[] {
+                        strSpecialtyTypeNum,
+                        strPersonName,
+                        strPersonCard,
+                        strCorpName});
+            strErrMsg = ((string)(results[1]));
+            return ((bool)(results[0]));
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetBGConfirmDataSet", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public byte[] GetBGConfirmDataSet(string strCorpName, out string strErrMsg) {
+            object[] results = this.Invoke("GetBGConfirmDataSet", new object[] {
+                        strCorpName});
+            strErrMsg = ((string)(results[1]));
+            return ((byte[])(results[0]));
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetBuZhengDataSet", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public byte[] GetBuZhengDataSet(string strCorpName, string strCorpCode, string strFilter, out string strErrMsg) {
+            object[] results = this.Invoke("GetBuZhengDataSet", new object[] {
+                        strCorpName,
+                        strCorpCode,
+                        strFilter});
+            strErrMsg = ((string)(results[1]));
+            return ((byte[])(results[0]));
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetBuZhengImageDataSet", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public byte[] GetBuZhengImageDataSet(string DeclareInfoNum, out string strErrMsg) {
+            object[] results = this.Invoke("GetBuZhengImageDataSet", new object[] {
+                        DeclareInfoNum});
+            strErrMsg = ((string)(results[1]));
+            return ((byte[])(results[0]));
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetBuZhengOpinionDataSet", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public byte[] GetBuZhengOpinionDataSet(string DeclareInfoNum, string FileID, out string strErrMsg) {
+            object[] results = this.Invoke("GetBuZhengOpinionDataSet", new object[] {
+                        DeclareInfoNum,
+                        FileID});
+            strErrMsg = ((string)(results[1]));
+            return ((byte[])(results[0]));
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetDictionaryDataSet", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public byte[] GetDictionaryDataSet(string[] dic, out string strErrMsg) {
+            object[] results = this.Invoke("GetDictionaryDataSet", new object[] {
+                        dic});
+            strErrMsg = ((string)(results[1]));
+            return ((byte[])(results[0]));
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetFileOpinionDataSet", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public byte[] GetFileOpinionDataSet(string DeclareInfoNum, out string strErrMsg) {
+            object[] results = this.Invoke("GetFileOpinionDataSet", new object[] {
+                        DeclareInfoNum});
+            strErrMsg = ((string)(results[1]));
+            return ((byte[])(results[0]));
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetFrmSigPicQueryDataSet", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public byte[] GetFrmSigPicQueryDataSet(string strFilter, string strOrder, int nPageSize, ref int nPageIndex, ref int nRecordSetCount, ref int nPageCount, out string strErrMsg) {
+            object[] results = this.Invoke("GetFrmSigPicQueryDataSet", new object[] {
+                        strFilter,
+                        strOrder,
+                        nPageSize,
+                        nPageIndex,
+                        nRecordSetCount,
+                        nPageCount});
+            nPageIndex = ((int)(results[1]));
+            nRecordSetCount = ((int)(results[2]));
+            nPageCount = ((int)(results[3]));
+            strErrMsg = ((string)(results[4]));
+            return ((byte[])(results[0]));
+        }
+
+        /// <remarks/>
+        public void GetFrmSigPicQueryDataSetAsync(string strFilter, string strOrder, int nPageSize, int nPageIndex, int nRecordSetCount, int nPageCount) {
+            this.GetFrmSigPicQueryDataSetAsync(strFilter, strOrder, nPageSize, nPageIndex, nRecordSetCount, nPageCount, null);
+        }
+
+        /// <remarks/>
+        public void GetFrmSigPicQueryDataSetAsync(string strFilter, string strOrder, int nPageSize, int nPageIndex, int nRecordSetCount, int nPageCount, object userState) {
+            if ((this.GetFrmSigPicQueryDataSetOperationCompleted == null)) {
+                this.GetFrmSigPicQueryDataSetOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetFrmSigPicQueryDataSetOperationCompleted);
+            }
+            this.InvokeAsync("GetFrmSigPicQueryDataSet", new object[] {
+                        strFilter,
+                        strOrder,
+                        nPageSize,
+                        nPageIndex,
+                        nRecordSetCount,
+                        nPageCount}, this.GetFrmSigPicQueryDataSetOperationCompleted, userState);
+        }
+
+        private void OnGetFrmSigPicQueryDataSetOperationCompleted(object arg) {
+            if ((this.GetFrmSigPicQueryDataSetCompleted != null)) {
+                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+                this.GetFrmSigPicQueryDataSetCompleted(this, new GetFrmSigPicQueryDataSetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            }
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetPeronRegInfo_WBServer", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public byte[] GetPeronRegInfo_WBServer(string strSpecialtyTypeNum, string strPersonName, string strPersonCard, out string strErrMsg) {
+            object[] results = this.Invoke("GetPeronRegInfo_WBServer", new object[] {
+                        strSpecialtyTypeNum,
+                        strPersonName,
+                        strPersonCard});
+            strErrMsg = ((string)(results[1]));
+            return ((byte[])(results[0]));
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetRegPeopleQueryDataSet", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public byte[] GetRegPeopleQueryDataSet(string strDefaultFilter1, string strDefaultFilter2, string strFilter, string strOrder, int nPageSize, ref int nPageIndex, ref int nRecordSetCount, ref int nPageCount, out string strErrMsg) {
+            object[] results = this.Invoke("GetRegPeopleQueryDataSet", new object[] {
+                        strDefaultFilter1,
+                        strDefaultFilter2,
+                        strFilter,
+                        strOrder,
+                        nPageSize,
+                        nPageIndex,
+                        nRecordSetCount,
+                        nPageCount});
+            nPageIndex = ((int)(results[1]));
+            nRecordSetCount = ((int)(results[2]));
+            nPageCount = ((int)(results[3]));
+            strErrMsg = ((string)(results[4]));
+            return ((byte[])(results[0]));
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetRepayPhotoSignatureDataSet", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public byte[] GetRepayPhotoSignatureDataSet(string strFilter, string strOrder, int nPageSize, ref int nPageIndex, ref int nRecordSetCount, ref int nPageCount, out string strErrMsg) {
+            object[] results = this.Invoke("GetRepayPhotoSignatureDataSet", new object[] {
+                        strFilter,
+                        strOrder,
+                        nPageSize,
+                        nPageIndex,
+                        nRecordSetCount,
+                        nPageCount});
+            nPageIndex = ((int)(results[1]));
+            nRecordSetCount = ((int)(results[2]));
+            nPageCount = ((int)(results[3]));
+            strErrMsg = ((string)(results[4]));
+            return ((byte[])(results[0]));
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ReplaceDeclareImage", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public bool ReplaceDeclareImage(string rowGuid, string newRowGuid, string fileImageURL, out string strErrMsg) {
+            object[] results = this.Invoke("ReplaceDeclareImage", new object[] {
+                        rowGuid,
+                        newRowGuid,
+                        fileImageURL});
+            strErrMsg = ((string)(results[1]));
+            return ((bool)(results[0]));
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ReportDeclareImage", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public bool ReportDeclareImage(string DeclareInfoNum, out string strErrMsg) {
+            object[] results = this.Invoke("ReportDeclareImage", new object[] {
+                        DeclareInfoNum});
+            strErrMsg = ((string)(results[1]));
+            return ((bool)(results[0]));
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SendPersonDeclareBuBaoInfo", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public bool SendPersonDeclareBuBaoInfo(byte[] buf, out string strErrMsg) {
+            object[] results = this.Invoke("SendPersonDeclareBuBaoInfo", new object[] {
+                        buf});
+            strErrMsg = ((string)(results[1]));
+            return ((bool)(results[0]));
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/UpdateIsBuZheng", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public bool UpdateIsBuZheng(string strSQL, out string strErrMsg) {
+            object[] results = this.Invoke("UpdateIsBuZheng", new object[] {
+                        strSQL});
+            strErrMsg = ((string)(results[1]));
+            return ((bool)(results[0]));
+        }
+    }
+}
+
+namespace Epdm.OperationLogic.SigPicService {
+
+    public partial class SigPicService {
+
+        private bool IsLocalFileSystemWebService(string url) {
+            if (((url == null) 
+                        || (url == string.Empty))) {
+                return false;
+            }
+            System.Uri wsUri = new System.Uri(url);
+            if (((wsUri.Port >= 1024) 
+                        && (string.Compare(wsUri.Host, "localHost", System.StringComparison.OrdinalIgnoreCase) == 0))) {
+                return true;
+            }
+            return false;
+        }
+    }
+}

@@ -271,3 +271,22 @@ namespace Epdm.OperationLogic.ZJCaseWebService {
         public event GetZJTechUserInfoBasicInfoManageDataSet_Temp_DiaoLiCompletedEventHandler GetZJTechUserInfoBasicInfoManageDataSet_Temp_DiaoLiCompleted;
     }
 }
+
+namespace Epdm.OperationLogic.ZJCaseWebService {
+
+    public partial class ZJCaseWebService {
+
+        private bool IsLocalFileSystemWebService(string url) {
+            if (((url == null) 
+                        || (url == string.Empty))) {
+                return false;
+            }
+            System.Uri wsUri = new System.Uri(url);
+            if (((wsUri.Port >= 1024) 
+                        && (string.Compare(wsUri.Host, "localHost", System.StringComparison.OrdinalIgnoreCase) == 0))) {
+                return true;
+            }
+            return false;
+        }
+    }
+}

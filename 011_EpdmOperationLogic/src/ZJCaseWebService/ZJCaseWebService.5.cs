@@ -2,10 +2,6 @@ namespace Epdm.OperationLogic.ZJCaseWebService {
     
     
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.8825")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="ZJCaseWebServiceSoap", Namespace="http://tempuri.org/")]
     public partial class ZJCaseWebService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         /// <remarks/>

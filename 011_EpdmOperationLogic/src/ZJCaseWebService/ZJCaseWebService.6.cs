@@ -5,10 +5,6 @@ using System.ComponentModel;
 using System.Web.Services.Protocols;
 namespace Epdm.OperationLogic.ZJCaseWebService
 {
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.8825")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name = "ZJCaseWebServiceSoap", Namespace = "http://tempuri.org/")]
     public partial class ZJCaseWebService : System.Web.Services.Protocols.SoapHttpClientProtocol
     {
 
@@ -513,4 +509,21 @@ namespace Epdm.OperationLogic.ZJCaseWebService
         }
     }
 
+}
+
+namespace Epdm.OperationLogic.ZJCaseWebService {
+
+    public partial class ZJCaseWebService {
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetZjRegUserImg", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public byte[] GetZjRegUserImg(string strPersonName, string strIDCard, string strIDCard2, out string strErrMsg) {
+            object[] results = this.Invoke("GetZjRegUserImg", new object[] {
+                        strPersonName,
+                        strIDCard,
+                        strIDCard2});
+            strErrMsg = ((string)(results[1]));
+            return ((byte[])(results[0]));
+        }
+    }
 }
