@@ -1,0 +1,96 @@
+// Test helper: starts the stand-in services (stubs/ServiceHost serving stubs/Services) for a test class
+// and stops them again. Usable as an xunit class fixture: class MyTests : IClassFixture<StubHost>.
+//
+// A test project links this file and builds the stand-ins through one project reference (the services
+// library builds the host too):
+//   <Compile Include="../Common/*.cs" />
+//   <ProjectReference Include="../../stubs/Services/Services.csproj" ReferenceOutputAssembly="false" />
+// The helper finds the repository by walking up from the test assembly's folder to the folder holding
+// EPDMSGT.sln, runs stubs/ServiceHost/bin/Debug/net48/ServiceHost.exe with Mono on 127.0.0.1:8765 and a
+// fresh temporary data folder (the stores are created there from the seed in stubs/Services), waits until
+// the host answers, and on Dispose kills the host and deletes the data folder.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading;
+
+namespace Stubs.Testing
+{
+    public class StubHost : IDisposable
+    {
+        public const int DefaultPort = 8765;
+
+        private readonly Process process;
+        private readonly StringBuilder output = new StringBuilder();
+
+        /// <summary>The repository folder (the one holding EPDMSGT.sln).</summary>
+        public string RepositoryFolder { get; private set; }
+
+        /// <summary>The data folder of this run: the services' stores (services.db, files/, upgrade/).</summary>
+        public string DataFolder { get; private set; }
+
+        /// <summary>http://127.0.0.1:port/ ; a service is at BaseUrl + "UpGradeService.asmx".</summary>
+        public string BaseUrl { get; private set; }
+
+        /// <summary>Serves stubs/Services on port 8765.</summary>
+        public StubHost() : this("Services", DefaultPort)
+        {
+        }
+
+        /// <summary>Serves stubs/&lt;servicesFolder&gt; on the given port.</summary>
+        public StubHost(string servicesFolder, int port)
+        {
+            DirectoryInfo repository = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(repository.FullName, "EPDMSGT.sln")))
+            {
+                repository = repository.Parent;
+                if (repository == null) throw new InvalidOperationException("EPDMSGT.sln not found above " + AppDomain.CurrentDomain.BaseDirectory);
+            }
+            string folder = RepositoryFolder = repository.FullName;
+            DataFolder = Path.Combine(Path.GetTempPath(), "stubdata-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(DataFolder);
+            BaseUrl = "http://127.0.0.1:" + port + "/";
+            string host = Path.Combine(folder, "stubs", "ServiceHost", "bin", "Debug", "net48", "ServiceHost.exe");
+            string services = Path.Combine(folder, "stubs", servicesFolder);
+            ProcessStartInfo start = new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\" \"{3}\"", host, port, services, DataFolder));
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            start.RedirectStandardError = true;
+            process = new Process();
+            process.StartInfo = start;
+            process.OutputDataReceived += delegate(object s, DataReceivedEventArgs e) { lock (output) output.AppendLine(e.Data); };
+            process.ErrorDataReceived += delegate(object s, DataReceivedEventArgs e) { lock (output) output.AppendLine(e.Data); };
+            process.Start();
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
+            for (int i = 0; i < 600; i++)
+            {
+                lock (output) if (output.ToString().Contains("listening")) return;
+                if (process.HasExited) break;
+                Thread.Sleep(100);
+            }
+            string log;
+            lock (output) log = output.ToString();
+            Dispose();
+            throw new InvalidOperationException("the stand-in host did not start: " + log);
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                if (!process.HasExited)
+                {
+                    process.Kill();
+                    process.WaitForExit(10000);
+                }
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            try { Directory.Delete(DataFolder, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+        }
+    }
+}
