@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Data;
-using Excel = Microsoft.Office.Interop.Excel;
 namespace Epdm.OperationLogic
 {
+    using Excel = Microsoft.Office.Interop.Excel;
     /// <summary>
     /// 登录人员操作的功能类
     /// </summary>

@@ -2,10 +2,10 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using System.Security.Cryptography;
-using Excel = Microsoft.Office.Interop.Excel ; 
 
 namespace Epdm.OperationLogic
 {
+    using Excel = Microsoft.Office.Interop.Excel ;
     public partial class UploadFileInfoClass
     {
         /// <summary>

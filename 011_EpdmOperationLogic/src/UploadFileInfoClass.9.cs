@@ -111,7 +111,7 @@ namespace Epdm.OperationLogic
                 for (int j = 0; j < oDataSet.Tables["tbUserInfo"].Rows.Count; j++)
                 {
                     System.Data.DataRow oRow = oDataSet.Tables["tbUserInfo"].Rows[j];
-                    (((excelApp.ActiveSheet as Excel.Worksheet).Rows[i, missing] as Excel.Range).Insert(missing));
+                    ((excelApp.ActiveSheet as Excel.Worksheet).Rows[i, missing] as Excel.Range).Insert(missing);
 
                     if (strLastDepartName != oRow["DepartName"].ToString())
                     {
@@ -562,7 +562,7 @@ namespace Epdm.OperationLogic
                 for (int j = 0; j < oDataSet.Tables["tbUserInfo"].Rows.Count; j++)
                 {
                     System.Data.DataRow oRow = oDataSet.Tables["tbUserInfo"].Rows[j];
-                    (((excelApp.ActiveSheet as Excel.Worksheet).Rows[i, missing] as Excel.Range).Insert(missing));
+                    ((excelApp.ActiveSheet as Excel.Worksheet).Rows[i, missing] as Excel.Range).Insert(missing);
 
                     if (strLastDepartName != oRow["DepartName"].ToString())
                     {
