@@ -1220,3 +1220,101 @@ namespace Epdm.OperationLogic.EIReceiveService {
         }
     }
 }
+
+namespace Epdm.OperationLogic.EIReceiveService {
+
+    public partial class EIReceiveService {
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/DownCorpUserInfoData", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public int DownCorpUserInfoData(string strUserName, string strPassWord, string strCorpCode, out byte[] strOutData, out string strErrMsg) {
+            object[] results = this.Invoke("DownCorpUserInfoData", new object[] {
+                        strUserName,
+                        strPassWord,
+                        strCorpCode});
+            strOutData = ((byte[])(results[1]));
+            strErrMsg = ((string)(results[2]));
+            return ((int)(results[0]));
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetBJCorpCaseUserAndRegUserInfo", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public int GetBJCorpCaseUserAndRegUserInfo(string strUserName, string strPassWord, string strFullCorpCode, string strCorpName, string strCorpCode, out byte[] strOutData, out string strErrMsg) {
+            object[] results = this.Invoke("GetBJCorpCaseUserAndRegUserInfo", new object[] {
+                        strUserName,
+                        strPassWord,
+                        strFullCorpCode,
+                        strCorpName,
+                        strCorpCode});
+            strOutData = ((byte[])(results[1]));
+            strErrMsg = ((string)(results[2]));
+            return ((int)(results[0]));
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetCorpCaseUserAndRegUserInfo", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public int GetCorpCaseUserAndRegUserInfo(string strUserName, string strPassWord, string strFullCorpCode, string strCorpName, string strCorpCode, out byte[] strOutData, out string strErrMsg) {
+            object[] results = this.Invoke("GetCorpCaseUserAndRegUserInfo", new object[] {
+                        strUserName,
+                        strPassWord,
+                        strFullCorpCode,
+                        strCorpName,
+                        strCorpCode});
+            strOutData = ((byte[])(results[1]));
+            strErrMsg = ((string)(results[2]));
+            return ((int)(results[0]));
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetCorpCaseUserAndRegUserInfoFromGx", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public int GetCorpCaseUserAndRegUserInfoFromGx(string strUserName, string strPassWord, string strFullCorpCode, string strCorpName, string strCorpCode, out byte[] strOutData, out string strErrMsg) {
+            object[] results = this.Invoke("GetCorpCaseUserAndRegUserInfoFromGx", new object[] {
+                        strUserName,
+                        strPassWord,
+                        strFullCorpCode,
+                        strCorpName,
+                        strCorpCode});
+            strOutData = ((byte[])(results[1]));
+            strErrMsg = ((string)(results[2]));
+            return ((int)(results[0]));
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetCorpUserAndCertInfo", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public int GetCorpUserAndCertInfo(string strUserName, string strPassWord, string strFullCorpCode, out byte[] strOutData, out string strErrMsg) {
+            object[] results = this.Invoke("GetCorpUserAndCertInfo", new object[] {
+                        strUserName,
+                        strPassWord,
+                        strFullCorpCode});
+            strOutData = ((byte[])(results[1]));
+            strErrMsg = ((string)(results[2]));
+            return ((int)(results[0]));
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ReceiveEIData", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public int ReceiveEIData(string strSender, string strAuthCode, string strFileName, string strDate, byte[] buf, out string strErrMsg) {
+            object[] results = this.Invoke("ReceiveEIData", new object[] {
+                        strSender,
+                        strAuthCode,
+                        strFileName,
+                        strDate,
+                        buf});
+            strErrMsg = ((string)(results[1]));
+            return ((int)(results[0]));
+        }
+
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/UpLoadSLBData", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public int UpLoadSLBData(string strUserName, string strPassWord, string strFullCorpCode, string strBarCode, string strXml, out string strErrMsg) {
+            object[] results = this.Invoke("UpLoadSLBData", new object[] {
+                        strUserName,
+                        strPassWord,
+                        strFullCorpCode,
+                        strBarCode,
+                        strXml});
+            strErrMsg = ((string)(results[1]));
+            return ((int)(results[0]));
+        }
+    }
+}
