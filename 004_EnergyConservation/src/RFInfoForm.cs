@@ -638,7 +638,7 @@ namespace EnergyConservation
 
             int rowIndex = this.dgvRFSubInfo.SelectedRows[0].Index;
             DataTable sourceDt = (DataTable)this.dgvRFSubInfo.DataSource;
-            RFInfoForm editForm = new RFInfoForm(sourceDt.Rows[rowIndex], FormOpenState.Browse);
+            RFSubInfoForm editForm = new RFSubInfoForm(sourceDt.Rows[rowIndex], FormOpenState.Browse);
 
             editForm.ShowDialog();
         }

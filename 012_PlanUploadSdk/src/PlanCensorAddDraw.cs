@@ -138,11 +138,11 @@ namespace PlanUploadSdk
         {
             if (treeViewSubInfo.SelectedNode != null)
             {
-                // A new view is built on each selection, filtering on subprjguid equal to the
-                // selected node's Tag. Uploads store the selected node's Tag as subprjguid, so a
-                // drawing added under a node is listed under that same node.
+                // A new view is built on each selection: a sub-unit node lists the drawings whose
+                // subprjguid is its Tag, a discipline node those whose specguid is its Tag. Uploads
+                // store both, so a drawing added under a node is listed under that same node.
                 DataView dvPrjDrawInfo = new DataView(dtPrjDrawInfo);
-                dvPrjDrawInfo.RowFilter = string.Format("subprjguid='{0}'", treeViewSubInfo.SelectedNode.Tag);
+                dvPrjDrawInfo.RowFilter = string.Format("{0}='{1}'", treeViewSubInfo.SelectedNode.Parent == null ? "subprjguid" : "specguid", treeViewSubInfo.SelectedNode.Tag);
                 dgvDrawInfo.DataSource = dvPrjDrawInfo;
             }
         }
@@ -515,28 +515,32 @@ namespace PlanUploadSdk
                 // strDrawName and strDrawNum start empty and are filled from the local file name
                 // before being sent.
                 FileUpDownloadHelper.AnalysisDrawingFileName(strLocalFileName, ref strDrawName, ref strDrawNum);
+                // With a discipline node selected the sub-unit is its parent; with a sub-unit node
+                // selected there is no discipline.
+                TreeNode subNode = treeViewSubInfo.SelectedNode.Parent ?? treeViewSubInfo.SelectedNode;
+                string strSpecGuid = treeViewSubInfo.SelectedNode.Parent == null ? string.Empty : Convert.ToString(treeViewSubInfo.SelectedNode.Tag);
                 // The selected node is read again for every file. The upload loop runs on the UI
                 // thread, so the selection cannot change between files.
                 bool bRet = m_planCensorService.AddPlanCensorFilePrjInfo(TuShenClient.g_UserInfo.LockNum,
                     TuShenClient.g_UserInfo.FullCorpCode, m_CurrentForAttributes.PrjGuid,
-                    Convert.ToString(treeViewSubInfo.SelectedNode.Tag),
-                    Convert.ToString(treeViewSubInfo.SelectedNode.Tag), strFileGuid, strDrawName
+                    Convert.ToString(subNode.Tag),
+                    strSpecGuid, strFileGuid, strDrawName
                     , strDrawNum, strFileExtension, m_CensorStage, ref strMsg);
                 if (bRet)
                 {
                     // The local row copies what was sent to the service, so the grid shows the
                     // drawing without reloading. stage is written from m_CensorStage to match the
-                    // load filter. The row appears in the bound view only if its subprjguid
-                    // matches the current filter.
+                    // load filter. The row appears in the bound view only if it matches the current
+                    // filter.
                     DataRow row = dtPrjDrawInfo.NewRow();
                     row["pltguid"] = strFileGuid;
                     row["prjguid"] = m_CurrentForAttributes.PrjGuid;
-                    row["subprjguid"] = Convert.ToString(treeViewSubInfo.SelectedNode.Tag);
+                    row["subprjguid"] = Convert.ToString(subNode.Tag);
                     row["pltname"] = strDrawName;
                     row["pltnum"] = strDrawNum;
                     row["FileExtension"] = strFileExtension;
                     row["designcorpcode"] = TuShenClient.g_UserInfo.FullCorpCode;
-                    row["specguid"] = Convert.ToString(treeViewSubInfo.SelectedNode.Tag);
+                    row["specguid"] = strSpecGuid;
                     row["stage"] = m_CensorStage.ToString();
                     dtPrjDrawInfo.Rows.Add(row);
                     return true;

@@ -261,7 +261,7 @@ namespace PlanUploadSdk
             // 
             // Columnprjaddress
             // 
-            this.Columnprjaddress.DataPropertyName = "landaddress";
+            this.Columnprjaddress.DataPropertyName = "Address";
             this.Columnprjaddress.HeaderText = "项目地址";
             this.Columnprjaddress.Name = "Columnprjaddress";
             this.Columnprjaddress.ReadOnly = true;
@@ -276,7 +276,7 @@ namespace PlanUploadSdk
             // 
             // Columnbuildcorpname
             // 
-            this.Columnbuildcorpname.DataPropertyName = "proposer";
+            this.Columnbuildcorpname.DataPropertyName = "BuildCorpName";
             this.Columnbuildcorpname.HeaderText = "建设单位";
             this.Columnbuildcorpname.Name = "Columnbuildcorpname";
             this.Columnbuildcorpname.ReadOnly = true;

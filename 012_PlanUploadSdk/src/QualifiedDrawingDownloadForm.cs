@@ -31,7 +31,7 @@ namespace PlanUploadSdk
                 // On a drop-down list, setting Text selects the matching province, which raises
                 // SelectedIndexChanged and fills the cities. The box is locked only when the name
                 // resolves.
-                this.cmbboxprjprovice.Text = belralinConfig.GetProvinceOrCityNameByNum(TuShenClient.g_UserInfo.ProvinceNum, out errMsg);
+                this.cmbboxprjprovice.Text = belralinConfig.GetProvinceOrCityNameByNum(TuShenClient.g_UserInfo.ProvinceNum, ref errMsg);
                 if (!string.IsNullOrEmpty(this.cmbboxprjprovice.Text))
                 {
                     this.cmbboxprjprovice.Enabled = false;
@@ -63,7 +63,7 @@ namespace PlanUploadSdk
             string errorTips = string.Empty;
 
             DataSet dt = m_planCensorService.GetPlanCensorPrjInfo(TuShenClient.g_UserInfo.LockNum, TuShenClient.g_UserInfo.FullCorpCode, 1,
-                out errorTips);
+                ref errorTips);
             this.dgvOkprjinfo.DataSource = this.getFiltatedDataTable(dt.Tables[0]);
         }
         /// <summary>
@@ -175,7 +175,7 @@ namespace PlanUploadSdk
             string errorTips = string.Empty;
 
             DataSet dt = m_planCensorService.GetPlanCensorPrjInfo(TuShenClient.g_UserInfo.LockNum, TuShenClient.g_UserInfo.FullCorpCode, 1,
-                out errorTips);
+                ref errorTips);
             this.dgvOkprjinfo.DataSource = this.getFiltatedDataTable(dt.Tables[0]);
         }
     }

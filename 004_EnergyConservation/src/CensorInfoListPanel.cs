@@ -1,0 +1,172 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using System.Xml;
+using UploadOperationLogic;
+
+namespace EnergyConservation
+{
+    /// <summary>
+    /// 当前项目某一类信息（0 消防、1 人防、2 防雷、3 节能）的列表：添加、修改、查看时以对话框打开对应的表单，
+    /// 确定（OK）保存，保存并填写下一项（Retry）保存后再打开一个新表单。
+    /// </summary>
+    internal class CensorInfoListPanel : UserControl
+    {
+        private readonly int m_infoType;
+        private readonly Func<DataRow, baseForm.FormOpenState, baseForm> m_createForm;
+        private readonly baseForm.FormOpenState m_browseState;
+
+        /// <param name="infoType">AddCensorXFRFFLInfo 的类别</param>
+        /// <param name="subPrjNameColumn">该类信息中单体名称的列名</param>
+        /// <param name="createForm">行为 null 时新建</param>
+        /// <param name="browseState">该表单的“浏览”状态</param>
+        public CensorInfoListPanel(int infoType, string subPrjNameColumn, Func<DataRow, baseForm.FormOpenState, baseForm> createForm, baseForm.FormOpenState browseState)
+        {
+            m_infoType = infoType;
+            m_createForm = createForm;
+            m_browseState = browseState;
+            InitializeComponent();
+            ColumnSubPrjName.DataPropertyName = subPrjNameColumn;
+        }
+
+        /// <summary>
+        /// 执行 EI 服务的存储过程，参数为 &lt;root&gt;&lt;params 名="值" …/&gt;&lt;/root&gt;，返回第一张表；失败时返回 null
+        /// </summary>
+        internal static DataTable GetProcedureTable(string strProcName, ref string strMsg, params string[] paramNamesAndValues)
+        {
+            XmlDocument doc = new XmlDocument();
+            XmlElement root = doc.CreateElement("root");
+            doc.AppendChild(root);
+            XmlElement pm = doc.CreateElement("params");
+            root.AppendChild(pm);
+            for (int i = 0; i < paramNamesAndValues.Length; i += 2)
+            {
+                pm.SetAttribute(paramNamesAndValues[i], paramNamesAndValues[i + 1]);
+            }
+            DataSet ds = baseForm.m_eiClientService.ExecuteStoredProceduresGetTable(string.Empty,
+                new string[] { strProcName }, new string[] { doc.InnerXml }, ref strMsg);
+            return ds == null ? null : ds.Tables[0];
+        }
+
+        /// <summary>
+        /// 本项目本阶段该类的全部记录（存储过程 ECA_GetCensorXFRFFLInfo）
+        /// </summary>
+        private void getInfo()
+        {
+            string strMsg = string.Empty;
+            DataTable dt = GetProcedureTable("ECA_GetCensorXFRFFLInfo", ref strMsg,
+                "PrjGuid", baseForm.m_CurrentForAttributes.PrjGuid,
+                "censorPhaseName", baseForm.m_CurrentForAttributes.CensorPhaseName,
+                "InfoType", m_infoType.ToString());
+            if (dt == null)
+            {
+                MessageBox.Show(strMsg);
+                return;
+            }
+            dgvInfo.DataSource = dt;
+        }
+
+        private void showInfoForm(baseForm editForm)
+        {
+            DialogResult result = editForm.ShowDialog();
+            if (result == DialogResult.OK || result == DialogResult.Retry)
+            {
+                string strMsg = string.Empty;
+                if (!editForm.SaveData(ref strMsg))
+                {
+                    MessageBox.Show(strMsg);
+                }
+                getInfo();
+                if (result == DialogResult.Retry)
+                {
+                    showInfoForm(m_createForm(null, baseForm.FormOpenState.Add));
+                }
+            }
+        }
+
+        private DataRow selectedRow()
+        {
+            if (dgvInfo.CurrentRow == null)
+            {
+                MessageBox.Show("请选择一条记录！");
+                return null;
+            }
+            return ((DataRowView)dgvInfo.CurrentRow.DataBoundItem).Row;
+        }
+
+        private void CensorInfoListPanel_Load(object sender, EventArgs e)
+        {
+            getInfo();
+        }
+
+        private void tsBtnAdd_Click(object sender, EventArgs e)
+        {
+            showInfoForm(m_createForm(null, baseForm.FormOpenState.Add));
+        }
+
+        private void tsBtnModify_Click(object sender, EventArgs e)
+        {
+            DataRow row = selectedRow();
+            if (row != null)
+            {
+                showInfoForm(m_createForm(row, baseForm.FormOpenState.EditData));
+            }
+        }
+
+        private void tsBtnCheck_Click(object sender, EventArgs e)
+        {
+            DataRow row = selectedRow();
+            if (row != null)
+            {
+                m_createForm(row, m_browseState).ShowDialog();
+            }
+        }
+
+        private ToolStrip tsOperations;
+        private ToolStripButton tsBtnAdd;
+        private ToolStripButton tsBtnModify;
+        private ToolStripButton tsBtnCheck;
+        private DataGridView dgvInfo;
+        private DataGridViewTextBoxColumn ColumnSubPrjName;
+
+        private void InitializeComponent()
+        {
+            this.tsOperations = new ToolStrip();
+            this.tsBtnAdd = new ToolStripButton();
+            this.tsBtnModify = new ToolStripButton();
+            this.tsBtnCheck = new ToolStripButton();
+            this.dgvInfo = new DataGridView();
+            this.ColumnSubPrjName = new DataGridViewTextBoxColumn();
+            this.SuspendLayout();
+            this.tsBtnAdd.Name = "tsBtnAdd";
+            this.tsBtnAdd.Text = "添加";
+            this.tsBtnAdd.Click += new EventHandler(this.tsBtnAdd_Click);
+            this.tsBtnModify.Name = "tsBtnModify";
+            this.tsBtnModify.Text = "修改";
+            this.tsBtnModify.Click += new EventHandler(this.tsBtnModify_Click);
+            this.tsBtnCheck.Name = "tsBtnCheck";
+            this.tsBtnCheck.Text = "查看";
+            this.tsBtnCheck.Click += new EventHandler(this.tsBtnCheck_Click);
+            this.tsOperations.Items.AddRange(new ToolStripItem[] { this.tsBtnAdd, this.tsBtnModify, this.tsBtnCheck });
+            this.tsOperations.Name = "tsOperations";
+            this.ColumnSubPrjName.HeaderText = "单体名称";
+            this.ColumnSubPrjName.Name = "ColumnSubPrjName";
+            this.ColumnSubPrjName.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            this.dgvInfo.AutoGenerateColumns = false;
+            this.dgvInfo.Columns.Add(this.ColumnSubPrjName);
+            this.dgvInfo.AllowUserToAddRows = false;
+            this.dgvInfo.ReadOnly = true;
+            this.dgvInfo.MultiSelect = false;
+            this.dgvInfo.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            this.dgvInfo.Dock = DockStyle.Fill;
+            this.dgvInfo.Name = "dgvInfo";
+            this.Controls.Add(this.dgvInfo);
+            this.Controls.Add(this.tsOperations);
+            this.Dock = DockStyle.Fill;
+            this.Name = "CensorInfoListPanel";
+            this.Load += new EventHandler(this.CensorInfoListPanel_Load);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}
