@@ -35,7 +35,7 @@ namespace IxvaNix
 
 		private Label lbCurrentPath;
 
-		private RENTEVIADataGridView dgvDrawing;
+		private ECADataGridView dgvDrawing;
 
 		private Label label1;
 
@@ -79,7 +79,7 @@ namespace IxvaNix
 
 		private BindingSource bsTreeView;
 
-		private RENTEVIADataOperate<RENTEVIADataGridView> cmd;
+		private ECADataOperate<ECADataGridView> cmd;
 
 		protected override void Dispose(bool disposing)
 		{
@@ -112,7 +112,7 @@ namespace IxvaNix
 			this.toolTip1 = new ToolTip(this.components);
 			this.moveDgvr1 = new MoveDgvr();
 			this.openFileDialog1 = new OpenFileDialog();
-			this.dgvDrawing = new RENTEVIADataGridView();
+			this.dgvDrawing = new ECADataGridView();
 			this.splitContainer1 = new SplitContainer();
 			this.label2 = new Label();
 			this.SpecManager = new DataGridViewTextBoxColumn();
@@ -405,7 +405,7 @@ namespace IxvaNix
 			}
 			this.dgvDrawing.DataSource = bindingSource;
 			this.treeView1.DataSource = this.bsTreeView;
-			this.cmd = new RENTEVIADataGridViewOperate(this.dgvDrawing, OperateForm.AddDrawingForm);
+			this.cmd = new ECADataGridViewOperate(this.dgvDrawing, OperateForm.AddDrawingForm);
 			this.cmd.AfterItemCreated += new ItemAddedEventHandler(this.dgvDrawing_AfterItemCreated);
 			this.cmd.AfterItemsDeleted += new ItemsDeletedEventHandler(this.cmd_AfterItemsDeleted);
 			if (this.treeView1.Nodes.Count == 0)
@@ -531,7 +531,7 @@ namespace IxvaNix
 				{
 					try
 					{
-						RENTEVIAUtility.DeleteFile(row);
+						ECAUtility.DeleteFile(row);
 						progressBarHelper.Next();
 					}
 					catch (Exception)
@@ -636,14 +636,14 @@ namespace IxvaNix
 		{
 			if (this.treeView1.SelectedNode == null)
 			{
-				RENTEVIAUtility.ShowInfo("请您先选择要上传的节点！", this);
+				ECAUtility.ShowInfo("请您先选择要上传的节点！", this);
 				return;
 			}
 			// Level 0 nodes are disciplines, and drawings may attach only to sub-project nodes at
 			// level 1.
 			if (this.treeView1.SelectedNode.Level == 0)
 			{
-				RENTEVIAUtility.ShowInfo("专业节点无法添加图纸！", this);
+				ECAUtility.ShowInfo("专业节点无法添加图纸！", this);
 				return;
 			}
 			this.cmd.AddItem();
@@ -654,7 +654,7 @@ namespace IxvaNix
 		{
 			if (this.dgvDrawing.SelectedRows.Count == 0)
 			{
-				RENTEVIAUtility.ShowInfo("请您选择要删除的图纸条目！", this);
+				ECAUtility.ShowInfo("请您选择要删除的图纸条目！", this);
 				return;
 			}
 			if (MessageBox.Show(this.FindForm(), "您确定要删除选定的图纸条目吗？", "系统提示", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question) != DialogResult.Yes)
@@ -672,7 +672,7 @@ namespace IxvaNix
 		{
 			if (this.cmd.DataControl.SelectedRows == null || this.cmd.DataControl.SelectedRows.Count == 0)
 			{
-				RENTEVIAUtility.ShowInfo("请您选择要修改的数据条目！", this);
+				ECAUtility.ShowInfo("请您选择要修改的数据条目！", this);
 				return;
 			}
 			this.cmd.EditItem();
@@ -682,12 +682,12 @@ namespace IxvaNix
 		{
 			if (this.treeView1.SelectedNode == null)
 			{
-				RENTEVIAUtility.ShowInfo("请您先选择要上传的节点！", this);
+				ECAUtility.ShowInfo("请您先选择要上传的节点！", this);
 				return;
 			}
 			if (this.treeView1.SelectedNode.Level == 0)
 			{
-				RENTEVIAUtility.ShowInfo("专业节点无法添加图纸！", this);
+				ECAUtility.ShowInfo("专业节点无法添加图纸！", this);
 				return;
 			}
 			string subPrjGuid = string.Empty;
@@ -724,10 +724,12 @@ namespace IxvaNix
 						// A .pdf gets "0".
 						string isDraw = (fileExtension.ToUpper() == ".DWF") ? "1" : "0";
 						string drawType = string.Empty;
-						bool analysed = RENTEVIAUtility.AnalysisDrawingFileName(filePath, ref drawingName, ref drawingCode, out drawType);
+						bool analysed = ECAUtility.AnalysisDrawingFileName(filePath, ref drawingName, ref drawingCode, out drawType);
 						if (!analysed && TuShenClient.g_UserInfo.CityName.Contains("重庆"))
 						{
 							stringBuilder.AppendLine(drawingName + "(" + drawType + ")");
+							successCount--;
+							progressBarHelper.Next();
 						}
 						else
 						{
@@ -746,10 +748,10 @@ namespace IxvaNix
 									// If a drawing with this name and code already exists under
 									// the sub-project, only its file is replaced and no new row is
 									// added. Such files are counted as updates.
-									bool exists = RENTEVIAUtility.JudgeDrawingExists(drawingName, drawingCode, subPrjGuid, ref drawingGuid);
+									bool exists = ECAUtility.JudgeDrawingExists(drawingName, drawingCode, subPrjGuid, ref drawingGuid);
 									if (exists)
 									{
-										uploaded = RENTEVIAUtility.UploadFile(drawingGuid, filePath, ref errorMessage);
+										uploaded = ECAUtility.UploadFile(drawingGuid, filePath, ref errorMessage);
 										if (!uploaded)
 										{
 											throw new Exception(errorMessage);
@@ -759,7 +761,7 @@ namespace IxvaNix
 									else
 									{
 										DataRow drawingRow = Project.Instance.CurrPrjData.dtblDrawing.NewRow();
-										drawingGuid = RENTEVIAUtility.GetGuid();
+										drawingGuid = ECAUtility.GetGuid();
 										drawingRow["SpecManager"] = specManager;
 										drawingRow["SpecManagerIDCode"] = specManagerIDCode;
 										drawingRow["SJRIDCode"] = sjrIDCode;
@@ -779,7 +781,7 @@ namespace IxvaNix
 										// The file is uploaded before the row is added, so a
 										// failed upload leaves no row behind. RejectChanges
 										// discards the values set on the still-detached row.
-										uploaded = RENTEVIAUtility.UploadFile(drawingGuid, filePath, ref errorMessage);
+										uploaded = ECAUtility.UploadFile(drawingGuid, filePath, ref errorMessage);
 										if (!uploaded)
 										{
 											drawingRow.RejectChanges();
@@ -808,7 +810,7 @@ namespace IxvaNix
 				}
 				if (stringBuilder.Length > 0)
 				{
-					RENTEVIAUtility.ShowInfo(string.Concat(new object[]
+					ECAUtility.ShowInfo(string.Concat(new object[]
 					{
 						"成功上传 ",
 						successCount,
@@ -820,7 +822,7 @@ namespace IxvaNix
 				}
 				else
 				{
-					RENTEVIAUtility.ShowInfo("成功上传所有文件，共 " + successCount.ToString() + " 个。" + updateInfo, this);
+					ECAUtility.ShowInfo("成功上传所有文件，共 " + successCount.ToString() + " 个。" + updateInfo, this);
 				}
 				this.ChangeLabelAboveTreeView();
 			}
@@ -943,10 +945,10 @@ namespace IxvaNix
 		{
 			// Sort numbers are saved only after a move, and the isMove flag is cleared only when
 			// saving succeeds, so a failed save can be retried.
-			if (this.isMove && RENTEVIAUtility.SetSortNumAfterMove(this.dgvDrawing))
+			if (this.isMove && ECAUtility.SetSortNumAfterMove(this.dgvDrawing))
 			{
 				ProjectDataSubmit.SubmitDrawingData(DataRowState.Modified);
-				RENTEVIAUtility.ShowInfo("保存成功", this);
+				ECAUtility.ShowInfo("保存成功", this);
 				this.isMove = false;
 			}
 		}
@@ -965,7 +967,7 @@ namespace IxvaNix
 			// under the user's file name.
 			string fileName = rowGuid + fileExtension;
 			string localPath = Path.Combine(tempDir, fileName);
-			byte[] fileContent = wsFileServer.GetFile(Project.Instance.CurrPrjDesc.strPrjGuid, fileName);
+			byte[] fileContent = WebService.wsFileServer.GetFile(Project.Instance.CurrPrjDesc.strPrjGuid, fileName);
 			// Any earlier copy in the temp folder is overwritten before the file is opened with
 			// its associated program.
 			File.WriteAllBytes(localPath, fileContent);

@@ -31,7 +31,7 @@ namespace IxvaNix
             // Only users in this city with the "even" privilege get the read-only button state.
             if (TuShenClient.g_UserInfo.CityName.Contains("重庆") && TuShenClient.g_UserInfo.PrivilegeType.Equals(UserInfo.UserPrivilegeType.even))
             {
-                RENTEVIAUtility.SetFormButtonEnabled(this, "1");//只读用户控制
+                ECAUtility.SetFormButtonEnabled(this, "1");//只读用户控制
             }
 
         }
@@ -221,17 +221,17 @@ namespace IxvaNix
         {
             if (treeView1.SelectedNode == null)
             {
-                RENTEVIAUtility.ShowInfo("请您选择要删除的节点！", this);
+                ECAUtility.ShowInfo("请您选择要删除的节点！", this);
                 return;
             }
             if (JudgeSystemCatalog((RENTEVIATreeNode)treeView1.SelectedNode))
             {
-                RENTEVIAUtility.ShowInfo("删除失败！原因：系统节点无法删除。", this);
+                ECAUtility.ShowInfo("删除失败！原因：系统节点无法删除。", this);
                 return;
             }
             if (!JudgeFileCanDelete((RENTEVIATreeNode)treeView1.SelectedNode))
             {
-                RENTEVIAUtility.ShowInfo("删除失败！原因：不能删除非本图审阶段附件。", this);
+                ECAUtility.ShowInfo("删除失败！原因：不能删除非本图审阶段附件。", this);
                 return;
             }
             // Both prompts use YesNoCancel; anything but Yes, including No and Cancel, aborts.
@@ -256,7 +256,7 @@ namespace IxvaNix
             }
             catch (Exception ee)
             {
-                RENTEVIAUtility.ShowError(ee.Message, this);
+                ECAUtility.ShowError(ee.Message, this);
             }
         }
         private void RemoveNode(RENTEVIATreeNode pNode)
@@ -272,7 +272,7 @@ namespace IxvaNix
         {
             if (treeView1.SelectedNode == null)
             {
-                RENTEVIAUtility.ShowInfo("请您先选择上级目录节点！", this);
+                ECAUtility.ShowInfo("请您先选择上级目录节点！", this);
                 return;
             }
             RENTEVIATreeNode node = (RENTEVIATreeNode)treeView1.SelectedNode;
@@ -283,7 +283,7 @@ namespace IxvaNix
                 try
                 {
                     // 构造新行
-                    row["row_guid"] = RENTEVIAUtility.GetGuid();
+                    row["row_guid"] = ECAUtility.GetGuid();
                     // The new folder is always a child of the selected node, which may itself be a
                     // file node.
                     row["prow_guid"] = node.Row_Guid;
@@ -311,7 +311,7 @@ namespace IxvaNix
                 }
                 catch (Exception ee)
                 {
-                    RENTEVIAUtility.ShowError(ee.Message, this);
+                    ECAUtility.ShowError(ee.Message, this);
                     // On failure the new row is rejected, which for an added row drops it from the
                     // table.
                     row.RejectChanges();
@@ -322,12 +322,12 @@ namespace IxvaNix
         {
             if (treeView1.SelectedNode == null)
             {
-                RENTEVIAUtility.ShowInfo("请您选择要修改的目录！", this);
+                ECAUtility.ShowInfo("请您选择要修改的目录！", this);
                 return;
             }
             if (JudgeSystemCatalog((RENTEVIATreeNode)treeView1.SelectedNode))
             {
-                RENTEVIAUtility.ShowInfo("系统节点无法修改！", this);
+                ECAUtility.ShowInfo("系统节点无法修改！", this);
                 return;
             }
 
@@ -344,7 +344,7 @@ namespace IxvaNix
                 }
                 catch (Exception ee)
                 {
-                    RENTEVIAUtility.ShowError(ee.Message, this);
+                    ECAUtility.ShowError(ee.Message, this);
                 }
             }
         }
@@ -352,7 +352,7 @@ namespace IxvaNix
         {
             if (treeView1.SelectedNode == null || JudgeFile(treeView1.SelectedNode as RENTEVIATreeNode))
             {
-                RENTEVIAUtility.ShowInfo("请您先选择目录节点！", this);
+                ECAUtility.ShowInfo("请您先选择目录节点！", this);
                 return;
             }
             RENTEVIATreeNode node = (RENTEVIATreeNode)treeView1.SelectedNode;
@@ -377,7 +377,7 @@ namespace IxvaNix
                         {
                             // 构造新行
                             DataRow row = Project.Instance.CurrPrjData.dtblMaterial.NewRow();
-                            string guid = RENTEVIAUtility.GetGuid();
+                            string guid = ECAUtility.GetGuid();
                             row["row_guid"] = guid;
                             row["catalogName"] = fileNameByShort;
                             row["prow_guid"] = node.Row_Guid;
@@ -393,7 +393,7 @@ namespace IxvaNix
                             string errorMsg = string.Empty;
                             // The size check runs first, so an oversized file is never uploaded;
                             // on upload failure FilePath carries the message.
-                            if (CheckZipLength(fileName, ref errorMsg) && RENTEVIAUtility.UploadFile(guid, fileName, ref FilePath))
+                            if (CheckZipLength(fileName, ref errorMsg) && ECAUtility.UploadFile(guid, fileName, ref FilePath))
                             {
                                 eNode = AddNode(node, row);
                             }
@@ -424,11 +424,11 @@ namespace IxvaNix
 
                 if (sb.Length > 0)
                 {
-                    RENTEVIAUtility.ShowInfo("成功上传 " + successCount + " 个文件，以下文件上传失败，请重新上传！\r\n" + sb.ToString(), this);
+                    ECAUtility.ShowInfo("成功上传 " + successCount + " 个文件，以下文件上传失败，请重新上传！\r\n" + sb.ToString(), this);
                 }
                 else
                 {
-                    RENTEVIAUtility.ShowInfo("成功上传所有文件，共 " + successCount.ToString() + " 个。", this);
+                    ECAUtility.ShowInfo("成功上传所有文件，共 " + successCount.ToString() + " 个。", this);
                     // The last added node is only selected when every file succeeded.
                     if (eNode != null)
                     {
@@ -489,7 +489,7 @@ namespace IxvaNix
                 }
                 catch (Exception ee)
                 {
-                    RENTEVIAUtility.ShowError(ee.Message, this);
+                    ECAUtility.ShowError(ee.Message, this);
                 }
             }
         }

@@ -30,7 +30,7 @@ namespace IxvaNix
 		private ECATextBox txtSJRIDCode;
 		private Label label5;
 		private ECATextBox txtSpecManagerIDCode;
-		private ECATreeView treeView1;
+		private RENTEVIATreeView treeView1;
 
 		public AddSingleSpecForm(DataRow drSpec)
 			:base(drSpec)
@@ -134,7 +134,7 @@ namespace IxvaNix
             this.txtSJRIDCode = new ECATextBox();
             this.label5 = new Label();
             this.txtSpecManagerIDCode = new ECATextBox();
-            this.treeView1 = new ECATreeView();
+            this.treeView1 = new RENTEVIATreeView();
             this.groupBox1.SuspendLayout();
             base.SuspendLayout();
             this.lbSpiltLine.BorderStyle = BorderStyle.Fixed3D;

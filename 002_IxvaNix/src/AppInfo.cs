@@ -1,4 +1,3 @@
-using EcaDb;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;

@@ -171,9 +171,9 @@ namespace IxvaNix
         }
         private void btnReadData_Click(object sender, EventArgs e)
         {
-            // dtblResult is not reset here, so reading again appends the same packets' rows a
-            // second time.
+            // dtblResult is reset so reading again does not append the same packets' rows twice.
             dgvPacketContent.RemoveAllRows();
+            dtblResult = null;
             try
             {
                 foreach (EcaFile item in listBox1.Items)

@@ -1,8 +1,6 @@
 namespace IxvaNix
 {
-    using RENTEVIAUploadTools;
-    using RENTEVIAEnums;
-    using IxvaNix.Helper;
+    using static IxvaNix.ECAEnums;
 
     /// <summary>
     /// Single process-wide instance holding the current project's description, its data and the

@@ -63,13 +63,13 @@ namespace IxvaNix
                                                         Project.Instance.CurrUnit.strDesignCode,
                                                         dtblChanges, ref strErrorMsg);
 
-            // Failed added drawings are passed to RENTEVIAUtility.DeleteFile while these copies
+            // Failed added drawings are passed to ECAUtility.DeleteFile while these copies
             // still hold their values. RejectChanges below then drops those rows from the table.
             if (!string.IsNullOrEmpty(strErrorMsg) && dataRowState == DataRowState.Added)
             {
                 foreach (DataRow dr in dtblChanges.Rows)
                 {
-                    RENTEVIAUtility.DeleteFile(dr);
+                    ECAUtility.DeleteFile(dr);
                 }
             }
             HandleLocalData(Project.Instance.CurrPrjData.dtblDrawing, strErrorMsg);

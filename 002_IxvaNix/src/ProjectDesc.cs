@@ -62,7 +62,7 @@ namespace IxvaNix
         }
 
         /// <summary>
-        /// Only the ID, name, phase ID and state are reset; PrjType, strPrjGuid, strCensorPhase and
+        /// Only the ID, name, phase ID, phase and state are reset; PrjType, strPrjGuid and
         /// isNeedAllDrawings keep their values.
         /// </summary>
         public void Reset()
@@ -70,7 +70,7 @@ namespace IxvaNix
             strPrjID = string.Empty;
             strPrjName = string.Empty;
             strCensorPhaseID = string.Empty;
-            strPrjName = string.Empty;
+            strCensorPhase = string.Empty;
             strPrjState = "0";
         }
 

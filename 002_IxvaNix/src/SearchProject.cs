@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using RENTEVIAEnums;
+using static IxvaNix.ECAEnums;
 using RENTEVIAUtility.Commen;
 using IxvaNix.Properties;
 
@@ -63,7 +63,7 @@ namespace IxvaNix
 			//上次打开的工程窗体  编辑
 			tsb = (ToolStripButton)UpToolMainForm.toolStrip.Items["tsbBuildCatalog"];
 
-			DataRow[] drs = RENTEVIAUtility.dtblHistoryPrj.Select("isLastPrj = 1");
+			DataRow[] drs = ECAUtility.dtblHistoryPrj.Select("isLastPrj = 1");
 			if (drs.Length > 0)
 			{
 				dataRow = drs[0];
@@ -90,7 +90,7 @@ namespace IxvaNix
 			// as needing confirmation.
 			this.cbCensorPhase.SelectedValueChanged += new EventHandler(cbCensorPhase_SelectedValueChanged);
 
-			DataView dv = new DataView(RENTEVIAUtility.dtblHistoryPrj);
+			DataView dv = new DataView(ECAUtility.dtblHistoryPrj);
 			// Newest access first; isLastPrj then ID break ties so the order stays stable.
 			dv.Sort = "LastAccessTime desc,isLastPrj desc,ID";
 			lvHistroyPrj.DataSource = dv;
@@ -105,12 +105,12 @@ namespace IxvaNix
 		{
 			if (string.IsNullOrEmpty(Project.Instance.CurrUnit.strDesignCode))
 			{
-				RENTEVIAUtility.ShowInfo("请先设置您的设计号！", this);
+				ECAUtility.ShowInfo("请先设置您的设计号！", this);
 				return;
 			}
 			if (string.IsNullOrEmpty(txtQueryKeyWord.Text))
 			{
-				RENTEVIAUtility.ShowInfo("请输入查询项目关键字！", this);
+				ECAUtility.ShowInfo("请输入查询项目关键字！", this);
 				txtQueryKeyWord.Focus();
 				return;
 			}
@@ -128,13 +128,13 @@ namespace IxvaNix
 
 				if (dtbl == null || dtbl.Rows.Count == 0)
 				{
-					RENTEVIAUtility.ShowInfo("未查询到符合条件的项目信息！", this);
+					ECAUtility.ShowInfo("未查询到符合条件的项目信息！", this);
 					return;
 				}
 			}
 			catch (Exception err)
 			{
-				RENTEVIAUtility.ShowInfo("出错！原因如下：\r\n" + err.Message + "\r\n" + errMsg, this);
+				ECAUtility.ShowInfo("出错！原因如下：\r\n" + err.Message + "\r\n" + errMsg, this);
 				return;
 			}
 
@@ -146,7 +146,7 @@ namespace IxvaNix
 				dataRow = CurrPrjList.dr;
 
 				//判断是否已经添加至最近打开记录 
-				DataRow[] drs = RENTEVIAUtility.dtblHistoryPrj.Select("PrjID =" + dataRow["PrjID"].ToString());
+				DataRow[] drs = ECAUtility.dtblHistoryPrj.Select("PrjID =" + dataRow["PrjID"].ToString());
 				// A project already in the history is deleted here, so confirming it adds the
 				// fresh server row instead of keeping the old copy.
 				if (drs.Length > 0)
@@ -175,39 +175,39 @@ namespace IxvaNix
 			// This check only warns; it does not stop the confirm.
 			if (string.IsNullOrEmpty(Project.Instance.CurrUnit.strDesignCode))
 			{
-				RENTEVIAUtility.ShowInfo("请先设置您的设计号！", this);
+				ECAUtility.ShowInfo("请先设置您的设计号！", this);
 			}
 			if (string.IsNullOrEmpty(Project.Instance.CurrPrjDesc.strPrjID))
 			{
-				RENTEVIAUtility.ShowInfo("请您先选择要上报的项目！", this);
+				ECAUtility.ShowInfo("请您先选择要上报的项目！", this);
 				return;
 			}
 
 			if (string.IsNullOrEmpty(cbCensorPhase.Text))
 			{
-				RENTEVIAUtility.ShowInfo("请您选择本次上报项目的审查阶段！", this);
+				ECAUtility.ShowInfo("请您选择本次上报项目的审查阶段！", this);
 				return;
 			}
 
 			// Row may come from the search dialog rather than the history table; only such rows
 			// are copied into the history, as strings, so later edits touch the history row.
-			DataRow[] drs = RENTEVIAUtility.dtblHistoryPrj.Select("prjid = " + dataRow["prjID"].ToString());
+			DataRow[] drs = ECAUtility.dtblHistoryPrj.Select("prjid = " + dataRow["prjID"].ToString());
 			if (drs.Length == 0)
 			{
 				//替换掉影响上报项目的字段
-				DataRow newdr = RENTEVIAUtility.dtblHistoryPrj.NewRow();
+				DataRow newdr = ECAUtility.dtblHistoryPrj.NewRow();
 				foreach (DataColumn dc in dataRow.Table.Columns)
 				{
 					newdr[dc.ColumnName] = dataRow[dc].ToString();
 				}
-				RENTEVIAUtility.dtblHistoryPrj.Rows.Add(newdr);
+				ECAUtility.dtblHistoryPrj.Rows.Add(newdr);
 				dataRow = newdr;
-				RENTEVIAUtility.dtblHistoryPrj.AcceptChanges();
+				ECAUtility.dtblHistoryPrj.AcceptChanges();
 			}
 
 			// Exactly one history row keeps isLastPrj = 1; OnLoad reads the first such row to
 			// restore the last project.
-			foreach (DataRow dr in RENTEVIAUtility.dtblHistoryPrj.Rows)
+			foreach (DataRow dr in ECAUtility.dtblHistoryPrj.Rows)
 			{
 				dr["isLastPrj"] = 0;
 			}
@@ -217,8 +217,8 @@ namespace IxvaNix
 
 			// Changes are accepted before writing, so the search handler's deleted duplicate is
 			// dropped from the saved file.
-			RENTEVIAUtility.dtblHistoryPrj.AcceptChanges();
-			RENTEVIAUtility.dtblHistoryPrj.WriteXml(AppInfo.strPrjInfoPath, XmlWriteMode.WriteSchema);
+			ECAUtility.dtblHistoryPrj.AcceptChanges();
+			ECAUtility.dtblHistoryPrj.WriteXml(AppInfo.strPrjInfoPath, XmlWriteMode.WriteSchema);
 		    UpToolMainForm.Bottomlabel.Text = "项目名称："+ Project.Instance.CurrPrjDesc.strPrjName +"\r\n审查阶段："+ Project.Instance.CurrPrjDesc.strCensorPhase ;
 
 		    string errMsg;
@@ -232,7 +232,7 @@ namespace IxvaNix
 				// call or an empty result instead falls back to state "0" and continues.
 				if (errMsg != "")
 				{
-					RENTEVIAUtility.ShowError("获取项目状态失败！原因：\r\n" + errMsg, this);
+					ECAUtility.ShowError("获取项目状态失败！原因：\r\n" + errMsg, this);
 					return;
 				}
 				if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
@@ -270,7 +270,7 @@ namespace IxvaNix
 			if (e.IsSelected)
 			{
 				Project.Instance.PrjConfirmState = ConfirmState.NeedConfirm;
-				dataRow = (e.Item as RENTEVIAListViewItem).DataBoundItem.Row;
+				dataRow = (e.Item as ECAListViewItem).DataBoundItem.Row;
 				this.SetPrjInfo(dataRow);
 			}
 		}
@@ -288,7 +288,7 @@ namespace IxvaNix
 		{
 			if (e.Button == MouseButtons.Left && lvHistroyPrj.SelectedItems.Count > 0)
 			{
-				var selectItem = lvHistroyPrj.SelectedItems[0] as RENTEVIAListViewItem;
+				var selectItem = lvHistroyPrj.SelectedItems[0] as ECAListViewItem;
 				dataRow = selectItem.DataBoundItem.Row;
 				// Double-click confirms the selected history row directly, with null sender and
 				// arguments.

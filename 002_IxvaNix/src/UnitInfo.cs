@@ -4,7 +4,7 @@ namespace IxvaNix
     /// In ProjectData, SurveyProject picks material rows with ProjectType 2 and every other type
     /// picks 1.
     /// </summary>
-    enum ProjectType
+    public enum ProjectType
     {
         RoomProject,
         SurveyProject

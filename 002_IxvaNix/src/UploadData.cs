@@ -248,7 +248,7 @@ namespace IxvaNix
             label2.Update();
             // The button is placed 10 pixels to the right of label1, whose width depends on its
             // auto-sized text.
-            button1.Location = new Point(label1.Location.X + label1.Width + 10, button1.Location.Y + 10);
+            button1.Location = new Point(label1.Location.X + label1.Width + 10, button1.Location.Y);
         }
         /// <summary>
         /// 当窗口大小发生变化的时候列表排版的问题
