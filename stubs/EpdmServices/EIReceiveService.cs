@@ -1,0 +1,544 @@
+// Stand-in for the authority's receiving service EIReceiveService.asmx (outside the repository; it is
+// served at many addresses, one stand-in serves them all); proxy: 011_EpdmOperationLogic/src/EIReceiveService.
+// It keeps every package it receives (ReceiveEIData and the other uploads, Epdm.Keep), holds the tables of
+// those packages per company, and answers the download, query and status operations from what it holds
+// (the seed of epdm.sql and the packages received). Statuses: 1 = done/found, 0 = not (yet), -1 = refused.
+using System;
+using System.Data;
+using System.Text;
+using System.Web.Services;
+using Stubs.Services;
+
+namespace Stubs.EpdmServices
+{
+    [WebService(Namespace = "http://tempuri.org/")]
+    public class EIReceiveService : WebService
+    {
+        private const string Me = "EIReceiveService";
+
+        /// <summary>1 with the packed DataSet when something is held, else 0 and a message.</summary>
+        private static int Answer(DataSet ds, out byte[] strOutData, out string strErrMsg)
+        {
+            strOutData = ds == null ? null : Epdm.Pack(ds);
+            strErrMsg = ds == null ? "服务器上没有相关数据！" : "";
+            return ds == null ? 0 : 1;
+        }
+
+        private static int Received(string op, string corp, string sender, string kind, string name, byte[] data, out string strErrMsg)
+        {
+            if (data == null || data.Length == 0)
+            {
+                strErrMsg = "没有收到数据！";
+                return 0;
+            }
+            Epdm.Keep(Me, op, corp, sender, kind, name, data);
+            strErrMsg = "";
+            return 1;
+        }
+
+        /// <summary>1 when the company has sent a package through op (any op when null).</summary>
+        private static int HasSent(string corp, string op, out string strErrMsg)
+        {
+            bool sent = Epdm.Packages(corp, op).Rows.Count > 0;
+            strErrMsg = sent ? "" : "没有找到该单位的上报记录！";
+            return sent ? 1 : 0;
+        }
+
+        // ---- receiving ----
+
+        [WebMethod]
+        public int ReceiveEIData(string strSender, string strAuthCode, string strFileName, string strDate, byte[] buf, out string strErrMsg)
+        {
+            return Received("ReceiveEIData", Epdm.Corp(strSender), strSender, strAuthCode, strFileName, buf, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int UploadUserIDCardInfo(string strUserName, string strPassWord, byte[] buf, out string strErrMsg)
+        {
+            return Received("UploadUserIDCardInfo", "", strUserName, "", "", buf, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int UpLoadSLBData(string strUserName, string strPassWord, string strFullCorpCode, string strBarCode, string strXml, out string strErrMsg)
+        {
+            return Received("UpLoadSLBData", strFullCorpCode, strUserName, strBarCode, strBarCode, Encoding.UTF8.GetBytes(strXml ?? ""), out strErrMsg);
+        }
+
+        [WebMethod]
+        public int UploadOutBJData(string strUserName, string strPassWord, string strFullCorpCode, string strXml, out string strErrMsg)
+        {
+            return Received("UploadOutBJData", strFullCorpCode, strUserName, "", "", Encoding.UTF8.GetBytes(strXml ?? ""), out strErrMsg);
+        }
+
+        [WebMethod]
+        public int UploadOutHNData(string strUserName, string strPassWord, string FullCorpCode, DataSet ds, out string strErrMsg)
+        {
+            return Received("UploadOutHNData", FullCorpCode, strUserName, "", "", ds == null ? null : Epdm.Pack(ds), out strErrMsg);
+        }
+
+        [WebMethod]
+        public int PersonOutApply(string strUserName, string strPassWord, string strPersonName, string strIDTypeNum, string strIDCard, string strFullCorpCode, string strOpName, out string strErrMsg)
+        {
+            return Received("PersonOutApply", strFullCorpCode, strOpName, strIDTypeNum, strPersonName + ";" + strIDCard, Encoding.UTF8.GetBytes(strIDCard ?? ""), out strErrMsg);
+        }
+
+        [WebMethod]
+        public int PersonOutApply_DortaVik(string strUserName, string strPassWord, string strPersonName, string strIDTypeNum, string strIDCard, string strFullCorpCode, string strOpName, out string strErrMsg)
+        {
+            return PersonOutApply(strUserName, strPassWord, strPersonName, strIDTypeNum, strIDCard, strFullCorpCode, strOpName, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int PersonInApply(string strUserName, string strPassWord, string strPersonName, string strIDTypeNum, string strIDCard, string strFullCorpCode, string strOpName, string strPersonNum, out string strErrMsg)
+        {
+            return Received("PersonInApply", strFullCorpCode, strOpName, strIDTypeNum, strPersonName + ";" + strIDCard + ";" + strPersonNum, Encoding.UTF8.GetBytes(strIDCard ?? ""), out strErrMsg);
+        }
+
+        [WebMethod]
+        public int PersonInApply_DortaVik(string strUserName, string strPassWord, string strPersonName, string strIDTypeNum, string strIDCard, string strFullCorpCode, string strOpName, string strPersonNum, out string strErrMsg)
+        {
+            return PersonInApply(strUserName, strPassWord, strPersonName, strIDTypeNum, strIDCard, strFullCorpCode, strOpName, strPersonNum, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int PersonChangeApply(string strUserName, string strPassWord, string strPersonNum, string strNewPersonName, string strNewIDTypeNum, string strNewIDCard, string strFullCorpCode, string strOpName, out string strErrMsg)
+        {
+            return Received("PersonChangeApply", strFullCorpCode, strOpName, strNewIDTypeNum, strPersonNum + ";" + strNewPersonName + ";" + strNewIDCard, Encoding.UTF8.GetBytes(strNewIDCard ?? ""), out strErrMsg);
+        }
+
+        [WebMethod]
+        public int PersonChangeApply_DortaVik(string strUserName, string strPassWord, string strPersonNum, string strNewPersonName, string strNewIDTypeNum, string strNewIDCard, string strFullCorpCode, string strOpName, out string strErrMsg)
+        {
+            return PersonChangeApply(strUserName, strPassWord, strPersonNum, strNewPersonName, strNewIDTypeNum, strNewIDCard, strFullCorpCode, strOpName, out strErrMsg);
+        }
+
+        /// <summary>A report sent in pieces: Begin gives a session, each piece is kept, End joins them into one package.</summary>
+        [WebMethod]
+        public string BeginCorpClientUpload()
+        {
+            return Guid.NewGuid().ToString("N");
+        }
+
+        [WebMethod]
+        public bool CorpClientUpload(string strSessionID, byte[] buf, out string strErrMsg)
+        {
+            return Received("CorpClientUpload.part", "", strSessionID, "", strSessionID, buf, out strErrMsg) == 1;
+        }
+
+        [WebMethod]
+        public bool EndCorpClientUpload(string strSessionID, out string strErrMsg)
+        {
+            DataTable parts = Store.Query(Epdm.Db, "p", "SELECT id FROM package WHERE op = 'CorpClientUpload.part' AND name = @p0 ORDER BY id", strSessionID);
+            System.IO.MemoryStream all = new System.IO.MemoryStream();
+            foreach (DataRow part in parts.Rows)
+            {
+                byte[] piece = Epdm.Data(Convert.ToInt64(part[0]));
+                all.Write(piece, 0, piece.Length);
+            }
+            Store.Execute(Epdm.Db, "DELETE FROM package WHERE op = 'CorpClientUpload.part' AND name = @p0", strSessionID);
+            DataSet report = Epdm.Unpack(all.ToArray());
+            string corp = "";
+            if (report != null)
+                foreach (DataTable table in report.Tables)
+                    if (corp == "" && table.Columns.Contains("FullCorpCode") && table.Rows.Count > 0) corp = table.Rows[0]["FullCorpCode"].ToString();
+            return Received("CorpClientUpload", corp, "", "report", strSessionID, all.ToArray(), out strErrMsg) == 1;
+        }
+
+        // ---- downloads: the company's tables held here ----
+
+        [WebMethod]
+        public int DownCorpBasicInfoData(string strUserName, string strPassWord, string strCorpCode, out byte[] strOutData, out string strErrMsg)
+        {
+            return Answer(Epdm.Held(strCorpCode, "tbCorpBasicInfo"), out strOutData, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int DownCorpUserInfoData(string strUserName, string strPassWord, string strCorpCode, out byte[] strOutData, out string strErrMsg)
+        {
+            return Answer(Epdm.Held(strCorpCode, "tbUserInfo", "tbRegThing", "tbUserTeachThing", "tbWorkHistory", "tbWorkAch"), out strOutData, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int GetCorpUserCaseStatus(string strUserName, string strPassWord, string strFullCorpCode, out byte[] strOutData, out string strErrMsg)
+        {
+            return Answer(Epdm.Held(strFullCorpCode, "tbUserInfo"), out strOutData, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int GetDortaVikCorpUserCaseInfo(string strUserName, string strPassWord, string strFullCorpCode, out byte[] strOutData, out string strErrMsg)
+        {
+            return Answer(Epdm.Held(strFullCorpCode, "tbUserInfo", "tbCorpBasicInfo"), out strOutData, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int GetCorpCaseUserAndRegUserInfo(string strUserName, string strPassWord, string strFullCorpCode, string strCorpName, string strCorpCode, out byte[] strOutData, out string strErrMsg)
+        {
+            return Answer(Epdm.Held(strFullCorpCode, "tbUserInfo", "tbRegUserInfo", "tbRegUserDetail"), out strOutData, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int GetBJCorpCaseUserAndRegUserInfo(string strUserName, string strPassWord, string strFullCorpCode, string strCorpName, string strCorpCode, out byte[] strOutData, out string strErrMsg)
+        {
+            return GetCorpCaseUserAndRegUserInfo(strUserName, strPassWord, strFullCorpCode, strCorpName, strCorpCode, out strOutData, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int GetCorpCaseUserAndRegUserInfoFromGx(string strUserName, string strPassWord, string strFullCorpCode, string strCorpName, string strCorpCode, out byte[] strOutData, out string strErrMsg)
+        {
+            return GetCorpCaseUserAndRegUserInfo(strUserName, strPassWord, strFullCorpCode, strCorpName, strCorpCode, out strOutData, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int GetCorpCaseUserAndRegUserAndCertInfo(string strUserName, string strPassWord, string strFullCorpCode, string strCorpName, string strCorpCode, out byte[] strOutData, out string strErrMsg)
+        {
+            return Answer(Epdm.Held(strFullCorpCode, "tbUserInfo", "tbRegUserInfo", "tbRegUserDetail", "tbCorpCertInfoNew", "tbCertListInfoNew"), out strOutData, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int GetCorpUserAndCertInfo(string strUserName, string strPassWord, string strFullCorpCode, out byte[] strOutData, out string strErrMsg)
+        {
+            return Answer(Epdm.Held(strFullCorpCode, "tbUserInfo", "tbCorpCertInfoNew", "tbCertListInfoNew"), out strOutData, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int GetCorpCertInfo(string strUserName, string strPassWord, string strFullCorpCode, string strCorpName, string strCorpCode, out byte[] strOutData, out string strErrMsg)
+        {
+            return Answer(Epdm.Held(strFullCorpCode, "tbCorpCertInfoNew", "tbCertListInfoNew"), out strOutData, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int GetCorpRegUserInfo(string strUserName, string strPassWord, string strCorpCode, string strCorpName, out byte[] strOutData, out string strErrMsg)
+        {
+            return Answer(Epdm.Held(strCorpCode, "tbRegUserInfo", "tbRegUserDetail"), out strOutData, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int GetZJCorpRegUserInfo(string strUserName, string strPassWord, string strCorpName, string strCorpCode, out byte[] strOutData, out string strErrMsg)
+        {
+            return Answer(Epdm.Held(strCorpCode, "tbRegUserInfo", "tbRegUserDetail"), out strOutData, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int GetHNCorpRegUserInfo(string strUserName, string strPassWord, string strCorpName, string strCorpCode, out byte[] strOutData, out string strErrMsg)
+        {
+            return GetZJCorpRegUserInfo(strUserName, strPassWord, strCorpName, strCorpCode, out strOutData, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int GetSKCorpRegUserInfo(string strUserName, string strPassWord, string strCorpName, string strCorpCode, out byte[] strOutData, out string strErrMsg)
+        {
+            return GetZJCorpRegUserInfo(strUserName, strPassWord, strCorpName, strCorpCode, out strOutData, out strErrMsg);
+        }
+
+        /// <summary>A person's registration records, found by ID card among everything held.</summary>
+        [WebMethod]
+        public int DownCorpCaseUserInfo(string strUserName, string strPassWord, string strPersonName, string strIDCard, out byte[] strOutData, out string strErrMsg)
+        {
+            DataTable rows = Store.Query(Epdm.Db, "k", "SELECT DISTINCT key FROM seed WHERE kind = 'tbRegUserInfo' AND attrs LIKE @p0 UNION SELECT DISTINCT key FROM holding WHERE kind = 'tbRegUserInfo' AND xml LIKE @p0", "%" + strIDCard + "%");
+            DataSet held = rows.Rows.Count == 0 ? null : Epdm.Held((string)rows.Rows[0][0], "tbRegUserInfo", "tbRegUserDetail");
+            if (held != null)
+            {
+                DataSet one = new DataSet("NewDataSet");
+                foreach (DataTable table in held.Tables)
+                {
+                    DataTable copy = table.Clone();
+                    copy.TableName = table.TableName == "tbRegUserInfo" ? "ZJ_DownRegUserInfo" : "ZJ_DownRegUserDetail";
+                    foreach (DataRow row in table.Rows)
+                        if (!table.Columns.Contains("IDCard") || row["IDCard"].ToString() == strIDCard) copy.ImportRow(row);
+                    one.Tables.Add(copy);
+                }
+                held = one;
+            }
+            return Answer(held, out strOutData, out strErrMsg);
+        }
+
+        [WebMethod]
+        public bool JudgeUserIsExistInCase(string strUserName, string strPassWord, string strPersonName, string strIDCard, out string strErrMsg)
+        {
+            bool found = Store.Query(Epdm.Db, "k", "SELECT 1 FROM seed WHERE kind = 'tbUserInfo' AND attrs LIKE @p0 UNION SELECT 1 FROM holding WHERE kind = 'tbUserInfo' AND xml LIKE @p0", "%" + strIDCard + "%").Rows.Count > 0;
+            strErrMsg = found ? "" : "该人员未在任何单位备案！";
+            return found;
+        }
+
+        /// <summary>The people of the package (tbUserInfo: IDCard) that are filed with another company.</summary>
+        private static int PeopleFiledElsewhere(string corp, byte[] buf, out string strErrMsg)
+        {
+            DataSet people = Epdm.Unpack(buf);
+            strErrMsg = "";
+            if (people == null || people.Tables.Count == 0)
+            {
+                strErrMsg = "没有收到人员数据！";
+                return -1;
+            }
+            int found = 0;
+            foreach (DataRow row in people.Tables[0].Rows)
+            {
+                if (!row.Table.Columns.Contains("IDCard")) continue;
+                DataTable others = Store.Query(Epdm.Db, "k", "SELECT key FROM holding WHERE kind = 'tbUserInfo' AND key <> @p0 AND xml LIKE @p1 UNION SELECT key FROM seed WHERE kind = 'tbUserInfo' AND key <> @p0 AND attrs LIKE @p1", corp, "%" + row["IDCard"] + "%");
+                foreach (DataRow other in others.Rows)
+                    if (other[0].ToString() != corp && !IsSameCompany(corp, other[0].ToString()))
+                    {
+                        strErrMsg += row["IDCard"] + "已在其他单位备案；";
+                        found++;
+                        break;
+                    }
+            }
+            return found == 0 ? 1 : 0;
+        }
+
+        private static bool IsSameCompany(string a, string b)
+        {
+            return Store.Query(Epdm.Db, "k", "SELECT 1 FROM seed WHERE kind = 'tbCorpBasicInfo' AND key = @p0 AND attrs LIKE @p1", a, "%\"" + b + "\"%").Rows.Count > 0
+                || Store.Query(Epdm.Db, "k", "SELECT 1 FROM seed WHERE kind = 'tbCorpBasicInfo' AND key = @p1 AND attrs LIKE @p0", "%\"" + a + "\"%", b).Rows.Count > 0;
+        }
+
+        [WebMethod]
+        public int JudgeUserIsInZJCase(string strUserName, string strPassWord, string strFullCorpCode, byte[] buf, out string strErrMsg)
+        {
+            return PeopleFiledElsewhere(strFullCorpCode, buf, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int JudgeUserIsInGXCase(string strUserName, string strPassWord, string strFullCorpCode, byte[] buf, out string strErrMsg)
+        {
+            return PeopleFiledElsewhere(strFullCorpCode, buf, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int JudgeUserIsReport(string strUserName, string strPassWord, string strCorpName, string strFullCorpCode, byte[] buf, out string strErrMsg)
+        {
+            return PeopleFiledElsewhere(strFullCorpCode, buf, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int JudgeUserIsReport_NeiMeng(string strUserName, string strPassWord, string strCorpName, string strFullCorpCode, byte[] buf, out string strErrMsg)
+        {
+            return PeopleFiledElsewhere(strFullCorpCode, buf, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int JudgeUserIsReport_ZheJiang(string strUserName, string strPassWord, string strCorpName, string strFullCorpCode, byte[] buf, out string strErrMsg)
+        {
+            return PeopleFiledElsewhere(strFullCorpCode, buf, out strErrMsg);
+        }
+
+        /// <summary>The packed people (tbUserInfo) marked HasSigPic = 1 when a signature is held for them.</summary>
+        [WebMethod]
+        public byte[] CheckPersonIsExistSigPic(string strUserName, string strPassWord, byte[] buf, out string strErrMsg)
+        {
+            return SigPicService.MarkSignatures(buf, out strErrMsg);
+        }
+
+        // ---- statuses, from the packages received ----
+
+        /// <summary>1 when the company's first filing is still to be made (nothing received from it yet).</summary>
+        [WebMethod]
+        public int isProceedFirstCase(string strUserName, string strPassWord, string strFullCorpCode, out string strErrMsg)
+        {
+            return 1 - HasSent(strFullCorpCode, "ReceiveEIData", out strErrMsg);
+        }
+
+        [WebMethod]
+        public int isProceedFirstCase_DortaVik(string strUserName, string strPassWord, string strFullCorpCode, out string strErrMsg)
+        {
+            return isProceedFirstCase(strUserName, strPassWord, strFullCorpCode, out strErrMsg);
+        }
+
+        /// <summary>1 when the company has filed before, so a later filing is an alteration.</summary>
+        [WebMethod]
+        public int isProceedElseCase(string strUserName, string strPassWord, string strFullCorpCode, out string strErrMsg)
+        {
+            return HasSent(strFullCorpCode, "ReceiveEIData", out strErrMsg);
+        }
+
+        [WebMethod]
+        public int isProceedElseCase_DortaVik(string strUserName, string strPassWord, string strFullCorpCode, out string strErrMsg)
+        {
+            return isProceedElseCase(strUserName, strPassWord, strFullCorpCode, out strErrMsg);
+        }
+
+        /// <summary>1: data backups are received (the receiving is open).</summary>
+        [WebMethod]
+        public int isProceedDataBackUp_AnHui(string strUserName, string strPassWord, out string strErrMsg)
+        {
+            strErrMsg = "";
+            return 1;
+        }
+
+        /// <summary>The company's packages received (name, kind, received, status) as a packed table "tbUpFile".</summary>
+        private static int PackagesOf(string corp, out byte[] strOutData, out string strErrMsg)
+        {
+            DataTable rows = Epdm.Packages(corp, null);
+            rows.TableName = "tbUpFile";
+            DataSet ds = new DataSet("NewDataSet");
+            ds.Tables.Add(rows);
+            return Answer(rows.Rows.Count == 0 ? null : ds, out strOutData, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int GetStatReportTakeBackInfo(string strUserName, string strPassWord, string strFullCorpCode, out byte[] strOutData, out string strErrMsg)
+        {
+            return PackagesOf(strFullCorpCode, out strOutData, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int GetNMZZDTKHCaseStatus(string strUserName, string strPassWord, string strFullCorpCode, out byte[] strOutData, out string strErrMsg)
+        {
+            return PackagesOf(strFullCorpCode, out strOutData, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int GetBJZZJDJCCaseStatus(string strUserName, string strPassWord, string strFullCorpCode, out byte[] strOutData, out string strErrMsg)
+        {
+            return PackagesOf(strFullCorpCode, out strOutData, out strErrMsg);
+        }
+
+        [WebMethod]
+        public int GetAnHuiNoteBookInfo(string strUserName, string strPassWord, string strFullCorpCode, out byte[] strOutData, out string strErrMsg)
+        {
+            return PackagesOf(strFullCorpCode, out strOutData, out strErrMsg);
+        }
+
+        /// <summary>The declaration period of the year's statistical report: the year's first and last day.</summary>
+        [WebMethod]
+        public int GetStatReportDeclareDate(string strUserName, string strPassWord, string strFullCorpCode, string strYear, out byte[] strOutData, out string strErrMsg)
+        {
+            DataTable table = new DataTable("DeclareDate");
+            table.Columns.Add("StatYear");
+            table.Columns.Add("BeginDate");
+            table.Columns.Add("EndDate");
+            table.Rows.Add(strYear, strYear + "-01-01", strYear + "-12-31");
+            DataSet ds = new DataSet("NewDataSet");
+            ds.Tables.Add(table);
+            return Answer(ds, out strOutData, out strErrMsg);
+        }
+
+        /// <summary>True when the company's annual report (a report package) has been received.</summary>
+        [WebMethod]
+        public bool GetNianBaoStatus(string strUserName, string strPassWord, string strFullCorpCode, string strCorpName, string strCorpCode, string strDate, string strType, out string strErrMsg)
+        {
+            return HasSent(strFullCorpCode, "CorpClientUpload", out strErrMsg) == 1;
+        }
+
+        /// <summary>True when a received annual report was sent back (status -1).</summary>
+        [WebMethod]
+        public bool GetNianBaoIsTuihui(string strUserName, string strPassWord, string strCorpCode, string strCorpName, int year, out string strErrMsg)
+        {
+            strErrMsg = "";
+            return Store.Query(Epdm.Db, "p", "SELECT 1 FROM package WHERE op = 'CorpClientUpload' AND status = -1 AND (corp = @p0 OR sender = @p0)", strCorpCode).Rows.Count > 0;
+        }
+
+        [WebMethod]
+        public bool DelNianBaoTuiHuiStatus(string strUserName, string strPassWord, string strFullCorpCode, string strYear, out string strErrMsg)
+        {
+            strErrMsg = "";
+            return Store.Execute(Epdm.Db, "UPDATE package SET status = 1 WHERE op = 'CorpClientUpload' AND status = -1 AND corp = @p0", strFullCorpCode) >= 0;
+        }
+
+        [WebMethod]
+        public DataSet GetNianBaoAllStatusInfo(string strUserName, string strPassWord, string strCorpName, out string strErrMsg)
+        {
+            strErrMsg = "";
+            DataTable rows = Store.Query(Epdm.Db, "NianBaoStatus", "SELECT corp, name, status, received FROM package WHERE op = 'CorpClientUpload' ORDER BY id DESC");
+            DataSet ds = new DataSet("NewDataSet");
+            ds.Tables.Add(rows);
+            return ds;
+        }
+
+        /// <summary>The financial years of the report packages received.</summary>
+        [WebMethod]
+        public DataSet GetFinanceYear(string strUserName, string strPassWord, string strYear, out string strErrMsg)
+        {
+            strErrMsg = "";
+            DataTable rows = Store.Query(Epdm.Db, "FinanceYear", "SELECT DISTINCT substr(received, 1, 4) AS Year FROM package WHERE op = 'CorpClientUpload' AND substr(received, 1, 4) <= @p0", strYear);
+            DataSet ds = new DataSet("NewDataSet");
+            ds.Tables.Add(rows);
+            return ds;
+        }
+
+        [WebMethod]
+        public DataTable GetBuChongState(string strUserName, string strPassWord, int reportNum, out string strErrMsg)
+        {
+            strErrMsg = "";
+            return Store.Query(Epdm.Db, "BuChongState", "SELECT id, corp, status, received FROM package WHERE op = 'CorpClientUpload' AND id = @p0", reportNum);
+        }
+
+        /// <summary>1 when the year check of that year has not been received yet.</summary>
+        [WebMethod]
+        public int IsAllowDeclareBJApYearCheck(string strFullCorpCode, string strYear, out string strErrMsg)
+        {
+            strErrMsg = "";
+            bool sent = Store.Query(Epdm.Db, "p", "SELECT 1 FROM package WHERE corp = @p0 AND op = 'ReceiveEIData' AND substr(received, 1, 4) = @p1 AND name LIKE '%ApYearCheck%'", strFullCorpCode, strYear).Rows.Count > 0;
+            if (sent) strErrMsg = "该年度已申报！";
+            return sent ? 0 : 1;
+        }
+
+        /// <summary>1 when a single-project filing of that turn has been received.</summary>
+        [WebMethod]
+        public int IsSendXinJiangSingleProject(string strUserName, string strPassWord, string strFullCorpCode, int iCaseNumberAndFlowTurn, out string strErrMsg)
+        {
+            return HasSent(strFullCorpCode, "ReceiveEIData", out strErrMsg);
+        }
+
+        /// <summary>True: the supervise-check filing is open.</summary>
+        [WebMethod]
+        public bool JudgeBJZZJDJCIsReport(out string strErrMsg)
+        {
+            strErrMsg = "";
+            return true;
+        }
+
+        /// <summary>True; strErroRepeat names the other companies held under the same name.</summary>
+        [WebMethod]
+        public bool GetBJCorpJGErr(string strCorpName, out string strErroRepeat, out string strErrMsg)
+        {
+            strErrMsg = "";
+            DataTable rows = Store.Query(Epdm.Db, "k", "SELECT DISTINCT key FROM seed WHERE kind = 'tbCorpBasicInfo' AND attrs LIKE @p0", "%CorpName=\"" + strCorpName + "\"%");
+            strErroRepeat = rows.Rows.Count > 2 ? "单位名称重复" : "";
+            return true;
+        }
+
+        // ---- dictionaries and records ----
+
+        [WebMethod]
+        public DataSet AreaCity(string num, out string strErrMsg)
+        {
+            return Dictionary("AreaCity", num, out strErrMsg);
+        }
+
+        [WebMethod]
+        public DataSet Cityname(string num, out string strErrMsg)
+        {
+            return Dictionary("Cityname", num, out strErrMsg);
+        }
+
+        private static DataSet Dictionary(string kind, string key, out string strErrMsg)
+        {
+            DataSet ds = Epdm.Held(key, kind);
+            strErrMsg = ds == null ? "没有相关数据！" : "";
+            return ds;
+        }
+
+        /// <summary>The package received under an acceptance number (its id), as a table.</summary>
+        [WebMethod]
+        public DataSet GetEiRecord(string strAccepNum, out string strErrMsg)
+        {
+            strErrMsg = "";
+            DataTable rows = Store.Query(Epdm.Db, "EiRecord", "SELECT id, op, corp, kind, name, status, received FROM package WHERE CAST(id AS TEXT) = @p0 OR name = @p0", strAccepNum);
+            DataSet ds = new DataSet("NewDataSet");
+            ds.Tables.Add(rows);
+            return ds;
+        }
+
+        /// <summary>The HeNan filings (UploadOutHNData) received from the company.</summary>
+        [WebMethod]
+        public DataSet OutCorpHNInfo(string strBarCode, string strProjectName, string strCorpCode, string strCorpName, out string strErrMsg)
+        {
+            strErrMsg = "";
+            DataTable rows = Store.Query(Epdm.Db, "OutCorpHNInfo", "SELECT id, corp, name, status, received FROM package WHERE op = 'UploadOutHNData' ORDER BY id DESC");
+            DataSet ds = new DataSet("NewDataSet");
+            ds.Tables.Add(rows);
+            return ds;
+        }
+    }
+}

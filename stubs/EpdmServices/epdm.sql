@@ -1,0 +1,54 @@
+-- Store of 011's stand-in services (stubs/EpdmServices): schema and seed rows, loaded into <dataFolder>/epdm.db
+-- when that file is missing.
+
+-- The name server's table (NameServer.getConfigUrl): code, type, key ('*' = any key) -> the address, a path
+-- on this host ('' = the host's base address, for the codes whose callers append a page name).
+CREATE TABLE nameserver (code INTEGER, type TEXT, key TEXT, url TEXT);
+INSERT INTO nameserver VALUES
+ (2601, '0', '*', 'EIReceiveService.asmx'),   -- statistics receiving
+ (2602, '0', '*', 'EIReceiveService.asmx'),   -- qualification receiving
+ (2603, '0', '*', 'EIReceiveService.asmx'),   -- AnHui
+ (2604, '0', '*', 'EIReceiveService.asmx'),   -- GanSu
+ (2605, '0', '*', 'EIReceiveService.asmx'),   -- XinJiang
+ (2606, '0', '*', 'EIReceiveService.asmx'),   -- BeiJing
+ (2607, '0', '*', 'EIReceiveService.asmx'),   -- NeiMeng
+ (2608, '0', '*', 'AptitudeAttachManageService.asmx'),
+ (2609, '0', '*', 'OutBJProveSearchService.asmx'),
+ (2610, '0', '*', 'CsFileManagerService.asmx'),
+ (2502, '0', '*', 'PublicService.asmx'),
+ (2520, '0', '*', ''),
+ (2524, '0', '*', ''),
+ (2525, '0', '*', 'CertRegCheckService.asmx'),
+ (9000, '0', '*', 'wsSLBReceiveData.asmx'),
+ (20, '20', '*', 'SigPicService.asmx');
+
+-- Every package a service receives (uploads, filings, reports, applications), with its status.
+CREATE TABLE package (id INTEGER PRIMARY KEY AUTOINCREMENT, service TEXT, op TEXT, corp TEXT, sender TEXT, kind TEXT,
+  name TEXT, data BLOB, status INTEGER, received TEXT);
+
+-- What the services hold and answer from: DataSets as XML (with schema), per kind (a table name) and key
+-- (the company's code).
+CREATE TABLE holding (kind TEXT, key TEXT, xml TEXT);
+CREATE INDEX holding_kind_key ON holding (kind, key);
+
+-- Seed records of what the provincial platforms hold (one element's attributes each, per kind = table name
+-- and key = company code): the company 370101 (CorpCode MA3C00002) with one engineer and one registration.
+CREATE TABLE seed (kind TEXT, key TEXT, attrs TEXT);
+INSERT INTO seed VALUES
+ ('tbCorpBasicInfo', 'MA3C00002', '<r FullCorpCode="370101" CorpCode="MA3C00002" CorpName="济南示例勘察设计有限公司" LegalMan="赵刚" Address="山东省济南市历下区泉城路2号" LinkMan="王芳" LinkPhone="0531-80000002"/>'),
+ ('tbCorpBasicInfo', '370101', '<r FullCorpCode="370101" CorpCode="MA3C00002" CorpName="济南示例勘察设计有限公司" LegalMan="赵刚" Address="山东省济南市历下区泉城路2号" LinkMan="王芳" LinkPhone="0531-80000002"/>'),
+ ('tbUserInfo', 'MA3C00002', '<r UserNum="S0001" UserName="李工" SexNum="1" IDTypeNum="1" IDCard="370102198001011234" WorkThingNum="001" TechTitleNum="002"/>'),
+ ('tbUserInfo', '370101', '<r UserNum="S0001" UserName="李工" SexNum="1" IDTypeNum="1" IDCard="370102198001011234" WorkThingNum="001" TechTitleNum="002" CaseStatus="1"/>'),
+ ('tbRegThing', 'MA3C00002', '<r UserNum="S0001" RegEngineerTypeNum="01" RegCertCode="3701001" AvailabilityDate="2028-12-31"/>'),
+ ('tbRegUserInfo', '370101', '<r UserName="李工" IDCard="370102198001011234" RegEngineerTypeNum="01" RegCertCode="3701001"/>'),
+ ('tbRegUserDetail', '370101', '<r IDCard="370102198001011234" SpecialtyName="岩土工程" AvailabilityDate="2028-12-31"/>'),
+ ('tbCorpCertInfoNew', '370101', '<r CertCode="B137000002" CertName="工程勘察资质证书" AvailabilityDate="2029-06-30"/>'),
+ ('tbCertListInfoNew', '370101', '<r CertCode="B137000002" AptitudeKindName="工程勘察专业类岩土工程" AptitudeLevel="甲级"/>');
+
+-- The registered-personnel centre (SigPicService): signatures and seals held, declared images, opinions.
+CREATE TABLE sigpic (PersonName TEXT, PersonCard18 TEXT, CorpName TEXT, SpecialtyTypeNum INTEGER, CertNum TEXT,
+  StampNum TEXT, StampEffectDate TEXT, SigPic BLOB);
+INSERT INTO sigpic VALUES ('李工', '370102198001011234', '济南示例勘察设计有限公司', 5, '3701001', 'Z3701001', '2028-12-31', X'89504E470D0A1A0A');
+CREATE TABLE declareimage (RowGuid TEXT, DeclareInfoNum TEXT, FileID TEXT, ImgIndex TEXT, FileImageURL TEXT,
+  IsReport INTEGER DEFAULT 0, IsBuZheng INTEGER DEFAULT 0, IsBGConfirm INTEGER DEFAULT 0, CorpName TEXT);
+CREATE TABLE opinion (DeclareInfoNum TEXT, FileID TEXT, Opinion TEXT, OpinionDate TEXT);
