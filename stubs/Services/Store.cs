@@ -53,7 +53,7 @@ namespace Stubs.Services
             return cmd;
         }
 
-        /// <summary>Runs a query with the values @p0, @p1 ... and returns its rows as a table named tableName.</summary>
+        /// <summary>Runs a query with the values @p0, @p1 ... and returns its rows as a table named tableName (INTEGER columns as long, others as text).</summary>
         public static DataTable Query(string db, string tableName, string sql, params object[] args)
         {
             DataTable table = new DataTable(tableName);
@@ -62,12 +62,12 @@ namespace Stubs.Services
             using (SQLiteDataReader reader = cmd.ExecuteReader())
             {
                 for (int i = 0; i < reader.FieldCount; i++)
-                    table.Columns.Add(reader.GetName(i), typeof(string));
+                    table.Columns.Add(reader.GetName(i), reader.GetFieldType(i) == typeof(long) ? typeof(long) : typeof(string));
                 while (reader.Read())
                 {
                     DataRow row = table.NewRow();
                     for (int i = 0; i < reader.FieldCount; i++)
-                        row[i] = reader.IsDBNull(i) ? (object)DBNull.Value : Convert.ToString(reader.GetValue(i));
+                        row[i] = reader.IsDBNull(i) ? (object)DBNull.Value : table.Columns[i].DataType == typeof(long) ? (object)reader.GetInt64(i) : Convert.ToString(reader.GetValue(i));
                     table.Rows.Add(row);
                 }
             }
@@ -82,25 +82,52 @@ namespace Stubs.Services
                 return cmd.ExecuteNonQuery();
         }
 
-        /// <summary>The path of a stored file: <dataFolder>/files/<kind>/<name> (name without folders).</summary>
-        public static string FilePath(string kind, string name)
+        /// <summary><dataFolder>/<name>; when missing, first copied from the seed folder <servicesFolder>/<name>.</summary>
+        public static string Seeded(string name)
         {
-            string folder = Path.Combine(Path.Combine(DataFolder, "files"), kind);
-            Directory.CreateDirectory(folder);
-            return Path.Combine(folder, Path.GetFileName(name.Replace('\\', '/')));
+            string target = Path.Combine(DataFolder, name);
+            lock (gate)
+            {
+                if (!Directory.Exists(target))
+                {
+                    string seed = Path.Combine(HttpRuntime.AppDomainAppPath, name);
+                    if (Directory.Exists(seed))
+                        foreach (string file in Directory.GetFiles(seed, "*", SearchOption.AllDirectories))
+                        {
+                            string copy = Path.Combine(target, file.Substring(seed.Length).TrimStart('/', '\\'));
+                            Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                            File.Copy(file, copy);
+                        }
+                    Directory.CreateDirectory(target);
+                }
+            }
+            return target;
+        }
+
+        /// <summary>The path of a stored file: <dataFolder>/files/<folder>/<name>; folder may hold subfolders
+        /// ("a/b" or "a\\b"), ".." and empty parts are dropped, name loses any folder part.</summary>
+        public static string FilePath(string folder, string name)
+        {
+            string path = Seeded("files");
+            foreach (string part in (folder ?? "").Split('/', '\\'))
+                if (part != "" && part != "." && part != "..") path = Path.Combine(path, part);
+            Directory.CreateDirectory(path);
+            return Path.Combine(path, Path.GetFileName((name ?? "").Replace('\\', '/')));
         }
     
         // Records: what a service receives as the attributes of an XML element, kept per kind in the table rec
         // (kind, owner = company code, parent = project or other parent key, id = the record's own key, attrs).
 
-        /// <summary>The attributes of each element named element in an XML payload.</summary>
+        /// <summary>The attributes of each element named element in an XML payload (element "*": each child of the root).</summary>
         public static List<Dictionary<string, string>> Elements(string xml, string element)
         {
             List<Dictionary<string, string>> list = new List<Dictionary<string, string>>();
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(xml);
-            foreach (XmlElement e in doc.GetElementsByTagName(element))
+            foreach (XmlNode node in element == "*" ? doc.DocumentElement.ChildNodes : doc.GetElementsByTagName(element))
             {
+                XmlElement e = node as XmlElement;
+                if (e == null) continue;
                 Dictionary<string, string> attrs = new Dictionary<string, string>();
                 foreach (XmlAttribute a in e.Attributes) attrs[a.Name] = a.Value;
                 list.Add(attrs);

@@ -7,7 +7,6 @@
 using System;
 using System.Data;
 using System.IO;
-using System.Web;
 using System.Web.Services;
 
 namespace Stubs.Services
@@ -17,18 +16,7 @@ namespace Stubs.Services
     {
         private static string SoftFolder(string softName)
         {
-            string upgrade = Path.Combine(Store.DataFolder, "upgrade");
-            if (!Directory.Exists(upgrade))
-            {
-                string seed = Path.Combine(HttpRuntime.AppDomainAppPath, "upgrade");
-                foreach (string file in Directory.GetFiles(seed, "*", SearchOption.AllDirectories))
-                {
-                    string target = Path.Combine(upgrade, file.Substring(seed.Length + 1));
-                    Directory.CreateDirectory(Path.GetDirectoryName(target));
-                    File.Copy(file, target);
-                }
-            }
-            return Path.Combine(upgrade, Path.GetFileName(softName));
+            return Path.Combine(Store.Seeded("upgrade"), Path.GetFileName(softName ?? ""));
         }
 
         /// <summary>The server's version XML of the program; "" when it holds none, "-1" on an error.</summary>

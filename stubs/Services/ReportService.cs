@@ -1,0 +1,222 @@
+// Stand-in for the upload tool's report service (wsReportService.asmx), outside the repository; proxy:
+// 002_IxvaNix/src/WebService/wsReportService.cs. Keeps dictionaries, projects, each project's catalogue
+// (disciplines, sub-projects), drawings, materials and review state in report.db (schema and seed: report.sql).
+// The Oper* operations apply the rows they receive by their row state: added rows are inserted, modified rows
+// updated and deleted rows removed, by row_guid.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SQLite;
+using System.Web.Services;
+
+namespace Stubs.Services
+{
+    [WebService(Namespace = "http://tempuri.org/")]
+    public class ReportService : WebService
+    {
+        internal static DataTable Fill(string tableName, string sql, params object[] args)
+        {
+            DataTable table = new DataTable(tableName);
+            using (SQLiteConnection conn = Store.Open("report"))
+            using (SQLiteCommand cmd = new SQLiteCommand(sql, conn))
+            {
+                for (int i = 0; i < args.Length; i++)
+                    cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
+                new SQLiteDataAdapter(cmd).Fill(table);
+            }
+            return table;
+        }
+
+        private static DataSet Set(params DataTable[] tables)
+        {
+            DataSet ds = new DataSet("NewDataSet");
+            ds.Tables.AddRange(tables);
+            return ds;
+        }
+
+        [WebMethod]
+        public DataSet GetSpecDic(ref string errMsg)
+        {
+            return Set(Fill("specList", "SELECT id, pid, dicName FROM specdic"),
+                Fill("subPrjList", "SELECT id, dicName FROM subprjdic"),
+                Fill("censorStage", "SELECT dicName, dicCode FROM stagedic ORDER BY dicCode"));
+        }
+
+        /// <summary>The design unit's projects whose review number, name or design project number contains the key word.</summary>
+        [WebMethod]
+        public DataSet GetPrjInfoByKey(string designCode, string keyWord, out string errMsg)
+        {
+            errMsg = "";
+            return Set(Fill("Table", "SELECT PrjID, CensorPrjCode, PrjName, BuildPrjCode, DesignUnitName, DesignPrjCode, PrjManager FROM project " +
+                "WHERE DesignCode = @p0 AND (instr(CensorPrjCode, @p1) > 0 OR instr(PrjName, @p1) > 0 OR instr(DesignPrjCode, @p1) > 0)", designCode, keyWord ?? ""));
+        }
+
+        [WebMethod]
+        public DataSet GetPrjState(string prjID, string censorPhaseID, string designCode, out string errMsg)
+        {
+            errMsg = "";
+            return Set(Fill("Table", "SELECT PrjState FROM prjstate WHERE PrjID = @p0 AND CensorPhaseID = @p1", prjID, censorPhaseID));
+        }
+
+        [WebMethod]
+        public DataSet GetPrjSpecCatalog(string prjID, string censorPhaseID, string designCode, ref string errMsg)
+        {
+            return Set(Fill("Spec", "SELECT SpecName, SpecManager, SJR, row_guid, SortNum, SpecManagerIDCode, SJRIDCode FROM spec WHERE PrjID = @p0 ORDER BY SortNum", prjID),
+                Fill("SubPrj", "SELECT SubPrjName, SpecManager, SpecManagerIDCode, SJR, SJRIDCode, row_guid, SpecRow_Guid, SortNum, OriginSubPrjGuid FROM subprj WHERE PrjID = @p0 ORDER BY SortNum", prjID));
+        }
+
+        /// <summary>Drawings of every review stage; the table is named "Table".</summary>
+        [WebMethod]
+        public DataSet GetPrjDrawing(string prjID, string censorPhaseID, string designCode, ref string errMsg)
+        {
+            DataTable table = Fill("Table", "SELECT * FROM drawing WHERE PrjID = @p0 ORDER BY SortNum", prjID);
+            table.Columns.Remove("PrjID");
+            return Set(table);
+        }
+
+        /// <summary>Materials of the project; a project without any gets the system folders first.</summary>
+        [WebMethod]
+        public DataSet GetMaterialInfo(string prjID, string censorPhaseID, string designCode, ref string errMsg)
+        {
+            if (Fill("n", "SELECT 1 FROM material WHERE PrjID = @p0", prjID).Rows.Count == 0)
+            {
+                foreach (DataRow folder in Fill("f", "SELECT catalogName, ProjectType FROM materialfolder").Rows)
+                {
+                    Execute("INSERT INTO material (PrjID, row_guid, prow_guid, catalogName, SystemCatalog, CatalogType, FileVirtualPath, CensorPhaseID, isSubmit, ProjectType) " +
+                        "VALUES (@p0, @p1, '-1', @p2, '1', '2', @p2, '', '0', @p3)", prjID, Guid.NewGuid().ToString(), folder["catalogName"], folder["ProjectType"]);
+                }
+            }
+            DataTable table = Fill("Table", "SELECT * FROM material WHERE PrjID = @p0 ORDER BY rowid", prjID);
+            table.Columns.Remove("PrjID");
+            return Set(table);
+        }
+
+        [WebMethod]
+        public void OperSpecInfo(string prjID, string censorPhaseID, string designCode, DataTable dtblData, ref string errMsg)
+        {
+            errMsg = Apply("spec", prjID, dtblData, null);
+        }
+
+        [WebMethod]
+        public void OperSubPrjInfo(string prjID, string censorPhaseID, string designCode, DataTable dtblData, ref string errMsg)
+        {
+            errMsg = Apply("subprj", prjID, dtblData, null);
+        }
+
+        [WebMethod]
+        public void OperDrawingInfo(string prjID, string censorPhaseID, string designCode, DataTable dtblData, ref string errMsg)
+        {
+            errMsg = Apply("drawing", prjID, dtblData, delegate(Dictionary<string, object> values)
+            {
+                if (IsBlank(values, "CensorPhaseID")) values["CensorPhaseID"] = censorPhaseID;
+                if (IsBlank(values, "isSubmit")) values["isSubmit"] = "0";
+            });
+        }
+
+        /// <summary>A new material without a review stage or project type takes the call's stage and its folder's type.</summary>
+        [WebMethod]
+        public void OperOtherDataInfo(string prjID, string censorPhaseID, string designCode, DataTable dtblData, ref string errMsg)
+        {
+            errMsg = Apply("material", prjID, dtblData, delegate(Dictionary<string, object> values)
+            {
+                if (IsBlank(values, "CensorPhaseID")) values["CensorPhaseID"] = censorPhaseID;
+                if (IsBlank(values, "isSubmit")) values["isSubmit"] = "0";
+                if (IsBlank(values, "ProjectType"))
+                {
+                    DataTable parent = Fill("p", "SELECT ProjectType FROM material WHERE PrjID = @p0 AND row_guid = @p1", prjID, values["prow_guid"]);
+                    values["ProjectType"] = parent.Rows.Count > 0 ? parent.Rows[0][0] : DBNull.Value;
+                }
+            });
+        }
+
+        /// <summary>Submits the stage for review: its drawings and all material files are marked submitted.</summary>
+        [WebMethod]
+        public void SetUpFileState(string prjID, string censorPhaseID, string designCode, ref string errMsg)
+        {
+            Execute("UPDATE drawing SET isSubmit = '1' WHERE PrjID = @p0 AND CensorPhaseID = @p1", prjID, censorPhaseID);
+            Execute("UPDATE material SET isSubmit = '1' WHERE PrjID = @p0 AND CatalogType = '1'", prjID);
+            Execute("DELETE FROM prjstate WHERE PrjID = @p0 AND CensorPhaseID = @p1", prjID, censorPhaseID);
+            Execute("INSERT INTO prjstate VALUES (@p0, @p1, '1')", prjID, censorPhaseID);
+            errMsg = "";
+        }
+
+        private static bool IsBlank(Dictionary<string, object> values, string column)
+        {
+            return !values.ContainsKey(column) || values[column] == DBNull.Value || Convert.ToString(values[column]) == "";
+        }
+
+        private static void Execute(string sql, params object[] args)
+        {
+            using (SQLiteConnection conn = Store.Open("report"))
+            using (SQLiteCommand cmd = new SQLiteCommand(sql, conn))
+            {
+                for (int i = 0; i < args.Length; i++)
+                    cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>Applies the rows to the table (only the columns it has); returns the error text, "" on success.</summary>
+        private static string Apply(string table, string prjID, DataTable rows, Action<Dictionary<string, object>> completeNew)
+        {
+            if (rows == null) return "没有收到数据！";
+            List<string> columns = new List<string>();
+            foreach (DataColumn c in Fill(table, "SELECT * FROM " + table + " LIMIT 0").Columns)
+                if (c.ColumnName != "PrjID" && rows.Columns.Contains(c.ColumnName)) columns.Add(c.ColumnName);
+            try
+            {
+                using (SQLiteConnection conn = Store.Open("report"))
+                using (SQLiteTransaction tx = conn.BeginTransaction())
+                {
+                    foreach (DataRow row in rows.Rows)
+                    {
+                        SQLiteCommand cmd = new SQLiteCommand(conn);
+                        cmd.Transaction = tx;
+                        cmd.Parameters.AddWithValue("@prj", prjID);
+                        if (row.RowState == DataRowState.Deleted)
+                        {
+                            cmd.CommandText = "DELETE FROM " + table + " WHERE PrjID = @prj AND row_guid = @guid";
+                            cmd.Parameters.AddWithValue("@guid", row["row_guid", DataRowVersion.Original]);
+                        }
+                        else
+                        {
+                            Dictionary<string, object> values = new Dictionary<string, object>();
+                            foreach (string c in columns) values[c] = row[c];
+                            bool added = row.RowState == DataRowState.Added;
+                            if (added && completeNew != null) completeNew(values);
+                            List<string> names = new List<string>(), sets = new List<string>();
+                            int i = 0;
+                            foreach (KeyValuePair<string, object> v in values)
+                            {
+                                cmd.Parameters.AddWithValue("@v" + i, v.Value);
+                                names.Add(v.Key);
+                                sets.Add(v.Key + " = @v" + i++);
+                            }
+                            if (added)
+                                cmd.CommandText = "INSERT INTO " + table + " (PrjID, " + string.Join(", ", names.ToArray()) + ") VALUES (@prj, @v" + string.Join(", @v", Numbers(i)) + ")";
+                            else
+                            {
+                                cmd.CommandText = "UPDATE " + table + " SET " + string.Join(", ", sets.ToArray()) + " WHERE PrjID = @prj AND row_guid = @guid";
+                                cmd.Parameters.AddWithValue("@guid", row["row_guid", DataRowVersion.Original]);
+                            }
+                        }
+                        cmd.ExecuteNonQuery();
+                    }
+                    tx.Commit();
+                }
+                return "";
+            }
+            catch (Exception ex)
+            {
+                return ex.Message;
+            }
+        }
+
+        private static string[] Numbers(int count)
+        {
+            string[] result = new string[count];
+            for (int i = 0; i < count; i++) result[i] = i.ToString();
+            return result;
+        }
+    }
+}
