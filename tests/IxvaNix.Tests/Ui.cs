@@ -1,0 +1,98 @@
+// Test helper: answers the dialogs a page opens (its own dialogs, message boxes, file dialogs) while the
+// page's code waits in ShowDialog, by polling the open forms from a WinForms timer on the test's thread.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace IxvaNix.Tests
+{
+    sealed class Ui : IDisposable
+    {
+        private readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> answers = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
+        private readonly HashSet<Form> seen = new HashSet<Form>();
+        private readonly Timer timer = new Timer { Interval = 50 };
+        /// <summary>Texts of the message boxes that were answered.</summary>
+        public readonly List<string> Messages = new List<string>();
+
+        public Ui()
+        {
+            timer.Tick += delegate { Poll(); };
+            timer.Start();
+        }
+
+        private Ui Add(Func<Form, bool> match, Action<Form> answer)
+        {
+            answers.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(match, answer));
+            return this;
+        }
+
+        /// <summary>The next dialog of type T gets this answer (dialogs are answered in order).</summary>
+        public Ui Then<T>(Action<T> answer) where T : Form
+        {
+            return Add(f => f is T, f => answer((T)f));
+        }
+
+        /// <summary>The next message box is answered with the given result.</summary>
+        public Ui Message(DialogResult result)
+        {
+            return Add(f => f.GetType().Name == "MessageBoxForm", f =>
+            {
+                Messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                f.DialogResult = result;
+            });
+        }
+
+        /// <summary>The next file dialog opens these files.</summary>
+        public Ui Files(params string[] files)
+        {
+            return Add(f => f.GetType().Name == "FileDialogForm", f =>
+            {
+                FileDialog dialog = (FileDialog)f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                Field<ComboBox>(dialog, "fileNameComboBox").Text = files.Length == 1 ? files[0] : "\"" + string.Join("\" \"", files) + "\"";
+                Field<Button>(dialog, "openSaveButton").PerformClick();
+            });
+        }
+
+        public bool Done { get { return answers.Count == 0; } }
+
+        /// <summary>Answers a shown modal dialog that matches the next answer; the answer runs from the dialog's message loop.</summary>
+        private void Poll()
+        {
+            if (answers.Count == 0) return;
+            List<Form> forms = new List<Form>();
+            foreach (Form f in Application.OpenForms) forms.Add(f);
+            foreach (Form form in forms)
+            {
+                if (seen.Contains(form) || !form.Visible || !form.Modal || !form.IsHandleCreated || !answers.Peek().Key(form)) continue;
+                seen.Add(form);
+                Action<Form> answer = answers.Dequeue().Value;
+                form.BeginInvoke((MethodInvoker)delegate { answer(form); });
+                return;
+            }
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            for (Type t = owner.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo field = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (field != null) return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        public static void Click(object owner, string name)
+        {
+            object item = Field<object>(owner, name);
+            if (item is ToolStripButton) ((ToolStripButton)item).PerformClick();
+            else ((Button)item).PerformClick();
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            timer.Dispose();
+        }
+    }
+}
