@@ -52,3 +52,48 @@ INSERT INTO sigpic VALUES ('李工', '370102198001011234', '济南示例勘察�
 CREATE TABLE declareimage (RowGuid TEXT, DeclareInfoNum TEXT, FileID TEXT, ImgIndex TEXT, FileImageURL TEXT,
   IsReport INTEGER DEFAULT 0, IsBuZheng INTEGER DEFAULT 0, IsBGConfirm INTEGER DEFAULT 0, CorpName TEXT);
 CREATE TABLE opinion (DeclareInfoNum TEXT, FileID TEXT, Opinion TEXT, OpinionDate TEXT);
+
+-- The qualification standards the certificate-registration check compares with (CertRegCheckService):
+-- the least number of registered people per kind of registration.
+CREATE TABLE certstandard (RegEngineerTypeNum TEXT, MinCount INTEGER, Name TEXT);
+INSERT INTO certstandard VALUES ('01', 1, '注册土木工程师（岩土）'), ('05', 1, '一级注册结构工程师');
+
+-- Bar codes handed out by the acceptance office (wsSLBReceiveData.GetBarCode).
+CREATE TABLE barcode (seq INTEGER PRIMARY KEY AUTOINCREMENT, ProvID INTEGER, BarCode TEXT, Issued TEXT);
+
+-- GanSu single-project filings recorded (SaveDateIntotb_GS_SingleInfoTaday) and NeiMeng's opinions on them.
+CREATE TABLE gs_single (corpname TEXT, opname TEXT, reportdate TEXT, PrjPhaseNum TEXT);
+CREATE TABLE nm_advice (RecordNum TEXT, CorpName TEXT, Advice TEXT, AdviceDate TEXT);
+INSERT INTO nm_advice VALUES ('NM0001', '济南示例勘察设计有限公司', '资料齐全，予以备案。', '2026-01-05');
+
+-- Policy files published (wsPolicyFile).
+CREATE TABLE policyfile (FileType TEXT, Title TEXT, PublishDate TEXT, Content TEXT);
+INSERT INTO policyfile VALUES ('1', '关于开展年度统计报表工作的通知', '2026-01-10', '请各单位按时填报年度统计报表。');
+
+-- The certificate server's record of the company's certificate (CertificateService.PublicService).
+INSERT INTO seed VALUES
+ ('tbCertificateInfo', 'MA3C00002', '<r ID="1" CertNum="1" CertID="B137000002" OrganDate="2024-06-30" OrganName="山东省住房和城乡建设厅" EndDate="2029-06-30" AptitudeBoundPrint="工程勘察专业类岩土工程（勘察）甲级" Mark="" IsMaster="1" TradeTypeNum="02" TradeBoundNum="0201" TitleLevelNum="1"/>');
+
+-- Qualification attachments received (AptitudeAttachManageService): the row's attributes, the file, and the
+-- authority's check (HeYan*) and censor (Censor*) findings.
+CREATE TABLE attach (FullCorpCode TEXT, AptitudeNum TEXT, Guid TEXT, Attrs TEXT, FileData BLOB,
+  HeYanResult TEXT, HeYanAdvice TEXT, HeYanUser TEXT, HeYanDate TEXT,
+  CensorResult TEXT, CensorAdvice TEXT, CensorUser TEXT, CensorDate TEXT);
+-- ID-card and staff images received (SaveIDCardAttachFile) and the company's images.
+CREATE TABLE image (FullCorpCode TEXT, IDCard TEXT, UserName TEXT, Attrs TEXT, FileData BLOB);
+
+-- The ZheJiang platform's records (ZJCaseWebService): people, projects and their staff, achievements,
+-- contracts, and the record of breaches (Wyjz).
+CREATE TABLE zj_user (ServerUserNum TEXT, StateNum TEXT, CorpID TEXT, CorpName TEXT, FullCorpCode TEXT, UserName TEXT,
+  IDTypeNum TEXT, IDCard TEXT, TechTitle TEXT, RegCertCode TEXT, SigPic BLOB);
+INSERT INTO zj_user VALUES ('ZJU0001', '033', 'ZJC01', '济南示例勘察设计有限公司', '370101', '李工', '001', '370102198001011234', '高级工程师', '3701001', X'89504E470D0A1A0A');
+CREATE TABLE zj_project (ServerPrjNum TEXT, StateNum TEXT, PrjName TEXT, CorpName TEXT, PrjAddress TEXT, BeginDate TEXT);
+INSERT INTO zj_project VALUES ('ZJP0001', '033', '杭州示例住宅小区岩土勘察', '济南示例勘察设计有限公司', '浙江省杭州市', '2025-03-01');
+CREATE TABLE zj_prjuser (ServerPrjNum TEXT, ServerUserNum TEXT, UserName TEXT, IDCard TEXT, PrjRole TEXT);
+INSERT INTO zj_prjuser VALUES ('ZJP0001', 'ZJU0001', '李工', '370102198001011234', '项目负责人');
+CREATE TABLE zj_workach (ServerUserNum TEXT, PrjName TEXT, PrjRole TEXT, FinishDate TEXT);
+INSERT INTO zj_workach VALUES ('ZJU0001', '杭州示例住宅小区岩土勘察', '项目负责人', '2025-09-30');
+CREATE TABLE zj_bargain (StateNum TEXT, PrjName TEXT, CorpName TEXT, BargainMoney TEXT, SignDate TEXT);
+INSERT INTO zj_bargain VALUES ('033', '杭州示例住宅小区岩土勘察', '济南示例勘察设计有限公司', '120', '2025-02-20');
+CREATE TABLE zj_wyjz (XH INTEGER, UserName TEXT, IDCard TEXT, Content TEXT, RecordDate TEXT);
+INSERT INTO zj_wyjz VALUES (1, '赵某', '330102197001011234', '未按规定签字盖章', '2025-05-01');
