@@ -97,3 +97,7 @@ CREATE TABLE zj_bargain (StateNum TEXT, PrjName TEXT, CorpName TEXT, BargainMone
 INSERT INTO zj_bargain VALUES ('033', '杭州示例住宅小区岩土勘察', '济南示例勘察设计有限公司', '120', '2025-02-20');
 CREATE TABLE zj_wyjz (XH INTEGER, UserName TEXT, IDCard TEXT, Content TEXT, RecordDate TEXT);
 INSERT INTO zj_wyjz VALUES (1, '赵某', '330102197001011234', '未按规定签字盖章', '2025-05-01');
+
+-- The authority's register of filed companies (NewManageService.OpenSQL runs the client's query on it).
+CREATE TABLE tbCaseCorpBasicInfo (CorpID INTEGER PRIMARY KEY, CorpName TEXT, CorpCode TEXT, Address TEXT, LegalMan TEXT, RegPrin TEXT);
+INSERT INTO tbCaseCorpBasicInfo VALUES (1, '济南示例勘察设计有限公司', 'MA3C00002', '山东省济南市历下区泉城路2号', '赵刚', '500');
