@@ -271,29 +271,67 @@ namespace Stubs.Services
             return set;
         }
 
-        /// <summary>Only ECA_GetCityInfo (params AdmCode = city number): province, city and the city's regions.</summary>
+        /// <summary>The "stored procedures" the client runs, each with one &lt;root&gt;&lt;params …/&gt;&lt;/root&gt;: ECA_GetCityInfo (AdmCode),
+        /// ECA_GetCensorPrjInfo (FullCorpCode), ECA_GetCensorSubPrjInfo (PrjGuid, FullCorpCode),
+        /// ECA_GetCensorXFRFFLInfo (PrjGuid, censorPhaseName, InfoType). One table per procedure.</summary>
         [WebMethod]
         public DataSet ExecuteStoredProceduresGetTable(string lockNum, string[] procedureNames, string[] xmlParams, ref string errMsg)
         {
             DataSet set = new DataSet("Result");
             for (int i = 0; i < (procedureNames ?? new string[0]).Length; i++)
             {
-                if (procedureNames[i] != "ECA_GetCityInfo")
-                {
-                    errMsg = "存储过程不存在：" + procedureNames[i];
-                    return null;
-                }
                 Dictionary<string, string> p = First(xmlParams != null && i < xmlParams.Length ? xmlParams[i] : "", "params", ref errMsg);
                 if (p == null) return null;
-                DataTable t = Store.Query("services", "CityInfo" + i, "SELECT c.ProvinceNum, c.ProvinceName, c.CityNum, c.CityName, r.RegionName, c.CodeType FROM city c JOIN region r ON r.CityNum = c.CityNum WHERE c.CityNum = @p0", Value(p, "AdmCode"));
-                if (t.Rows.Count == 0)
-                {
-                    errMsg = "没有该地区的信息：" + Value(p, "AdmCode");
-                    return null;
-                }
+                DataTable t = Procedure(procedureNames[i], p, ref errMsg);
+                if (t == null) return null;
+                t.TableName = procedureNames[i] + (i > 0 ? i.ToString() : "");
                 set.Tables.Add(t);
             }
             return set;
+        }
+
+        private static DataTable Procedure(string name, Dictionary<string, string> p, ref string errMsg)
+        {
+            switch (name)
+            {
+                case "ECA_GetCityInfo":
+                    DataTable city = Store.Query("services", "t", "SELECT c.ProvinceNum, c.ProvinceName, c.CityNum, c.CityName, r.RegionName, c.CodeType FROM city c JOIN region r ON r.CityNum = c.CityNum WHERE c.CityNum = @p0", Value(p, "AdmCode"));
+                    if (city.Rows.Count > 0) return city;
+                    errMsg = "没有该地区的信息：" + Value(p, "AdmCode");
+                    return null;
+                case "ECA_GetCensorPrjInfo":
+                    DataTable prjs = Columns(new DataTable("t"), "prjguid", "PrjName", "PrjCode", "BuildCorpName", "CensorStateName", "PrjState", "EngineeringType",
+                        "DesignCorpName", "EconCorpName", "DesignCorpFullCorpCode", "EconCorpFullCorpCode", "DesignCorpFullCorpCode1", "DesignCorpFullCorpCode2");
+                    foreach (DataRow prj in Store.Get("t", "prj", "1 = 1").Rows)
+                    {
+                        string ignored = "";
+                        if (Project(Value(prj, "PrjGuid"), Value(p, "FullCorpCode"), ref ignored) == null) continue;
+                        DataRow row = prjs.NewRow();
+                        foreach (DataColumn c in prjs.Columns) row[c] = Value(prj, c.ColumnName == "prjguid" ? "PrjGuid" : c.ColumnName);
+                        if (Value(row, "PrjState") == "") row["PrjState"] = "0";
+                        prjs.Rows.Add(row);
+                    }
+                    return prjs;
+                case "ECA_GetCensorSubPrjInfo":
+                    if (Project(Value(p, "PrjGuid"), Value(p, "FullCorpCode"), ref errMsg) == null) return null;
+                    return Columns(Store.Get("t", "subprj", "parent = @p1", Value(p, "PrjGuid")), "SubPrjGuid", "SubPrjName");
+                case "ECA_GetCensorXFRFFLInfo":
+                    string[] kinds = { "xf", "rf", "fl", "ec" };
+                    int type;
+                    if (!int.TryParse(Value(p, "InfoType"), out type) || type < 0 || type >= kinds.Length)
+                    {
+                        errMsg = "未知的信息类型：" + Value(p, "InfoType");
+                        return null;
+                    }
+                    DataTable infos = Columns(Store.Get("t", kinds[type], "parent = @p1", Value(p, "PrjGuid")), "PrjGuid", "SubPrjGuid", type == 3 ? "SubPrjName" : "subprjname");
+                    for (int i = infos.Rows.Count - 1; i >= 0; i--)
+                        if (Value(p, "censorPhaseName") != "" && Value(infos.Rows[i], "censorPhaseName") != "" && Value(infos.Rows[i], "censorPhaseName") != Value(p, "censorPhaseName"))
+                            infos.Rows.RemoveAt(i);
+                    return infos;
+                default:
+                    errMsg = "存储过程不存在：" + name;
+                    return null;
+            }
         }
 
         // ---- staff and certificate files
@@ -453,9 +491,9 @@ namespace Stubs.Services
         [WebMethod]
         public DataTable GetCensorPrjState(string lockNum, string corpCode, string prjGuid, ref string errMsg)
         {
-            DataTable t = Columns(new DataTable("CensorPrjState"), "PrjGuid", "isEdit", "IsUploaded", "ProjectType");
+            DataTable t = Columns(new DataTable("CensorPrjState"), "PrjGuid", "isEdit", "PrjState", "ProjectType");
             DataRow prj = Project(prjGuid, corpCode, ref errMsg);
-            if (prj != null) t.Rows.Add(prjGuid, Value(prj, "isEdit") == "1" ? "1" : "0", Value(prj, "IsUploaded") == "1" ? "1" : "0", Value(prj, "ProjectType"));
+            if (prj != null) t.Rows.Add(prjGuid, Value(prj, "isEdit") == "1" ? "1" : "0", Value(prj, "PrjState") == "1" ? "1" : "0", Value(prj, "ProjectType"));
             return t;
         }
 
@@ -480,7 +518,7 @@ namespace Stubs.Services
                 return false;
             }
             Dictionary<string, string> change = new Dictionary<string, string>();
-            change["IsUploaded"] = "1";
+            change["PrjState"] = "1";
             change["ProjectType"] = projectType ?? "";
             change["UploadTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             Store.Put("prj", Value(prj, "DesignCorpFullCorpCode"), "", prjGuid, change);
