@@ -2,7 +2,7 @@
 // 002_IxvaNix/src/WebService/wsReportService.cs. Keeps dictionaries, projects, each project's catalogue
 // (disciplines, sub-projects), drawings, materials and review state in report.db (schema and seed: report.sql).
 // The Oper* operations apply the rows they receive by their row state: added rows are inserted, modified rows
-// updated and deleted rows removed, by row_guid.
+// updated and deleted rows removed, each by its row_guid.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -196,8 +196,9 @@ namespace Stubs.Services
                                 cmd.CommandText = "INSERT INTO " + table + " (PrjID, " + string.Join(", ", names.ToArray()) + ") VALUES (@prj, @v" + string.Join(", @v", Numbers(i)) + ")";
                             else
                             {
+                                // The row's own row_guid is its key (a row moved in a list carries its whole content, row_guid included).
                                 cmd.CommandText = "UPDATE " + table + " SET " + string.Join(", ", sets.ToArray()) + " WHERE PrjID = @prj AND row_guid = @guid";
-                                cmd.Parameters.AddWithValue("@guid", row["row_guid", DataRowVersion.Original]);
+                                cmd.Parameters.AddWithValue("@guid", row["row_guid"]);
                             }
                         }
                         cmd.ExecuteNonQuery();

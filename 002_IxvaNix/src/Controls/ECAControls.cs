@@ -98,6 +98,29 @@ namespace IxvaNix
 
     public class ECADataGridView : DataGridView, IECADataControl
     {
+        /// <summary>
+        /// A grid bound to a child list (a BindingSource over a parent BindingSource and a relation) follows the
+        /// parent's current row: the child list is resolved again whenever the parent's current row changes.
+        /// Mono's BindingSource resolves it once only (and to an empty list while the parent has no rows).
+        /// </summary>
+        protected override void OnDataSourceChanged(EventArgs e)
+        {
+            BindingSource source = this.DataSource as BindingSource;
+            BindingSource parent = source == null ? null : source.DataSource as BindingSource;
+            if (parent != null && !string.IsNullOrEmpty(source.DataMember))
+            {
+                parent.CurrentChanged += delegate
+                {
+                    string member = source.DataMember;
+                    source.RaiseListChangedEvents = false;
+                    source.DataMember = string.Empty;
+                    source.RaiseListChangedEvents = true;
+                    source.DataMember = member;
+                };
+            }
+            base.OnDataSourceChanged(e);
+        }
+
         /// <summary>清空表格：有数据源时解除绑定，否则删除所有行</summary>
         public void RemoveAllRows()
         {

@@ -66,16 +66,24 @@ namespace IxvaNix
             get { return (BindingSource)DataControl.DataSource; }
         }
 
-        /// <summary>新建一行（经 BindingSource，子表行自动带上父行的关联值），编号并通知 AfterItemCreated</summary>
+        /// <summary>新建一行（表格经关系绑定时带上父行的关联值），编号并通知 AfterItemCreated</summary>
         public DataRow CreateNewRow()
         {
-            DataRowView drv = (DataRowView)Source.AddNew();
-            DataRow row = drv.Row;
+            BindingSource parent = Source.DataSource as BindingSource;
+            DataRowView parentRow = parent == null ? null : parent.Current as DataRowView;
+            DataRelation relation = parentRow != null && parentRow.Row.Table.ChildRelations.Contains(Source.DataMember) ? parentRow.Row.Table.ChildRelations[Source.DataMember] : null;
+            DataTable table = relation != null ? relation.ChildTable : Source.List is DataView ? ((DataView)Source.List).Table : ((DataSet)Source.DataSource).Tables[Source.DataMember];
+            DataRow row = table.NewRow();
+            if (relation != null)
+            {
+                for (int i = 0; i < relation.ChildColumns.Length; i++)
+                    row[relation.ChildColumns[i]] = parentRow[relation.ParentColumns[i].ColumnName];
+            }
             if (row.Table.Columns.Contains("row_guid"))
                 row["row_guid"] = ECAUtility.GetGuid();
             if (row.Table.Columns.Contains("SortNum"))
-                row["SortNum"] = drv.DataView.Count;
-            Source.EndEdit();
+                row["SortNum"] = Source.Count + 1;
+            table.Rows.Add(row);
             if (AfterItemCreated != null)
                 AfterItemCreated(this, new ItemAddedOperateEventArgs(row));
             return row;
