@@ -1,6 +1,7 @@
 // The stand-in services' store (outside code: the real servers keep their own databases).
 // One SQLite file <dataFolder>/<name>.db per name, created on first use from the schema and seed rows
-// in <servicesFolder>/<name>.sql; stored files under <dataFolder>/files/<kind>/.
+// in <servicesFolder>/<name>.sql; stored files under <dataFolder>/files/<folder>/ (seeded from files/ here);
+// records (Put/Get): the XML attributes a service receives, kept per kind in the table rec of services.db.
 // <dataFolder> is the host's AppDomain value "StubDataFolder" (stubs/ServiceHost/Program.cs).
 using System;
 using System.Collections.Generic;
@@ -31,6 +32,7 @@ namespace Stubs.Services
                 {
                     Directory.CreateDirectory(DataFolder);
                     string tmp = file + ".new";
+                    File.Delete(tmp);
                     using (SQLiteConnection create = new SQLiteConnection("Data Source=" + tmp))
                     {
                         create.Open();
