@@ -20,7 +20,7 @@ INSERT INTO nameserver VALUES
  (2524, '0', '*', ''),
  (2525, '0', '*', 'CertRegCheckService.asmx'),
  (9000, '0', '*', 'wsSLBReceiveData.asmx'),
- (20, '20', '*', 'SigPicService.asmx');
+ (20, '20', '*', 'NameServer.asmx');   -- the registered-personnel name server (its SigPicService stands beside it)
 
 -- Every package a service receives (uploads, filings, reports, applications), with its status.
 CREATE TABLE package (id INTEGER PRIMARY KEY AUTOINCREMENT, service TEXT, op TEXT, corp TEXT, sender TEXT, kind TEXT,
