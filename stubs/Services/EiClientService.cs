@@ -73,8 +73,17 @@ namespace Stubs.Services
             DataTable t = Columns(Store.Get("CensorPrjInfo", "prj", "id = @p1", prjGuid ?? ""), corpColumns);
             if (t.Rows.Count == 0)
             {
-                errMsg = "项目不存在！";
-                return null;
+                // A plan-review project (PlanCensorService) of the company: its opinions are read here too.
+                t = Columns(Store.Get("CensorPrjInfo", "planprj", "id = @p1 AND (@p2 = '' OR owner = @p2)", prjGuid ?? "", corpCode ?? ""), corpColumns);
+                if (t.Rows.Count == 0)
+                {
+                    errMsg = "项目不存在！";
+                    return null;
+                }
+                Columns(t, "CensorStateName");
+                t.Rows[0]["DesignCorpFullCorpCode"] = corpCode ?? "";
+                t.Rows[0]["CensorStateName"] = Value(t.Rows[0], "censorstage");
+                return t.Rows[0];
             }
             if (!string.IsNullOrEmpty(corpCode))
             {

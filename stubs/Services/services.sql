@@ -52,12 +52,14 @@ INSERT INTO rec (kind, owner, parent, id, attrs) VALUES ('prj', '91500000MA5U000
  ('wrongplt', '', '6b1f0c52-3a1e-4d7b-9c1a-000000000001', '6b1f0c52-3a1e-4d7b-9c1a-000000000051',
  '<r rowguid="6b1f0c52-3a1e-4d7b-9c1a-000000000051" SubPrjName="1号楼" pltname="三层平面图" pltnum="建施-03" CensorStageName="一审"/>');
 
--- Plan-review projects of the 重庆 company: one reviewed (opinions given), one waiting; one sub-project, speciality
+-- Plan-review projects of the 重庆 company: one reviewed (one opinion), one waiting; one sub-project, speciality
 -- and drawing (file files/<prjguid>/<pltguid>.pdf).
 INSERT INTO rec (kind, owner, parent, id, attrs) VALUES ('planprj', '91500000MA5U00001X', '', '6b1f0c52-3a1e-4d7b-9c1a-000000000061',
  '<r row_guid="6b1f0c52-3a1e-4d7b-9c1a-000000000061" PrjGuid="6b1f0c52-3a1e-4d7b-9c1a-000000000061" PrjName="示例商业综合体方案" prjreviewnum="FA-2026-0001" Address="重庆市江北区示例大道9号" landaddress="重庆市江北区示例大道9号" BuildCorpName="重庆示例置业有限公司" proposer="重庆示例置业有限公司" adddatetime="2026-10-08" DesignCorpName="重庆示例建筑设计有限公司" CenSorShipName="重庆示例方案审查中心" censorstage="方案审查" censorstate="审查完成"/>'),
  ('planprj', '91500000MA5U00001X', '', '6b1f0c52-3a1e-4d7b-9c1a-000000000062',
  '<r row_guid="6b1f0c52-3a1e-4d7b-9c1a-000000000062" PrjGuid="6b1f0c52-3a1e-4d7b-9c1a-000000000062" PrjName="示例学校教学楼方案" prjreviewnum="FA-2026-0002" Address="重庆市沙坪坝区示例路3号" landaddress="重庆市沙坪坝区示例路3号" BuildCorpName="重庆示例教育投资有限公司" proposer="重庆示例教育投资有限公司" adddatetime="2026-11-02" DesignCorpName="重庆示例建筑设计有限公司" CenSorShipName="重庆示例方案审查中心" censorstage="方案审查" censorstate="待审查"/>'),
+ ('idea', '91500000MA5U00001X', '6b1f0c52-3a1e-4d7b-9c1a-000000000061', '6b1f0c52-3a1e-4d7b-9c1a-000000000064',
+ '<r ideaguid="6b1f0c52-3a1e-4d7b-9c1a-000000000064" IdeaGuid="6b1f0c52-3a1e-4d7b-9c1a-000000000064" CensorName="方案审查" SubPrjName="A座" SpecName="建筑" CensorIdea="建筑退让道路红线不足，请调整总平面。" UserName="冯审" Mark="" isfirm="0"/>'),
  ('plansub', '91500000MA5U00001X', '6b1f0c52-3a1e-4d7b-9c1a-000000000061', '6b1f0c52-3a1e-4d7b-9c1a-000000000071', '<r subprjguid="6b1f0c52-3a1e-4d7b-9c1a-000000000071" subprjname="A座"/>'),
  ('planspec', '91500000MA5U00001X', '6b1f0c52-3a1e-4d7b-9c1a-000000000061', '6b1f0c52-3a1e-4d7b-9c1a-000000000072', '<r specguid="6b1f0c52-3a1e-4d7b-9c1a-000000000072" specname="建筑" subprjguid="6b1f0c52-3a1e-4d7b-9c1a-000000000071"/>'),
  ('planfile', '91500000MA5U00001X', '6b1f0c52-3a1e-4d7b-9c1a-000000000061', '6b1f0c52-3a1e-4d7b-9c1a-000000000073',
