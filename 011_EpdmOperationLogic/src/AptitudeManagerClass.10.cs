@@ -14,10 +14,10 @@ namespace Epdm.OperationLogic
         public  bool SaveYTHAptitudeUpload(ref string strID, string strUpFileName,string strOldAptitudeContent, DataSet ds, out string strErrMsg)
         {
             strErrMsg = "";
-            Epdm.DataBaseProxy.BelralinTransaction cTran = null;
-            Epdm.DataBaseProxy.BelralinCommand cCom = null;
-            Epdm.DataBaseProxy.BelralinDataReader myReader = null;
-            Epdm.DataBaseProxy.BelralinDataAdapter adapter = null;
+            BelralinTransaction cTran = null;
+            BelralinCommand cCom = null;
+            BelralinDataReader myReader = null;
+            BelralinDataAdapter adapter = null;
             object OB = null;
             string strUpFileNum = "",
                 strUpFile = "insert into tbUpfile(UpFileNum,UpFileTypeNum,UpFileName,CreateDate,UserNum) values({0},{1},@UpFileName,'{2}',{3})",
@@ -28,7 +28,7 @@ namespace Epdm.OperationLogic
                 strRowGuid="",
                 strBarCode=Guid.NewGuid().ToString("D").ToUpper(),
                 sAppContent = "";
-            if (m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.SQLite)
+            if (m_UserInfo.DataType == DatabaseType.SQLite)
                 strAptitudebasicinfo = "iNSERT INTO YTH_AptitudeBasicInfo(AptitudeNum,CorpName,CorpRegAddress,CorpRegPostCode,Address,Postalcode,LicenseNum,AptitudeEconTypeNum,FirstBirthDate,OfficePhone,FaxNo,HomePage,Email,LegalMan,LegalManDuty,CorpCMan,CorpCManDuty,TechMan,TechManDuty,StateNum,OwnerCity,CorpIntro,AppContent,LegalManTitle,CorpCManTitle,TechManTitle,CreditCode,LegalManIDCard,BarCode,AptitudeCertInfo,OldAptitudeContent,Row_GUID) Select @AptitudeNum,CorpName,CorpRegAddress,CorpRegPostCode,Address,Postalcode,LicenseNum,AptitudeEconTypeNum,FirstBirthYear,OfficePhone,FaxNo,HomePage,Email,LegalMan,LegalManDuty,CoprCMan,CorpDManDuty,TechMan,TechManDuty,StateNum,OwnerCity,CorpIntro,@AppContent,LegalManTechTitle,CorpMainTechTitle,TechManTechTitle,CreditCode,@LegalManIDCard,@BarCode,@AptitudeCertInfo,@OldAptitudeContent,@Row_GUID From tbCorpBasicInfo limit 1";
             int newRegPeople = 0;
             string strLegalManIDCard="",
@@ -108,57 +108,57 @@ namespace Epdm.OperationLogic
                 cCom.Parameters.Clear();
                 cCom.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, -1));
                 //删除YTH_AptitudeRegPeople
-                if (m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.MSSQL)
+                if (m_UserInfo.DataType == DatabaseType.MSSQL)
                     cCom.CommandText = "delete YTH_AptitudeRegPeople      where AptitudeNum=@AptitudeNum";
-                else if (m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.Access || m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.SQLite)
+                else if (m_UserInfo.DataType == DatabaseType.Access || m_UserInfo.DataType == DatabaseType.SQLite)
                     cCom.CommandText = "delete from YTH_AptitudeRegPeople where AptitudeNum=@AptitudeNum";
                 cCom.ExecuteNonQuery();
                 //删除YTH_AptitudeTech
-                if (m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.MSSQL)
+                if (m_UserInfo.DataType == DatabaseType.MSSQL)
                     cCom.CommandText = "delete YTH_AptitudeTech       where AptitudeNum=@AptitudeNum";
-                else if (m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.Access || m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.SQLite)
+                else if (m_UserInfo.DataType == DatabaseType.Access || m_UserInfo.DataType == DatabaseType.SQLite)
                     cCom.CommandText = "delete from YTH_AptitudeTech  where AptitudeNum=@AptitudeNum";
                 cCom.ExecuteNonQuery();
                 //删除YTH_AptitudeEquip
-                if (m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.MSSQL)
+                if (m_UserInfo.DataType == DatabaseType.MSSQL)
                     cCom.CommandText = "delete YTH_AptitudeEquip      where AptitudeNum=@AptitudeNum";
-                else if (m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.Access || m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.SQLite)
+                else if (m_UserInfo.DataType == DatabaseType.Access || m_UserInfo.DataType == DatabaseType.SQLite)
                     cCom.CommandText = "delete from YTH_AptitudeEquip where AptitudeNum=@AptitudeNum";
                 cCom.ExecuteNonQuery();
                 //删除YTH_AptitudeProject
-                if (m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.MSSQL)
+                if (m_UserInfo.DataType == DatabaseType.MSSQL)
                     cCom.CommandText = "delete YTH_AptitudeProject      where AptitudeNum=@AptitudeNum";
-                else if (m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.Access || m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.SQLite)
+                else if (m_UserInfo.DataType == DatabaseType.Access || m_UserInfo.DataType == DatabaseType.SQLite)
                     cCom.CommandText = "delete from YTH_AptitudeProject where AptitudeNum=@AptitudeNum";
                 cCom.ExecuteNonQuery();
                 //删除YTH_Aptitude
-                if (m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.MSSQL)
+                if (m_UserInfo.DataType == DatabaseType.MSSQL)
                     cCom.CommandText = "delete YTH_Aptitude      where AptitudeNum=@AptitudeNum";
-                else if (m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.Access || m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.SQLite)
+                else if (m_UserInfo.DataType == DatabaseType.Access || m_UserInfo.DataType == DatabaseType.SQLite)
                     cCom.CommandText = "delete from YTH_Aptitude where AptitudeNum=@AptitudeNum";
                 cCom.ExecuteNonQuery();
                 //删除YTH_AptitudeBasicInfo
-                if (m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.MSSQL)
+                if (m_UserInfo.DataType == DatabaseType.MSSQL)
                     cCom.CommandText = "delete YTH_AptitudeBasicInfo      where AptitudeNum=@AptitudeNum";
-                else if (m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.Access || m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.SQLite)
+                else if (m_UserInfo.DataType == DatabaseType.Access || m_UserInfo.DataType == DatabaseType.SQLite)
                     cCom.CommandText = "delete from YTH_AptitudeBasicInfo where AptitudeNum=@AptitudeNum";
                 cCom.ExecuteNonQuery();
                 //删除YTH_AptitudeManager
-                if (m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.MSSQL)
+                if (m_UserInfo.DataType == DatabaseType.MSSQL)
                     cCom.CommandText = "delete YTH_AptitudeManager      where AptitudeNum=@AptitudeNum";
-                else if (m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.Access || m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.SQLite)
+                else if (m_UserInfo.DataType == DatabaseType.Access || m_UserInfo.DataType == DatabaseType.SQLite)
                     cCom.CommandText = "delete from YTH_AptitudeManager where AptitudeNum=@AptitudeNum";
                 cCom.ExecuteNonQuery();
                 //删除YTH_AptitudePM
-                if (m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.MSSQL)
+                if (m_UserInfo.DataType == DatabaseType.MSSQL)
                     cCom.CommandText = "delete YTH_AptitudePM      where AptitudeNum=@AptitudeNum";
-                else if (m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.Access || m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.SQLite)
+                else if (m_UserInfo.DataType == DatabaseType.Access || m_UserInfo.DataType == DatabaseType.SQLite)
                     cCom.CommandText = "delete from YTH_AptitudePM where AptitudeNum=@AptitudeNum";
                 cCom.ExecuteNonQuery();
                 //删除YTH_tbAptitudeWorkAch
-                if (m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.MSSQL)
+                if (m_UserInfo.DataType == DatabaseType.MSSQL)
                     cCom.CommandText = "delete YTH_tbAptitudeWorkAch      where AptitudeNum=@AptitudeNum";
-                else if (m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.Access || m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.SQLite)
+                else if (m_UserInfo.DataType == DatabaseType.Access || m_UserInfo.DataType == DatabaseType.SQLite)
                     cCom.CommandText = "delete from YTH_tbAptitudeWorkAch where AptitudeNum=@AptitudeNum";
                 cCom.ExecuteNonQuery();
                
@@ -437,7 +437,7 @@ namespace Epdm.OperationLogic
                 if (OB == null || OB == DBNull.Value)
                 {
                     cCom.Parameters.Clear();
-                    if (m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.MSSQL)
+                    if (m_UserInfo.DataType == DatabaseType.MSSQL)
                     {
                         cCom.CommandText = "exec CreateAptitudePeople  " + strID;
                         cCom.ExecuteNonQuery();
@@ -484,13 +484,13 @@ namespace Epdm.OperationLogic
                         if (OB != null && OB != DBNull.Value) TechPeople = OB.ToString();
 
                         cCom.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubString(TECHTITLENUM,3,3) in ('1','2')", DateTime.Now.ToString("yyyy-MM-dd"));
-                        if (m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.SQLite)
+                        if (m_UserInfo.DataType == DatabaseType.SQLite)
                          cCom.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubStr(TECHTITLENUM,3,1) in ('1','2')", DateTime.Now.ToString("yyyy-MM-dd"));
                         OB = cCom.ExecuteScalar();
                         if (OB != null && OB != DBNull.Value) HTitle = OB.ToString();
 
                         cCom.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubString(TECHTITLENUM,3,3)='3'", DateTime.Now.ToString("yyyy-MM-dd"));
-                        if (m_UserInfo.DataType == Epdm.DataBaseProxy.DatabaseType.SQLite)
+                        if (m_UserInfo.DataType == DatabaseType.SQLite)
                             cCom.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubStr(TECHTITLENUM,3,1)='3'", DateTime.Now.ToString("yyyy-MM-dd"));
                         OB = cCom.ExecuteScalar();
                         if (OB != null && OB != DBNull.Value) MTitle = OB.ToString();

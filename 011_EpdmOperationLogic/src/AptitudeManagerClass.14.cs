@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using System.Web.Services.Protocols;
 using System.Data.SQLite;
 using Epdm.OperationLogic.EIReceiveService;
-using Epdm.OperationLogic.UpDataService;
-using Epdm.OperationLogic.DownDataService;
 using System.Linq.Expressions;
 
 namespace Epdm.OperationLogic

@@ -7,7 +7,6 @@ using System.Security.Cryptography;
 using System.Web.Services;
 
 using Epdm.OperationLogic.EIReceiveService;
-using Epdm.OperationLogic.OperationInterface;
 
 
 

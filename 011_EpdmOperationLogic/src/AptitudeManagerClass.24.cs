@@ -6,8 +6,6 @@ using System.IO;
 using System.Globalization;
 using System.Security.Cryptography;
 using Epdm.OperationLogic.EIReceiveService;
-using Epdm.OperationLogic.GSEIExchange;
-using Epdm.OperationLogic.EIPublicService;
 
 namespace Epdm.OperationLogic
 {

@@ -6,11 +6,8 @@ using System.Security.Cryptography;
 using System.Xml.XPath;
 using System.Xml.Xsl;
 using System.Xml.Serialization;
-using Epdm.OperationLogic.SystemEIService;
-using Epdm.OperationLogic.EIUploadService;
 using Epdm.OperationLogic.EIReceiveService;
 using System.Data.SqlClient;
-using Epdm.OperationLogic.MyWebServiceService;
 
 namespace Epdm.OperationLogic
 {

@@ -24,8 +24,8 @@ namespace Epdm.OperationLogic
             DataSet dsDict = null;
             DataRow[] drsAttachType = null;
             DataRow[] drs1;
-            Epdm.Interface.BelralinCommand curCommand = null;
-            Epdm.Interface.BelralinDataAdapter curDataAdapter = null;
+            BelralinCommand curCommand = null;
+            BelralinDataAdapter curDataAdapter = null;
             DataSet dsOnline = null;
             // The connection is opened before the try, so if it fails nothing has to be closed.
             if (!m_UserInfo.InitConnection(out strErrMsg))
@@ -530,7 +530,7 @@ namespace Epdm.OperationLogic
         public bool UploadOutCorp(DataSet ds, string strBarCode, string strProjectName, out string strErrMsg)
         {
             strErrMsg = "";
-            Epdm.Interface.BelralinCommand cmd = null;
+            BelralinCommand cmd = null;
 
             if (!m_UserInfo.InitConnection(out strErrMsg)) return false;
             try

@@ -1,6 +1,5 @@
 using Common;
 using Epdm.OperationLogic.AptitudeGSGGService;
-using Epdm.OperationLogic.DynamicCheckQueryService;
 using Epdm.OperationLogic.DynamicCheckService;
 using Epdm.OperationLogic.EIReceiveService;
 using System;

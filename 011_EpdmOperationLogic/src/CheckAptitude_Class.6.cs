@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using Epdm.OperationLogic.PrintClass;
 using Epdm.OperationLogic;
-using Epdm.OperationLogic.PrintClass.AllPrintClass;
 
 namespace Epdm.OperationLogic
 {

@@ -6,6 +6,11 @@ using System.Windows.Forms;
 namespace Epdm.OperationLogic
 {
 	/// <summary>
+	/// 导出文件：Form2 runs it on a background thread with the output file name.
+	/// </summary>
+	public delegate void ExportFileDelegate(string strFileName);
+
+	/// <summary>
 	/// Form2 的摘要说明。
 	/// </summary>
 	public class Form2 : System.Windows.Forms.Form

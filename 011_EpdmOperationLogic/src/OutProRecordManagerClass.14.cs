@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Web.Services.Protocols;
-using Epdm.Data;//CCIR用到
 namespace Epdm.OperationLogic
 {
     /// <summary>

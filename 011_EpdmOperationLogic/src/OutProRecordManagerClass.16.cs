@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Epdm.DataBaseProxy;	//数据库操作
-using Epdm.Common;			//公共模块
  
 namespace Epdm.OperationLogic   //操作逻辑层
 {   /// <summary>

@@ -127,7 +127,7 @@ namespace Epdm.OperationLogic
 
                     // Placeholders are the new number, the record type, the current time and the
                     // user; the file name and city go in as parameters.
-                    strSql1 = string.Format(strSql1, strTemp, (int)UpFileTypeNumType.OldPrjRecord, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), m_UserInfo.UserID);
+                    strSql1 = string.Format(strSql1, strTemp, 20, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), m_UserInfo.UserID);
 
                     objCommand.CommandText = strSql1;
                     objCommand.Parameters.Clear();

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using System.Web.Mail;
 using Common;
 
 namespace Epdm.OperationLogic

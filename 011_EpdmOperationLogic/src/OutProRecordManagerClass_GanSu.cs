@@ -3,8 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using Epdm.OperationLogic;
-using Epdm.OperationLogic.HighLevelConfigControl;
-using Epdm.OperationLogic.SigManagerControl;
 
 
 namespace Epdm.OperationLogic

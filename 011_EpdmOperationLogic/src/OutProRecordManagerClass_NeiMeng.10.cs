@@ -15,7 +15,7 @@ namespace Epdm.OperationLogic
             // columns keep the result shape without reading data.
             string sCommandText = " select tbOp.CityNum,tbOp.optypenum,tbOp.OpNum,tbOp.OpName,tbOp.ArmyInnerOp,tbOp.ProLevelName,tbOp.OpSize,tbOp.JOBALWAYSTIME as sResult, tbOp.ComDate,tbOp.DepartName,tbOp.BDate,tbOp.EDate,tbOp.memo,tbOp.TRADEBOUNDNUM, TBDESIGNWORKPHASEDIC.DWORKPHASENAME,tbOpInfoDetail.DWORKPHASENUM,TBBARGAIN.BargainName,tbOp.BARGAINCODE,tbOpTypeDic.OpTypeName,'95-99' as BEDate, '' as BuildCorpName,'' as StructType, '' as OpInvest,'' as SGTCensorResult,tbCityDic.CityName  From tbOp tbOp  left  join tbOpTypeDic          tbOpTypeDic          on tbOp.OpTypeNum               = tbOpTypeDic.OpTypeNum  left  join tbCityDic          tbCityDic          on tbOp.CityNum               = tbCityDic.CityNum  inner join tbOpInfoDetail       tbOpInfoDetail       on tbOp.Opnum                   = tbOpInfoDetail.opnum  left  join TBDESIGNWORKPHASEDIC TBDESIGNWORKPHASEDIC on tbOpInfoDetail.DWORKPHASENUM = TBDESIGNWORKPHASEDIC.DWORKPHASENUM  left  join TBBARGAIN            TBBARGAIN            on tbOp.BARGAINnum              = TBBARGAIN.BARGAINnum  where tbOp.ProvinceNum = '030' or tbOp.OpName like '%新疆%' order by tbOp.CrDate desc";
             string sCommand2 = "select EQUIPNUM, EQUIPNAME, SPEC,EQUIPCOUNT, PERFORM, MEMO from tbEquipInfo ";
-            if (m_UserInfo.DataType == Common.DatabaseType.Access)
+            if (m_UserInfo.DataType == DatabaseType.Access)
             {
                 // Access needs each join nested in parentheses and matches with '*' instead of
                 // '%', so it gets its own copy of the query. Change both copies together.

@@ -113,7 +113,7 @@ namespace Epdm.OperationLogic
 
                     // The number, file type, timestamp and user ID go straight into the SQL text.
                     // The file name and city are passed as parameters.
-                    sqlupfile = string.Format(sqlupfile, strTmpUpFileID, (int)enumUPFileType.FILETYPE_INTIANJIN, System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
+                    sqlupfile = string.Format(sqlupfile, strTmpUpFileID, 10, System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
                         m_UserInfo.UserID);
                     cmd.CommandText = sqlupfile;
                     cmd.Parameters.Clear();

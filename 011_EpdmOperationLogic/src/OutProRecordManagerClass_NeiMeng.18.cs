@@ -12,7 +12,6 @@ namespace Epdm.OperationLogic
     /// </summary>
     public partial class OutProRecordManagerClass_NeiMeng
     {
-        private UserInfo m_UserInfo;//操作用户的信息（内部变量）
 
         /// <summary>
         /// 读取北京申报单位的人员信息

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 
-using IPE.Data;//数据访问基础类
 
 namespace Epdm.OperationLogic
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using System.Drawing;
-using Epdm.OperationLogic.PolicyFile;
 
 namespace Epdm.OperationLogic
 {

@@ -30,7 +30,7 @@ namespace Epdm.OperationLogic
             string strSql4 = "select *,year(CreateDate) as   statdate_des,DATEPART(month,CreateDate) as YueDu,CreateDate   from tbUpFile   where  UpFileNum=@UpFileNum";
             // SQLite has no year() or DATEPART, so strftime is used instead. strftime returns
             // text, so a March date yields "03" for YueDu rather than the number 3.
-            if (m_UserInfo.DataType == CnstKeyValue.DatabaseType.SQLite)
+            if (m_UserInfo.DataType == DatabaseType.SQLite)
                 strSql4 = "select *,strftime('%Y',CreateDate) as   statdate_des,strftime('%m',CreateDate) as YueDu,CreateDate   from tbUpFile   where  UpFileNum=@UpFileNum";
 
 
@@ -275,12 +275,12 @@ namespace Epdm.OperationLogic
             // strftime, so each gets its own text below.
             string strTAdmin = @"select CorpCode,CorpName,Postalcode,Address,year(CorpBirthYear) as CorpBirthYear,TBECONTYPEDIC.EconTypeName,RegPrin,TBPRINCIPALUNITDIC.PrincipalUnitName, LegalMan,LegalManDuty,COPRCMAN,CORPDMANDUTY,LICENSENUM,TECHMAN,TECHMANDUTY from tbCorpBasicInfo cbi left join TBPRINCIPALUNITDIC TBPRINCIPALUNITDIC on TBPRINCIPALUNITDIC.PrincipalUnitNum = cbi.PrincipalUnitNum left join TBECONTYPEDIC TBECONTYPEDIC on TBECONTYPEDIC.EconTypeNum = cbi.EconTypeNum";
             string strTCertInfo = @"select certCode from tbCorpCertInfo";//添加证书表证书信息的变化
-            if (m_UserInfo.DataType == CnstKeyValue.DatabaseType.SQLite)
+            if (m_UserInfo.DataType == DatabaseType.SQLite)
             {
                 strTAdmin =
                     strTAdmin = @"select CorpCode,CorpName,Postalcode,Address,strftime('%Y',CorpBirthYear) as CorpBirthYear,TBECONTYPEDIC.EconTypeName,RegPrin,TBPRINCIPALUNITDIC.PrincipalUnitName, LegalMan,LegalManDuty,COPRCMAN,CORPDMANDUTY,LICENSENUM,TECHMAN,TECHMANDUTY from tbCorpBasicInfo cbi left join TBPRINCIPALUNITDIC TBPRINCIPALUNITDIC on TBPRINCIPALUNITDIC.PrincipalUnitNum = cbi.PrincipalUnitNum left join TBECONTYPEDIC TBECONTYPEDIC on TBECONTYPEDIC.EconTypeNum = cbi.EconTypeNum";
             }
-            else if (m_UserInfo.DataType == CnstKeyValue.DatabaseType.Access)
+            else if (m_UserInfo.DataType == DatabaseType.Access)
             {
                 strTAdmin = @"select CorpCode,CorpName,Postalcode,Address,year(CorpBirthYear) as CorpBirthYear,TBECONTYPEDIC.EconTypeName,RegPrin,TBPRINCIPALUNITDIC.PrincipalUnitName, LegalMan,LegalManDuty,COPRCMAN,CORPDMANDUTY,LICENSENUM,TECHMAN,TECHMANDUTY from ((tbCorpBasicInfo  left join TBPRINCIPALUNITDIC TBPRINCIPALUNITDIC on TBPRINCIPALUNITDIC.PrincipalUnitNum = tbCorpBasicInfo.PrincipalUnitNum) left join TBECONTYPEDIC TBECONTYPEDIC on TBECONTYPEDIC.EconTypeNum = tbCorpBasicInfo.EconTypeNum)";
             }
@@ -407,7 +407,7 @@ namespace Epdm.OperationLogic
 
                 cmd.CommandText = "select top 1  upfileNum  from tbupfile order by upfileNum desc ";
                 // SQLite has no "top 1", so the latest number is taken with "limit 1".
-                if (m_UserInfo.DataType == CnstKeyValue.DatabaseType.SQLite)
+                if (m_UserInfo.DataType == DatabaseType.SQLite)
                     cmd.CommandText = "select upfileNum  from tbupfile order by upfileNum desc limit 1";
 
                 object retupfileMax = cmd.ExecuteScalar();
@@ -433,7 +433,7 @@ namespace Epdm.OperationLogic
 
 
                 cmd.CommandText = "select top 1  MemoNum  from tbAptitudecerTmemo order by MemoNum desc ";
-                if (m_UserInfo.DataType == CnstKeyValue.DatabaseType.SQLite)
+                if (m_UserInfo.DataType == DatabaseType.SQLite)
                     cmd.CommandText = "select MemoNum  from tbAptitudecerTmemo order by MemoNum desc limit 1";
 
                 object retmemoMax = cmd.ExecuteScalar();
@@ -461,7 +461,7 @@ namespace Epdm.OperationLogic
                 //- 获取 最大的 AlterNum
 
                 cmd.CommandText = "select top 1  AlterNUm  from TBAPTITUDECERTALTER order by AlterNUm desc ";
-                if (m_UserInfo.DataType == CnstKeyValue.DatabaseType.SQLite)
+                if (m_UserInfo.DataType == DatabaseType.SQLite)
                     cmd.CommandText = "select AlterNUm  from TBAPTITUDECERTALTER order by AlterNUm desc limit 1";
 
                 // Unlike the other two counters, this one starts at the current maximum, because

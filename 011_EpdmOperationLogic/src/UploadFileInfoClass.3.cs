@@ -151,7 +151,7 @@ namespace Epdm.OperationLogic
             try
             {
                 psm = m_UserInfo.CreateCommand();
-                if (nUpFileType == CommonClass.NewEnum.UpFileTypeEnum.年报.GetHashCode())
+                if (nUpFileType == 2)
                 {
                     dtmTime = DateTime.Parse(strYear + "-12-31");
                     // The match covers the whole day, from that day up to the next one, so a
@@ -164,7 +164,7 @@ namespace Epdm.OperationLogic
                         psm.CommandText = string.Format("select UpFileNum from tbUpFile where CreateDate>=#{0}# and CreateDate<#{1}# and UpFileTypeNum=2", dtmTime.ToString("yyyy-MM-dd"), dtmTime.AddDays(1.0).ToString("yyyy-MM-dd"));
                     }
                 }
-                else if (nUpFileType == CommonClass.NewEnum.UpFileTypeEnum.月报.GetHashCode())
+                else if (nUpFileType == 6)
                 {
                     // Here nQuarter holds a month number. The period is keyed by that month's last
                     // day: the first of the month plus one month minus one day. For example, month
@@ -178,7 +178,7 @@ namespace Epdm.OperationLogic
                         psm.CommandText = string.Format("select UpFileNum from tbUpFile where CreateDate>=#{0}# and CreateDate<#{1}# and UpFileTypeNum=6", dtmTime.ToString("yyyy-MM-dd"), dtmTime.AddDays(1.0).ToString("yyyy-MM-dd"));
                     }
                 }
-                else if (nUpFileType == CommonClass.NewEnum.UpFileTypeEnum.季报.GetHashCode())
+                else if (nUpFileType == 7)
                 {
                     // A quarter maps to its last month, so nQuarter 3 gives month 9, and month 9
                     // gives day 30.
@@ -194,15 +194,15 @@ namespace Epdm.OperationLogic
                 if (objReturn != null && objReturn != DBNull.Value)
                 {
                     //当年按报文件已经存在
-                    if (nUpFileType == CommonClass.NewEnum.UpFileTypeEnum.年报.GetHashCode())
+                    if (nUpFileType == 2)
                     {
                         strErrMsg = "当前年份的年报已经存在！";
                     }
-                    else if (nUpFileType == CommonClass.NewEnum.UpFileTypeEnum.月报.GetHashCode())
+                    else if (nUpFileType == 6)
                     {
                         strErrMsg = "当前年份的月报已经存在！";
                     }
-                    else if (nUpFileType == CommonClass.NewEnum.UpFileTypeEnum.季报.GetHashCode())
+                    else if (nUpFileType == 7)
                     {
                         strErrMsg = "当前年份的季报已经存在！";
                     }
@@ -299,16 +299,16 @@ namespace Epdm.OperationLogic
             try
             {
                 psm = m_UserInfo.CreateCommand();
-                if (nUpFileType == CommonClass.NewEnum.UpFileTypeEnum.年报.GetHashCode())
+                if (nUpFileType == 2)
                 {
                     dtmTime = DateTime.Parse(strYear + "-12-31");
                 }
-                else if (nUpFileType == CommonClass.NewEnum.UpFileTypeEnum.月报.GetHashCode())
+                else if (nUpFileType == 6)
                 {
                     dtmTime = DateTime.Parse(strYear + "-" + nQuarter.ToString() + "-01");
                     dtmTime = dtmTime.AddMonths(1).AddDays(-1.0);
                 }
-                else if (nUpFileType == CommonClass.NewEnum.UpFileTypeEnum.季报.GetHashCode())
+                else if (nUpFileType == 7)
                 {
                     dtmTime = DateTime.Parse(strYear + "-" + (nQuarter * 3).ToString() + "-01");
                     dtmTime = dtmTime.AddMonths(1).AddDays(-1.0);

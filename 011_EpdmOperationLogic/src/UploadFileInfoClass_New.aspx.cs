@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.OleDb;
 using System.Data.SqlClient;
-using Epdm.OperationLogic.DataTaker;
 
 
 namespace  Epdm.OperationLogic 

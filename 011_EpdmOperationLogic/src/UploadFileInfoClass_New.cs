@@ -87,7 +87,7 @@ namespace Epdm.OperationLogic
         public bool IsAllowAnHuiDanXiang(out string strErrMsg)
         {
             strErrMsg = "";
-            Epdm.Core.BelralinCommand objCommand = null;
+            BelralinCommand objCommand = null;
             string strSql = "select count(*) from TBUPFILE where UPFILETYPENUM=20";
             if (!m_UserInfo.InitConnection(out strErrMsg))
             {
@@ -126,8 +126,8 @@ namespace Epdm.OperationLogic
         {
             strErrMsg = "";
             System.Data.DataTable dt = null;
-            Epdm.Core.BelralinCommand objCommand = null;
-            Epdm.Core.BelralinDataAdapter objAdapter = null;
+            BelralinCommand objCommand = null;
+            BelralinDataAdapter objAdapter = null;
             string[] strDidscName = {"tbCertTitleLevelDic",
                                     "TBADMINSUBJECTIONDIC",
                                     "TBPRINCIPALUNITDIC",//主管部门

@@ -4,7 +4,6 @@ using System.Data.SqlTypes;
 using BelralinDataBaseProxy;
 using System.Data.Odbc;   //使用Excel要增加的命名空间 
 using System.Data.OleDb;
-using Epdm.OperationLogic.BusinessLogicDataSetTableAdapters;
 
 namespace Epdm.OperationLogic
 {

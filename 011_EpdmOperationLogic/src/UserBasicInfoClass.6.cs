@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Epdm.OperationLogic.Interface;
 
 namespace Epdm.OperationLogic
 {

@@ -20,7 +20,7 @@ namespace Epdm.OperationLogic
             BelralinCommand Cmd = null;
             BelralinDataAdapter Adapter = null;
             System.Data.DataTable dt = null;
-            Epdm.Business.Aptitude.AptitudeManagerClass am = null;
+            AptitudeManagerClass am = null;
             int iResult = -1;
             string strMsg = "";
 
@@ -44,7 +44,7 @@ namespace Epdm.OperationLogic
                 // updates.
                 Adapter.SelectCommand.Parameters.Clear();
 
-                am = new Business.Aptitude.AptitudeManagerClass();
+                am = new AptitudeManagerClass();
 
                 // Each member is applied for separately, and one member's failure does not stop
                 // the loop. The method still returns true when some or all applications fail, and

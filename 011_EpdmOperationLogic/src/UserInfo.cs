@@ -82,7 +82,16 @@ namespace Epdm.OperationLogic
         public string ImageServerIP = "";
         public string CsFileServerIP = "";
         public string CreditAlterIP = "";
-        public DataTable ServerUrlDT = null;
+        public DataTable ServerUrlDT = NewServerUrlDT();
+
+        private static DataTable NewServerUrlDT()
+        {
+            DataTable dt = new DataTable("ServerUrl");
+            dt.Columns.Add("ID", typeof(int));
+            dt.Columns.Add("Name", typeof(string));
+            dt.Columns.Add("Url", typeof(string));
+            return dt;
+        }
 
         public string ProxyUrl = "";
         public string ProxyUserName = "";
