@@ -22,7 +22,7 @@ namespace Stubs.Testing
     {
         public const int DefaultPort = 8765;
 
-        private readonly Process process;
+        private Process process;
         private readonly StringBuilder output = new StringBuilder();
 
         /// <summary>The repository folder (the one holding EPDMSGT.sln).</summary>
@@ -54,27 +54,49 @@ namespace Stubs.Testing
             BaseUrl = "http://127.0.0.1:" + port + "/";
             string host = Path.Combine(folder, "stubs", "ServiceHost", "bin", "Debug", "net48", "ServiceHost.exe");
             string services = Path.Combine(folder, "stubs", servicesFolder);
+            // Another run's host may still hold the port: wait for it (up to two minutes).
+            for (int attempt = 0; ; attempt++)
+            {
+                process = Start(host, port, services);
+                string log = WaitUntilListening();
+                if (log == null) return;
+                if (!log.Contains("Address already in use") || attempt >= 120)
+                {
+                    Dispose();
+                    throw new InvalidOperationException("the stand-in host did not start: " + log);
+                }
+                Thread.Sleep(1000);
+            }
+        }
+
+        private Process Start(string host, int port, string services)
+        {
             ProcessStartInfo start = new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\" \"{3}\"", host, port, services, DataFolder));
             start.UseShellExecute = false;
             start.RedirectStandardOutput = true;
             start.RedirectStandardError = true;
-            process = new Process();
-            process.StartInfo = start;
-            process.OutputDataReceived += delegate(object s, DataReceivedEventArgs e) { lock (output) output.AppendLine(e.Data); };
-            process.ErrorDataReceived += delegate(object s, DataReceivedEventArgs e) { lock (output) output.AppendLine(e.Data); };
-            process.Start();
-            process.BeginOutputReadLine();
-            process.BeginErrorReadLine();
+            Process started = new Process();
+            started.StartInfo = start;
+            lock (output) output.Length = 0;
+            started.OutputDataReceived += delegate(object s, DataReceivedEventArgs e) { lock (output) output.AppendLine(e.Data); };
+            started.ErrorDataReceived += delegate(object s, DataReceivedEventArgs e) { lock (output) output.AppendLine(e.Data); };
+            started.Start();
+            started.BeginOutputReadLine();
+            started.BeginErrorReadLine();
+            return started;
+        }
+
+        /// <summary>null once the host answers, else what it wrote before it ended (or after a minute).</summary>
+        private string WaitUntilListening()
+        {
             for (int i = 0; i < 600; i++)
             {
-                lock (output) if (output.ToString().Contains("listening")) return;
+                lock (output) if (output.ToString().Contains("listening")) return null;
                 if (process.HasExited) break;
                 Thread.Sleep(100);
             }
-            string log;
-            lock (output) log = output.ToString();
-            Dispose();
-            throw new InvalidOperationException("the stand-in host did not start: " + log);
+            process.WaitForExit(1000);
+            lock (output) return output.ToString();
         }
 
         public void Dispose()
