@@ -739,7 +739,7 @@ namespace Epdm.OperationLogic
 					// collection then frees any COM wrappers still held by the intermediate Range
 					// and Worksheet objects, so the process can exit.
 					oXL.Quit();
-					Marshal.ReleaseComObject(oXL);
+					if (Marshal.IsComObject(oXL)) Marshal.ReleaseComObject(oXL);
 					oXL = null;
 				}
 				GC.Collect();

@@ -1070,7 +1070,7 @@ namespace Epdm.OperationLogic
                 if (pExcel != null)
                 {
                     pExcel.Quit();
-                    Marshal.ReleaseComObject(pExcel);
+                    if (Marshal.IsComObject(pExcel)) Marshal.ReleaseComObject(pExcel);
                     pExcel = null;
                 }
 

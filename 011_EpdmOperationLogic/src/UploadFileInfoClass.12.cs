@@ -520,7 +520,7 @@ namespace Epdm.OperationLogic
                     // Quit runs before the COM reference is released, so the instance can close
                     // while the reference is still valid.
                     excelApp.Quit();
-                    Marshal.ReleaseComObject(excelApp);
+                    if (Marshal.IsComObject(excelApp)) Marshal.ReleaseComObject(excelApp);
                     excelApp = null;
                 }
                 // The COM wrappers still held by Excel range and cell calls are released only when

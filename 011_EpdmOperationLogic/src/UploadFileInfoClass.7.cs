@@ -455,7 +455,7 @@ namespace Epdm.OperationLogic
                 if (xlApp != null)
                 {
                     xlApp.Quit();
-                    Marshal.ReleaseComObject(xlApp);
+                    if (Marshal.IsComObject(xlApp)) Marshal.ReleaseComObject(xlApp);
                     xlApp = null;
                 }
 

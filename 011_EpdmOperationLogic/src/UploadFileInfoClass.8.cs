@@ -484,7 +484,7 @@ namespace Epdm.OperationLogic
                 if (excelApp != null)
                 {
                     excelApp.Quit();
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(excelApp);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(excelApp)) System.Runtime.InteropServices.Marshal.ReleaseComObject(excelApp);
                     excelApp = null;
                 }
 

@@ -502,7 +502,7 @@ namespace Epdm.OperationLogic
                     // wait then free any remaining runtime wrappers, and KillProcess removes an
                     // Excel process that is still running.
                     excelApp.Quit();
-                    Marshal.ReleaseComObject(excelApp);
+                    if (Marshal.IsComObject(excelApp)) Marshal.ReleaseComObject(excelApp);
                     excelApp = null;
                 }
                 //这儿作用是回收耗费的内存
@@ -637,7 +637,7 @@ namespace Epdm.OperationLogic
                 if (excelApp != null)
                 {
                     excelApp.Quit();
-                    Marshal.ReleaseComObject(excelApp);
+                    if (Marshal.IsComObject(excelApp)) Marshal.ReleaseComObject(excelApp);
                     excelApp = null;
                 }
                 //这儿作用是回收耗费的内存

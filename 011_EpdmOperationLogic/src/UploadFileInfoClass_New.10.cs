@@ -1092,7 +1092,7 @@ namespace Epdm.OperationLogic
                     // Quit has to come before ReleaseComObject, because the call needs the
                     // reference that is released next.
                     xlApp.Quit();
-                    Marshal.ReleaseComObject(xlApp);
+                    if (Marshal.IsComObject(xlApp)) Marshal.ReleaseComObject(xlApp);
                     xlApp = null;
                 }
                 // Collecting and waiting for finalizers releases the Runtime Callable Wrappers

@@ -568,7 +568,7 @@ namespace Epdm.OperationLogic
                     // COM references. Without them, the Excel process can stay alive after the
                     // method returns.
                     ExcelOp.Quit();
-                    Marshal.ReleaseComObject(ExcelOp);
+                    if (Marshal.IsComObject(ExcelOp)) Marshal.ReleaseComObject(ExcelOp);
                     ExcelOp = null;
                 }
                 GC.Collect();

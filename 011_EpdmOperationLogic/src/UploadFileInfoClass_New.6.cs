@@ -439,7 +439,7 @@ namespace Epdm.OperationLogic
                     // happen before the kill. Otherwise COM references left behind by the many
                     // Range temporaries can keep EXCEL.EXE running.
                     m_xlApp.Quit();
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_xlApp);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(m_xlApp)) System.Runtime.InteropServices.Marshal.ReleaseComObject(m_xlApp);
                     m_xlApp = null;
                 }
                 GC.Collect();

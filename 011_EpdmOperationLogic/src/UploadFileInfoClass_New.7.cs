@@ -510,7 +510,7 @@ namespace Epdm.OperationLogic
                 if (m_xlApplication != null)
                 {
                     m_xlApplication.Quit();
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_xlApplication);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(m_xlApplication)) System.Runtime.InteropServices.Marshal.ReleaseComObject(m_xlApplication);
                     m_xlApplication = null;
                 }
 

@@ -520,7 +520,7 @@ namespace Epdm.OperationLogic
                     xlApp.Quit();
                     // The COM reference is released and finalizers are run so the Excel instance
                     // started here can exit.
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(xlApp);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(xlApp)) System.Runtime.InteropServices.Marshal.ReleaseComObject(xlApp);
                     xlApp = null;
                 }
                 GC.Collect();
@@ -656,7 +656,7 @@ namespace Epdm.OperationLogic
                 if (xlApp != null)
                 {
                     xlApp.Quit();
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(xlApp);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(xlApp)) System.Runtime.InteropServices.Marshal.ReleaseComObject(xlApp);
                     xlApp = null;
                 }
                 GC.Collect();

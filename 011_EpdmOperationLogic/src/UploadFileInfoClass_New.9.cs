@@ -388,7 +388,7 @@ namespace Epdm.OperationLogic
 				if(xlsApp != null)
 				{
 					xlsApp.Quit();
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(xlsApp);
+					if (System.Runtime.InteropServices.Marshal.IsComObject(xlsApp)) System.Runtime.InteropServices.Marshal.ReleaseComObject(xlsApp);
 					xlsApp = null;
 				}
 				GC.Collect();
