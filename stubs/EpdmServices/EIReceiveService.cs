@@ -335,7 +335,9 @@ namespace Stubs.EpdmServices
         [WebMethod]
         public int isProceedFirstCase(string strUserName, string strPassWord, string strFullCorpCode, out string strErrMsg)
         {
-            return 1 - HasSent(strFullCorpCode, "ReceiveEIData", out strErrMsg);
+            int sent = HasSent(strFullCorpCode, "ReceiveEIData", out strErrMsg);
+            strErrMsg = sent == 1 ? "该单位已首次备案！" : "";
+            return 1 - sent;
         }
 
         [WebMethod]
