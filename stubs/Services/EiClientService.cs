@@ -281,7 +281,7 @@ namespace Stubs.Services
         }
 
         /// <summary>The "stored procedures" the client runs, each with one &lt;root&gt;&lt;params …/&gt;&lt;/root&gt;: ECA_GetCityInfo (AdmCode),
-        /// ECA_GetCensorPrjInfo (FullCorpCode), ECA_GetCensorSubPrjInfo (PrjGuid, FullCorpCode),
+        /// ECA_GetCensorPrjInfo (FullCorpCode: the company's projects, PrjState 0 not yet submitted, PrjStateName), ECA_GetCensorSubPrjInfo (PrjGuid, FullCorpCode),
         /// ECA_GetCensorXFRFFLInfo (PrjGuid, censorPhaseName, InfoType). One table per procedure.</summary>
         [WebMethod]
         public DataSet ExecuteStoredProceduresGetTable(string lockNum, string[] procedureNames, string[] xmlParams, ref string errMsg)
@@ -309,15 +309,19 @@ namespace Stubs.Services
                     errMsg = "没有该地区的信息：" + Value(p, "AdmCode");
                     return null;
                 case "ECA_GetCensorPrjInfo":
-                    DataTable prjs = Columns(new DataTable("t"), "prjguid", "PrjName", "PrjCode", "BuildCorpName", "CensorStateName", "PrjState", "EngineeringType",
-                        "DesignCorpName", "EconCorpName", "DesignCorpFullCorpCode", "EconCorpFullCorpCode", "DesignCorpFullCorpCode1", "DesignCorpFullCorpCode2");
+                    DataTable prjs = Columns(new DataTable("t"), "prjguid", "PrjName", "PrjCode", "BuildCorpName", "CensorStateName", "PrjState", "PrjStateName",
+                        "IsQualified", "EngineeringType", "DesignCorpName", "EconCorpName");
+                    Columns(prjs, corpColumns);
                     foreach (DataRow prj in Store.Get("t", "prj", "1 = 1").Rows)
                     {
                         string ignored = "";
                         if (Project(Value(prj, "PrjGuid"), Value(p, "FullCorpCode"), ref ignored) == null) continue;
+                        foreach (DataColumn c in prj.Table.Columns)
+                            if (c.ColumnName != "PrjGuid" && c.ColumnName != "IsUploaded" && c.ColumnName != "IsAccepted") Columns(prjs, c.ColumnName);
                         DataRow row = prjs.NewRow();
                         foreach (DataColumn c in prjs.Columns) row[c] = Value(prj, c.ColumnName == "prjguid" ? "PrjGuid" : c.ColumnName);
                         if (Value(row, "PrjState") == "") row["PrjState"] = "0";
+                        row["PrjStateName"] = Value(row, "IsQualified") == "1" ? "审查合格" : Value(prj, "isEdit") == "1" ? "已受理" : Value(row, "PrjState") == "0" ? "未上报" : "已上报";
                         prjs.Rows.Add(row);
                     }
                     return prjs;

@@ -26,31 +26,34 @@ INSERT INTO rec (kind, owner, parent, id, attrs) VALUES ('corp', '91500000MA5U00
 INSERT INTO rec (kind, owner, parent, id, attrs) VALUES ('person', '91500000MA5U00001X', '', '500103199001011234',
  '<r UserName="陈晓" SexName="男" IDTYPEname="身份证" IDCard="500103199001011234" password="16d7a4fca7442dda3ad93c9a726597e4"/>');
 
--- A project under drawing review: designed by the 重庆 company, surveyed by the 济南 company; first review done.
+-- Two projects for drawing review, designed by the 重庆 company and surveyed by the 济南 company: one not yet submitted
+-- (with one sub-project), one submitted, accepted and through its first review.
 INSERT INTO rec (kind, owner, parent, id, attrs) VALUES ('prj', '91500000MA5U00001X', '', '6b1f0c52-3a1e-4d7b-9c1a-000000000001',
- '<r PrjGuid="6b1f0c52-3a1e-4d7b-9c1a-000000000001" PrjName="示例住宅小区1号楼" PrjCode="500100-2026-0001" CensorPrjName="示例住宅小区1号楼施工图审查" censortype="房屋建筑工程" reviewNum="SC-2026-0001" BuildCorpName="重庆示例置业有限公司" Address="重庆市渝中区示例路8号" CoprCMan="刘洋" OfficePhone="023-60000002" DesignCorpName="重庆示例建筑设计有限公司" EconCorpName="济南示例勘察设计有限公司" CenSorShipName="重庆示例施工图审查中心" CensorStateName="一审" DesignCorpFullCorpCode="91500000MA5U00001X" EconCorpFullCorpCode="91370100MA3C00002X" DesignCorpFullCorpCode1="" DesignCorpFullCorpCode2="" GreenLevel="一星" Longitude="106.58" Latitude="29.56" area1="12000" TopSumArea="10000" ButtomArea="2000" AllInvest="3600" CarWei="120" BargainNum="HT-2026-01" BargainNum2="" DesignCorpLinkMan="张明" DesignCorpLinkPhone="13800000001" EconCorpLinkMan="" EconCorpLinkPhone="" FabricatedArea="" FinishedHouseArea="" isEdit="0" PrjState="0" EngineeringType="AE"/>'),
+ '<r PrjGuid="6b1f0c52-3a1e-4d7b-9c1a-000000000001" PrjName="示例住宅小区1号楼" PrjCode="500100-2026-0001" CensorPrjName="示例住宅小区1号楼施工图审查" censortype="房屋建筑工程" reviewNum="SC-2026-0001" BuildCorpName="重庆示例置业有限公司" Address="重庆市渝中区示例路8号" CoprCMan="刘洋" OfficePhone="023-60000002" DesignCorpName="重庆示例建筑设计有限公司" EconCorpName="济南示例勘察设计有限公司" CenSorShipName="重庆示例施工图审查中心" CensorStateName="一审" DesignCorpFullCorpCode="91500000MA5U00001X" EconCorpFullCorpCode="91370100MA3C00002X" DesignCorpFullCorpCode1="" DesignCorpFullCorpCode2="" GreenLevel="一星" Longitude="106.58" Latitude="29.56" area1="12000" TopSumArea="10000" ButtomArea="2000" AllInvest="3600" CarWei="120" BargainNum="HT-2026-01" BargainNum2="" DesignCorpLinkMan="张明" DesignCorpLinkPhone="13800000001" EconCorpLinkMan="" EconCorpLinkPhone="" FabricatedArea="" FinishedHouseArea="" isEdit="0" PrjState="0" IsQualified="0" EngineeringType="AE"/>'),
+ ('prj', '91500000MA5U00001X', '', '6b1f0c52-3a1e-4d7b-9c1a-000000000003',
+ '<r PrjGuid="6b1f0c52-3a1e-4d7b-9c1a-000000000003" PrjName="示例办公楼" PrjCode="500100-2026-0003" CensorPrjName="示例办公楼施工图审查" censortype="房屋建筑工程" reviewNum="SC-2026-0003" BuildCorpName="重庆示例置业有限公司" Address="重庆市渝中区示例路8号" CoprCMan="刘洋" OfficePhone="023-60000002" DesignCorpName="重庆示例建筑设计有限公司" EconCorpName="济南示例勘察设计有限公司" CenSorShipName="重庆示例施工图审查中心" CensorStateName="一审" DesignCorpFullCorpCode="91500000MA5U00001X" EconCorpFullCorpCode="91370100MA3C00002X" DesignCorpFullCorpCode1="" DesignCorpFullCorpCode2="" GreenLevel="一星" Longitude="106.58" Latitude="29.56" area1="12000" TopSumArea="10000" ButtomArea="2000" AllInvest="3600" CarWei="120" BargainNum="HT-2026-01" BargainNum2="" DesignCorpLinkMan="张明" DesignCorpLinkPhone="13800000001" EconCorpLinkMan="" EconCorpLinkPhone="" FabricatedArea="" FinishedHouseArea="" isEdit="1" PrjState="1" IsQualified="0" EngineeringType="AE"/>'),
  ('subprj', '91500000MA5U00001X', '6b1f0c52-3a1e-4d7b-9c1a-000000000001', '6b1f0c52-3a1e-4d7b-9c1a-000000000002',
  '<r SubPrjGuid="6b1f0c52-3a1e-4d7b-9c1a-000000000002" wandaorowid="6b1f0c52-3a1e-4d7b-9c1a-000000000002" PrjGuid="6b1f0c52-3a1e-4d7b-9c1a-000000000001" designcorpcode="91500000MA5U00001X" SubPrjName="1号楼" BaseTypeName="筏板基础" StructureTypeName="框架-剪力墙结构"/>'),
 -- Review ideas of the first review (written by reviewers), one common idea, one department idea, the review result.
- ('idea', '91500000MA5U00001X', '6b1f0c52-3a1e-4d7b-9c1a-000000000001', '6b1f0c52-3a1e-4d7b-9c1a-000000000011',
- '<r ideaguid="6b1f0c52-3a1e-4d7b-9c1a-000000000011" IdeaGuid="6b1f0c52-3a1e-4d7b-9c1a-000000000011" CensorName="一审" SubPrjName="1号楼" SpecName="建筑" SpecNameIdea="建筑" CensorIdea="疏散楼梯间应设置乙级防火门。" PlotNo="建施-03" plotno="建施-03" plotoName="三层平面图" RuleBreakTypeName="强制性条文" CensorResultName="不通过" UserName="周审" SpecManagerName="吴工" DesignerName="张明" IdeaType="1" Mark="" isfirm="0"/>'),
- ('idea', '91500000MA5U00001X', '6b1f0c52-3a1e-4d7b-9c1a-000000000001', '6b1f0c52-3a1e-4d7b-9c1a-000000000012',
- '<r ideaguid="6b1f0c52-3a1e-4d7b-9c1a-000000000012" IdeaGuid="6b1f0c52-3a1e-4d7b-9c1a-000000000012" CensorName="一审" SubPrjName="1号楼" SpecName="结构" SpecNameIdea="结构" CensorIdea="二层梁配筋不足，请复核。" PlotNo="结施-05" plotno="结施-05" plotoName="二层梁配筋图" RuleBreakTypeName="一般性条文" CensorResultName="修改" UserName="郑审" SpecManagerName="吴工" DesignerName="张明" IdeaType="1" Mark="" isfirm="0"/>'),
- ('idea', '91370100MA3C00002X', '6b1f0c52-3a1e-4d7b-9c1a-000000000001', '6b1f0c52-3a1e-4d7b-9c1a-000000000013',
- '<r ideaguid="6b1f0c52-3a1e-4d7b-9c1a-000000000013" IdeaGuid="6b1f0c52-3a1e-4d7b-9c1a-000000000013" CensorName="一审" SubPrjName="1号楼" SpecName="勘察" SpecNameIdea="勘察" CensorIdea="请补充地下水位说明。" PlotNo="勘-01" plotno="勘-01" plotoName="勘察报告" RuleBreakTypeName="一般性条文" CensorResultName="修改" UserName="钱审" SpecManagerName="孙工" DesignerName="王芳" IdeaType="1" Mark="" isfirm="0"/>'),
- ('commonidea', '', '6b1f0c52-3a1e-4d7b-9c1a-000000000001', '6b1f0c52-3a1e-4d7b-9c1a-000000000021',
+ ('idea', '91500000MA5U00001X', '6b1f0c52-3a1e-4d7b-9c1a-000000000003', '6b1f0c52-3a1e-4d7b-9c1a-000000000011',
+ '<r ideaguid="6b1f0c52-3a1e-4d7b-9c1a-000000000011" IdeaGuid="6b1f0c52-3a1e-4d7b-9c1a-000000000011" CensorName="一审" SubPrjName="办公楼" SpecName="建筑" SpecNameIdea="建筑" CensorIdea="疏散楼梯间应设置乙级防火门。" PlotNo="建施-03" plotno="建施-03" plotoName="三层平面图" RuleBreakTypeName="强制性条文" CensorResultName="不通过" UserName="周审" SpecManagerName="吴工" DesignerName="张明" IdeaType="1" Mark="" isfirm="0"/>'),
+ ('idea', '91500000MA5U00001X', '6b1f0c52-3a1e-4d7b-9c1a-000000000003', '6b1f0c52-3a1e-4d7b-9c1a-000000000012',
+ '<r ideaguid="6b1f0c52-3a1e-4d7b-9c1a-000000000012" IdeaGuid="6b1f0c52-3a1e-4d7b-9c1a-000000000012" CensorName="一审" SubPrjName="办公楼" SpecName="结构" SpecNameIdea="结构" CensorIdea="二层梁配筋不足，请复核。" PlotNo="结施-05" plotno="结施-05" plotoName="二层梁配筋图" RuleBreakTypeName="一般性条文" CensorResultName="修改" UserName="郑审" SpecManagerName="吴工" DesignerName="张明" IdeaType="1" Mark="" isfirm="0"/>'),
+ ('idea', '91370100MA3C00002X', '6b1f0c52-3a1e-4d7b-9c1a-000000000003', '6b1f0c52-3a1e-4d7b-9c1a-000000000013',
+ '<r ideaguid="6b1f0c52-3a1e-4d7b-9c1a-000000000013" IdeaGuid="6b1f0c52-3a1e-4d7b-9c1a-000000000013" CensorName="一审" SubPrjName="办公楼" SpecName="勘察" SpecNameIdea="勘察" CensorIdea="请补充地下水位说明。" PlotNo="勘-01" plotno="勘-01" plotoName="勘察报告" RuleBreakTypeName="一般性条文" CensorResultName="修改" UserName="钱审" SpecManagerName="孙工" DesignerName="王芳" IdeaType="1" Mark="" isfirm="0"/>'),
+ ('commonidea', '', '6b1f0c52-3a1e-4d7b-9c1a-000000000003', '6b1f0c52-3a1e-4d7b-9c1a-000000000021',
  '<r CensorName="一审" SpecName="建筑" CensorIdea="图纸签章应完整。" CommonSpecManagerName="吴工" UserName="周审" CommonIdeaType="通用"/>'),
- ('deptidea', '', '6b1f0c52-3a1e-4d7b-9c1a-000000000001', '6b1f0c52-3a1e-4d7b-9c1a-000000000031',
+ ('deptidea', '', '6b1f0c52-3a1e-4d7b-9c1a-000000000003', '6b1f0c52-3a1e-4d7b-9c1a-000000000031',
  '<r rowguid="6b1f0c52-3a1e-4d7b-9c1a-000000000031" DepartName="重庆市示例消防救援支队" DepartType="消防" DepartIdea="消防车道宽度不足4米。" DepartResult="不合格" DesignReplyContent="" CensorState="一审"/>'),
- ('censorinfo', '', '6b1f0c52-3a1e-4d7b-9c1a-000000000001', '6b1f0c52-3a1e-4d7b-9c1a-000000000001|一审',
+ ('censorinfo', '', '6b1f0c52-3a1e-4d7b-9c1a-000000000003', '6b1f0c52-3a1e-4d7b-9c1a-000000000003|一审',
  '<r CensorName="一审" UserName="周审" CensorResultName="不通过" CensorEDate="2026-11-20"/>'),
- ('speccensor', '', '6b1f0c52-3a1e-4d7b-9c1a-000000000001', '6b1f0c52-3a1e-4d7b-9c1a-000000000041',
+ ('speccensor', '', '6b1f0c52-3a1e-4d7b-9c1a-000000000003', '6b1f0c52-3a1e-4d7b-9c1a-000000000041',
  '<r CensorName="一审" specname="建筑" UserName="周审" CensorIdea="建筑专业存在违反强制性条文的问题。" OfficePhone="023-60000003" HPhone="" CensorResultNum="002"/>'),
- ('speccensor', '', '6b1f0c52-3a1e-4d7b-9c1a-000000000001', '6b1f0c52-3a1e-4d7b-9c1a-000000000042',
+ ('speccensor', '', '6b1f0c52-3a1e-4d7b-9c1a-000000000003', '6b1f0c52-3a1e-4d7b-9c1a-000000000042',
  '<r CensorName="一审" specname="结构" UserName="郑审" CensorIdea="结构专业需修改后复审。" OfficePhone="" HPhone="13800000004" CensorResultNum="003"/>'),
 -- A problem drawing of the first review (file files/WrongPltDir/<rowguid>.pdf).
- ('wrongplt', '', '6b1f0c52-3a1e-4d7b-9c1a-000000000001', '6b1f0c52-3a1e-4d7b-9c1a-000000000051',
- '<r rowguid="6b1f0c52-3a1e-4d7b-9c1a-000000000051" SubPrjName="1号楼" pltname="三层平面图" pltnum="建施-03" CensorStageName="一审"/>');
+ ('wrongplt', '', '6b1f0c52-3a1e-4d7b-9c1a-000000000003', '6b1f0c52-3a1e-4d7b-9c1a-000000000051',
+ '<r rowguid="6b1f0c52-3a1e-4d7b-9c1a-000000000051" SubPrjName="办公楼" pltname="三层平面图" pltnum="建施-03" CensorStageName="一审"/>');
 
 -- Plan-review projects of the 重庆 company: one reviewed (one opinion), one waiting; one sub-project, speciality
 -- and drawing (file files/<prjguid>/<pltguid>.pdf).
