@@ -282,7 +282,9 @@ namespace Stubs.Services
 
         /// <summary>The "stored procedures" the client runs, each with one &lt;root&gt;&lt;params …/&gt;&lt;/root&gt;: ECA_GetCityInfo (AdmCode),
         /// ECA_GetCensorPrjInfo (FullCorpCode: the company's projects, PrjState 0 not yet submitted, PrjStateName), ECA_GetCensorSubPrjInfo (PrjGuid, FullCorpCode),
-        /// ECA_GetCensorXFRFFLInfo (PrjGuid, censorPhaseName, InfoType). One table per procedure.</summary>
+        /// ECA_GetCensorXFRFFLInfo (PrjGuid, censorPhaseName, InfoType), ECA_AddCorpPersonnelInfo (FullCorpCode and the person's
+        /// fields: adds or changes the person by IDCard; an empty password keeps the old one), ECA_GetCorpBargainInfo (FullCorpCode).
+        /// One table per procedure.</summary>
         [WebMethod]
         public DataSet ExecuteStoredProceduresGetTable(string lockNum, string[] procedureNames, string[] xmlParams, ref string errMsg)
         {
@@ -299,7 +301,7 @@ namespace Stubs.Services
             return set;
         }
 
-        private static DataTable Procedure(string name, Dictionary<string, string> p, ref string errMsg)
+        private DataTable Procedure(string name, Dictionary<string, string> p, ref string errMsg)
         {
             switch (name)
             {
@@ -341,6 +343,25 @@ namespace Stubs.Services
                         if (Value(p, "censorPhaseName") != "" && Value(infos.Rows[i], "censorPhaseName") != "" && Value(infos.Rows[i], "censorPhaseName") != Value(p, "censorPhaseName"))
                             infos.Rows.RemoveAt(i);
                     return infos;
+                case "ECA_AddCorpPersonnelInfo":
+                    string id = Value(p, "IDCard").Trim(), corp = Value(p, "FullCorpCode");
+                    if (id == "" || Value(p, "UserName").Trim() == "" || Corp(corp) == null)
+                    {
+                        errMsg = "单位、姓名和证件号码不能为空！";
+                        return null;
+                    }
+                    DataTable owners = Store.Query("services", "t", "SELECT owner FROM rec WHERE kind = 'person' AND id = @p0 AND owner <> @p1", id, corp);
+                    if (owners.Rows.Count > 0)
+                    {
+                        errMsg = "该证件号码已登记在其他单位！";
+                        return null;
+                    }
+                    p.Remove("FullCorpCode");
+                    if (Value(p, "password") == "") p.Remove("password");
+                    Store.Put("person", corp, "", id, p);
+                    return GetCorpPersonnelInfo("", corp, id, ref errMsg);
+                case "ECA_GetCorpBargainInfo":
+                    return Columns(Store.Get("t", "bargain", "owner = @p1", Value(p, "FullCorpCode")), "BargainNum", "BargainName", "PrjName");
                 default:
                     errMsg = "存储过程不存在：" + name;
                     return null;
@@ -355,7 +376,7 @@ namespace Stubs.Services
             DataTable t = string.IsNullOrEmpty(idNumber)
                 ? Store.Get("CorpPersonnelInfo", "person", "owner = @p1", corpCode ?? "")
                 : Store.Get("CorpPersonnelInfo", "person", "owner = @p1 AND id = @p2", corpCode ?? "", idNumber);
-            Columns(t, "UserName", "SexName", "IDTYPEname", "IDCard");
+            Columns(t, "UserName", "SexName", "IDTYPEname", "IDCard", "Phone");
             if (t.Columns.Contains("password")) t.Columns.Remove("password");
             return t;
         }

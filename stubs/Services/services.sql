@@ -24,7 +24,7 @@ INSERT INTO rec (kind, owner, parent, id, attrs) VALUES ('corp', '91500000MA5U00
  '<r CorpCode="91370100MA3C00002X" CorpName="济南示例勘察设计有限公司" Loginname="jnsk" password="16d7a4fca7442dda3ad93c9a726597e4" ProvinceNum="370000" CityNum="370100" LinkMan="王芳" LinkPhone="0531-80000002" LegalMan="赵刚" address="山东省济南市历下区泉城路2号" CertTypeNum="" TitleLevelName1="工程勘察甲级" CertCode1="B137000002" TitleLevelName2="" CertCode2="" TitleLevelName3="" CertCode3="" TitleLevelName4="" CertCode4="" CaseResult="1" CaseAdvice=""/>');
 -- A person of the 重庆 company who logs in with an 18-character ID number.
 INSERT INTO rec (kind, owner, parent, id, attrs) VALUES ('person', '91500000MA5U00001X', '', '500103199001011234',
- '<r UserName="陈晓" SexName="男" IDTYPEname="身份证" IDCard="500103199001011234" password="16d7a4fca7442dda3ad93c9a726597e4"/>');
+ '<r UserName="陈晓" SexName="男" IDTYPEname="身份证" IDCard="500103199001011234" Phone="13800000005" password="16d7a4fca7442dda3ad93c9a726597e4"/>');
 
 -- Two projects for drawing review, designed by the 重庆 company and surveyed by the 济南 company: one not yet submitted
 -- (with one sub-project), one submitted, accepted and through its first review.
@@ -54,6 +54,11 @@ INSERT INTO rec (kind, owner, parent, id, attrs) VALUES ('prj', '91500000MA5U000
 -- A problem drawing of the first review (file files/WrongPltDir/<rowguid>.pdf).
  ('wrongplt', '', '6b1f0c52-3a1e-4d7b-9c1a-000000000003', '6b1f0c52-3a1e-4d7b-9c1a-000000000051',
  '<r rowguid="6b1f0c52-3a1e-4d7b-9c1a-000000000051" SubPrjName="办公楼" pltname="三层平面图" pltnum="建施-03" CensorStageName="一审"/>');
+
+-- Contracts of the 重庆 company (the contract numbers its project forms pick).
+INSERT INTO rec (kind, owner, parent, id, attrs) VALUES ('bargain', '91500000MA5U00001X', '', 'HT-2026-01',
+ '<r BargainNum="HT-2026-01" BargainName="示例住宅小区设计合同" PrjName="示例住宅小区1号楼"/>'),
+ ('bargain', '91500000MA5U00001X', '', 'HT-2026-03', '<r BargainNum="HT-2026-03" BargainName="示例办公楼设计合同" PrjName="示例办公楼"/>');
 
 -- Plan-review projects of the 重庆 company: one reviewed (one opinion), one waiting; one sub-project, speciality
 -- and drawing (file files/<prjguid>/<pltguid>.pdf).
