@@ -406,7 +406,7 @@ namespace ElecTuShenCilent
             this.dgvCensoridea.AutoGenerateColumns = false;
             this.dgvDepartmentIdeas.AutoGenerateColumns = false;
             this.cbSelectAll.Checked = false;
-            if (!TuShenClient.g_UserInfo.CityName.Contains("重庆") || TuShenClient.g_UserInfo.CityName.Contains("泸州") || TuShenClient.g_UserInfo.CityName.Contains("惠州"))
+            if (!(TuShenClient.g_UserInfo.CityName.Contains("重庆") || TuShenClient.g_UserInfo.CityName.Contains("泸州") || TuShenClient.g_UserInfo.CityName.Contains("惠州")))
             {
                 hideDepartmentIdeasModel();
                 ColumnXFCHILDTYPE.Visible = false;
@@ -1577,7 +1577,7 @@ namespace ElecTuShenCilent
             {
                 MessageBox.Show(errMsg);
             }
-            MessageBox.Show("下载成功！");
+            if (ret) MessageBox.Show("下载成功！");
         }
 
         private void btnDownLoadAffix_Click(object sender, EventArgs e)
@@ -1599,7 +1599,7 @@ namespace ElecTuShenCilent
             {
                 MessageBox.Show(errMsg);
             }
-            MessageBox.Show("下载成功！");
+            if (ret) MessageBox.Show("下载成功！");
         }
         private bool isUploadAffixInfoSucceed(ref string errMsg)
         {

@@ -305,8 +305,8 @@ namespace ElecTuShenCilent
             m_strCensorStage = censorStageName;
             m_strPrjState = prjState;
             m_ecaUpForm = new IxvaNix.EcaUpForm(dicBasicInfo, prjGuid, censorStageName);
-            // Approve users upload as ZhuGai; every other user type uploads as SheJi.
-            m_ecaUpForm.PrjType = (userType == UserTypeStatus.Approve) ? IxvaNix.ProjectType.ZhuGai : IxvaNix.ProjectType.SheJi;
+            // Approve users upload as RoomProject; every other user type uploads as SurveyProject.
+            m_ecaUpForm.PrjType = (userType == UserTypeStatus.Approve) ? IxvaNix.ProjectType.RoomProject : IxvaNix.ProjectType.SurveyProject;
             // The sub-project page is built only for new projects or, further down, for Chongqing.
             // Load hides its button for Approve users.
             if (m_CurrentForAttributes.UserType == UserTypeStatus.New)
@@ -565,7 +565,7 @@ namespace ElecTuShenCilent
             {
                 // An exception here is swallowed, so the success message depends only on
                 // UploadCensorProjectState.
-                bool isSuc= m_eiClientService.AddUploadPrjStateNode(TuShenClient.g_UserInfo.LockNum, TuShenClient.g_UserInfo.FullCorpCode, this.m_CurrentForAttributes.PrjGuid, m_CurrentForAttributes.CensorPhaseName, project_type, ref errMsg);
+                bool isSuc= m_eiClientService.AddUploadPrjStateNode(TuShenClient.g_UserInfo.LockNum, TuShenClient.g_UserInfo.FullCorpCode, m_CurrentForAttributes.PrjGuid, m_CurrentForAttributes.CensorPhaseName, project_type, ref errMsg);
             }
             catch
             {

@@ -111,7 +111,7 @@ namespace ElecTuShenCilent
             if (m_CorpCertificateCatalog == null)
             {
                 string OutMsg = string.Empty;
-                DataSet catalogSet = eiClientService.GetTableDics(UploadOperationLogic.TuShenClient.g_UserInfo.LockNum, new string[] { "tbCorpBasicCatalogDic" }, out OutMsg);
+                DataSet catalogSet = eiClientService.GetTableDics(UploadOperationLogic.TuShenClient.g_UserInfo.LockNum, new string[] { "tbCorpBasicCatalogDic" }, ref OutMsg);
                 if (catalogSet == null)
                 {
                     return null;

@@ -207,7 +207,7 @@ namespace ElecTuShenCilent
             }
             else
             {
-                foreach (Control gbControl in this.gbCorpInfo.Controls)
+                foreach (Control gbControl in this.gbBasicInfo.Controls)
                 {
                     TextBox textBox = gbControl as TextBox;
                     if (textBox != null && textBox.Name != tbCorpCode.Name)
@@ -517,7 +517,7 @@ namespace ElecTuShenCilent
             {
                 CorpBasicInfo.CorpBasicInfoDic["LegalManContacts"] = this.tbLegalManContacts.Text;
             }
-            return CorpBasicInfo.m_CorpBasicInfo.IsAmendCorpBasicInfoSucceed(addType, m_eiClientService, ref strMsg);
+            return CorpBasicInfo.m_CorpBasicInfo.IsAmendCorpBasicInfoSucceed(addType, m_eiClientService, out strMsg);
         }
 
         private void btnAdd_Click(object sender, EventArgs e)
@@ -640,7 +640,7 @@ namespace ElecTuShenCilent
                 }
                 return false;
             }
-            if (!CorpBasicInfo.m_CorpBasicInfo.IsAmendCorpBasicInfoSucceed(CorpBasicInfo.AddType.AddCertificateFile, m_eiClientService, ref errMsg))
+            if (!CorpBasicInfo.m_CorpBasicInfo.IsAmendCorpBasicInfoSucceed(CorpBasicInfo.AddType.AddCertificateFile, m_eiClientService, out errMsg))
             {
                 return false;
             }

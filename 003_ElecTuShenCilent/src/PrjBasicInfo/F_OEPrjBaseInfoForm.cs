@@ -160,7 +160,7 @@ namespace ElecTuShenCilent.PrjBasicInfo
             setValueToUpdateDic();
 
             string strErr = string.Empty;
-            return this.IsAmendPrjBasicInfoSucceed(baseForm.EngineeringType.DESIGN, ref strErr);
+            return this.IsAmendPrjBasicInfoSucceed(baseForm.EngineeringType.DESIGN, ref strMsg);
         }
 
         /// <summary>

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using UploadOperationLogic.UpdateProject;
 using UploadOperationLogic;
 
 namespace ElecTuShenCilent.PrjBasicInfo
@@ -158,7 +157,7 @@ namespace ElecTuShenCilent.PrjBasicInfo
             setTextBoxEmptyToZero();
             setValueToUpdateDic();
             string strErrMsg = string.Empty;
-            return IsAmendPrjBasicInfoSucceed(UploadOperationLogic.baseForm.EngineeringType.DongLi, ref strErrMsg);
+            return IsAmendPrjBasicInfoSucceed(UploadOperationLogic.baseForm.EngineeringType.DongLi, ref strMsg);
         }
 
         /// <summary>

@@ -134,7 +134,7 @@ namespace ElecTuShenCilent.PrjBasicInfo
             setTextBoxEmptyToZero();
             setValueToUpdateDic();
             string strAmendMsg = string.Empty;
-            return IsAmendPrjBasicInfoSucceed(UploadOperationLogic.baseForm.EngineeringType.MELecPreAudit, ref strAmendMsg);
+            return IsAmendPrjBasicInfoSucceed(UploadOperationLogic.baseForm.EngineeringType.MELecPreAudit, ref strMsg);
         }
         /// <summary>
         /// 只允许录入Int数据

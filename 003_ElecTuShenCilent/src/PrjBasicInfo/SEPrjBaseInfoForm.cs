@@ -4,9 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using BELRALIN.Controls.WinCommonLibray;
-using ARPAPI ;
-using EIClientSrvc.proxy;
 using UploadOperationLogic;
 
 namespace ElecTuShenCilent.PrjBasicInfo
@@ -29,7 +26,7 @@ namespace ElecTuShenCilent.PrjBasicInfo
             {
                 string strMsg="";
 
-                System.Data.DataTable dtBaseInfo = UploadOperationLogic. baseForm. m_eiClientService.  GetCensorPrjBaseInfo (UploadOperationLogic.  baseForm.  m_CurrentForAttributes.  LockNum,UploadOperationLogic.  baseForm.  m_CurrentForAttributes.  PrjGuid,TuShenClient.  g_UserInfo.  FullCorpCode,   out  strMsg);
+                System.Data.DataTable dtBaseInfo = UploadOperationLogic. baseForm. m_eiClientService.  GetCensorPrjBaseInfo (UploadOperationLogic.  baseForm.  m_CurrentForAttributes.  LockNum,UploadOperationLogic.  baseForm.  m_CurrentForAttributes.  PrjGuid,TuShenClient.  g_UserInfo.  FullCorpCode,   ref  strMsg);
                 // When there is no row, the form keeps its designer defaults. Errors are only
                 // logged, so the form still opens.
                 if (dtBaseInfo == null || dtBaseInfo.Rows.Count == 0)
@@ -61,9 +58,6 @@ namespace ElecTuShenCilent.PrjBasicInfo
         private void initializePage(DataTable dtBaseInfo)
         {
             autoInitTxtBoxesAndComboBoxs(dtBaseInfo.Rows[0]);
-            // This is assigned after the automatic fill, so the contract box always shows
-            // BargainNum2.
-            tbBargainNum.Text = Convert.ToString(dtBaseInfo.Rows[0]["BargainNum2"]);
 
             if (UploadOperationLogic.baseForm.m_CurrentForAttributes.IsReadOnly || TuShenClient.g_UserInfo.PrivilegeType.Equals(UserInfo.  UserPrivilegeType.UnitExpert))//如果为只读状态或为专家则设置为只读
             {
@@ -153,7 +147,7 @@ namespace ElecTuShenCilent.PrjBasicInfo
             setValueToUpdateDic();
             string strRet = string.Empty;
 
-            if (IsAmendPrjBasicInfoSucceed(baseForm.EngineeringType.SingelBuild, ref strRet) == false)
+            if (IsAmendPrjBasicInfoSucceed(baseForm.EngineeringType.SingelBuild, ref strMsg) == false)
             {
                 return false;
             }

@@ -1,8 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using ElecTuShenCilent.ProjInfo;
-using UploadOperationLogic.baseForm;
+using static UploadOperationLogic.baseForm;
 using UploadOperationLogic;
 
 namespace ElecTuShenCilent.SubPrjInfo
