@@ -281,7 +281,7 @@ namespace Stubs.Services
         }
 
         /// <summary>The "stored procedures" the client runs, each with one &lt;root&gt;&lt;params …/&gt;&lt;/root&gt;: ECA_GetCityInfo (AdmCode),
-        /// ECA_GetCensorPrjInfo (FullCorpCode: the company's projects, PrjState 0 not yet submitted, PrjStateName), ECA_GetCensorSubPrjInfo (PrjGuid, FullCorpCode),
+        /// ECA_GetCensorPrjInfo (FullCorpCode: the company's projects, PrjState 0 not yet submitted, PrjStateName), ECA_GetCensorSubPrjInfo (PrjGuid, FullCorpCode), ECA_GetCensorPrjPersonInfo (PrjGuid, FullCorpCode: the company's people on the project),
         /// ECA_GetCensorXFRFFLInfo (PrjGuid, censorPhaseName, InfoType), ECA_AddCorpPersonnelInfo (FullCorpCode and the person's
         /// fields: adds or changes the person by IDCard; an empty password keeps the old one), ECA_GetCorpBargainInfo (FullCorpCode).
         /// One table per procedure.</summary>
@@ -329,7 +329,10 @@ namespace Stubs.Services
                     return prjs;
                 case "ECA_GetCensorSubPrjInfo":
                     if (Project(Value(p, "PrjGuid"), Value(p, "FullCorpCode"), ref errMsg) == null) return null;
-                    return Columns(Store.Get("t", "subprj", "parent = @p1", Value(p, "PrjGuid")), "SubPrjGuid", "SubPrjName");
+                    return Columns(Store.Get("t", "subprj", "parent = @p1", Value(p, "PrjGuid")), "SubPrjGuid", "SubPrjName", "BaseTypeName", "StructureTypeName", "Area", "FloorCount");
+                case "ECA_GetCensorPrjPersonInfo":
+                    if (Project(Value(p, "PrjGuid"), Value(p, "FullCorpCode"), ref errMsg) == null) return null;
+                    return Columns(Store.Get("t", "prjperson", "parent = @p1 AND owner = @p2", Value(p, "PrjGuid"), Value(p, "FullCorpCode")), "UserName", "IDCard", "PrjDuty", "SpecialityName", "SingleKey");
                 case "ECA_GetCensorXFRFFLInfo":
                     string[] kinds = { "xf", "rf", "fl", "ec" };
                     int type;
