@@ -46,7 +46,7 @@ CREATE TABLE ah_dqbranchregpeople (
   [FullCorpCode] varchar(255),
   [IdCard] varchar(255),
   [RecordNum] int,
-  [RegCertNum] varchar(255),
+  [RegCertNum] int,
   [RegEngineerTypeNum] varchar(255),
   [RegSealNum] varchar(255),
   [Row_GUID] varchar(255),
@@ -415,7 +415,7 @@ CREATE TABLE bj_rcshz_op (
   [OpTypeNum] varchar(255),
   [ProjectType] varchar(255),
   [ProLevelName] varchar(255),
-  [SGTRecordNum] varchar(255),
+  [SGTRecordNum] int,
   [SGTSerialNum] varchar(255),
   [SortNum] int,
   [TradeBoundNum] varchar(255),
@@ -436,7 +436,7 @@ CREATE TABLE bj_rcshz_reguserinfo (
   [NOWSPECIALITYBDATE] datetime,
   [Picture] image,
   [Qualification] varchar(255),
-  [RegCertNum] varchar(255),
+  [RegCertNum] int,
   [RegEngineerTypeNum] varchar(255),
   [RegSealNum] varchar(255),
   [Sex] varchar(255),
@@ -508,7 +508,7 @@ CREATE TABLE bj_singlepeople (
   [FullCorpCode] varchar(255),
   [IDCard] varchar(255),
   [RecordNum] int,
-  [RegCertNum] varchar(255),
+  [RegCertNum] int,
   [RegSealNum] varchar(255),
   [Row_GUID] varchar(255),
   [Sex] varchar(255),
@@ -649,7 +649,7 @@ CREATE TABLE bj_zzjdjc_op (
   [OpTypeNum] varchar(255),
   [ProjectType] varchar(255),
   [ProLevelName] varchar(255),
-  [SGTRecordNum] varchar(255),
+  [SGTRecordNum] int,
   [SGTSerialNum] varchar(255),
   [SortNum] int,
   [TradeBoundNum] varchar(255),
@@ -670,7 +670,7 @@ CREATE TABLE bj_zzjdjc_reguserinfo (
   [NOWSPECIALITYBDATE] datetime,
   [Picture] image,
   [Qualification] varchar(255),
-  [RegCertNum] varchar(255),
+  [RegCertNum] int,
   [RegEngineerTypeNum] varchar(255),
   [RegSealNum] varchar(255),
   [Sex] varchar(255),
@@ -1145,7 +1145,7 @@ CREATE TABLE gh_tbaptitudeuser (
   [MEDICARENUM] varchar(255),
   [NATIONALITY] varchar(255),
   [NATIONNUM] varchar(255),
-  [REGCERTNUM] varchar(255),
+  [REGCERTNUM] int,
   [REGSEALNUM] varchar(255),
   [REGTYPE] varchar(255),
   [SEX] varchar(255),
@@ -1455,7 +1455,7 @@ CREATE TABLE gs_singlebranchproject (
   [CityNum] varchar(255),
   [FullCorpCode] varchar(255),
   [GCGHAwardDepart] varchar(255),
-  [GCGHCertNum] varchar(255),
+  [GCGHCertNum] int,
   [IsGSHT] varchar(255),
   [opName] varchar(255),
   [OpSize] varchar(255),
@@ -1472,7 +1472,7 @@ CREATE TABLE gs_singlebranchproject (
   [t2] varchar(255),
   [tbCorpBasicInfo] varchar(255),
   [YDGHAwardDepart] varchar(255),
-  [YDGHCertNum] varchar(255)
+  [YDGHCertNum] int
 );
 CREATE TABLE gs_singlebranchscan (
   [FullCorpCode] varchar(255),
@@ -1871,7 +1871,7 @@ CREATE TABLE nm_singleregpeople (
   [Birthday] datetime,
   [IDCard] varchar(255),
   [RecordNum] int,
-  [RegCertNum] varchar(255),
+  [RegCertNum] int,
   [RegEngineerTypeNum] varchar(255),
   [RegSealNum] varchar(255),
   [Row_GUID] varchar(255),
@@ -1888,7 +1888,7 @@ CREATE TABLE nm_singletechpeople (
   [IsProjectHead] varchar(255),
   [LinkPhone] varchar(255),
   [RecordNum] int,
-  [RegCertNum] varchar(255),
+  [RegCertNum] int,
   [RegEngineertypeNum] varchar(255),
   [RegSealNum] varchar(255),
   [Row_GUID] varchar(255),
@@ -1910,7 +1910,7 @@ CREATE TABLE nm_singlexctechpeople (
   [IsProjectHead] varchar(255),
   [LinkPhone] varchar(255),
   [RecordNum] int,
-  [RegCertNum] varchar(255),
+  [RegCertNum] int,
   [RegEngineertypeNum] varchar(255),
   [RegSealNum] varchar(255),
   [Row_GUID] varchar(255),
@@ -2028,7 +2028,7 @@ CREATE TABLE nm_zzdtkh_op (
   [OpTypeNum] varchar(255),
   [ProjectType] varchar(255),
   [ProLevelName] varchar(255),
-  [SGTRecordNum] varchar(255),
+  [SGTRecordNum] int,
   [SGTSerialNum] varchar(255),
   [SortNum] int,
   [TradeBoundNum] varchar(255),
@@ -2048,7 +2048,7 @@ CREATE TABLE nm_zzdtkh_reguserinfo (
   [NATIVEPLACE] varchar(255),
   [NOWSPECIALITYBDATE] datetime,
   [Qualification] varchar(255),
-  [RegCertNum] varchar(255),
+  [RegCertNum] int,
   [RegEngineerTypeNum] varchar(255),
   [RegSealNum] varchar(255),
   [Sex] varchar(255),
@@ -2194,7 +2194,7 @@ CREATE TABLE slb_tb_corpsqinfo (
   [OwnerCity] varchar(255),
   [Remarks] varchar(255),
   [Row_GUID] varchar(255),
-  [SQbarcode] varchar(255),
+  [SQbarcode] int,
   [SQTableCount] varchar(255),
   [SQType] varchar(255),
   [State] varchar(255),
@@ -2203,7 +2203,7 @@ CREATE TABLE slb_tb_corpsqinfo (
   [UpFileNum] int,
   [ZBPZID] varchar(255),
   [ZhengmingCout] varchar(255),
-  [ZiZhiShenQingUpFileNum] varchar(255),
+  [ZiZhiShenQingUpFileNum] int,
   [Zzlx] varchar(255)
 );
 CREATE TABLE slb_tb_orgdic (
@@ -2304,7 +2304,7 @@ CREATE TABLE slb_tbgenghuancausedic (
   [GengHuanCauseID] varchar(255)
 );
 CREATE TABLE slb_tbzbghsx (
-  [BuZhengCertNum] varchar(255),
+  [BuZhengCertNum] int,
   [FBenCount] varchar(255),
   [GengHuanCause] varchar(255),
   [OrgID] varchar(255),
@@ -2416,7 +2416,7 @@ CREATE TABLE tbaptitudebasicinfo (
   [ApAgentMan] varchar(255),
   [ApAgentManMobile] varchar(255),
   [ApAgentManPhone] varchar(255),
-  [AptitudeCertNum] varchar(255),
+  [AptitudeCertNum] int,
   [AptitudeEconTypeNum] varchar(255),
   [AptitudeKindNum] varchar(255),
   [AptitudeMark] varchar(255),
@@ -2502,10 +2502,10 @@ CREATE TABLE tbaptitudecertmemo (
 );
 CREATE TABLE tbaptitudecertsubjoin (
   [CertCode] varchar(255),
-  [iginalCertNum] varchar(255),
-  [SubJoinCopyCertNum] varchar(255),
+  [iginalCertNum] int,
+  [SubJoinCopyCertNum] int,
   [SubJoinNum] int,
-  [SubJoinOriginalCertNum] varchar(255),
+  [SubJoinOriginalCertNum] int,
   [SubJoinreason] varchar(255),
   [UpFileNum] int
 );
@@ -2671,7 +2671,7 @@ CREATE TABLE tbaptituderegpeople (
   [IsRetire] varchar(255),
   [LearnSpec] varchar(255),
   [Memo] varchar(255),
-  [RegCertNum] varchar(255),
+  [RegCertNum] int,
   [RegEngineerTypeNum] varchar(255),
   [RegLevel] varchar(255),
   [RegNum] varchar(255),
@@ -2716,7 +2716,7 @@ CREATE TABLE tbaptitudetech (
   [LearnSpec] varchar(255),
   [Memo] varchar(255),
   [Qualification] varchar(255),
-  [RegCertNum] varchar(255),
+  [RegCertNum] int,
   [regSealNum] varchar(255),
   [RegSpecialtyNum] varchar(255),
   [Sex] varchar(255),
@@ -2912,11 +2912,11 @@ CREATE TABLE tbbargaintypedic (
 );
 CREATE TABLE tbblueprintsborrowmanage (
   [BluePrintsID] varchar(255),
-  [BorrowUserNum] varchar(255),
+  [BorrowUserNum] int,
   [EndDate] datetime,
   [ID] int,
   [Mark] varchar(255),
-  [rowUserNum] varchar(255),
+  [rowUserNum] int,
   [StartDate] datetime,
   [UserNum] int
 );
@@ -2973,7 +2973,7 @@ CREATE TABLE tbcensorresultdic (
   [censorresultName] varchar(255)
 );
 CREATE TABLE tbcensorshipdepart (
-  [PREDEPARTNUM] varchar(255),
+  [PREDEPARTNUM] int,
   [SORTNUM] int
 );
 CREATE TABLE tbcensorshipuserinfo (
@@ -3067,7 +3067,7 @@ CREATE TABLE tbcorpbasicinfo (
   [ATECHOFFICEPHONE] varchar(255),
   [BACKBONETECPLC] varchar(255),
   [CertTypeNum] varchar(255),
-  [CHARGECERTNUM] varchar(255),
+  [CHARGECERTNUM] int,
   [CityNum] varchar(255),
   [COMEINTOCORP] varchar(255),
   [CompanyMainBusiness] varchar(255),
@@ -3203,7 +3203,7 @@ CREATE TABLE tbdepart (
   [declare] varchar(255),
   [DepartName] varchar(255),
   [DepartNum] int,
-  [PreDepartNum] varchar(255),
+  [PreDepartNum] int,
   [SortNum] int
 );
 CREATE TABLE tbdesignworkphasedic (
@@ -3441,12 +3441,12 @@ CREATE TABLE tbop (
   [OpTypeNum] varchar(255),
   [OpWorkNum] varchar(255),
   [Percent] varchar(255),
-  [PriUserNum] varchar(255),
+  [PriUserNum] int,
   [PrjGroupID] varchar(255),
   [ProLevelName] varchar(255),
   [ProvinceNum] varchar(255),
   [SetDoc] varchar(255),
-  [SGTRecordNum] varchar(255),
+  [SGTRecordNum] int,
   [SGTSerialNum] varchar(255),
   [Status] varchar(255),
   [TradeBoundNum] varchar(255),
@@ -3479,7 +3479,7 @@ CREATE TABLE tbopcopy (
   [OpTypeNum] varchar(255),
   [OpWorkNum] varchar(255),
   [Percent] varchar(255),
-  [PriUserNum] varchar(255),
+  [PriUserNum] int,
   [PrjGroupID] varchar(255),
   [ProLevelName] varchar(255),
   [ProvinceNum] varchar(255),
@@ -3700,7 +3700,7 @@ CREATE TABLE tbqualitydepartmanage (
   [declare] varchar(255),
   [DepartName] varchar(255),
   [DepartNum] int,
-  [PreDepartNum] varchar(255),
+  [PreDepartNum] int,
   [SortNum] int
 );
 CREATE TABLE tbregengineerspecialtydic (
@@ -3732,7 +3732,7 @@ CREATE TABLE tbregthing (
   [NowEngageDate] datetime,
   [NowEngageEDate] datetime,
   [NOWSPECIALITYBDATE] datetime,
-  [RegCertNum] varchar(255),
+  [RegCertNum] int,
   [RegEngineerTypeNum] varchar(255),
   [RegLevel] varchar(255),
   [RegSealNum] varchar(255),
@@ -4255,7 +4255,7 @@ CREATE TABLE tbxjcasebasicinfo (
   [BStruct] varchar(255),
   [CaseNum] varchar(255),
   [CaseYear] varchar(255),
-  [CertLevelCertNum] varchar(255),
+  [CertLevelCertNum] int,
   [Chemical] varchar(255),
   [CityName] varchar(255),
   [CityNum] varchar(255),
@@ -4312,7 +4312,7 @@ CREATE TABLE tbxjcasebranchhead (
   [Age] varchar(255),
   [BirthDay] datetime,
   [CaseNum] varchar(255),
-  [CaseUserNum] varchar(255),
+  [CaseUserNum] int,
   [Duty] varchar(255),
   [FullCorpCode] varchar(255),
   [IDCard] varchar(255),
@@ -4411,7 +4411,7 @@ CREATE TABLE tbxjcasesinglehead (
   [CaseNum] varchar(255),
   [FullCorpCode] varchar(255),
   [IDCard] varchar(255),
-  [RegCertNum] varchar(255),
+  [RegCertNum] int,
   [RegEngineerTypeName] varchar(255),
   [SortNum] int,
   [t2] varchar(255),
@@ -4480,7 +4480,7 @@ CREATE TABLE tbxjcaseundertakewaydic (
 CREATE TABLE tbxjcaseuser (
   [Age] varchar(255),
   [CaseNum] varchar(255),
-  [CaseUserNum] varchar(255),
+  [CaseUserNum] int,
   [FullCorpCode] varchar(255),
   [IDCard] varchar(255),
   [RegEngineerTypeNum] varchar(255),
@@ -4643,7 +4643,7 @@ CREATE TABLE yth_aptitudepm (
   [FullCorpCode] varchar(255),
   [IdCard] varchar(255),
   [PMLevel] varchar(255),
-  [RegCertNum] varchar(255),
+  [RegCertNum] int,
   [RegEngineerTypeNum] varchar(255),
   [SortNum] int,
   [SpecialityName] varchar(255),
@@ -4675,7 +4675,7 @@ CREATE TABLE yth_aptituderegpeople (
   [IdCard] varchar(255),
   [LevelName] varchar(255),
   [Memo] varchar(255),
-  [RegCertNum] varchar(255),
+  [RegCertNum] int,
   [RegEngineerTypeNum] varchar(255),
   [RegSealNum] varchar(255),
   [SortNum] int,
@@ -4772,7 +4772,7 @@ CREATE TABLE zcry_tbcorpuserinfo (
   [t_Date] datetime
 );
 CREATE TABLE zcry_tbcreditrecord (
-  [CreditRecordNum] varchar(255),
+  [CreditRecordNum] int,
   [IsUpload] varchar(255),
   [UploadDate] datetime
 );
@@ -4802,7 +4802,7 @@ CREATE TABLE zcry_tbexamuserinfo (
 );
 CREATE TABLE zcry_tbfirstregworkdeed (
   [DeclareInfoNum] varchar(255),
-  [WorkDeedNum] varchar(255)
+  [WorkDeedNum] int
 );
 CREATE TABLE zcry_tbgaintitletypedic (
   [gaintitletypeNum] varchar(255),
@@ -4849,7 +4849,7 @@ CREATE TABLE zcry_tbpersondeclareinfo (
   [NationNum] varchar(255),
   [OldCorpGUID] varchar(255),
   [OldCorpName] varchar(255),
-  [OldRegCertNum] varchar(255),
+  [OldRegCertNum] int,
   [OldRegStampNum] varchar(255),
   [OldStampEffectDate] datetime,
   [OtherEngineer1] varchar(255),
@@ -4906,7 +4906,7 @@ CREATE TABLE zcry_tbtechtitledic (
 CREATE TABLE zcry_tbworkdeed (
   [IsUpload] varchar(255),
   [UploadDate] datetime,
-  [WorkDeedNum] varchar(255)
+  [WorkDeedNum] int
 );
 CREATE TABLE zj_declarereguser (
   [CreateDate] datetime,

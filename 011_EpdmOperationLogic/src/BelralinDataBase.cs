@@ -134,6 +134,20 @@ namespace BelralinDataBaseProxy
         }
 
         /// <summary>
+        /// 填充数据集：every result of the command, as DbDataAdapter.Fill names them (strTable,
+        /// strTable1 …; "Table" … when strTable is null).
+        /// </summary>
+        public int Fill(string strKey, string strSQL, int nCommandType, BelralinDataParamter[] parameters, DataSet ds, string strTable)
+        {
+            using (SQLiteCommand cmd = CreateCommand(strKey, strSQL, nCommandType, parameters))
+            using (SQLiteDataAdapter da = new SQLiteDataAdapter(cmd))
+            {
+                if (strTable == null) return da.Fill(ds);
+                return da.Fill(ds, strTable);
+            }
+        }
+
+        /// <summary>
         /// 填充：fills the table (from nStartRecord, at most nMaxRecords rows when nMaxRecords &gt; 0).
         /// </summary>
         public int Fill(string strKey, string strSQL, int nCommandType, BelralinDataParamter[] parameters, DataTable dt, int nStartRecord, int nMaxRecords)

@@ -229,38 +229,50 @@ namespace Epdm.OperationLogic
             return CreateParamter(strName, objValue, -1);
         }
 
-        private int Fill(BelralinDataAdapter da, DataTable dt, int nStartRecord, int nMaxRecords)
+        private BelralinDataParamter[] GetParamters(BelralinCommand cmd)
         {
-            BelralinCommand cmd = da.SelectCommand;
             List<BelralinDataParamter> list = new List<BelralinDataParamter>();
             foreach (IDataParameter p in cmd.Parameters)
             {
                 int nType = p.DbType == DbType.Date || p.DbType == DbType.DateTime || p.DbType == DbType.DateTime2 || p.DbType == DbType.DateTimeOffset ? 2 : p.DbType == DbType.Binary ? 1 : -1;
                 list.Add(new BelralinDataParamter(p.ParameterName, p.Value, nType));
             }
-            string strKey = cmd.Transaction != null ? cmd.Transaction.TransactionKey : "";
-            return MyBelralinDataBase.Fill(strKey, cmd.CommandText, cmd.CommandType == CommandType.StoredProcedure ? 1 : -1, list.ToArray(), dt, nStartRecord, nMaxRecords);
+            return list.ToArray();
+        }
+
+        private static string GetTransactionKey(BelralinCommand cmd)
+        {
+            return cmd.Transaction != null ? cmd.Transaction.TransactionKey : "";
+        }
+
+        private static int GetCommandType(BelralinCommand cmd)
+        {
+            return cmd.CommandType == CommandType.StoredProcedure ? 1 : -1;
         }
 
         public int DataAdapterFill(BelralinDataAdapter da, DataTable dt)
         {
-            return Fill(da, dt, 0, 0);
+            return DataAdapterFill(da, dt, 0, 0);
         }
 
+        /// <summary>
+        /// 分页填充：nPageSize rows from row nStartRecord (all rows when nPageSize is 0).
+        /// </summary>
         public int DataAdapterFill(BelralinDataAdapter da, DataTable dt, int nStartRecord, int nPageSize)
         {
-            return Fill(da, dt, nStartRecord, nPageSize);
+            BelralinCommand cmd = da.SelectCommand;
+            return MyBelralinDataBase.Fill(GetTransactionKey(cmd), cmd.CommandText, GetCommandType(cmd), GetParamters(cmd), dt, nStartRecord, nPageSize);
         }
 
         public int DataAdapterFill(BelralinDataAdapter da, DataSet ds, string strTableName)
         {
-            DataTable dt = ds.Tables.Contains(strTableName) ? ds.Tables[strTableName] : ds.Tables.Add(strTableName);
-            return Fill(da, dt, 0, 0);
+            BelralinCommand cmd = da.SelectCommand;
+            return MyBelralinDataBase.Fill(GetTransactionKey(cmd), cmd.CommandText, GetCommandType(cmd), GetParamters(cmd), ds, strTableName);
         }
 
         public int DataAdapterFill(BelralinDataAdapter da, DataSet ds)
         {
-            return DataAdapterFill(da, ds, ds.Tables.Count == 0 ? "Table" : "Table" + ds.Tables.Count);
+            return DataAdapterFill(da, ds, null);
         }
 
         /// <summary>

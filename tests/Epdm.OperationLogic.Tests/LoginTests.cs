@@ -1,0 +1,64 @@
+using System;
+using System.Data;
+using Epdm.OperationLogic;
+using Xunit;
+
+namespace Epdm.OperationLogic.Tests
+{
+    /// <summary>L1: login, users and rights, departments.</summary>
+    [Collection("epdmdb")]
+    public class LoginTests
+    {
+        [Fact]
+        public void AdminLoginLoadsTheCompanyAndTheServiceAddresses()
+        {
+            UserInfo userInfo = Session.Fresh();
+            Assert.True(userInfo.IsSystemUser);
+            Assert.Equal("-1", userInfo.UserID);
+            Assert.Equal("120001", userInfo.FullCorpCode);
+            Assert.Equal("示例勘察设计院", userInfo.CorpName);
+            Assert.Equal("http://127.0.0.1:8765/EIReceiveService.asmx", userInfo.ServerIP);
+            Assert.True(userInfo.DidscDS.Tables.Contains("tbMenuManage"));
+        }
+
+        [Fact]
+        public void WrongPasswordAndUnknownUserAreRefused()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            UserLoginClass login = new UserLoginClass();
+            Assert.False(login.ValidityUser("admin", "wrong", out strErrMsg));
+            Assert.Equal("密码错误！", strErrMsg);
+            Assert.False(login.ValidityUser("nobody", "x", out strErrMsg));
+            Assert.Equal("用户：nobody 不存在！", strErrMsg);
+        }
+
+        [Fact]
+        public void DepartmentAndUserWithRightsLogIn()
+        {
+            UserInfo userInfo = Session.Fresh();
+            string strErrMsg;
+            string strDepart = "";
+            DepartClass depart = new DepartClass();
+            Assert.True(depart.SaveDepartInfo(ref strDepart, "设计一所", "1", 0, 1, out strErrMsg), strErrMsg);
+            string strDup = "";
+            Assert.False(depart.SaveDepartInfo(ref strDup, "设计一所", "1", 0, 1, out strErrMsg));
+            Assert.Equal("当前待添加的机构名称跟同级机构的名称重复！", strErrMsg);
+
+            string strUserNum = Session.AddStaff("李工", "330102198005010011", strDepart);
+            SystemManagerClass system = new SystemManagerClass();
+            Assert.True(system.UpdateRolePowerInfo(strUserNum, "703", "ligong", "李工", true, "secret", out strErrMsg), strErrMsg);
+
+            // The rights form stores the MD5 of the password; the login compares what it is given.
+            UserLoginClass login = new UserLoginClass();
+            Assert.False(login.ValidityUser("ligong", "wrong", out strErrMsg));
+            Assert.Equal("密码错误！", strErrMsg);
+            Session.Login("ligong", UserInfo.MD5Encrypt("secret"));
+            Assert.Equal(strUserNum, userInfo.UserID);
+            Assert.Equal(strDepart, userInfo.DeptID);
+            Assert.Equal("设计一所", userInfo.DeptName);
+            DataTable powers = userInfo.DidscDS.Tables["tbUserPowerManage"];
+            Assert.Equal("703", powers.Rows[0]["PowerID"].ToString());
+        }
+    }
+}
