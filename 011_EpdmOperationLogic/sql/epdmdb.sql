@@ -15,8 +15,7 @@ CREATE TABLE ah_dqbranchequip (
   [Row_GUID] varchar(255),
   [SortNum] int,
   [Spec] varchar(255),
-  [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255)
+  [t2] varchar(255)
 );
 CREATE TABLE ah_dqbranchproject (
   [Bdate] datetime,
@@ -37,7 +36,6 @@ CREATE TABLE ah_dqbranchproject (
   [Row_GUID] varchar(255),
   [SortNum] int,
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TradeBoundNum] varchar(255)
 );
 CREATE TABLE ah_dqbranchregpeople (
@@ -52,7 +50,6 @@ CREATE TABLE ah_dqbranchregpeople (
   [Row_GUID] varchar(255),
   [SortNum] int,
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [UserName] varchar(255),
   [UserNum] int
 );
@@ -67,7 +64,6 @@ CREATE TABLE ah_dqbranchtechpeople (
   [SortNum] int,
   [SpecialtyName] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechTitleNum] varchar(255),
   [UserName] varchar(255),
   [UserNum] int
@@ -118,7 +114,6 @@ CREATE TABLE ah_dqcorpbasicinfo (
   [Row_GUID] varchar(255),
   [StateNum] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechBackbone] varchar(255),
   [TechMan] varchar(255),
   [TechManDuty] varchar(255),
@@ -162,7 +157,6 @@ CREATE TABLE ah_dqcorpbranchbasicinfo (
   [RetireTechPeople] varchar(255),
   [Row_GUID] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechBackbone] varchar(255),
   [TechMan] varchar(255),
   [TechManDuty] varchar(255),
@@ -211,7 +205,6 @@ CREATE TABLE ah_singlebranchproject (
   [RecordNum] int,
   [Row_GUID] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TradeBoundNum] varchar(255)
 );
 CREATE TABLE ah_singlecorpbasicinfo (
@@ -236,8 +229,7 @@ CREATE TABLE ah_singlecorpbasicinfo (
   [ReportDate] datetime,
   [Row_GUID] varchar(255),
   [StateNum] varchar(255),
-  [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255)
+  [t2] varchar(255)
 );
 CREATE TABLE ah_singletechpeople (
   [BearRole] varchar(255),
@@ -251,7 +243,6 @@ CREATE TABLE ah_singletechpeople (
   [SortNum] int,
   [SpecialtyName] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechTitleNum] varchar(255),
   [UserName] varchar(255),
   [UserNum] int
@@ -497,7 +488,6 @@ CREATE TABLE bj_singlecorpbasicinfo (
   [Row_GUID] varchar(255),
   [StateNum] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechMan] varchar(255),
   [TitleLevel1] varchar(255),
   [TitleLevel2] varchar(255)
@@ -515,7 +505,6 @@ CREATE TABLE bj_singlepeople (
   [SortNum] int,
   [SpecialtyName] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechTitleNum] varchar(255),
   [UserDuty] varchar(255),
   [UserName] varchar(255),
@@ -535,7 +524,6 @@ CREATE TABLE bj_singleprojectinfo (
   [RecordNum] int,
   [Row_GUID] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [ZTBCaseRegNum] varchar(255)
 );
 CREATE TABLE bj_zzjdjc_certlistinfo (
@@ -1204,8 +1192,7 @@ CREATE TABLE gs_dqbranchequip (
   [Row_GUID] varchar(255),
   [SortNum] int,
   [Spec] varchar(255),
-  [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255)
+  [t2] varchar(255)
 );
 CREATE TABLE gs_dqbranchproject (
   [Bdate] datetime,
@@ -1226,7 +1213,6 @@ CREATE TABLE gs_dqbranchproject (
   [Row_GUID] varchar(255),
   [SortNum] int,
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TradeBoundNum] varchar(255)
 );
 CREATE TABLE gs_dqbranchscan (
@@ -1235,8 +1221,7 @@ CREATE TABLE gs_dqbranchscan (
   [Row_GUID] varchar(255),
   [ScanPic] varchar(255),
   [ScanTypeNum] varchar(255),
-  [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255)
+  [t2] varchar(255)
 );
 CREATE TABLE gs_dqbranchtechpeople (
   [Age] varchar(255),
@@ -1250,7 +1235,6 @@ CREATE TABLE gs_dqbranchtechpeople (
   [SortNum] int,
   [SpecialtyName] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechTitleNum] varchar(255),
   [UserName] varchar(255),
   [UserNum] int,
@@ -1318,7 +1302,6 @@ CREATE TABLE gs_dqcorpbasicinfo (
   [SheBeiReg] varchar(255),
   [StateNum] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechBackbone] varchar(255),
   [TechMan] varchar(255),
   [TechManDuty] varchar(255),
@@ -1357,7 +1340,6 @@ CREATE TABLE gs_dqcorpbranchbasicinfo (
   [Row_GUID] varchar(255),
   [SheBeiReg] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechBackbone] varchar(255),
   [TechMan] varchar(255),
   [TechManDuty] varchar(255),
@@ -1425,7 +1407,6 @@ CREATE TABLE gs_reccorpbasicinfo (
   [Row_GUID] varchar(255),
   [StateNum] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TheProjectSituation] varchar(255)
 );
 CREATE TABLE gs_rectechpeople (
@@ -1439,7 +1420,6 @@ CREATE TABLE gs_rectechpeople (
   [SortNum] int,
   [SpecialtyName] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechTitleNum] varchar(255),
   [TitleQualification] varchar(255),
   [UserName] varchar(255),
@@ -1470,7 +1450,6 @@ CREATE TABLE gs_singlebranchproject (
   [RecordNum] int,
   [Row_GUID] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [YDGHAwardDepart] varchar(255),
   [YDGHCertNum] int
 );
@@ -1480,8 +1459,7 @@ CREATE TABLE gs_singlebranchscan (
   [Row_GUID] varchar(255),
   [ScanPic] varchar(255),
   [ScanTypeNum] varchar(255),
-  [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255)
+  [t2] varchar(255)
 );
 CREATE TABLE gs_singlecorpbasicinfo (
   [Address] varchar(255),
@@ -1510,8 +1488,7 @@ CREATE TABLE gs_singlecorpbasicinfo (
   [RecordNum] int,
   [ReportDate] datetime,
   [Row_GUID] varchar(255),
-  [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255)
+  [t2] varchar(255)
 );
 CREATE TABLE gs_singlecorpfeedbackinfo (
   [RecordNum] int,
@@ -1533,7 +1510,6 @@ CREATE TABLE gs_singletechpeople (
   [SortNum] int,
   [SpecialtyName] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechTitleNum] varchar(255),
   [UserName] varchar(255),
   [UserNum] int
@@ -1641,7 +1617,6 @@ CREATE TABLE hn_declareuserimage (
   [ImageType] varchar(255),
   [ImgIndex] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [UserImage] image,
   [UserName] varchar(255),
   [UserNum] int
@@ -1700,8 +1675,7 @@ CREATE TABLE hn_singlebargainimage (
   [ImgIndex] varchar(255),
   [RecordNum] int,
   [Row_GUID] varchar(255),
-  [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255)
+  [t2] varchar(255)
 );
 CREATE TABLE hn_singleproject (
   [BarCode] int,
@@ -1731,7 +1705,6 @@ CREATE TABLE hn_singleproject (
   [Row_GUID] varchar(255),
   [StateNum] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TitleLevel] varchar(255)
 );
 CREATE TABLE hn_singletechpeople (
@@ -1745,7 +1718,6 @@ CREATE TABLE hn_singletechpeople (
   [SortNum] int,
   [SpecialtyName] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechTitleNum] varchar(255),
   [UserName] varchar(255),
   [UserNum] int,
@@ -1824,7 +1796,6 @@ CREATE TABLE nm_singlecorpbasicinfo (
   [SCCorpName] varchar(255),
   [StateNum] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechBackbone] varchar(255),
   [TechMan] varchar(255),
   [TechManDuty] varchar(255),
@@ -1863,7 +1834,6 @@ CREATE TABLE nm_singleproject (
   [Row_GUID] varchar(255),
   [SortNum] int,
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TradeBoundNum] varchar(255)
 );
 CREATE TABLE nm_singleregpeople (
@@ -1897,7 +1867,6 @@ CREATE TABLE nm_singletechpeople (
   [SpecialityName] varchar(255),
   [SpecialtyName] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechTitleNum] varchar(255),
   [UserName] varchar(255),
   [UserNum] int
@@ -1918,7 +1887,6 @@ CREATE TABLE nm_singlexctechpeople (
   [SortNum] int,
   [SpecialityName] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechTitleNum] varchar(255),
   [UserName] varchar(255),
   [UserNum] int
@@ -2199,7 +2167,6 @@ CREATE TABLE slb_tb_corpsqinfo (
   [SQType] varchar(255),
   [State] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [UpFileNum] int,
   [ZBPZID] varchar(255),
   [ZhengmingCout] varchar(255),
@@ -2341,7 +2308,6 @@ CREATE TABLE tbaptitude (
   [DeclareDate] datetime,
   [FullCorpCode] varchar(255),
   [OldArea] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [Trade] varchar(255),
   [TradeBoundChildID] varchar(255),
   [TradeBoundChildName] varchar(255),
@@ -2405,7 +2371,6 @@ CREATE TABLE tbaptitudeaward (
   [ProjectName] varchar(255),
   [SortNum] int,
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechFruitTypeNum] varchar(255),
   [TradeName] varchar(255)
 );
@@ -2479,7 +2444,6 @@ CREATE TABLE tbaptitudebasicinfo (
   [Row_GUID] varchar(255),
   [StateNum] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TECHMAN] varchar(255),
   [TECHMANDUTY] varchar(255),
   [TechManTitle] varchar(255)
@@ -2520,7 +2484,6 @@ CREATE TABLE tbaptitudedynamiccheckcert (
   [IsMaster] varchar(255),
   [SortNum] int,
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TitleLevelNum] varchar(255),
   [TradeBoundName] varchar(255),
   [TradeTypeBoundChildMark] varchar(255),
@@ -2540,8 +2503,7 @@ CREATE TABLE tbaptitudeequip (
   [Perform] varchar(255),
   [SortNum] int,
   [Spec] varchar(255),
-  [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255)
+  [t2] varchar(255)
 );
 CREATE TABLE tbaptitudeforeigncorpinfo (
   [AptitudeNum] varchar(255),
@@ -2553,8 +2515,7 @@ CREATE TABLE tbaptitudeforeigncorpinfo (
   [FULLCORPCODE] varchar(255),
   [HostPromotors] varchar(255),
   [HostPromtNature] varchar(255),
-  [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255)
+  [t2] varchar(255)
 );
 CREATE TABLE tbaptitudehnimg (
   [AptitudeNum] varchar(255),
@@ -2608,7 +2569,6 @@ CREATE TABLE tbaptitudepeople (
   [RETIREPEOPLE] varchar(255),
   [Specialty] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechMain] varchar(255),
   [TechPeople] varchar(255),
   [TechRetire] varchar(255),
@@ -2623,7 +2583,6 @@ CREATE TABLE tbaptitudeprincipal (
   [SortNum] int,
   [SPECIALITYNUM] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechTitleNum] varchar(255),
   [USERNAME] varchar(255)
 );
@@ -2653,7 +2612,6 @@ CREATE TABLE tbaptitudeproject (
   [ProvinceNum] varchar(255),
   [SortNum] int,
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TradeBoundNum] varchar(255),
   [ZJBSerialNumber] varchar(255)
 );
@@ -2681,7 +2639,6 @@ CREATE TABLE tbaptituderegpeople (
   [SortNum] int,
   [SpecialityNum] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechTitleNum] varchar(255),
   [UserName] varchar(255),
   [WorkYear] varchar(255)
@@ -2697,7 +2654,6 @@ CREATE TABLE tbaptitudesupervisecheck (
   [MarketAction] varchar(255),
   [OfficePlace] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [WorkQuality] varchar(255)
 );
 CREATE TABLE tbaptitudetech (
@@ -2723,7 +2679,6 @@ CREATE TABLE tbaptitudetech (
   [SortNum] int,
   [SpecialityNum] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechNum] varchar(255),
   [TechTitleNum] varchar(255),
   [TechType] varchar(255),
@@ -2759,7 +2714,6 @@ CREATE TABLE tbaptitudeworkach (
   [SpecialtyName] varchar(255),
   [t2] varchar(255),
   [TakeonPart] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TitleLevel] varchar(255),
   [TradeBoundNum] varchar(255),
   [username] varchar(255),
@@ -2781,7 +2735,6 @@ CREATE TABLE tbaptitudeworkhistory (
   [Memo] varchar(255),
   [StationName] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [UserName] varchar(255),
   [UserNum] int,
   [WSNum] int
@@ -2794,8 +2747,7 @@ CREATE TABLE tbaptitudeyearcheck (
   [CheckResult] varchar(255),
   [CheckYear] varchar(255),
   [FullCorpCode] varchar(255),
-  [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255)
+  [t2] varchar(255)
 );
 CREATE TABLE tbattachfile (
   [Advice] varchar(255),
@@ -2998,7 +2950,6 @@ CREATE TABLE tbcertlistinfo (
   [IsTempLevel] varchar(255),
   [LeadArtNum] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TitleLevelNum] varchar(255),
   [TradeBoundNum] varchar(255),
   [TradeName] varchar(255),
@@ -3135,7 +3086,6 @@ CREATE TABLE tbcorpcertinfo (
   [AVAILABLEDATE] datetime,
   [AwardDate] datetime,
   [AwardDepart] varchar(255),
-  [B] varchar(255),
   [CertCode] varchar(255),
   [CertEffectDate] datetime,
   [CertNum] int,
@@ -3150,12 +3100,9 @@ CREATE TABLE tbcorpcertinfo (
   [Isselect] varchar(255),
   [IsTempLevel] varchar(255),
   [Memo] varchar(255),
-  [n] varchar(255),
   [NeiMengIsBackUp] varchar(255),
   [RegEngineerTypeNum] varchar(255),
   [t2] varchar(255),
-  [tbCertListInfo] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TitleLevel] varchar(255),
   [TradeTypeNum] varchar(255),
   [UserNum] int
@@ -3408,7 +3355,6 @@ CREATE TABLE tbop (
   [AnHuiIsBackUp] varchar(255),
   [ArmyInnerOp] varchar(255),
   [BargainCode] varchar(255),
-  [BargainName] varchar(255),
   [BargainNum] int,
   [Bdate] datetime,
   [BluePrintsGroupID] varchar(255),
@@ -3739,7 +3685,6 @@ CREATE TABLE tbregthing (
   [RegSpecialtyNum] varchar(255),
   [SPECIALITYNAME] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [UserName] varchar(255),
   [UserNum] int,
   [WorkThingNum] varchar(255)
@@ -3870,7 +3815,6 @@ CREATE TABLE tbsrbasicinfo (
   [StatisticsPerson] varchar(255),
   [StatisticsPhone] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [tDate] datetime,
   [Telephone] varchar(255),
   [TitleLevel] varchar(255),
@@ -3882,7 +3826,6 @@ CREATE TABLE tbsrchongqingmonth (
   [RecNum] int,
   [ReportNum] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TOTALPEOPLECOUNT] varchar(255)
 );
 CREATE TABLE tbsrfinance (
@@ -3896,16 +3839,14 @@ CREATE TABLE tbsrfinance (
   [SPECDESIGNINCOME] varchar(255),
   [SRRecTypeNum] varchar(255),
   [t2] varchar(255),
-  [TakingAllYear] varchar(255),
-  [tbCorpBasicInfo] varchar(255)
+  [TakingAllYear] varchar(255)
 );
 CREATE TABLE tbsroperation (
   [FullCorpCode] varchar(255),
   [RecNum] int,
   [ReportNum] varchar(255),
   [SRRecTypeNum] varchar(255),
-  [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255)
+  [t2] varchar(255)
 );
 CREATE TABLE tbsrpeople (
   [FullCorpCode] varchar(255),
@@ -3914,14 +3855,12 @@ CREATE TABLE tbsrpeople (
   [ReportNum] varchar(255),
   [SRRecTypeNum] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TOTALPEOPLECOUNT] varchar(255)
 );
 CREATE TABLE tbsrundercorpinfo (
   [FullCorpCode] varchar(255),
   [ReportNum] varchar(255),
-  [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255)
+  [t2] varchar(255)
 );
 CREATE TABLE tbstatedic (
   [StateName] varchar(255),
@@ -3932,8 +3871,7 @@ CREATE TABLE tbstatreport (
   [FullCorpCode] varchar(255),
   [ReportNum] varchar(255),
   [StatDate] datetime,
-  [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255)
+  [t2] varchar(255)
 );
 CREATE TABLE tbsysalertmanage (
   [AlertContent] image,
@@ -4004,7 +3942,6 @@ CREATE TABLE tbtradecomp (
   [NodeType] varchar(255),
   [parentNum] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TradeCompNum] varchar(255),
   [UserCount] varchar(255)
 );
@@ -4067,7 +4004,6 @@ CREATE TABLE tbuseridcardinfo (
   [IDCard] varchar(255),
   [IsUpload] varchar(255),
   [t1] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [UploadDate] datetime,
   [UserImage] image,
   [UserName] varchar(255),
@@ -4081,7 +4017,6 @@ CREATE TABLE tbuserinfo (
   [ADDRESS] varchar(255),
   [AnHuiIsBackUp] varchar(255),
   [AVAILABILITYDATE] datetime,
-  [B] varchar(255),
   [Birthday] datetime,
   [CLANJOINDATE] datetime,
   [ClanNum] varchar(255),
@@ -4123,8 +4058,6 @@ CREATE TABLE tbuserinfo (
   [SpecialityName] varchar(255),
   [SpecialityName2] varchar(255),
   [SpecialityName3] varchar(255),
-  [tbBluePrintsBorrowManage] varchar(255),
-  [tbRegThing] varchar(255),
   [TechtitleNum] varchar(255),
   [UseMIS] varchar(255),
   [UserLoginName] varchar(255),
@@ -4141,7 +4074,6 @@ CREATE TABLE tbuserowner (
   [SortNum] int,
   [SPName] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechNum] varchar(255),
   [TradeCompNum] varchar(255),
   [UserCount] varchar(255)
@@ -4180,7 +4112,6 @@ CREATE TABLE tbworkach (
   [SpecialtyName] varchar(255),
   [t2] varchar(255),
   [TakeonPart] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TitleLevel] varchar(255),
   [UserNum] int,
   [WorkPhase] varchar(255)
@@ -4223,7 +4154,6 @@ CREATE TABLE tbworkhistory (
   [Memo] varchar(255),
   [StationName] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [UserNum] int,
   [WSNum] int
 );
@@ -4240,7 +4170,6 @@ CREATE TABLE tbxjcaseaptitude (
   [CaseNum] varchar(255),
   [FullCorpCode] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TitleLevelNum] varchar(255),
   [TradeBoundNum] varchar(255),
   [TradeTypeNum] varchar(255)
@@ -4291,7 +4220,6 @@ CREATE TABLE tbxjcasebasicinfo (
   [RegUserAlter] varchar(255),
   [StateNum] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechManAssistEngineer] varchar(255),
   [TechManElse] varchar(255),
   [TechManEngineer] varchar(255),
@@ -4322,7 +4250,6 @@ CREATE TABLE tbxjcasebranchhead (
   [RegEngineerTypeName] varchar(255),
   [SexName] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechTitleName] varchar(255),
   [UserImage] image,
   [UserName] varchar(255),
@@ -4337,7 +4264,6 @@ CREATE TABLE tbxjcasecertinfo (
   [FullCorpCode] varchar(255),
   [SortNum] int,
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TitleLevelNum] varchar(255),
   [TradeBoundNum] varchar(255),
   [TradeTypeNum] varchar(255)
@@ -4352,8 +4278,7 @@ CREATE TABLE tbxjcaseequip (
   [Perform] varchar(255),
   [SortNum] int,
   [Spec] varchar(255),
-  [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255)
+  [t2] varchar(255)
 );
 CREATE TABLE tbxjcaseproject (
   [BuildCorpName] varchar(255),
@@ -4372,8 +4297,7 @@ CREATE TABLE tbxjcaseproject (
   [SGTCensorResult] varchar(255),
   [SortNum] int,
   [StructType] varchar(255),
-  [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255)
+  [t2] varchar(255)
 );
 CREATE TABLE tbxjcasesinglebasicinfo (
   [Address] varchar(255),
@@ -4401,7 +4325,6 @@ CREATE TABLE tbxjcasesinglebasicinfo (
   [RegPrin] varchar(255),
   [StateNum] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechMan] varchar(255),
   [TechManDuty] varchar(255),
   [TechManPhone] varchar(255),
@@ -4415,7 +4338,6 @@ CREATE TABLE tbxjcasesinglehead (
   [RegEngineerTypeName] varchar(255),
   [SortNum] int,
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechTitleName] varchar(255),
   [UserName] varchar(255),
   [UserNum] int
@@ -4449,7 +4371,6 @@ CREATE TABLE tbxjcasesingleproject (
   [ProjectCityName] varchar(255),
   [StructType] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [UndertakeWay] varchar(255),
   [XJLinkMan] varchar(255),
   [XJLinkManIDCard] varchar(255),
@@ -4468,7 +4389,6 @@ CREATE TABLE tbxjcasesingletechpeople (
   [SortNum] int,
   [SpecialtyName] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechTitleNum] varchar(255),
   [UserName] varchar(255),
   [UserNum] int
@@ -4488,7 +4408,6 @@ CREATE TABLE tbxjcaseuser (
   [SortNum] int,
   [SpecialityNum] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechTitleNum] varchar(255),
   [UserName] varchar(255)
 );
@@ -4514,7 +4433,6 @@ CREATE TABLE yth_aptitude (
   [ATypeNum] varchar(255),
   [DeclareDate] datetime,
   [FullCorpCode] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TradeTypeNum] varchar(255)
 );
 CREATE TABLE yth_aptitudebasicinfo (
@@ -4553,7 +4471,6 @@ CREATE TABLE yth_aptitudebasicinfo (
   [Row_GUID] varchar(255),
   [StateNum] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechMan] varchar(255),
   [TechManDuty] varchar(255),
   [TechManTitle] varchar(255),
@@ -4574,15 +4491,13 @@ CREATE TABLE yth_aptitudeequip (
   [OriginalValue] varchar(255),
   [SortNum] int,
   [Spec] varchar(255),
-  [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255)
+  [t2] varchar(255)
 );
 CREATE TABLE yth_aptitudefinance (
   [AptitudeNum] varchar(255),
   [FullCorpCode] varchar(255),
   [RegPrin] varchar(255),
-  [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255)
+  [t2] varchar(255)
 );
 CREATE TABLE yth_aptitudemanager (
   [ApManagerNum] int,
@@ -4595,7 +4510,6 @@ CREATE TABLE yth_aptitudemanager (
   [Mobile] varchar(255),
   [Sex] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechTitleName] varchar(255),
   [Telephone] varchar(255),
   [UserName] varchar(255),
@@ -4630,7 +4544,6 @@ CREATE TABLE yth_aptitudepeople (
   [REquip] varchar(255),
   [RetirePeople] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechPeople] varchar(255),
   [TechRetire] varchar(255),
   [TotalPeople] varchar(255)
@@ -4648,7 +4561,6 @@ CREATE TABLE yth_aptitudepm (
   [SortNum] int,
   [SpecialityName] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [UserName] varchar(255),
   [UserNum] int
 );
@@ -4663,8 +4575,7 @@ CREATE TABLE yth_aptitudeproject (
   [ProjectName] varchar(255),
   [ProvinceNum] varchar(255),
   [SortNum] int,
-  [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255)
+  [t2] varchar(255)
 );
 CREATE TABLE yth_aptituderegpeople (
   [Age] varchar(255),
@@ -4681,7 +4592,6 @@ CREATE TABLE yth_aptituderegpeople (
   [SortNum] int,
   [SpecialityName] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [UserName] varchar(255),
   [UserNum] int
 );
@@ -4695,7 +4605,6 @@ CREATE TABLE yth_aptitudetech (
   [SortNum] int,
   [SpecialityNum] varchar(255),
   [t2] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [TechTitleName] varchar(255),
   [UserName] varchar(255),
   [UserNum] int,
@@ -4742,7 +4651,6 @@ CREATE TABLE yth_tbaptitudeworkach (
   [SpecialtyName] varchar(255),
   [t2] varchar(255),
   [TakeonPart] varchar(255),
-  [tbCorpBasicInfo] varchar(255),
   [username] varchar(255),
   [UserNum] int,
   [WorkPhase] varchar(255)

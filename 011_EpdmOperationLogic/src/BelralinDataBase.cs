@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
 using System.Data.SQLite;
+using System.Text.RegularExpressions;
 
 namespace BelralinDataBaseProxy
 {
@@ -87,9 +88,22 @@ namespace BelralinDataBaseProxy
             SQLiteTransaction trans;
             if (!string.IsNullOrEmpty(strKey) && m_Transactions.TryGetValue(strKey, out trans)) cmd.Transaction = trans;
             if (parameters == null) return cmd;
+            // Parameter names match the command text without regard to case, as in SQL Server: each
+            // spelling in the text gets the first parameter of that name.
+            Dictionary<string, BelralinDataParamter> byName = new Dictionary<string, BelralinDataParamter>(StringComparer.OrdinalIgnoreCase);
             foreach (BelralinDataParamter p in parameters)
             {
-                SQLiteParameter parameter = new SQLiteParameter(p.ParameterName);
+                string strName = p.ParameterName.StartsWith("@") ? p.ParameterName : "@" + p.ParameterName;
+                if (!byName.ContainsKey(strName)) byName.Add(strName, p);
+            }
+            List<string> spellings = new List<string>();
+            foreach (Match m in Regex.Matches(strSQL, "@[A-Za-z_][A-Za-z0-9_]*"))
+                if (!spellings.Contains(m.Value)) spellings.Add(m.Value);
+            foreach (string strName in spellings)
+            {
+                BelralinDataParamter p;
+                if (!byName.TryGetValue(strName, out p)) continue;
+                SQLiteParameter parameter = new SQLiteParameter(strName);
                 object value = p.Value ?? DBNull.Value;
                 if (p.ParamterType == 2)
                 {

@@ -1,0 +1,65 @@
+using System;
+using System.Data;
+using Epdm.OperationLogic;
+using Xunit;
+
+namespace Epdm.OperationLogic.Tests
+{
+    /// <summary>L3 company info and certificates; L16 credit-code change.</summary>
+    [Collection("epdmdb")]
+    public class CorpTests
+    {
+        [Fact]
+        public void CompanyInfoAndCertificateAreSavedAndReadBack()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            CorpBasicInfoClass corp = new CorpBasicInfoClass();
+            DataSet ds = corp.ReadCorpBasicInfoDataSet(out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            ds.Tables["tbCorpBasicInfo"].Rows[0]["LegalMan"] = "王五";
+            Assert.True(corp.UpdateCorpBasicInfo(ds, out strErrMsg), strErrMsg);
+            Assert.Equal("王五", corp.ReadCorpBasicInfoDataSet(out strErrMsg).Tables["tbCorpBasicInfo"].Rows[0]["LegalMan"]);
+
+            CorpCertInfoClass cert = new CorpCertInfoClass();
+            DataTable certs = cert.ReadCorpCertInfoDataSet("", out strErrMsg);
+            Assert.True(certs != null, strErrMsg);
+            DataTable list = cert.ReadCorpCertListInfoDataSet("-1", out strErrMsg);
+            Assert.True(list != null, strErrMsg);
+            DataRow dr = certs.NewRow();
+            dr["CertNum"] = -1;
+            dr["CertTypeNum"] = "001";
+            dr["CertCode"] = "A133000001";
+            dr["TitleLevel"] = "001";
+            dr["AwardDate"] = new DateTime(2015, 3, 1);
+            dr["CertEffectDate"] = new DateTime(2030, 3, 1);
+            dr["AwardDepart"] = "住房和城乡建设部";
+            Assert.True(cert.SaveCorpCertInfo(dr, list, out strErrMsg), strErrMsg);
+            DataTable read = cert.ReadCorpCertInfoDataSet("", out strErrMsg);
+            Assert.Single(read.Rows);
+            Assert.Equal("A133000001", read.Rows[0]["CertCode"]);
+            Assert.Equal("工程设计资质证书", read.Rows[0]["CertTypeName"]);
+            Assert.Equal(new DateTime(2030, 3, 1), read.Rows[0]["CertEffectDate"]);
+
+            // The same code under the same certificate type is refused.
+            DataRow dup = read.NewRow();
+            dup.ItemArray = read.Rows[0].ItemArray;
+            dup["CertNum"] = -1;
+            Assert.False(cert.SaveCorpCertInfo(dup, list, out strErrMsg));
+            Assert.Equal("当前证书分类下的证书编号：A133000001 已经存在！", strErrMsg);
+        }
+
+        [Fact]
+        public void CreditCodeChangeKeepsTheOldCode()
+        {
+            UserInfo userInfo = Session.Fresh();
+            string strErrMsg;
+            Assert.True(new UserLoginClass().UpdateCreditCode("12345678-9", "91330100123456789X", out strErrMsg), strErrMsg);
+            DataRow dr = new CorpBasicInfoClass().ReadCorpBasicInfoDataSet(out strErrMsg).Tables["tbCorpBasicInfo"].Rows[0];
+            Assert.Equal("91330100123456789X", dr["CorpCode"]);
+            Assert.Equal("12345678-9", dr["OldCorpCode"]);
+            Session.Login("admin", "admin");
+            Assert.Equal("91330100123456789X", userInfo.CorpCode);
+        }
+    }
+}

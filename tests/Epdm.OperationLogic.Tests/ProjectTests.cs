@@ -1,0 +1,120 @@
+using System;
+using System.Data;
+using Epdm.OperationLogic;
+using Xunit;
+
+namespace Epdm.OperationLogic.Tests
+{
+    /// <summary>L6 projects and contracts with fees and attachments; L18 the print data of fees; L7 blueprints.</summary>
+    [Collection("epdmdb")]
+    public class ProjectTests
+    {
+        private static string AddContract(string strCode, string strName)
+        {
+            string strErrMsg;
+            BargainInfoClass bargain = new BargainInfoClass();
+            DataTable dt = bargain.ReadBargainInfoDetailData("-1", out strErrMsg);
+            Assert.True(dt != null, strErrMsg);
+            DataRow dr = dt.NewRow();
+            dr["BargainNum"] = -1;
+            dr["BargainCode"] = strCode;
+            dr["BargainName"] = strName;
+            dr["BargainTypeNum"] = "001";
+            dr["BargainAmount"] = "500000";
+            dr["PutonDate"] = new DateTime(2024, 6, 1);
+            Assert.True(bargain.SaveBargainInfo(dr, out strErrMsg), strErrMsg);
+            return dr["BargainNum"].ToString();
+        }
+
+        [Fact]
+        public void ProjectContractFeeAndAttachment()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            ProjectInfoClass project = new ProjectInfoClass();
+            DataTable dt = project.ReadProjectInfoDetailData("-1", out strErrMsg);
+            Assert.True(dt != null, strErrMsg);
+            DataRow dr = dt.NewRow();
+            dr["OpCode"] = "P2024-01";
+            dr["OpName"] = "市民中心";
+            dr["OpTypeNum"] = "001";
+            Assert.True(project.SaveProjectInfo(dr, "", "", out strErrMsg), strErrMsg);
+            DataTable projects = project.ReadProjectInfoDataTable("", out strErrMsg);
+            Assert.True(projects != null, strErrMsg);
+            Assert.Equal("市民中心", projects.Rows[0]["OpName"]);
+            Assert.False(project.SaveProjectInfo(dr, "", "", out strErrMsg));
+            Assert.Equal("此项目编号已经存在，请重新输入！", strErrMsg);
+
+            string strBargainNum = AddContract("HT-001", "市民中心设计合同");
+            BargainInfoClass bargain = new BargainInfoClass();
+            DataTable money = bargain.ReadBargainMoneyInfoDetailData("-1", out strErrMsg);
+            DataRow fee = money.NewRow();
+            fee["BargainMoneyNum"] = -1;
+            fee["BargainNum"] = strBargainNum;
+            fee["GetorName"] = "财务部";
+            fee["Sender"] = "建设单位";
+            fee["SendType"] = "转账";
+            fee["GetTime"] = new DateTime(2024, 7, 1);
+            fee["GetMoney"] = "200000";
+            Assert.True(bargain.SaveBargainMoneyInfo(fee, out strErrMsg), strErrMsg);
+
+            byte[] file = { 1, 2, 3, 4, 5 };
+            Assert.True(bargain.UpdateBargainAffixInfo(strBargainNum, "合同.pdf", file, out strErrMsg), strErrMsg);
+            Assert.Equal(file, bargain.DownloadBargainAffixInfo(strBargainNum, out strErrMsg));
+
+            // L18: the print data of contracts and the fees received.
+            DataTable print = bargain.ReadBargainMoneyInfoForPrintDataTable(out strErrMsg);
+            Assert.True(print != null, strErrMsg);
+            DataRow row = print.Rows[0];
+            Assert.Equal("HT-001", row["BargainCode"]);
+            Assert.Equal(20m, Convert.ToDecimal(row["YiShouMoney"]));
+        }
+
+        [Fact]
+        public void AContractCodeIsUsedOnce()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            AddContract("HT-002", "甲合同");
+            BargainInfoClass bargain = new BargainInfoClass();
+            DataRow dr = bargain.ReadBargainInfoDetailData("-1", out strErrMsg).NewRow();
+            dr["BargainNum"] = -1;
+            dr["BargainCode"] = "HT-002";
+            dr["BargainName"] = "乙合同";
+            Assert.False(bargain.SaveBargainInfo(dr, out strErrMsg));
+            Assert.Equal("合同编号已经存在，请重新输入！", strErrMsg);
+        }
+
+        [Fact]
+        public void BlueprintIsSavedWithItsFileAndReadBack()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            BluePrintsClass blue = new BluePrintsClass();
+            DataTable dt = blue.ReadBluePrintsManageDataTable("", "", "", out strErrMsg);
+            Assert.True(dt != null, strErrMsg);
+            DataRow dr = dt.NewRow();
+            dr["BluePrintName"] = "一层平面图";
+            dr["PlotNO"] = "建施-01";
+            dr["OpNum"] = "1";
+            dr["DWorkPhaseNum"] = "001";
+            dr["FileName"] = "建施-01.dwg";
+            dr["CreateDate"] = new DateTime(2024, 8, 1);
+            byte[] file = { 9, 8, 7, 6 };
+            Assert.True(blue.SaveBluePrintsInfo(dr, file, out strErrMsg), strErrMsg);
+            DataTable read = blue.ReadBluePrintsManageDataTable("", "1", "001", out strErrMsg);
+            Assert.True(read != null, strErrMsg);
+            Assert.Equal("一层平面图", read.Rows[0]["BluePrintName"]);
+            Assert.Equal(file, blue.ReadBluePrintsFileContent(read.Rows[0]["ID"].ToString(), out strErrMsg));
+
+            // A second drawing under the same name in the same project phase is refused.
+            DataRow dup = read.NewRow();
+            dup["BluePrintName"] = "一层平面图";
+            dup["PlotNO"] = "建施-02";
+            dup["OpNum"] = "1";
+            dup["DWorkPhaseNum"] = "001";
+            Assert.False(blue.SaveBluePrintsInfo(dup, file, out strErrMsg));
+            Assert.Equal("当前项目阶段下的图纸名称：一层平面图 已经存在！", strErrMsg);
+        }
+    }
+}

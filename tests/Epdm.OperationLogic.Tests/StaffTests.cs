@@ -1,0 +1,67 @@
+using System;
+using System.Data;
+using Epdm.OperationLogic;
+using Xunit;
+
+namespace Epdm.OperationLogic.Tests
+{
+    /// <summary>L4: staff records.</summary>
+    [Collection("epdmdb")]
+    public class StaffTests
+    {
+        [Fact]
+        public void StaffAreAddedEditedAndListed()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            string strUserNum = Session.AddStaff("赵工", "330102198001010013", "1");
+            Session.AddStaff("钱工", "330102198202020021", "1");
+
+            UserBasicInfoClass staff = new UserBasicInfoClass();
+            DataSet ds = staff.ReadUserInfoDetails(strUserNum, out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            DataRow dr = ds.Tables["tbUserInfo"].Rows[0];
+            dr["TechTitleNum"] = "001";
+            Assert.True(staff.SaveUserInfo(dr, ds, out strErrMsg), strErrMsg);
+
+            DataTable dt = staff.ReadUserInfo(out strErrMsg);
+            Assert.True(dt != null, strErrMsg);
+            Assert.Equal(2, dt.Rows.Count);
+            DataRow zhao = dt.Select("UserNum=" + strUserNum)[0];
+            Assert.Equal("赵工", zhao["UserName"]);
+            Assert.Equal("001", zhao["TechTitleNum"].ToString());
+        }
+
+        [Fact]
+        public void AnIDCardHeldByAnotherPersonIsRefused()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            Session.AddStaff("孙工", "330102198303030035", "1");
+            UserBasicInfoClass staff = new UserBasicInfoClass();
+            DataSet ds = staff.ReadUserInfoDetails("-1", out strErrMsg);
+            DataRow dr = ds.Tables["tbUserInfo"].NewRow();
+            dr["UserName"] = "李四";
+            dr["IDTypeNum"] = "001";
+            dr["IDCard"] = "330102198303030035";
+            dr["DepartNum"] = "1";
+            Assert.False(staff.SaveUserInfo(dr, ds, out strErrMsg));
+            Assert.Equal("证件号码：330102198303030035 与孙工的证件号码重复！", strErrMsg);
+        }
+
+        [Fact]
+        public void ADepartedPersonCannotLogIn()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            string strUserNum = Session.AddStaff("周工", "330102198404040041", "1");
+            Assert.True(new SystemManagerClass().UpdateRolePowerInfo(strUserNum, "", "zhou", "周工", true, "pw", out strErrMsg), strErrMsg);
+            UserBasicInfoClass staff = new UserBasicInfoClass();
+            DataSet ds = staff.ReadUserInfoDetails(strUserNum, out strErrMsg);
+            ds.Tables["tbUserInfo"].Rows[0]["WorkThingNum"] = "008";
+            Assert.True(staff.SaveUserInfo(ds.Tables["tbUserInfo"].Rows[0], ds, out strErrMsg), strErrMsg);
+            Assert.False(new UserLoginClass().ValidityUser("zhou", UserInfo.MD5Encrypt("pw"), out strErrMsg));
+            Assert.Equal("当前人员已经调离！", strErrMsg);
+        }
+    }
+}
