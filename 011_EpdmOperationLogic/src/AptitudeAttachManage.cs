@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.Data.SQLite;
+using Common.Services;
+using Common.XmlTools;
 using Epdm.OperationLogic.AptitudeAttachManageService;
 
 using System.Web;

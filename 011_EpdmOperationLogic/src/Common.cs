@@ -152,3 +152,90 @@ namespace Common
         public static int V = 1;
     }
 }
+
+namespace Common.Services
+{
+    /// <summary>
+    /// 公共服务地址：the attachment services stand in the folder of the session's image-service
+    /// address (tbFtp.ImageServiceUrl).
+    /// </summary>
+    public static class CommonValues
+    {
+        public const int WEBSERVICE_TIMEOUT = 1800000;
+
+        public static string ComFuncUrl
+        {
+            get
+            {
+                string strUrl = Epdm.OperationLogic.UserInfo.CreateInstance().ImageServerIP;
+                int n = strUrl.LastIndexOf('/');
+                return n < 0 ? strUrl : strUrl.Substring(0, n);
+            }
+        }
+    }
+
+    /// <summary>
+    /// 服务登录信息：the company's account with the services (national code, registration code).
+    /// </summary>
+    public static class serviceRegisterContainer
+    {
+        public static string LoginUserNum { get { return Epdm.OperationLogic.UserInfo.CreateInstance().FullCorpCode; } }
+        public static string LoginPassword { get { return Epdm.OperationLogic.UserInfo.CreateInstance().RegCode; } }
+    }
+}
+
+namespace Common.XmlTools
+{
+    /// <summary>
+    /// 数据集序列化：the packing of Common.Belralin.
+    /// </summary>
+    public static class SerializeDb
+    {
+        public static byte[] BytesFromDataSet(DataSet ds)
+        {
+            string strErrMsg = "";
+            return Belralin.CompressionDataSet(ds, ref strErrMsg);
+        }
+
+        public static DataSet BytesToDataSet(byte[] data)
+        {
+            string strErrMsg = "";
+            return data == null ? null : Belralin.DecompressDataSet(data, ref strErrMsg);
+        }
+    }
+}
+
+namespace Common
+{
+    /// <summary>
+    /// 配置信息：the account the receiving service knows the company by
+    /// (national code;organisation code;registration code, and the registration code).
+    /// </summary>
+    public class ConfigInfo
+    {
+        public static ConfigInfo Config { get { return new ConfigInfo(); } }
+
+        public string WSUserName
+        {
+            get
+            {
+                Epdm.OperationLogic.UserInfo userInfo = Epdm.OperationLogic.UserInfo.CreateInstance();
+                return userInfo.FullCorpCode + ";" + userInfo.CorpCode + ";" + userInfo.RegCode;
+            }
+        }
+
+        public string WSUserPassWord { get { return Epdm.OperationLogic.UserInfo.CreateInstance().RegCode; } }
+    }
+
+    /// <summary>
+    /// 数据格式转换
+    /// </summary>
+    public static class DataConvertFormat
+    {
+        public static DataSet ByteToDataSet(byte[] data)
+        {
+            string strErrMsg = "";
+            return data == null ? null : Belralin.DecompressDataSet(data, ref strErrMsg);
+        }
+    }
+}
