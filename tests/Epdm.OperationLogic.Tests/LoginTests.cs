@@ -60,5 +60,20 @@ namespace Epdm.OperationLogic.Tests
             DataTable powers = userInfo.DidscDS.Tables["tbUserPowerManage"];
             Assert.Equal("703", powers.Rows[0]["PowerID"].ToString());
         }
+
+        [Fact]
+        public void SavedConditionsAreKeptPerUserAndNameOnce()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            ConditionClass condition = new ConditionClass();
+            Assert.True(condition.Save("", "在职高工", 1, "<c/>", "TechTitleNum='001'", -1, out strErrMsg), strErrMsg);
+            Assert.False(condition.Save("", "在职高工", 1, "<c/>", "TechTitleNum='001'", -1, out strErrMsg));
+            Assert.Equal("已包含名为在职高工的查询条件", strErrMsg);
+            DataTable dt = condition.SetConditions(1, -1, out strErrMsg);
+            Assert.True(dt != null, strErrMsg);
+            Assert.Equal("TechTitleNum='001'", dt.Select("Name='在职高工'")[0]["filter"]);
+            Assert.Empty(condition.SetConditions(1, 5, out strErrMsg).Select("Name='在职高工'"));
+        }
     }
 }

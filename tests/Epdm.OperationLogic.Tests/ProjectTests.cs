@@ -71,6 +71,34 @@ namespace Epdm.OperationLogic.Tests
         }
 
         [Fact]
+        public void ProjectPlansArePagedInOrder()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            ProjectPlanClass plan = new ProjectPlanClass();
+            System.Collections.Generic.List<string> ids, texts;
+            for (int i = 1; i <= 3; i++)
+            {
+                DataTable dt = plan.ReadProjectInfoDetailData("-1", out ids, out texts, out strErrMsg);
+                Assert.True(dt != null, strErrMsg);
+                // The contract's code is joined in beside the project's own; the form keeps one.
+                dt.Columns.Remove("BargainCode1");
+                DataRow dr = dt.NewRow();
+                dr["OpNum"] = -1;
+                dr["OpCode"] = "JH-0" + i;
+                dr["OpName"] = "计划项目" + i;
+                Assert.True(plan.SaveProjectInfo(dr, "001", out strErrMsg), strErrMsg);
+            }
+            int nPageIndex = 2, nRecordSetCount = 0, nPageCount = 0;
+            DataTable page = plan.ReadProjectInfoDataTable("", "OpCode", 2, ref nPageIndex, ref nRecordSetCount, ref nPageCount, out strErrMsg);
+            Assert.True(page != null, strErrMsg);
+            Assert.Equal(3, nRecordSetCount);
+            Assert.Equal(2, nPageCount);
+            Assert.Single(page.Rows);
+            Assert.Equal("JH-03", page.Rows[0]["OpCode"]);
+        }
+
+        [Fact]
         public void AContractCodeIsUsedOnce()
         {
             Session.Fresh();
