@@ -90,18 +90,24 @@ namespace Stubs.Services
             return true;
         }
 
+        /// <summary>Deletes the company's record of a kind unless a record of the kinds usedBy names it in attribute attr.</summary>
+        private static bool DeleteUnused(string kind, string id, string corpCode, string usedBy, string attr, string inUse, string missing, ref string errMsg)
+        {
+            if (Store.Query("services", "c", "SELECT id FROM rec WHERE kind IN (" + usedBy + ") AND attrs LIKE @p0", "%" + attr + "=\"" + (id ?? "").Replace("\"", "") + "\"%").Rows.Count > 0)
+            {
+                errMsg = inUse;
+                return false;
+            }
+            if (Store.Remove(kind, "id = @p1 AND owner = @p2", id ?? "", corpCode ?? "") > 0) return true;
+            errMsg = missing;
+            return false;
+        }
+
         /// <summary>Deletes a sub-project that holds no speciality and no drawing.</summary>
         [WebMethod]
         public bool DelPlanCensorSubPrjInfo(string lockNum, string corpCode, string subPrjGuid, ref string errMsg)
         {
-            if (Store.Query("services", "c", "SELECT id FROM rec WHERE kind IN ('planspec', 'planfile') AND attrs LIKE @p0", "%subprjguid=\"" + (subPrjGuid ?? "").Replace("\"", "") + "\"%").Rows.Count > 0)
-            {
-                errMsg = "该单体下还有专业或图纸，不能删除！";
-                return false;
-            }
-            if (Store.Remove("plansub", "id = @p1 AND owner = @p2", subPrjGuid ?? "", corpCode ?? "") > 0) return true;
-            errMsg = "单体不存在！";
-            return false;
+            return DeleteUnused("plansub", subPrjGuid, corpCode, "'planspec', 'planfile'", "subprjguid", "该单体下还有专业或图纸，不能删除！", "单体不存在！", ref errMsg);
         }
 
         [WebMethod]
@@ -173,14 +179,7 @@ namespace Stubs.Services
         [WebMethod]
         public bool DelPlanCensorSpecInfo(string lockNum, string corpCode, string specGuid, ref string errMsg)
         {
-            if (Store.Query("services", "c", "SELECT id FROM rec WHERE kind = 'planfile' AND attrs LIKE @p0", "%specguid=\"" + (specGuid ?? "").Replace("\"", "") + "\"%").Rows.Count > 0)
-            {
-                errMsg = "该专业下还有图纸，不能删除！";
-                return false;
-            }
-            if (Store.Remove("planspec", "id = @p1 AND owner = @p2", specGuid ?? "", corpCode ?? "") > 0) return true;
-            errMsg = "专业不存在！";
-            return false;
+            return DeleteUnused("planspec", specGuid, corpCode, "'planfile'", "specguid", "该专业下还有图纸，不能删除！", "专业不存在！", ref errMsg);
         }
     }
 }
