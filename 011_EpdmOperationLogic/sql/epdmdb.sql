@@ -282,6 +282,7 @@ CREATE TABLE bj_corpbj_outapp (
   [CorpCode] varchar(255),
   [CorpName] varchar(255),
   [CreateDate] datetime,
+  [Date] datetime,
   [DateFrm] varchar(255),
   [DateTo] varchar(255),
   [DeclareDate] datetime,
@@ -1640,6 +1641,7 @@ CREATE TABLE hn_outapp (
   [CorpCode] varchar(255),
   [CorpName] varchar(255),
   [CreateDate] datetime,
+  [Date] datetime,
   [DateFrm] varchar(255),
   [DateTo] varchar(255),
   [DeclareDate] datetime,
@@ -2083,6 +2085,7 @@ CREATE TABLE publicityresults (
 );
 CREATE TABLE qmi_tbcensorprjinfo (
   [citynum] varchar(255),
+  [prjnum] varchar(255),
   [softprovincenum] varchar(255)
 );
 CREATE TABLE qmi_tbcensorsubprjinfo (
@@ -2244,7 +2247,7 @@ CREATE TABLE slb_tbcorpaptitudeinfo (
   [certZBenCount] varchar(255),
   [departmentid] varchar(255),
   [FZdate] datetime,
-  [Row_GUID] varchar(255),
+  [Row_Guid] varchar(255),
   [SQGuid] varchar(255),
   [validitydate] datetime,
   [zzlx] varchar(255)
@@ -2307,7 +2310,9 @@ CREATE TABLE tbaptitude (
   [CertTypeNum] varchar(255),
   [DeclareDate] datetime,
   [FullCorpCode] varchar(255),
+  [id] int,
   [OldArea] varchar(255),
+  [row_guid] varchar(255),
   [Trade] varchar(255),
   [TradeBoundChildID] varchar(255),
   [TradeBoundChildName] varchar(255),
@@ -2327,6 +2332,7 @@ CREATE TABLE tbaptitudeattachfile (
   [CensorResult] varchar(255),
   [CensorUser] varchar(255),
   [CreateTime] datetime,
+  [Date] datetime,
   [Description] varchar(255),
   [EduLevelNum] varchar(255),
   [Extension] varchar(255),
@@ -2762,6 +2768,7 @@ CREATE TABLE tbattachfile (
   [CensorResult] varchar(255),
   [CensorUser] varchar(255),
   [CreateTime] datetime,
+  [Date] datetime,
   [Description] varchar(255),
   [EduLevelNum] varchar(255),
   [Extension] varchar(255),
@@ -3224,7 +3231,8 @@ CREATE TABLE tbfinance_top (
   [ReportNum] varchar(255),
   [RowGuid] varchar(255),
   [State] varchar(255),
-  [UDate] datetime
+  [UDate] datetime,
+  [Year] varchar(255)
 );
 CREATE TABLE tbfinancegroup_file (
   [orderbyNum] int
@@ -3355,6 +3363,7 @@ CREATE TABLE tbop (
   [AnHuiIsBackUp] varchar(255),
   [ArmyInnerOp] varchar(255),
   [BargainCode] varchar(255),
+  [BargainName] varchar(255),
   [BargainNum] int,
   [Bdate] datetime,
   [BluePrintsGroupID] varchar(255),
@@ -3466,6 +3475,7 @@ CREATE TABLE tbopitemmanage (
   [DWorkPhaseNum] varchar(255),
   [EndDate] datetime,
   [ID] int,
+  [itemname] varchar(255),
   [OpNum] int,
   [percent] varchar(255)
 );
@@ -3480,6 +3490,7 @@ CREATE TABLE tboutprovince (
   [Content] image,
   [CorpName] varchar(255),
   [CreateDate] datetime,
+  [Date] datetime,
   [FileContent] image,
   [FileName] varchar(255),
   [ManageContent] image,
@@ -3914,6 +3925,10 @@ CREATE TABLE tbtechfruittypedic (
   [TechFruitTypeName] varchar(255),
   [TechFruitTypeNum] varchar(255)
 );
+CREATE TABLE tbtechleveldic (
+  [techlevelnum] varchar(255),
+  [TechLevelName] varchar(255)
+);
 CREATE TABLE tbtechtitledic (
   [TechTitleLevel] varchar(255),
   [Techtitlename] varchar(255),
@@ -3973,6 +3988,7 @@ CREATE TABLE tbupfile (
   [CreateDate] datetime,
   [IsExistImage] image,
   [IsSendImage] image,
+  [month] varchar(255),
   [NewSRFlag] varchar(255),
   [OwnerCity] varchar(255),
   [quarter] varchar(255),
@@ -4064,7 +4080,8 @@ CREATE TABLE tbuserinfo (
   [UserName] varchar(255),
   [UserNum] int,
   [WORKSTATIONnum] varchar(255),
-  [WorkThingNum] varchar(255)
+  [WorkThingNum] varchar(255),
+  [TechLevelNum] varchar(255)
 );
 CREATE TABLE tbuserowner (
   [AptitudeNum] varchar(255),
@@ -4114,7 +4131,9 @@ CREATE TABLE tbworkach (
   [TakeonPart] varchar(255),
   [TitleLevel] varchar(255),
   [UserNum] int,
-  [WorkPhase] varchar(255)
+  [WorkPhase] varchar(255),
+  [ZJBSerialNumber] varchar(255),
+  [TradeBoundNum] varchar(255)
 );
 CREATE TABLE tbworkdeed (
   [Authenticator] varchar(255),
@@ -4619,7 +4638,9 @@ CREATE TABLE yth_project (
   [ProContractStyleNum] varchar(255),
   [ProjectNum] int,
   [ProvinceNum] varchar(255),
-  [UserNum] int
+  [UserNum] int,
+  [ProjectName] varchar(255),
+  [BargainNum] varchar(255)
 );
 CREATE TABLE yth_projectkinddic (
   [projectkindNum] varchar(255),
@@ -4685,8 +4706,8 @@ CREATE TABLE zcry_tbcreditrecord (
   [UploadDate] datetime
 );
 CREATE TABLE zcry_tbdeclartypedic (
-  [declartypeNum] varchar(255),
-  [declartypeName] varchar(255)
+  [DeclareTypeName] varchar(255),
+  [DeclareTypeNum] varchar(255)
 );
 CREATE TABLE zcry_tbeduleveldic (
   [EduLevelname] varchar(255),
@@ -4713,14 +4734,15 @@ CREATE TABLE zcry_tbfirstregworkdeed (
   [WorkDeedNum] int
 );
 CREATE TABLE zcry_tbgaintitletypedic (
-  [gaintitletypeNum] varchar(255),
-  [gaintitletypeName] varchar(255)
+  [GainTitleTypeName] varchar(255),
+  [GainTitleTypeNum] varchar(255)
 );
 CREATE TABLE zcry_tbnationdic (
   [Nationname] varchar(255),
   [Nationnum] varchar(255)
 );
 CREATE TABLE zcry_tbpersoncardtypedic (
+  [IDTypeNum] varchar(255),
   [PersonCardTypename] varchar(255),
   [PersonCardTypeNum] varchar(255)
 );
@@ -4790,8 +4812,8 @@ CREATE TABLE zcry_tbschooldegreedic (
   [SchoolDegreeNum] varchar(255)
 );
 CREATE TABLE zcry_tbsexdic (
-  [sexname] varchar(255),
-  [sexnum] varchar(255)
+  [SexName] varchar(255),
+  [SexNum] varchar(255)
 );
 CREATE TABLE zcry_tbsigpic (
   [DeclareInfoNum] varchar(255),
@@ -4808,8 +4830,8 @@ CREATE TABLE zcry_tbspecialtytypedic (
   [SpecialtyTypeNum] varchar(255)
 );
 CREATE TABLE zcry_tbtechtitledic (
-  [techtitleNum] varchar(255),
-  [techtitleName] varchar(255)
+  [TechTitleName] varchar(255),
+  [TechTitleNum] varchar(255)
 );
 CREATE TABLE zcry_tbworkdeed (
   [IsUpload] varchar(255),

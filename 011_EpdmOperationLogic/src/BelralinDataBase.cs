@@ -34,6 +34,12 @@ namespace BelralinDataBaseProxy
         private SQLiteConnection m_Connection = null;
         private Dictionary<string, SQLiteTransaction> m_Transactions = new Dictionary<string, SQLiteTransaction>();
 
+        static BelralinDataBase()
+        {
+            SQLiteFunction.RegisterFunction(typeof(YearFunction));
+            SQLiteFunction.RegisterFunction(typeof(MonthFunction));
+        }
+
         public BelralinDataBase(string strConnectionString)
         {
             m_Connection = new SQLiteConnection(strConnectionString);
@@ -205,6 +211,34 @@ namespace BelralinDataBaseProxy
         {
             Close();
             m_Connection.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// year(date) of SQL Server, for the commands the code writes only in that form.
+    /// </summary>
+    [SQLiteFunction(Name = "year", Arguments = 1, FuncType = FunctionType.Scalar)]
+    public class YearFunction : SQLiteFunction
+    {
+        public override object Invoke(object[] args)
+        {
+            DateTime d;
+            if (args[0] == null || args[0] is DBNull || !DateTime.TryParse(args[0].ToString(), out d)) return DBNull.Value;
+            return d.Year;
+        }
+    }
+
+    /// <summary>
+    /// month(date) of SQL Server.
+    /// </summary>
+    [SQLiteFunction(Name = "month", Arguments = 1, FuncType = FunctionType.Scalar)]
+    public class MonthFunction : SQLiteFunction
+    {
+        public override object Invoke(object[] args)
+        {
+            DateTime d;
+            if (args[0] == null || args[0] is DBNull || !DateTime.TryParse(args[0].ToString(), out d)) return DBNull.Value;
+            return d.Month;
         }
     }
 }

@@ -34,6 +34,7 @@ namespace Epdm.OperationLogic.Tests
             ProjectInfoClass project = new ProjectInfoClass();
             DataTable dt = project.ReadProjectInfoDetailData("-1", out strErrMsg);
             Assert.True(dt != null, strErrMsg);
+            Session.KeepOwnColumns(dt);
             DataRow dr = dt.NewRow();
             dr["OpCode"] = "P2024-01";
             dr["OpName"] = "市民中心";
@@ -81,8 +82,7 @@ namespace Epdm.OperationLogic.Tests
             {
                 DataTable dt = plan.ReadProjectInfoDetailData("-1", out ids, out texts, out strErrMsg);
                 Assert.True(dt != null, strErrMsg);
-                // The contract's code is joined in beside the project's own; the form keeps one.
-                dt.Columns.Remove("BargainCode1");
+                Session.KeepOwnColumns(dt);
                 DataRow dr = dt.NewRow();
                 dr["OpNum"] = -1;
                 dr["OpCode"] = "JH-0" + i;

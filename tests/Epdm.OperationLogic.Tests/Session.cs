@@ -54,5 +54,15 @@ namespace Epdm.OperationLogic.Tests
             Assert.True(staff.SaveUserInfo(dr, ds, out strErrMsg), strErrMsg);
             return dr["UserNum"].ToString();
         }
+
+        /// <summary>
+        /// The detail reads join the contract's code and name in beside the project's own (X and
+        /// X1); the form keeps the project's.
+        /// </summary>
+        public static void KeepOwnColumns(DataTable dt)
+        {
+            foreach (string strName in new[] { "BargainName1", "BargainCode1" })
+                if (dt.Columns.Contains(strName)) dt.Columns.Remove(strName);
+        }
     }
 }
