@@ -88,8 +88,8 @@ namespace PlanUploadSdk
             {
                 foreach (DataRow dr in dtDraw.Select("IsSelected = true"))
                 {
-                    // 合格图纸在图纸文件服务上与上传时同名（pltguid + 扩展名）
-                    dtExport.Rows.Add(m_strPrjGuid, m_strPrjName, dr["pltnum"], dr["pltname"], dr["pltguid"], dr["FileExtension"]);
+                    // 合格图纸在项目目录下名为 OkPltGuid + 扩展名
+                    dtExport.Rows.Add(m_strPrjGuid, m_strPrjName, dr["pltnum"], dr["pltname"], dr["OkPltGuid"], dr["FileExtension"]);
                 }
             }
             // 未选择图纸时由下载进度窗体提示
