@@ -275,12 +275,8 @@ namespace Epdm.OperationLogic
             return DataAdapterFill(da, ds, null);
         }
 
-        /// <summary>
-        /// 填充（表已存在时先清空）
-        /// </summary>
         public int DataAdapterFill2(BelralinDataAdapter da, DataSet ds, string strTableName)
         {
-            if (ds.Tables.Contains(strTableName)) ds.Tables[strTableName].Clear();
             return DataAdapterFill(da, ds, strTableName);
         }
 
