@@ -39,7 +39,7 @@ namespace EPDMSGT
             // 
             this.lbCorpName.Location = new System.Drawing.Point(20, 24);
             this.lbCorpName.Name = "lbCorpName";
-            this.lbCorpName.Size = new System.Drawing.Size(110, 12);
+            this.lbCorpName.AutoSize = true;
             this.lbCorpName.Text = "单位名称";
             // 
             // tbCorpName
@@ -53,7 +53,7 @@ namespace EPDMSGT
             // 
             this.lbCorpCode.Location = new System.Drawing.Point(20, 56);
             this.lbCorpCode.Name = "lbCorpCode";
-            this.lbCorpCode.Size = new System.Drawing.Size(110, 12);
+            this.lbCorpCode.AutoSize = true;
             this.lbCorpCode.Text = "统一社会信用代码";
             // 
             // tbCorpCode
@@ -67,7 +67,7 @@ namespace EPDMSGT
             // 
             this.lbLegalMan.Location = new System.Drawing.Point(20, 88);
             this.lbLegalMan.Name = "lbLegalMan";
-            this.lbLegalMan.Size = new System.Drawing.Size(110, 12);
+            this.lbLegalMan.AutoSize = true;
             this.lbLegalMan.Text = "法人代表";
             // 
             // tbLegalMan
@@ -81,7 +81,7 @@ namespace EPDMSGT
             // 
             this.lbLinkMan.Location = new System.Drawing.Point(20, 120);
             this.lbLinkMan.Name = "lbLinkMan";
-            this.lbLinkMan.Size = new System.Drawing.Size(110, 12);
+            this.lbLinkMan.AutoSize = true;
             this.lbLinkMan.Text = "联系人";
             // 
             // tbLinkMan
@@ -95,7 +95,7 @@ namespace EPDMSGT
             // 
             this.lbLinkPhone.Location = new System.Drawing.Point(20, 152);
             this.lbLinkPhone.Name = "lbLinkPhone";
-            this.lbLinkPhone.Size = new System.Drawing.Size(110, 12);
+            this.lbLinkPhone.AutoSize = true;
             this.lbLinkPhone.Text = "联系电话";
             // 
             // tbLinkPhone
@@ -109,7 +109,7 @@ namespace EPDMSGT
             // 
             this.lbAddress.Location = new System.Drawing.Point(20, 184);
             this.lbAddress.Name = "lbAddress";
-            this.lbAddress.Size = new System.Drawing.Size(110, 12);
+            this.lbAddress.AutoSize = true;
             this.lbAddress.Text = "地址";
             // 
             // tbAddress
@@ -123,7 +123,7 @@ namespace EPDMSGT
             // 
             this.lbPassword.Location = new System.Drawing.Point(20, 216);
             this.lbPassword.Name = "lbPassword";
-            this.lbPassword.Size = new System.Drawing.Size(110, 12);
+            this.lbPassword.AutoSize = true;
             this.lbPassword.Text = "密码";
             // 
             // tbPassword
@@ -138,7 +138,7 @@ namespace EPDMSGT
             // 
             this.lbPasswordAgain.Location = new System.Drawing.Point(20, 248);
             this.lbPasswordAgain.Name = "lbPasswordAgain";
-            this.lbPasswordAgain.Size = new System.Drawing.Size(110, 12);
+            this.lbPasswordAgain.AutoSize = true;
             this.lbPasswordAgain.Text = "确认密码";
             // 
             // tbPasswordAgain

@@ -1,7 +1,7 @@
 // Stand-in for ConsoleUpdate.exe, the outside updater that EPDMSGT's UpGrader starts as
 //   ConsoleUpdate.exe <program> <softName> <program to start> <file> ...
-// It reads the update service's address from <program>.config (appSettings UpGradeServiceUrl), fetches
-// each listed file of <softName> from the update service (DownloadUpGradeFile) into downdir/ beside itself,
+// It reads the update service's address from <program>.config in the working folder (appSettings UpGradeServiceUrl), fetches
+// each listed file of <softName> from the update service (DownloadUpGradeFile) into downdir/ of the working folder,
 // where the program copies them at its next start, and ends. It does not start the program again.
 using System;
 using System.Configuration;
@@ -20,7 +20,8 @@ namespace ConsoleUpdate
                 Console.Error.WriteLine("usage: ConsoleUpdate.exe <program> <softName> <program to start> <file> ...");
                 return 2;
             }
-            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            // Started by the program from its working folder, where it looks for downdir/ at its next start.
+            string folder = Directory.GetCurrentDirectory();
             Configuration config = ConfigurationManager.OpenExeConfiguration(Path.Combine(folder, args[0]));
             UpGradeService service = new UpGradeService();
             service.Url = config.AppSettings.Settings["UpGradeServiceUrl"].Value;

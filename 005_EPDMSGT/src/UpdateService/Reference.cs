@@ -14,7 +14,10 @@ namespace EPDMSGT.UpdateService {
     public partial class UpGradeService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         public UpGradeService() {
-            this.Url = System.Configuration.ConfigurationManager.AppSettings["UpGradeServiceUrl"];
+            string url = System.Configuration.ConfigurationManager.AppSettings["UpGradeServiceUrl"];
+            if (url != null) {
+                this.Url = url;
+            }
         }
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetUpGradeVersionInfo", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
