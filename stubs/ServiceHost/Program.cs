@@ -1,11 +1,12 @@
 // Stand-in host for the web services the client calls (the real servers are outside the repository;
 // Debian's xsp4 does not run on this Mono). Not a server of the project: a test and try-out aid.
 //
-//   mono ServiceHost.exe <port> <servicesFolder> <dataFolder>
+//   mono ServiceHost.exe <port> <servicesFolder> <dataFolder> [<parentProcessId>]
 //
 // serves every .asmx under <servicesFolder> (subfolders too) at http://127.0.0.1:<port>/<relative path>,
 // through System.Web's own ASP.NET runtime (ApplicationHost + HttpRuntime.ProcessRequest), on 127.0.0.1 only.
-// It prints "listening" once it answers and runs until it is killed.
+// It prints "listening" once it answers and runs until it is killed, or until the process <parentProcessId>
+// (when given: a test run that started it) has ended.
 //
 // How a stand-in gets its code: a class library built into <servicesFolder>/bin (compiled at build time,
 // not by ASP.NET at run time). The .asmx file holds one line, e.g.
@@ -35,7 +36,7 @@ namespace Stubs.ServiceHost
         {
             if (args.Length < 3)
             {
-                Console.Error.WriteLine("usage: mono ServiceHost.exe <port> <servicesFolder> <dataFolder>");
+                Console.Error.WriteLine("usage: mono ServiceHost.exe <port> <servicesFolder> <dataFolder> [<parentProcessId>]");
                 return 2;
             }
             string services = Path.GetFullPath(args[1]);
@@ -53,6 +54,28 @@ namespace Stubs.ServiceHost
                 File.SetLastWriteTimeUtc(tmp, File.GetLastWriteTimeUtc(self));
                 if (File.Exists(copy)) File.Delete(copy);
                 File.Move(tmp, copy);
+            }
+            if (args.Length > 3)
+            {
+                int parent = int.Parse(args[3]);
+                Thread watch = new Thread(delegate()
+                {
+                    while (true)
+                    {
+                        try
+                        {
+                            if (System.Diagnostics.Process.GetProcessById(parent).HasExited) break;
+                        }
+                        catch (ArgumentException)
+                        {
+                            break;
+                        }
+                        Thread.Sleep(1000);
+                    }
+                    Environment.Exit(0);
+                });
+                watch.IsBackground = true;
+                watch.Start();
             }
             Listener host = (Listener)ApplicationHost.CreateApplicationHost(typeof(Listener), "/", services);
             host.Run(int.Parse(args[0]), data);

@@ -71,7 +71,8 @@ namespace Stubs.Testing
 
         private Process Start(string host, int port, string services)
         {
-            ProcessStartInfo start = new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\" \"{3}\"", host, port, services, DataFolder));
+            // The host ends by itself when this process ends without Dispose (a run that was killed).
+            ProcessStartInfo start = new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\" \"{3}\" {4}", host, port, services, DataFolder, Process.GetCurrentProcess().Id));
             start.UseShellExecute = false;
             start.RedirectStandardOutput = true;
             start.RedirectStandardError = true;
