@@ -292,6 +292,7 @@ namespace IxvaNix
                     // The virtual path is built from the tree path plus the name the dialog wrote
                     // into the row, e.g. "Root\\Docs" and "Plans" give "Root\\Docs\\Plans".
                     row["FileVirtualPath"] = node.FullPath + "\\" + row["catalogName"].ToString();
+                    row["CensorPhaseID"] = Project.Instance.CurrPrjDesc.strCensorPhaseID;
 
                     // 提交行
                     Project.Instance.CurrPrjData.dtblMaterial.Rows.Add(row);
@@ -301,9 +302,6 @@ namespace IxvaNix
 
                     // 添加节点树
                     RENTEVIATreeNode cNode = AddNode(node, row);
-                    // The phase is set after submit, so it reaches the store only on a later
-                    // submit.
-                    cNode.DataBoundItem.Row["CensorPhaseID"] = Project.Instance.CurrPrjDesc.strCensorPhaseID;
 
                     // 展开节点
                     cNode.Expand();
@@ -384,6 +382,7 @@ namespace IxvaNix
                             row["systemcatalog"] = 0;
                             row["catalogtype"] = 1;
                             row["filevirtualpath"] = node.FullPath + "\\" + fileNameByShort;
+                            row["CensorPhaseID"] = Project.Instance.CurrPrjDesc.strCensorPhaseID;
 
                             // 提交行
                             Project.Instance.CurrPrjData.dtblMaterial.Rows.Add(row);

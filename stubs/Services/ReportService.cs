@@ -113,13 +113,12 @@ namespace Stubs.Services
             });
         }
 
-        /// <summary>A new material without a review stage or project type takes the call's stage and its folder's type.</summary>
+        /// <summary>A new material without a project type takes its folder's type.</summary>
         [WebMethod]
         public void OperOtherDataInfo(string prjID, string censorPhaseID, string designCode, DataTable dtblData, ref string errMsg)
         {
             errMsg = Apply("material", prjID, dtblData, delegate(Dictionary<string, object> values)
             {
-                if (IsBlank(values, "CensorPhaseID")) values["CensorPhaseID"] = censorPhaseID;
                 if (IsBlank(values, "isSubmit")) values["isSubmit"] = "0";
                 if (IsBlank(values, "ProjectType"))
                 {

@@ -46,12 +46,19 @@ namespace IxvaNix.Tests
         /// <summary>The next file dialog opens these files.</summary>
         public Ui Files(params string[] files)
         {
-            return Add(f => f.GetType().Name == "FileDialogForm", f =>
+            return Add(f => Owner(f) is FileDialog, f =>
             {
-                FileDialog dialog = (FileDialog)f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                FileDialog dialog = (FileDialog)Owner(f);
                 Field<ComboBox>(dialog, "fileNameComboBox").Text = files.Length == 1 ? files[0] : "\"" + string.Join("\" \"", files) + "\"";
                 Field<Button>(dialog, "openSaveButton").PerformClick();
             });
+        }
+
+        /// <summary>The common dialog (e.g. a file dialog) a Mono dialog window belongs to.</summary>
+        private static object Owner(Form f)
+        {
+            FieldInfo field = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
+            return field == null ? null : field.GetValue(f);
         }
 
         public bool Done { get { return answers.Count == 0; } }

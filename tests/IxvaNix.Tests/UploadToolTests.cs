@@ -136,5 +136,110 @@ namespace IxvaNix.Tests
             Assert.All(catalog.Tables[1].Rows.Cast<DataRow>(), r => Assert.Equal(specGuid, r["SpecRow_Guid"].ToString()));
             Assert.Equal("王建国", catalog.Tables[1].Rows[0]["SpecManager"].ToString());
         }
+
+        private static void Fill(Form f, string field, string text)
+        {
+            f.Controls["txt" + field].Text = text;
+        }
+
+        private static byte[] Stored(string prj, DataRow row)
+        {
+            return WebService.wsFileServer.GetFile(prj, row["row_guid"] + row["FileExtension"].ToString());
+        }
+
+        [Fact]
+        public void P26_AddDrawing_SingleAndBatch_UploadsFilesAndRows()
+        {
+            string prj;
+            EcaUpForm eca = env.Open(out prj);
+            env.SeedCatalog(prj, "建筑", "1#楼");
+            string single = env.File("single.pdf", 2000), second = env.File("JS-02_二层平面图.pdf", 3000), third = env.File("JS-03_三层平面图.dwf", 1000);
+            using (Ui ui = new Ui())
+            using (Form host = ToolEnv.Host(eca.GetAddDrawingForm()))
+            {
+                AddDrawing page = (AddDrawing)host.Controls[0];
+                RENTEVIATreeView tree = F<RENTEVIATreeView>(page, "treeView1");
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                ui.Then<AddDrawingForm>(f => { Fill(f, "FileName", "首层平面图"); Fill(f, "FileCode", "JS-01"); Fill(f, "FilePath", single); Ui.Click(f, "btnOK"); });
+                Ui.Click(page, "tslAddDrawing");
+                Wait(ui);
+                ui.Files(second, third).Message(DialogResult.OK);
+                Ui.Click(page, "tsbBatchUpload");
+                Wait(ui);
+                Assert.Contains("成功上传所有文件，共 2 个", ui.Messages[0]);
+                Assert.Equal(3, F<ECADataGridView>(page, "dgvDrawing").Rows.Count);
+            }
+            DataTable drawings = ToolEnv.Drawings(prj);
+            Assert.Equal(new[] { "JS-01 首层平面图 .pdf 0", "JS-02 二层平面图 .pdf 0", "JS-03 三层平面图 .dwf 1" },
+                drawings.Rows.Cast<DataRow>().Select(r => r["FileCode"] + " " + r["FileName"] + " " + r["FileExtension"] + " " + r["isDraw"]).OrderBy(x => x));
+            DataRow first = drawings.Select("FileCode = 'JS-01'")[0];
+            Assert.Equal(File.ReadAllBytes(single), Stored(prj, first));
+            Assert.Equal("1", first["CensorPhaseID"].ToString());
+        }
+
+        [Fact]
+        public void P27_AddMaterial_FolderFileAndMove()
+        {
+            string prj;
+            EcaUpForm eca = env.Open(out prj);
+            string file = env.File("说明.pdf", 5000);
+            using (Ui ui = new Ui())
+            using (Form host = ToolEnv.Host(eca.GetAddMaterialForm()))
+            {
+                AddMaterial page = (AddMaterial)host.Controls[0];
+                RENTEVIATreeView tree = F<RENTEVIATreeView>(page, "treeView1");
+                Assert.Equal(4, tree.Nodes.Count);
+                tree.SelectedNode = tree.Nodes[0];
+                ui.Then<AddMaterialCatalogForm>(f => { Fill(f, "catalogName", "设计说明"); Ui.Click(f, "btnOK"); });
+                Ui.Click(page, "tsbAddCatalog");
+                Wait(ui);
+                Assert.Equal("设计说明", tree.SelectedNode.Text);
+                ui.Files(file).Message(DialogResult.OK);
+                Ui.Click(page, "tsbAddFile");
+                Wait(ui);
+                Assert.Contains("成功上传所有文件，共 1 个", ui.Messages[0]);
+                TreeNode fileNode = tree.SelectedNode;
+                Assert.Equal("说明.pdf", fileNode.Text);
+                TreeNode target = tree.Nodes[1];
+                System.Drawing.Point at = tree.PointToScreen(new System.Drawing.Point(target.Bounds.X + 2, target.Bounds.Y + 2));
+                DragEventArgs drop = new DragEventArgs(new DataObject(fileNode), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move);
+                typeof(AddMaterial).GetMethod("treeView1_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { tree, drop });
+                Assert.Equal(target, tree.SelectedNode.Parent);
+            }
+            string err = string.Empty;
+            DataTable material = WebService.wsReportService.GetMaterialInfo(prj, "1", ToolEnv.DesignCode, ref err).Tables[0];
+            DataRow[] roots = material.Select("prow_guid = '-1'", "");
+            DataRow folder = material.Select("catalogName = '设计说明'")[0];
+            DataRow moved = material.Select("catalogName = '说明.pdf'")[0];
+            Assert.Equal(roots[0]["row_guid"], folder["prow_guid"]);
+            Assert.Equal(roots[1]["row_guid"], moved["prow_guid"]);
+            Assert.Equal("1", moved["CatalogType"].ToString());
+            Assert.Equal("1", moved["CensorPhaseID"].ToString());
+            Assert.Equal(File.ReadAllBytes(file), WebService.wsFileServer.GetFile(prj, moved["row_guid"] + ".pdf"));
+        }
+
+        [Fact]
+        public void P27_AddMaterial_FileOverSizeLimit_IsRefused()
+        {
+            string prj = Guid.NewGuid().ToString();
+            Dictionary<string, string> config = env.Config();
+            config["MaterialFileMaxSize"] = "1";
+            EcaUpForm eca = new EcaUpForm(config, prj, "一审");
+            string big = env.File("big.pdf", 1100 * 1024);
+            using (Ui ui = new Ui())
+            using (Form host = ToolEnv.Host(eca.GetAddMaterialForm()))
+            {
+                AddMaterial page = (AddMaterial)host.Controls[0];
+                RENTEVIATreeView tree = F<RENTEVIATreeView>(page, "treeView1");
+                tree.SelectedNode = tree.Nodes[0];
+                ui.Files(big).Message(DialogResult.OK);
+                Ui.Click(page, "tsbAddFile");
+                Wait(ui);
+                Assert.Contains("big.pdf（上传文件大小不得超过1MB！）", ui.Messages[0]);
+                Assert.Equal(0, tree.Nodes[0].Nodes.Count);
+            }
+            string err = string.Empty;
+            Assert.Empty(WebService.wsReportService.GetMaterialInfo(prj, "1", ToolEnv.DesignCode, ref err).Tables[0].Select("catalogName = 'big.pdf'"));
+        }
     }
 }
