@@ -93,10 +93,12 @@ namespace PlanUploadSdk
                 }
             }
             // 未选择图纸时由下载进度窗体提示
-            ExportBarForm exportForm = new ExportBarForm(dtExport, tbSavePath.Text, FileUpDownloadHelper.DownloadType.PlanQualifiedDrawing);
-            if (dtExport.Rows.Count > 0)
+            using (ExportBarForm exportForm = new ExportBarForm(dtExport, tbSavePath.Text, FileUpDownloadHelper.DownloadType.PlanQualifiedDrawing))
             {
-                exportForm.ShowDialog(this);
+                if (dtExport.Rows.Count > 0)
+                {
+                    exportForm.ShowDialog(this);
+                }
             }
         }
 

@@ -1,0 +1,69 @@
+// Test fixture: the stand-in services (tests/Common StubHost) and the signed-in 重庆 design company the forms read.
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using Stubs.Testing;
+using UploadOperationLogic;
+using Xunit;
+
+namespace EnergyConservation.Tests
+{
+    public sealed class ClientEnv : IDisposable
+    {
+        /// <summary>The seeded 重庆 design company (stubs/Services/services.sql).</summary>
+        public const string CorpCode = "91500000MA5U00001X";
+
+        /// <summary>Served on the port the client's configuration (belralinConfig.xml) names.</summary>
+        public readonly StubHost Services = new StubHost("Services", new Uri(belralinConfig.BELRALIN_WebServiceUrl("重庆")["EICLIENTURL"]).Port);
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "client-" + Guid.NewGuid().ToString("N"));
+
+        public ClientEnv()
+        {
+            Directory.CreateDirectory(Folder);
+            TuShenClient.g_UserInfo.ProvinceNum = "500000";
+            TuShenClient.g_UserInfo.CityNum = "500100";
+            TuShenClient.g_UserInfo.FullCorpCode = CorpCode;
+            TuShenClient.g_UserInfo.LockNum = "";
+            TuShenClient.g_UserInfo.UserName = "陈晓";
+            TuShenClient.g_UserInfo.IDNumber = "500103199001011234";
+            TuShenClient.g_UserInfo.PrivilegeType = UserInfo.UserPrivilegeType.admin;
+        }
+
+        /// <summary>Shows a page inside a window, as the main window's content panel does.</summary>
+        public static Form Host(Form page)
+        {
+            Form host = new Form { ClientSize = new Size(1000, 650) };
+            page.TopLevel = false;
+            page.FormBorderStyle = FormBorderStyle.None;
+            page.Dock = DockStyle.Fill;
+            page.Visible = true;
+            host.Controls.Add(page);
+            host.Show();
+            Pump();
+            return host;
+        }
+
+        public static void Pump()
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>Pumps until every answer of ui has been given (or fails after about ten seconds).</summary>
+        internal static void Wait(IxvaNix.Tests.Ui ui)
+        {
+            for (int i = 0; i < 100 && !ui.Done; i++) Pump();
+            Assert.True(ui.Done, "a dialog the test expected was not shown");
+        }
+
+        public void Dispose()
+        {
+            Services.Dispose();
+            try { Directory.Delete(Folder, true); } catch (IOException) { }
+        }
+    }
+}

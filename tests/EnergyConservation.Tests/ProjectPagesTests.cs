@@ -1,0 +1,171 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using ElecTuShenCilent;
+using IxvaNix.Tests;
+using UploadOperationLogic;
+using Xunit;
+
+namespace EnergyConservation.Tests
+{
+    /// <summary>
+    /// Jobs P17 and P18: 003's project page (CensorPrjInfoForm, 重庆) opens the 消防防雷人防 and 节能设计信息 pages,
+    /// whose lists open 004's forms; records are saved to and read back from the stand-in EI-client service.
+    /// </summary>
+    public class ProjectPagesTests : IClassFixture<ClientEnv>
+    {
+        /// <summary>The seeded project not yet submitted, with the sub-project 1号楼.</summary>
+        private const string PrjGuid = "6b1f0c52-3a1e-4d7b-9c1a-000000000001";
+
+        public ProjectPagesTests(ClientEnv env)
+        {
+        }
+
+        private static T F<T>(object owner, string name)
+        {
+            return Ui.Field<T>(owner, name);
+        }
+
+        /// <summary>Opens the project page and shows the page behind the given button; returns that page.</summary>
+        private static Form OpenPage(out Form host, string button)
+        {
+            CensorPrjInfoForm prjPage = new CensorPrjInfoForm(PrjGuid, "0", "一审", baseForm.UserTypeStatus.New, false, baseForm.EngineeringType.AE);
+            host = ClientEnv.Host(prjPage);
+            Ui.Click(prjPage, button);
+            ClientEnv.Pump();
+            return (Form)F<Panel>(prjPage, "panelPrjInfo").Controls[0];
+        }
+
+        /// <summary>Answers SelectSubPrjForm with the project's first sub-project.</summary>
+        private static void PickFirstSubPrj(Form select)
+        {
+            DataGridView dgv = F<DataGridView>(select, "dgvSubPrj");
+            dgv.CurrentCell = dgv.Rows[0].Cells[0];
+            Ui.Click(select, "btnok");
+        }
+
+        /// <summary>Adds a record through the list's 添加 (typing into one text box and picking the sub-project),
+        /// then opens it again through 修改 and returns what the reopened form shows in that text box.</summary>
+        private static string AddAndReopen(Control list, string textBox, string value)
+        {
+            string shown = null;
+            using (Ui ui = new Ui())
+            {
+                ui.Then<Form>(f =>
+                {
+                    F<TextBox>(f, textBox).Text = value;
+                    Ui.Click(f, "btnSelectSubPrj");
+                    Ui.Click(f, "btnok");
+                }).Then<Form>(PickFirstSubPrj);
+                Ui.Click(list, "tsBtnAdd");
+                ClientEnv.Wait(ui);
+                DataGridView dgv = F<DataGridView>(list, "dgvInfo");
+                Assert.Equal(1, dgv.Rows.Count);
+                dgv.CurrentCell = dgv.Rows[0].Cells[0];
+                ui.Then<Form>(f =>
+                {
+                    shown = F<TextBox>(f, textBox).Text + "|" + F<TextBox>(f, "tbsubprjname").Text;
+                    f.DialogResult = DialogResult.Cancel;
+                });
+                Ui.Click(list, "tsBtnModify");
+                ClientEnv.Wait(ui);
+            }
+            return shown;
+        }
+
+        [Fact]
+        public void P17_FireAirDefenceLightning_SavedAndReopened_ProtectionUnitAddedViewedDeleted()
+        {
+            Form host;
+            Form page = OpenPage(out host, "btnProtection");
+            using (host)
+            {
+                Assert.Equal("ProtectionBasicInfoForm", page.GetType().Name);
+                TabControl tabs = (TabControl)page.Controls["tabInfos"];
+
+                tabs.SelectedIndex = 0;
+                ClientEnv.Pump();
+                Assert.Equal("设于屋顶|1号楼", AddAndReopen(tabs.TabPages[0].Controls[0], "tbbwcs", "设于屋顶"));
+
+                tabs.SelectedIndex = 2;
+                ClientEnv.Pump();
+                Assert.Equal("二类|1号楼", AddAndReopen(tabs.TabPages[2].Controls[0], "tbgcxz", "二类"));
+
+                // 人防: the record with one protection unit, which is viewed and deleted again.
+                tabs.SelectedIndex = 1;
+                ClientEnv.Pump();
+                Control list = tabs.TabPages[1].Controls[0];
+                int unitsAdded = -1, unitsLeft = -1;
+                string viewed = null;
+                using (Ui ui = new Ui())
+                {
+                    ui.Then<Form>(rf =>
+                    {
+                        F<TextBox>(rf, "tbjbtwz").Text = "地下一层";
+                        Ui.Click(rf, "btnSelectSubPrj");
+                        Ui.Click(rf, "toolStripBtnAdd");
+                        DataGridView units = F<DataGridView>(rf, "dgvRFSubInfo");
+                        unitsAdded = units.Rows.Count;
+                        units.Rows[0].Selected = true;
+                        Ui.Click(rf, "tsBtnCheck");
+                        Ui.Click(rf, "toolStripBtnDelete");
+                        unitsLeft = units.Rows.Count;
+                        Ui.Click(rf, "btnok");
+                    }).Then<Form>(PickFirstSubPrj).Then<Form>(unit =>
+                    {
+                        F<TextBox>(unit, "tbFHNumber").Text = "FH-01";
+                        Ui.Click(unit, "btnok");
+                    }).Then<Form>(view =>
+                    {
+                        viewed = view.GetType().Name + "|" + F<TextBox>(view, "tbFHNumber").Text + "|" + F<Button>(view, "btnok").Visible;
+                        view.DialogResult = DialogResult.Cancel;
+                    });
+                    Ui.Click(list, "tsBtnAdd");
+                    ClientEnv.Wait(ui);
+                }
+                Assert.Equal(1, unitsAdded);
+                Assert.Equal("RFSubInfoForm|FH-01|False", viewed);
+                Assert.Equal(0, unitsLeft);
+                Assert.Equal(1, F<DataGridView>(list, "dgvInfo").Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void P18_ResidentialEnergyTable_SavedForASubProjectAndReopened()
+        {
+            Form host;
+            Form page = OpenPage(out host, "btnECDesignInfo");
+            using (host)
+            {
+                Assert.Equal("ECBasicInfoForm", page.GetType().Name);
+                Control list = page.Controls[0];
+                string shown = null;
+                using (Ui ui = new Ui())
+                {
+                    ui.Then<Form>(f =>
+                    {
+                        ((RadioButton)F<GroupBox>(f, "gbh217jdtccs").Controls[1]).Checked = true;
+                        F<TextBox>(f, "tbkextiaow").Text = "0.45";
+                        Ui.Click(f, "btnSelectSubPrj");
+                        Ui.Click(f, "btnok");
+                    }).Then<Form>(PickFirstSubPrj);
+                    Ui.Click(list, "tsBtnAdd");
+                    ClientEnv.Wait(ui);
+                    DataGridView dgv = F<DataGridView>(list, "dgvInfo");
+                    Assert.Equal("1号楼", dgv.Rows[0].Cells[0].Value);
+                    dgv.CurrentCell = dgv.Rows[0].Cells[0];
+                    ui.Then<Form>(f =>
+                    {
+                        GroupBox gb = F<GroupBox>(f, "gbh217jdtccs");
+                        shown = ((RadioButton)gb.Controls[1]).Checked + "|" + ((RadioButton)gb.Controls[0]).Checked + "|"
+                            + F<TextBox>(f, "tbkextiaow").Text + "|" + F<TextBox>(f, "tbSubPrjName").Text;
+                        f.DialogResult = DialogResult.Cancel;
+                    });
+                    Ui.Click(list, "tsBtnModify");
+                    ClientEnv.Wait(ui);
+                }
+                Assert.Equal("True|False|0.45|1号楼", shown);
+            }
+        }
+    }
+}

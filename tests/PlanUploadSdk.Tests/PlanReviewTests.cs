@@ -1,0 +1,192 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using ElecTuShenCilent;
+using EnergyConservation.Tests;
+using IxvaNix.Tests;
+using UploadOperationLogic;
+using UploadOperationLogic.EiClient;
+using UploadOperationLogic.FileService;
+using UploadOperationLogic.PlanCensor;
+using Xunit;
+
+namespace PlanUploadSdk.Tests
+{
+    /// <summary>
+    /// Jobs P21–P23 through the main window's plan-review forms (PlanUploadSdk.dll) and the problem-drawing download
+    /// of P13 through 003's review-reply form, against the stand-in services.
+    /// </summary>
+    public class PlanReviewTests : IClassFixture<ClientEnv>
+    {
+        /// <summary>Seeded plan projects: 61 reviewed (one opinion, one drawing), 62 waiting.</summary>
+        private const string ReviewedPrj = "6b1f0c52-3a1e-4d7b-9c1a-000000000061";
+        private const string WaitingPrj = "6b1f0c52-3a1e-4d7b-9c1a-000000000062";
+
+        private readonly ClientEnv env;
+
+        public PlanReviewTests(ClientEnv env)
+        {
+            this.env = env;
+        }
+
+        private static T F<T>(object owner, string name)
+        {
+            return Ui.Field<T>(owner, name);
+        }
+
+        private static string Url(string key)
+        {
+            return belralinConfig.BELRALIN_WebServiceUrl("重庆")[key];
+        }
+
+        /// <summary>Picks 重庆 in a project list form, then clicks the 操作 cell of the project's row (the form's own handler).</summary>
+        private static void OpenProject(Form list, string gridName, string handler, string prjGuid)
+        {
+            F<ComboBox>(list, "cmbboxcity").SelectedItem = "重庆";
+            ClientEnv.Pump();
+            DataGridView dgv = F<DataGridView>(list, gridName);
+            int columnGuid = F<DataGridViewColumn>(list, "Columnprjguid").Index;
+            int row = -1;
+            for (int i = 0; i < dgv.Rows.Count; i++)
+                if (Convert.ToString(dgv.Rows[i].Cells[columnGuid].Value) == prjGuid) row = i;
+            Assert.True(row >= 0, "the project is not listed");
+            list.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(list, new object[] { dgv, new DataGridViewCellEventArgs(F<DataGridViewColumn>(list, "Columnopterate").Index, row) });
+        }
+
+        private string File(string name, int size)
+        {
+            string path = Path.Combine(env.Folder, name);
+            byte[] content = new byte[size];
+            new Random(size).NextBytes(content);
+            System.IO.File.WriteAllBytes(path, content);
+            return path;
+        }
+
+        [Fact]
+        public void P21_SubmitDesignScheme_SubProjectsSpecAndDrawingsStoredUnderTheirNodes()
+        {
+            string dwg = File("建施-01_总平面图.dwg", 3000), pdf = File("建施-02_立面图.pdf", 2000);
+            PlanCensorPrjForm list = new PlanCensorPrjForm();
+            using (Form host = ClientEnv.Host(list))
+            using (Ui ui = new Ui())
+            {
+                ui.Then<PlanCensorPrjInfoForm>(info =>
+                {
+                    PlanCensorAddDraw draw = (PlanCensorAddDraw)info.Controls[0];
+                    TreeView tree = F<TreeView>(draw, "treeViewSubInfo");
+                    F<ToolStripMenuItem>(draw, "btnAddSub").PerformClick();
+                    F<ToolStripMenuItem>(draw, "btnAddSub").PerformClick();
+                    tree.SelectedNode = tree.Nodes[0];
+                    F<ToolStripMenuItem>(draw, "btnAddSpec").PerformClick();
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                    Ui.Click(draw, "btnAddDraw");
+                    DataGridView drawings = F<DataGridView>(draw, "dgvDrawInfo");
+                    drawings.ClearSelection();
+                    drawings.Rows[1].Selected = true;
+                    Ui.Click(draw, "btnDelDraw");
+                    info.DialogResult = DialogResult.Cancel;
+                }).Then<PlanCensorAddSubForm>(s => { s.SubName = "A座"; s.DialogResult = DialogResult.OK; })
+                  .Then<PlanCensorAddSubForm>(s => { s.SubName = "B座"; s.DialogResult = DialogResult.OK; })
+                  .Then<PlanCensorAddSpecForm>(s => { F<ComboBox>(s, "comboBox1").SelectedItem = "结构"; Ui.Click(s, "btnSure"); })
+                  .Files(dwg, pdf).Message(DialogResult.OK).Message(DialogResult.OK);
+                OpenProject(list, "dataGridViewonlineprjinfo", "dataGridViewonlineprjinfo_CellContentClick", WaitingPrj);
+                ClientEnv.Wait(ui);
+                Assert.Equal("共2张上传成功。", ui.Messages[0]);
+            }
+
+            string err = string.Empty;
+            DataSet catalog = new PlanCensorService { Url = Url("PLANCENSORURL") }.GetPlanCensorPrjCatalogInfo("", ClientEnv.CorpCode, WaitingPrj, ref err);
+            Assert.Equal(2, catalog.Tables[0].Rows.Count);
+            DataRow sub = catalog.Tables[0].Select("subprjname = 'A座'")[0];
+            DataRow spec = catalog.Tables[2].Rows[0];
+            Assert.Equal("结构", spec["specname"]);
+            Assert.Equal(sub["subprjguid"], spec["subprjguid"]);
+            DataRow drawing = catalog.Tables[1].Rows[0];
+            Assert.Equal(1, catalog.Tables[1].Rows.Count);
+            Assert.Equal(sub["subprjguid"], drawing["subprjguid"]);
+            Assert.Equal(spec["specguid"], drawing["specguid"]);
+            Assert.Equal("总平面图|建施-01|.dwg", drawing["pltname"] + "|" + drawing["pltnum"] + "|" + drawing["FileExtension"]);
+            Assert.Equal(System.IO.File.ReadAllBytes(dwg), new UploadFileService { Url = Url("PLANFILEURL") }.GetFile(WaitingPrj, drawing["pltguid"] + ".dwg"));
+        }
+
+        [Fact]
+        public void P22_PlanReviewOpinions_ReadAndReplied()
+        {
+            string prjName = null;
+            PlanCensorOptionsForm list = new PlanCensorOptionsForm();
+            using (Form host = ClientEnv.Host(list))
+            using (Ui ui = new Ui())
+            {
+                ui.Then<PlanCensorIdeaForm>(f =>
+                {
+                    prjName = F<Label>(f, "labelprjname").Text;
+                    DataTable ideas = (DataTable)F<DataGridView>(f, "dgvCensoridea").DataSource;
+                    ideas.Rows[0]["Mark"] = "已调整总平面，退让满足要求。";
+                    Ui.Click(f, "btnreply");
+                    f.DialogResult = DialogResult.Cancel;
+                }).Message(DialogResult.OK);
+                OpenProject(list, "dataGridViewonlineprjinfo", "dataGridViewonlineprjinfo_CellContentClick", ReviewedPrj);
+                ClientEnv.Wait(ui);
+                Assert.Equal("保存回复成功！", ui.Messages[0]);
+            }
+            Assert.Equal("示例商业综合体方案", prjName);
+            string err = string.Empty;
+            DataSet ideasNow = new EiClientService { Url = Url("EICLIENTURL") }.GetPrjCensorIdea("", ClientEnv.CorpCode, ReviewedPrj, "", ref err);
+            Assert.Equal("已调整总平面，退让满足要求。", ideasNow.Tables[0].Rows[0]["Mark"]);
+        }
+
+        [Fact]
+        public void P23_QualifiedDrawingsDownloaded_NothingPickedGivesTheCodesMessage()
+        {
+            string folder = Path.Combine(env.Folder, "qualified");
+            Directory.CreateDirectory(folder);
+            QualifiedDrawingDownloadForm list = new QualifiedDrawingDownloadForm();
+            using (Form host = ClientEnv.Host(list))
+            using (Ui ui = new Ui())
+            {
+                ui.Then<QualifiedDrawingFilterForm>(f =>
+                {
+                    F<TextBox>(f, "tbSavePath").Text = folder;
+                    Ui.Click(f, "btnDownload");
+                    ((DataTable)F<DataGridView>(f, "dgvDrawInfo").DataSource).Rows[0]["IsSelected"] = true;
+                    Ui.Click(f, "btnDownload");
+                    f.DialogResult = DialogResult.Cancel;
+                }).Message(DialogResult.OK).Message(DialogResult.OK).Then<ExportBarForm>(f => f.Close());
+                OpenProject(list, "dgvOkprjinfo", "dataGridViewonlineprjinfo_CellContentClick", ReviewedPrj);
+                ClientEnv.Wait(ui);
+                Assert.Equal(new[] { "没有合格图纸可供导出。", "共导出1张，其中1张导出成功，0张导出失败。" }, ui.Messages.ToArray());
+            }
+            byte[] served = new UploadFileService { Url = Url("PLANFILEURL") }.GetFile(ReviewedPrj, "6b1f0c52-3a1e-4d7b-9c1a-000000000073.pdf");
+            Assert.NotEmpty(served);
+            Assert.Equal(served, System.IO.File.ReadAllBytes(Path.Combine(folder, "建施-01_总平面图.pdf")));
+        }
+
+        [Fact]
+        public void P13_ProblemDrawingsOfTheReviewDownloadedFromTheReplyForm()
+        {
+            const string prjGuid = "6b1f0c52-3a1e-4d7b-9c1a-000000000003";
+            string folder = Path.Combine(env.Folder, "wrong");
+            Directory.CreateDirectory(folder);
+            CensorIdeaReplyForm reply = new CensorIdeaReplyForm(prjGuid);
+            using (Form host = ClientEnv.Host(reply))
+            using (Ui ui = new Ui())
+            {
+                ui.Then<Form>(f =>
+                {
+                    ((FolderBrowserDialog)Ui.Field<object>(f, "owner")).SelectedPath = folder;
+                    f.DialogResult = DialogResult.OK;
+                }).Message(DialogResult.OK).Then<ExportBarForm>(f => f.Close());
+                F<ComboBox>(reply, "cbCensorState").Text = "一审";
+                Ui.Click(reply, "btnExportWrongPlt");
+                ClientEnv.Wait(ui);
+                Assert.Equal("共导出1张，其中1张导出成功，0张导出失败。", ui.Messages[0]);
+            }
+            byte[] served = new UploadFileService { Url = Url("PLTFILEURL") }.GetFile("WrongPltDir", "6b1f0c52-3a1e-4d7b-9c1a-000000000051.pdf");
+            Assert.NotEmpty(served);
+            Assert.Equal(served, System.IO.File.ReadAllBytes(Path.Combine(folder, "办公楼_三层平面图_建施-03.pdf")));
+        }
+    }
+}
