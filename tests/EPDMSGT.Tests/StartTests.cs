@@ -34,6 +34,24 @@ namespace EPDMSGT.Tests
         private readonly string oldFolder = Directory.GetCurrentDirectory();
         private readonly Ui ui = new Ui();
 
+        static StartTests()
+        {
+            // The runner's AppDomain names its base folder without the closing separator that a started
+            // program's has; the program joins file names straight onto it (appconfig.xml, the form DLLs).
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            if (!folder.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                ((AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .GetValue(AppDomain.CurrentDomain)).ApplicationBase = folder + Path.DirectorySeparatorChar;
+            // In the runner's AppDomain, Mono's System.Web replaces the configuration system at the first web
+            // service proxy with one that does not see the test's .config (a started program keeps its own):
+            // put the client configuration system back, so the proxies find their service URLs.
+            FieldInfo system = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            string url = System.Configuration.ConfigurationManager.AppSettings["UpGradeServiceUrl"];
+            object client = system.GetValue(null);
+            new EPDMSGT.UpdateService.UpGradeService().Dispose();
+            system.SetValue(null, client);
+        }
+
         public StartTests(Services services)
         {
             host = services.Host;
@@ -86,6 +104,7 @@ namespace EPDMSGT.Tests
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             File.Copy(bin + "ConsoleUpdate.exe", Path.Combine(workFolder, "ConsoleUpdate.exe"));
+            File.Copy(bin + "EPDMSGT.exe", Path.Combine(workFolder, "EPDMSGT.exe"));
             File.Copy(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile, Path.Combine(workFolder, "EPDMSGT.exe.config"));
             File.WriteAllText(Path.Combine(workFolder, "version.xml"), "<root>1.0.0.0</root>");
             MethodInfo update = typeof(FormLoad).Assembly.GetType("EPDMSGT.UpGrader").GetMethod("UpdateApplaction");
