@@ -257,6 +257,9 @@ namespace IxvaNix
         /// <param name="e"></param>
         private void UploadData_Resize(object sender, EventArgs e)
         {
+            // The form's own layout (font scaling) can resize it while it is being built, before
+            // the column ratios are recorded; there is nothing to recalculate yet.
+            if (dicIsResized.Count == 0) return;
             // The keys are copied into an array first, because changing a dictionary value while
             // looping over its keys throws.
             ListView[] lvs = new ListView[dicIsResized.Keys.Count];

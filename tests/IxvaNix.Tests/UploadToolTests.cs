@@ -241,5 +241,55 @@ namespace IxvaNix.Tests
             string err = string.Empty;
             Assert.Empty(WebService.wsReportService.GetMaterialInfo(prj, "1", ToolEnv.DesignCode, ref err).Tables[0].Select("catalogName = 'big.pdf'"));
         }
+
+        /// <summary>A drawing of the first review and a material file, put into the project through the report service.</summary>
+        private static void SeedDrawingAndMaterial(string prj, string subPrjGuid)
+        {
+            string err = string.Empty;
+            DataTable drawing = new DataTable("Table");
+            foreach (string c in new[] { "row_guid", "SubPrjRow_Guid", "SortNum", "CensorPhaseID", "DesignCode", "isSubmit", "FileCode", "FileName", "FileExtension", "isDraw", "SpecManager", "SJR" }) drawing.Columns.Add(c);
+            drawing.Rows.Add(Guid.NewGuid().ToString(), subPrjGuid, "1", "1", ToolEnv.DesignCode, "0", "JS-01", "首层平面图", ".pdf", "0", "王建国", "李红");
+            WebService.wsReportService.OperDrawingInfo(prj, "1", ToolEnv.DesignCode, drawing, ref err);
+            DataTable root = WebService.wsReportService.GetMaterialInfo(prj, "1", ToolEnv.DesignCode, ref err).Tables[0];
+            DataTable material = root.Clone();
+            material.Rows.Add(Guid.NewGuid().ToString(), root.Rows[0]["row_guid"], "申请表.pdf", "0", "1", "施工图审查申请材料\\申请表.pdf", "1", "0", "1");
+            WebService.wsReportService.OperOtherDataInfo(prj, "1", ToolEnv.DesignCode, material, ref err);
+            Assert.Equal(string.Empty, err);
+        }
+
+        [Fact]
+        public void P28_P29_SubmitForReviewAndDrawingQuery_InTheToolWindow()
+        {
+            string prj;
+            EcaUpForm eca = env.Open(out prj);
+            SeedDrawingAndMaterial(prj, env.SeedCatalog(prj, "建筑", "1#楼"));
+            eca.GetBuildCatalogForm().Dispose();
+            using (Ui ui = new Ui())
+            using (UpToolMainForm main = new UpToolMainForm(RequiredFunc.UploadData | RequiredFunc.DrawingList))
+            {
+                main.Show();
+                ToolEnv.Pump();
+                UploadData page = (UploadData)UpToolMainForm.panel.Controls[0];
+                ECAListView drawings = F<ECAListView>(page, "listView1");
+                Assert.Equal("0", drawings.Items[0].SubItems["isSubmit"].Text);
+                Assert.Equal(1, F<ECAListView>(page, "listView2").Items.Count);
+                Ui.Click(page, "button1");
+                Assert.Equal("已提交", drawings.Items[0].SubItems["isSubmit"].Text);
+                Assert.Contains("已提交：1，未提交：0", F<Label>(page, "label2").Text);
+
+                Ui.Click(main, "tsbDrawingList");
+                DrawingList list = (DrawingList)UpToolMainForm.panel.Controls[0];
+                DataGridView grid = (DataGridView)list.Controls["dgvDrawing"];
+                Assert.Equal(1, grid.Rows.Count);
+                Assert.Equal("首层平面图", grid.Rows[0].Cells["FileName"].Value);
+                list.Controls.Find("txtKeyWord", true)[0].Text = "JS-02";
+                ((Button)list.Controls.Find("btnQuery", true)[0]).PerformClick();
+                Assert.Equal(0, grid.Rows.Count);
+            }
+            string err = string.Empty;
+            Assert.Equal("1", ToolEnv.Drawings(prj).Rows[0]["isSubmit"].ToString());
+            Assert.Equal("1", WebService.wsReportService.GetMaterialInfo(prj, "1", ToolEnv.DesignCode, ref err).Tables[0].Select("catalogName = '申请表.pdf'")[0]["isSubmit"].ToString());
+            Assert.Equal("1", WebService.wsReportService.GetPrjState(prj, "1", ToolEnv.DesignCode, out err).Tables[0].Rows[0]["PrjState"].ToString());
+        }
     }
 }
