@@ -89,7 +89,8 @@ namespace BelralinDataBaseProxy
         {
             Open();
             SQLiteCommand cmd = m_Connection.CreateCommand();
-            cmd.CommandText = strSQL;
+            // The SQL Server statements name the tables of their own database dbo.X.
+            cmd.CommandText = Regex.Replace(strSQL, @"\bdbo\.", "", RegexOptions.IgnoreCase);
             cmd.CommandType = nCommandType == 1 ? CommandType.StoredProcedure : CommandType.Text;
             SQLiteTransaction trans;
             if (!string.IsNullOrEmpty(strKey) && m_Transactions.TryGetValue(strKey, out trans)) cmd.Transaction = trans;

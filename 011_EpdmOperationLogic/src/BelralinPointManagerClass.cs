@@ -29,7 +29,7 @@ namespace Epdm.OperationLogic
             // The value is in milliseconds, so each call waits up to 60 seconds.
             belralinManage.Timeout = 60000;
 
-            belralinManage.Url = "https://www.service.example/EIService/BelralinManageService.asmx";
+            belralinManage.Url = Properties.Settings.Default.BelralinManageService_Url;
 
             
             try
@@ -76,7 +76,7 @@ namespace Epdm.OperationLogic
             Epdm.OperationLogic.BelralinManageService.BelralinManageService belralinManage = new BelralinManageService.BelralinManageService();
             belralinManage.Timeout = 60000;
 
-            belralinManage.Url = "https://www.service.example/EIService/BelralinManageService.asmx";
+            belralinManage.Url = Properties.Settings.Default.BelralinManageService_Url;
 
 
             try

@@ -29,7 +29,7 @@ namespace Epdm.OperationLogic
             {    
                 proxy = new PropLogWebService.PropLogWebService();
 
-                proxy.Url = "http://www.belralin.com.cn/PropLogWebService/PropLogWebService.asmx";
+                proxy.Url = Properties.Settings.Default.PropLogWebService_Url;
 
                 proxy.Timeout = 1800000;
                 if (m_UserInfo.ProxyUrl != "")

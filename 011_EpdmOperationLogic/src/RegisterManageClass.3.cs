@@ -763,7 +763,7 @@ namespace Epdm.OperationLogic
                 string strURL = service.Url;
                 try
                 {
-                    service.Url = "http://203.0.113.10/APZCRY/NewModuleService_New/SigPicService.asmx";
+                    service.Url = Properties.Settings.Default.SigPicService_DeclareCheckUrl;
 
                     Res = service.FirstDeclareCheck_New(strSpecialtyTypeNum,
                                                         strPersonName,
@@ -821,7 +821,7 @@ namespace Epdm.OperationLogic
                 string strURL = service.Url;
                 try
                 {
-                    service.Url = "http://203.0.113.10/APZCRY/NewModuleService_New/SigPicService.asmx";
+                    service.Url = Properties.Settings.Default.SigPicService_DeclareCheckUrl;
                     datasetBytes = service.GetPeronRegInfo_WBServer(strSpecialtyTypeNum, strPersonName, strPersonCard, out strErrMsg);
                 }
                 finally

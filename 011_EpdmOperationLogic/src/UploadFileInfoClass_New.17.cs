@@ -289,7 +289,7 @@ namespace Epdm.OperationLogic
             string CoopPwd = "YOUR_COOP_PASSWORD";
 
             StaticalReportsService.StaticalReportsService myGetData = new StaticalReportsService.StaticalReportsService();
-            myGetData.Url = "http://203.0.113.20/StaticalReportsServices/StaticalReportsService.asmx";
+            myGetData.Url = Properties.Settings.Default.StaticalReportsService_Url;
             bytes = myGetData.GetCorpBasicCertInfo(NMGCoopId, CoopPwd, m_UserInfo.CorpName, m_UserInfo.CorpCode, out strErrMsg);
             DataSet dsMessage = this.RetrieveDataSet(bytes, out strErrMsg);
             return dsMessage;
@@ -524,7 +524,7 @@ namespace Epdm.OperationLogic
                 }
                 else
                 {
-                    myService.Url = "http://203.0.113.20/KCSJServices/EIReceiveService.asmx";
+                    myService.Url = Properties.Settings.Default.EIReceiveService_ReportUrl;
                 }
 
                 DataSet ds = myService.GetFinanceYear(strUserName, strPwd, year, out strErrMsg);
@@ -658,7 +658,7 @@ namespace Epdm.OperationLogic
                 }
                 else
                 {
-                    myService.Url = "http://203.0.113.20/KCSJServices/EIReceiveService.asmx";
+                    myService.Url = Properties.Settings.Default.EIReceiveService_ReportUrl;
                 }
                 DataTable dt = myService.GetBuChongState(strUserName, strPwd, reportNum, out strErrMsg);
                 return dt;

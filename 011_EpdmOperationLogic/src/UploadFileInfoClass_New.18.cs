@@ -240,7 +240,7 @@ namespace Epdm.OperationLogic
                 m_Service.Url = "http://192.168.5.129:3380/KCSJServices/EIReceiveService.asmx";
             }
             else {
-                m_Service.Url = "http://203.0.113.20/KCSJServices/EIReceiveService.asmx";
+                m_Service.Url = Properties.Settings.Default.EIReceiveService_ReportUrl;
             }
 
             //默认给时间
@@ -450,7 +450,7 @@ namespace Epdm.OperationLogic
                 }
                 else
                 {
-                    m_Service.Url = "http://203.0.113.20/KCSJServices/EIReceiveService.asmx";
+                    m_Service.Url = Properties.Settings.Default.EIReceiveService_ReportUrl;
                 }
                 // The boolean and message come straight from the remote service; any exception is
                 // reported as a connection failure.
