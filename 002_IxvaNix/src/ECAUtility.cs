@@ -247,7 +247,7 @@ namespace IxvaNix
         /// </summary>
         public static void GetDesEcaFile(string ecaFile, string zipFile)
         {
-            string key = ConfigurationManager.AppSettings["EcaPacketKey"];
+            string key = PacketKey;
             if (string.IsNullOrEmpty(key) || Encoding.ASCII.GetByteCount(key) != 8)
                 throw new Exception("未设置数据包密钥（EcaPacketKey，8个字符）！");
             byte[] keyBytes = Encoding.ASCII.GetBytes(key);
@@ -257,6 +257,20 @@ namespace IxvaNix
             using (FileStream output = File.Create(zipFile))
             {
                 decrypted.CopyTo(output);
+            }
+        }
+
+        /// <summary>
+        /// 配置文件（程序的 .config）中的 EcaPacketKey。按文件读取：在 Mono 上，使用 Web 服务后
+        /// ConfigurationManager.AppSettings 不再读程序的配置文件
+        /// </summary>
+        private static string PacketKey
+        {
+            get
+            {
+                ExeConfigurationFileMap map = new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+                KeyValueConfigurationElement setting = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None).AppSettings.Settings["EcaPacketKey"];
+                return setting == null ? null : setting.Value;
             }
         }
 

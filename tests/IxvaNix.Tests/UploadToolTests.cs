@@ -291,5 +291,96 @@ namespace IxvaNix.Tests
             Assert.Equal("1", WebService.wsReportService.GetMaterialInfo(prj, "1", ToolEnv.DesignCode, ref err).Tables[0].Select("catalogName = '申请表.pdf'")[0]["isSubmit"].ToString());
             Assert.Equal("1", WebService.wsReportService.GetPrjState(prj, "1", ToolEnv.DesignCode, out err).Tables[0].Rows[0]["PrjState"].ToString());
         }
+
+        /// <summary>
+        /// Writes an .eca packet in the format ECAUtility reads (plotInfo.db and the drawing files, zipped, DES with
+        /// the key of this test's config) for the given design unit.
+        /// </summary>
+        private string Packet(string designCode, params string[][] drawings)
+        {
+            string dir = Path.Combine(env.Folder, Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "files"));
+            using (System.Data.SQLite.SQLiteConnection db = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(dir, "plotInfo.db") + ";Pooling=false"))
+            {
+                db.Open();
+                System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand("CREATE TABLE PacketInfo (DesignCode TEXT); CREATE TABLE PlotInfo (SpecName TEXT, SubPrjName TEXT, SpecManager TEXT, SpecManagerIDCode TEXT, SJR TEXT, SJRIDCode TEXT, FileName TEXT, FileCode TEXT, FileExtension TEXT, fileDirectory TEXT, row_guid TEXT); INSERT INTO PacketInfo VALUES (@d)", db);
+                cmd.Parameters.AddWithValue("@d", designCode);
+                cmd.ExecuteNonQuery();
+                foreach (string[] d in drawings)
+                {
+                    string guid = Guid.NewGuid().ToString();
+                    File.WriteAllText(Path.Combine(dir, "files", guid + ".pdf"), d[2]);
+                    cmd = new System.Data.SQLite.SQLiteCommand("INSERT INTO PlotInfo VALUES (@a, @b, '王建国', '500103199001011234', '李红', '500103199205052345', @c, @e, '.pdf', 'files', @g)", db);
+                    cmd.Parameters.AddWithValue("@a", d[0]);
+                    cmd.Parameters.AddWithValue("@b", d[1]);
+                    cmd.Parameters.AddWithValue("@c", d[2]);
+                    cmd.Parameters.AddWithValue("@e", d[3]);
+                    cmd.Parameters.AddWithValue("@g", guid);
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            string zip = dir + ".zip", eca = dir + ".eca";
+            System.IO.Compression.ZipFile.CreateFromDirectory(dir, zip);
+            byte[] key = System.Text.Encoding.ASCII.GetBytes("TestKey8");
+            using (System.Security.Cryptography.DES des = System.Security.Cryptography.DES.Create())
+            using (FileStream output = File.Create(eca))
+            using (System.Security.Cryptography.CryptoStream encrypted = new System.Security.Cryptography.CryptoStream(output, des.CreateEncryptor(key, key), System.Security.Cryptography.CryptoStreamMode.Write))
+            using (FileStream input = File.OpenRead(zip))
+                input.CopyTo(encrypted);
+            return eca;
+        }
+
+        [Fact]
+        public void P30_ImportEcaPacket_CreatesCatalogAndUploadsDrawings()
+        {
+            string prj;
+            EcaUpForm eca = env.Open(out prj);
+            string packet = Packet(ToolEnv.DesignCode, new[] { "建筑", "1#楼", "首层平面图", "JS-01" }, new[] { "结构", "1#楼", "基础平面图", "JG-01" });
+            using (Ui ui = new Ui())
+            using (Form host = ToolEnv.Host(eca.GetBuildCatalogForm()))
+            {
+                ui.Then<ImportForm>(f =>
+                {
+                    Ui.Click(f, "btnSelectPacket");
+                    Ui.Click(f, "btnReadData");
+                    Ui.Click(f, "btnImport");
+                    f.Close();
+                }).Files(packet).Message(DialogResult.OK);
+                Ui.Click(host.Controls[0], "toolStripButton1");
+                Wait(ui);
+                Assert.Contains("数据包导入完成！成功处理文件：2 个", ui.Messages[0]);
+            }
+            string err = string.Empty;
+            DataSet catalog = WebService.wsReportService.GetPrjSpecCatalog(prj, "1", ToolEnv.DesignCode, ref err);
+            Assert.Equal(new[] { "建筑", "结构" }, catalog.Tables[0].Rows.Cast<DataRow>().Select(r => r["SpecName"].ToString()).OrderBy(x => x));
+            Assert.Equal(2, catalog.Tables[1].Select("SubPrjName = '1#楼'").Length);
+            DataTable drawings = ToolEnv.Drawings(prj);
+            Assert.Equal(2, drawings.Rows.Count);
+            DataRow first = drawings.Select("FileCode = 'JS-01'")[0];
+            Assert.Equal("首层平面图", System.Text.Encoding.UTF8.GetString(Stored(prj, first)));
+            Assert.Equal("500103199205052345", first["SJRIDCode"].ToString());
+        }
+
+        [Fact]
+        public void P30_ImportEcaPacket_OfAnotherDesignUnit_IsRefused()
+        {
+            string prj;
+            EcaUpForm eca = env.Open(out prj);
+            string packet = Packet("91370100MA3C00002X", new[] { "建筑", "1#楼", "首层平面图", "JS-01" });
+            using (Ui ui = new Ui())
+            using (Form host = ToolEnv.Host(eca.GetBuildCatalogForm()))
+            {
+                ui.Then<ImportForm>(f =>
+                {
+                    Ui.Click(f, "btnSelectPacket");
+                    Assert.Equal(0, F<ListBox>(f, "listBox1").Items.Count);
+                    f.Close();
+                }).Files(packet).Message(DialogResult.OK);
+                Ui.Click(host.Controls[0], "toolStripButton1");
+                Wait(ui);
+                Assert.Contains("原因：非当前勘察设计单位数据包。", ui.Messages[0]);
+            }
+            Assert.Equal(0, ToolEnv.Drawings(prj).Rows.Count);
+        }
     }
 }
