@@ -382,5 +382,69 @@ namespace IxvaNix.Tests
             }
             Assert.Equal(0, ToolEnv.Drawings(prj).Rows.Count);
         }
+
+        [Fact]
+        public void BatchUpload_FileNameWithoutCode_IsCountedAsFailed()
+        {
+            string prj;
+            EcaUpForm eca = env.Open(out prj);
+            env.SeedCatalog(prj, "建筑", "1#楼");
+            string good = env.File("JS-05_五层平面图.pdf", 800), bad = env.File("无图号.pdf", 900);
+            using (Ui ui = new Ui())
+            using (Form host = ToolEnv.Host(eca.GetAddDrawingForm()))
+            {
+                AddDrawing page = (AddDrawing)host.Controls[0];
+                RENTEVIATreeView tree = F<RENTEVIATreeView>(page, "treeView1");
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                ui.Files(good, bad).Message(DialogResult.OK);
+                Ui.Click(page, "tsbBatchUpload");
+                Wait(ui);
+                Assert.StartsWith("成功上传 1 个文件", ui.Messages[0]);
+                Assert.Contains("无图号(文件名应为“图号_图名”)", ui.Messages[0]);
+            }
+            Assert.Equal(new[] { "JS-05" }, ToolEnv.Drawings(prj).Rows.Cast<DataRow>().Select(r => r["FileCode"].ToString()));
+        }
+
+        [Fact]
+        public void DeleteSpec_RemovesItsSubProjectsAndDrawings()
+        {
+            string prj;
+            EcaUpForm eca = env.Open(out prj);
+            SeedDrawingAndMaterial(prj, env.SeedCatalog(prj, "建筑", "1#楼"));
+            using (Ui ui = new Ui())
+            using (Form host = ToolEnv.Host(eca.GetBuildCatalogForm()))
+            {
+                BuildCatalog page = (BuildCatalog)host.Controls[0];
+                Select(F<ECADataGridView>(page, "dgvSpec"), 0);
+                ui.Message(DialogResult.Yes);
+                Ui.Click(page, "tsbDeleteSpec");
+                Wait(ui);
+                Assert.Equal("当前选定专业已经添加了1个单体信息，共计1张图纸，您确定要删除吗？", ui.Messages[0]);
+            }
+            string err = string.Empty;
+            DataSet catalog = WebService.wsReportService.GetPrjSpecCatalog(prj, "1", ToolEnv.DesignCode, ref err);
+            Assert.Equal(0, catalog.Tables[0].Rows.Count);
+            Assert.Equal(0, catalog.Tables[1].Rows.Count);
+            Assert.Equal(0, ToolEnv.Drawings(prj).Rows.Count);
+        }
+
+        [Fact]
+        public void ToolWindow_PagesNeedAConfirmedProject()
+        {
+            string prj;
+            EcaUpForm eca = env.Open(out prj);
+            eca.GetBuildCatalogForm().Dispose();
+            Project.Instance.PrjConfirmState = ECAEnums.ConfirmState.NeedConfirm;
+            using (Ui ui = new Ui())
+            using (UpToolMainForm main = new UpToolMainForm(RequiredFunc.FindProject | RequiredFunc.AddDrawing))
+            {
+                main.Show();
+                ui.Message(DialogResult.OK);
+                Ui.Click(main, "tsbAddDrawing");
+                Wait(ui);
+                Assert.Equal("当前项目信息已修改，请您确认项目！", ui.Messages[0]);
+                Assert.IsType<SearchProject>(UpToolMainForm.panel.Controls[0]);
+            }
+        }
     }
 }
