@@ -331,13 +331,14 @@ namespace Stubs.EpdmServices
 
         // ---- statuses, from the packages received ----
 
-        /// <summary>1 when the company's first filing is still to be made (nothing received from it yet).</summary>
+        /// <summary>1 when the company's first filing is still to be made (no filing of its data received yet).</summary>
         [WebMethod]
         public int isProceedFirstCase(string strUserName, string strPassWord, string strFullCorpCode, out string strErrMsg)
         {
-            int sent = HasSent(strFullCorpCode, "ReceiveEIData", out strErrMsg);
-            strErrMsg = sent == 1 ? "该单位已首次备案！" : "";
-            return 1 - sent;
+            // A filing of the company's data is a package named …[BA]….epk.
+            bool sent = Epdm.Packages(strFullCorpCode, "ReceiveEIData").Select("name LIKE '*[[]BA[]]*'").Length > 0;
+            strErrMsg = sent ? "该单位已首次备案！" : "";
+            return sent ? 0 : 1;
         }
 
         [WebMethod]

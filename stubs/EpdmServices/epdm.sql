@@ -32,23 +32,27 @@ CREATE TABLE holding (kind TEXT, key TEXT, xml TEXT);
 CREATE INDEX holding_kind_key ON holding (kind, key);
 
 -- Seed records of what the provincial platforms hold (one element's attributes each, per kind = table name
--- and key = company code): the company 370101 (CorpCode MA3C00002) with one engineer and one registration.
+-- and key = company code): the company of 011's seed (epdmdb.sql: 120001, CorpCode 12345678-9) with one engineer and
+-- one registration.
 CREATE TABLE seed (kind TEXT, key TEXT, attrs TEXT);
 INSERT INTO seed VALUES
- ('tbCorpBasicInfo', 'MA3C00002', '<r FullCorpCode="370101" CorpCode="MA3C00002" CorpName="济南示例勘察设计有限公司" LegalMan="赵刚" Address="山东省济南市历下区泉城路2号" LinkMan="王芳" LinkPhone="0531-80000002"/>'),
- ('tbCorpBasicInfo', '370101', '<r FullCorpCode="370101" CorpCode="MA3C00002" CorpName="济南示例勘察设计有限公司" LegalMan="赵刚" Address="山东省济南市历下区泉城路2号" LinkMan="王芳" LinkPhone="0531-80000002"/>'),
- ('tbUserInfo', 'MA3C00002', '<r UserNum="S0001" UserName="李工" SexNum="1" IDTypeNum="1" IDCard="370102198001011234" WorkThingNum="001" TechTitleNum="002"/>'),
- ('tbUserInfo', '370101', '<r UserNum="S0001" UserName="李工" SexNum="1" IDTypeNum="1" IDCard="370102198001011234" WorkThingNum="001" TechTitleNum="002" CaseStatus="1"/>'),
- ('tbRegThing', 'MA3C00002', '<r UserNum="S0001" RegEngineerTypeNum="01" RegCertCode="3701001" AvailabilityDate="2028-12-31"/>'),
- ('tbRegUserInfo', '370101', '<r UserName="李工" IDCard="370102198001011234" RegEngineerTypeNum="01" RegCertCode="3701001"/>'),
- ('tbRegUserDetail', '370101', '<r IDCard="370102198001011234" SpecialtyName="岩土工程" AvailabilityDate="2028-12-31"/>'),
- ('tbCorpCertInfoNew', '370101', '<r CertCode="B137000002" CertName="工程勘察资质证书" AvailabilityDate="2029-06-30"/>'),
- ('tbCertListInfoNew', '370101', '<r CertCode="B137000002" AptitudeKindName="工程勘察专业类岩土工程" AptitudeLevel="甲级"/>');
+ ('tbCorpBasicInfo', '12345678-9', '<r FullCorpCode="120001" CorpCode="12345678-9" CorpName="示例勘察设计院" LegalMan="张三" Address="杭州市西湖区" LinkMan="王芳" LinkPhone="0571-80000002"/>'),
+ ('tbCorpBasicInfo', '120001', '<r FullCorpCode="120001" CorpCode="12345678-9" CorpName="示例勘察设计院" LegalMan="张三" Address="杭州市西湖区" LinkMan="王芳" LinkPhone="0571-80000002"/>'),
+ ('tbUserInfo', '12345678-9', '<r UserNum="S0001" UserName="李工" SexNum="1" IDTypeNum="1" IDCard="370102198001011234" WorkThingNum="001" TechTitleNum="002"/>'),
+ ('tbUserInfo', '120001', '<r UserNum="S0001" UserName="李工" SexNum="1" IDTypeNum="1" IDCard="370102198001011234" WorkThingNum="001" TechTitleNum="002" CaseStatus="1"/>'),
+ ('tbUserTeachThing', '12345678-9', '<r UserNum="S0001" TeachThingNum="1" TeachTypeNum="001"/>'),
+ ('tbWorkHistory', '12345678-9', '<r UserNum="S0001" WSNum="1" BDate="2002-07-01" CorpName="示例勘察设计院" StationName="岩土工程师"/>'),
+ ('tbWorkAch', '12345678-9', '<r UserNum="S0001" DeedNum="1" ProjectName="杭州示例住宅小区岩土勘察" EDate="2025-09-30"/>'),
+ ('tbRegThing', '12345678-9', '<r UserNum="S0001" RegEngineerTypeNum="01" RegCertCode="3701001" AvailabilityDate="2028-12-31"/>'),
+ ('tbRegUserInfo', '120001', '<r UserName="李工" IDCard="370102198001011234" RegEngineerTypeNum="01" RegCertCode="3701001"/>'),
+ ('tbRegUserDetail', '120001', '<r IDCard="370102198001011234" SpecialtyName="岩土工程" AvailabilityDate="2028-12-31"/>'),
+ ('tbCorpCertInfoNew', '120001', '<r CertCode="B137000002" CertName="工程勘察资质证书" AvailabilityDate="2029-06-30"/>'),
+ ('tbCertListInfoNew', '120001', '<r CertCode="B137000002" AptitudeKindName="工程勘察专业类岩土工程" AptitudeLevel="甲级"/>');
 
 -- The registered-personnel centre (SigPicService): signatures and seals held, declared images, opinions.
 CREATE TABLE sigpic (PersonName TEXT, PersonCard18 TEXT, CorpName TEXT, SpecialtyTypeNum INTEGER, CertNum TEXT,
   StampNum TEXT, StampEffectDate TEXT, SigPic BLOB);
-INSERT INTO sigpic VALUES ('李工', '370102198001011234', '济南示例勘察设计有限公司', 5, '3701001', 'Z3701001', '2028-12-31', X'89504E470D0A1A0A');
+INSERT INTO sigpic VALUES ('李工', '370102198001011234', '示例勘察设计院', 5, '3701001', 'Z3701001', '2028-12-31', X'89504E470D0A1A0A');
 CREATE TABLE declareimage (RowGuid TEXT, DeclareInfoNum TEXT, FileID TEXT, ImgIndex TEXT, FileImageURL TEXT,
   IsReport INTEGER DEFAULT 0, IsBuZheng INTEGER DEFAULT 0, IsBGConfirm INTEGER DEFAULT 0, CorpName TEXT);
 CREATE TABLE opinion (DeclareInfoNum TEXT, FileID TEXT, Opinion TEXT, OpinionDate TEXT);
@@ -64,7 +68,7 @@ CREATE TABLE barcode (seq INTEGER PRIMARY KEY AUTOINCREMENT, ProvID INTEGER, Bar
 -- GanSu single-project filings recorded (SaveDateIntotb_GS_SingleInfoTaday) and NeiMeng's opinions on them.
 CREATE TABLE gs_single (corpname TEXT, opname TEXT, reportdate TEXT, PrjPhaseNum TEXT);
 CREATE TABLE nm_advice (RecordNum TEXT, CorpName TEXT, Advice TEXT, AdviceDate TEXT);
-INSERT INTO nm_advice VALUES ('NM0001', '济南示例勘察设计有限公司', '资料齐全，予以备案。', '2026-01-05');
+INSERT INTO nm_advice VALUES ('NM0001', '示例勘察设计院', '资料齐全，予以备案。', '2026-01-05');
 
 -- Policy files published (wsPolicyFile).
 CREATE TABLE policyfile (FileType TEXT, Title TEXT, PublishDate TEXT, Content TEXT);
@@ -72,7 +76,7 @@ INSERT INTO policyfile VALUES ('1', '关于开展年度统计报表工作的通�
 
 -- The certificate server's record of the company's certificate (CertificateService.PublicService).
 INSERT INTO seed VALUES
- ('tbCertificateInfo', 'MA3C00002', '<r ID="1" CertNum="1" CertID="B137000002" OrganDate="2024-06-30" OrganName="山东省住房和城乡建设厅" EndDate="2029-06-30" AptitudeBoundPrint="工程勘察专业类岩土工程（勘察）甲级" Mark="" IsMaster="1" TradeTypeNum="02" TradeBoundNum="0201" TitleLevelNum="1"/>');
+ ('tbCertificateInfo', '12345678-9', '<r ID="1" CertNum="1" CertID="B137000002" OrganDate="2024-06-30" OrganName="浙江省住房和城乡建设厅" EndDate="2029-06-30" AptitudeBoundPrint="工程勘察专业类岩土工程（勘察）甲级" Mark="" IsMaster="1" TradeTypeNum="02" TradeBoundNum="0201" TitleLevelNum="1"/>');
 
 -- Qualification attachments received (AptitudeAttachManageService): the row's attributes, the file, and the
 -- authority's check (HeYan*) and censor (Censor*) findings.
@@ -86,18 +90,18 @@ CREATE TABLE image (FullCorpCode TEXT, IDCard TEXT, UserName TEXT, Attrs TEXT, F
 -- contracts, and the record of breaches (Wyjz).
 CREATE TABLE zj_user (ServerUserNum TEXT, StateNum TEXT, CorpID TEXT, CorpName TEXT, FullCorpCode TEXT, UserName TEXT,
   IDTypeNum TEXT, IDCard TEXT, TechTitle TEXT, RegCertCode TEXT, SigPic BLOB);
-INSERT INTO zj_user VALUES ('ZJU0001', '033', 'ZJC01', '济南示例勘察设计有限公司', '370101', '李工', '001', '370102198001011234', '高级工程师', '3701001', X'89504E470D0A1A0A');
+INSERT INTO zj_user VALUES ('ZJU0001', '033', 'ZJC01', '示例勘察设计院', '120001', '李工', '001', '370102198001011234', '高级工程师', '3701001', X'89504E470D0A1A0A');
 CREATE TABLE zj_project (ServerPrjNum TEXT, StateNum TEXT, PrjName TEXT, CorpName TEXT, PrjAddress TEXT, BeginDate TEXT);
-INSERT INTO zj_project VALUES ('ZJP0001', '033', '杭州示例住宅小区岩土勘察', '济南示例勘察设计有限公司', '浙江省杭州市', '2025-03-01');
+INSERT INTO zj_project VALUES ('ZJP0001', '033', '杭州示例住宅小区岩土勘察', '示例勘察设计院', '浙江省杭州市', '2025-03-01');
 CREATE TABLE zj_prjuser (ServerPrjNum TEXT, ServerUserNum TEXT, UserName TEXT, IDCard TEXT, PrjRole TEXT);
 INSERT INTO zj_prjuser VALUES ('ZJP0001', 'ZJU0001', '李工', '370102198001011234', '项目负责人');
 CREATE TABLE zj_workach (ServerUserNum TEXT, PrjName TEXT, PrjRole TEXT, FinishDate TEXT);
 INSERT INTO zj_workach VALUES ('ZJU0001', '杭州示例住宅小区岩土勘察', '项目负责人', '2025-09-30');
 CREATE TABLE zj_bargain (StateNum TEXT, PrjName TEXT, CorpName TEXT, BargainMoney TEXT, SignDate TEXT);
-INSERT INTO zj_bargain VALUES ('033', '杭州示例住宅小区岩土勘察', '济南示例勘察设计有限公司', '120', '2025-02-20');
+INSERT INTO zj_bargain VALUES ('033', '杭州示例住宅小区岩土勘察', '示例勘察设计院', '120', '2025-02-20');
 CREATE TABLE zj_wyjz (XH INTEGER, UserName TEXT, IDCard TEXT, Content TEXT, RecordDate TEXT);
 INSERT INTO zj_wyjz VALUES (1, '赵某', '330102197001011234', '未按规定签字盖章', '2025-05-01');
 
 -- The authority's register of filed companies (NewManageService.OpenSQL runs the client's query on it).
 CREATE TABLE tbCaseCorpBasicInfo (CorpID INTEGER PRIMARY KEY, CorpName TEXT, CorpCode TEXT, Address TEXT, LegalMan TEXT, RegPrin TEXT);
-INSERT INTO tbCaseCorpBasicInfo VALUES (1, '济南示例勘察设计有限公司', 'MA3C00002', '山东省济南市历下区泉城路2号', '赵刚', '500');
+INSERT INTO tbCaseCorpBasicInfo VALUES (1, '示例勘察设计院', '12345678-9', '杭州市西湖区', '张三', '500');

@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Threading;
+using System.Windows.Forms;
 using Epdm.OperationLogic;
 using Epdm.OperationLogic.Example;
 using Xunit;
@@ -63,6 +65,73 @@ namespace Epdm.OperationLogic.Tests
         {
             foreach (string strName in new[] { "BargainName1", "BargainCode1" })
                 if (dt.Columns.Contains(strName)) dt.Columns.Remove(strName);
+        }
+
+        /// <summary>
+        /// Sends a record as the upload form does once the licence check has passed: to a folder
+        /// (iSendType 0: a file is written) and to the receiving stand-in (iSendType 1: the
+        /// asynchronous answer is awaited). The progress text is the message of a failure.
+        /// </summary>
+        public static void SendBoth(Func<int, string, QEIDownLoadDataState, bool> send)
+        {
+            string strDir = Path.Combine(Path.GetTempPath(), "epdm-send-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(strDir);
+            try
+            {
+                QEIDownLoadDataState state = NewState();
+                Assert.True(send(0, strDir, state), state.UpdateRichTextBox.Text);
+                Assert.True(Directory.GetFiles(strDir).Length > 0, state.UpdateRichTextBox.Text);
+                state = NewState();
+                Assert.True(send(1, strDir, state), state.UpdateRichTextBox.Text);
+                Await(state);
+            }
+            finally
+            {
+                Directory.Delete(strDir, true);
+            }
+        }
+
+        /// <summary>
+        /// Waits for the answer of an asynchronous call (its handler, posted to this thread's
+        /// message loop, sets IsEnd) and asserts success.
+        /// </summary>
+        public static void Await(QEIDownLoadDataState state)
+        {
+            for (int i = 0; i < 300 && !state.IsEnd; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(state.Result, state.ErrMsg + state.UpdateRichTextBox.Text);
+        }
+
+        /// <summary>
+        /// Fills a table of the DataSet from the database, as the forms read their tables.
+        /// </summary>
+        public static void Fill(DataSet ds, string strTable, string strSQL)
+        {
+            UserInfo userInfo = UserInfo.CreateInstance();
+            string strErrMsg;
+            Assert.True(userInfo.InitConnection(out strErrMsg), strErrMsg);
+            try
+            {
+                BelralinCommand cmd = userInfo.CreateCommand();
+                cmd.CommandText = strSQL;
+                userInfo.DataAdapterFill(userInfo.CreateDataAdapter(cmd), ds, strTable);
+            }
+            finally
+            {
+                userInfo.CloseConnection();
+            }
+        }
+
+        public static QEIDownLoadDataState NewState()
+        {
+            QEIDownLoadDataState state = new QEIDownLoadDataState();
+            Form form = new Form();
+            state.UpdateRichTextBox = new RichTextBox();
+            form.Controls.Add(state.UpdateRichTextBox);
+            return state;
         }
     }
 }

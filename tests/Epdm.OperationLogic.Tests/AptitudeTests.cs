@@ -1,0 +1,99 @@
+using System;
+using System.Data;
+using System.IO;
+using Epdm.OperationLogic;
+using Xunit;
+
+namespace Epdm.OperationLogic.Tests
+{
+    /// <summary>L8 qualification applications, L9 their attachments, L10 downloads from the provincial platform.</summary>
+    [Collection("epdmdb")]
+    public class AptitudeTests
+    {
+        public static string SaveApplication()
+        {
+            string strErrMsg;
+            AptitudeManagerClass aptitude = new AptitudeManagerClass();
+            DataSet ds = aptitude.ReadAptitudeDataSet("-1", out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            DataRow dr = ds.Tables["tbAptitude"].NewRow();
+            dr["ATypeNum"] = "007";
+            dr["Trade"] = "001";
+            dr["TradeBoundNum"] = "001";
+            dr["AppLevel"] = "001";
+            dr["CertTypeNum"] = "001";
+            dr["DeclareDate"] = DateTime.Today;
+            ds.Tables["tbAptitude"].Rows.Add(dr);
+            DataRow basic = ds.Tables["TBAPTITUDEBASICINFO"].NewRow();
+            basic["APTITUDEKINDNUM"] = "001";
+            ds.Tables["TBAPTITUDEBASICINFO"].Rows.Add(basic);
+            string strID = "";
+            Assert.True(aptitude.SaveAptitudeUpload(ref strID, "资质首次申请", "", ds, out strErrMsg), strErrMsg);
+            return strID;
+        }
+
+        [Fact]
+        public void ApplicationIsSavedAndSentBehindTheRegistrationCheck()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            string strID = SaveApplication();
+            AptitudeManagerClass aptitude = new AptitudeManagerClass();
+            Assert.Single(aptitude.ReadAptitudeDataSet(strID, out strErrMsg).Tables["tbAptitude"].Rows);
+            // The registration-code check refuses (its algorithm is not here): a real run stops.
+            Assert.False(aptitude.TestAptitudeIsUpload(strID, "0", DateTime.Now.ToString("yyyy-MM-dd"), 0, out strErrMsg));
+            Assert.Equal("请确认企业组织机构代码、注册号、全国唯一编码输入正确！", strErrMsg);
+            // Sent to disk; the network send goes to the acceptance office first, which needs its
+            // own collection table generated for the application.
+            string strDir = Path.Combine(Path.GetTempPath(), "epdm-aptitude-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(strDir);
+            try
+            {
+                QEIDownLoadDataState state = Session.NewState();
+                Assert.True(aptitude.ReadAptitudeDataSetForUpload(0, strDir, strID, "0", 0, 0, "", state), state.UpdateRichTextBox.Text);
+                Assert.Single(Directory.GetFiles(strDir, "*.epk"));
+                state = Session.NewState();
+                Assert.False(aptitude.ReadAptitudeDataSetForUpload(1, strDir, strID, "0", 0, 0, "", state));
+                Assert.EndsWith("暂无资质证书申报数据，请重新生成！\r\n发送采集表到受理办失败！\r\n", state.UpdateRichTextBox.Text);
+            }
+            finally
+            {
+                Directory.Delete(strDir, true);
+            }
+        }
+
+        [Fact]
+        public void AttachmentIsUploadedAndReadBack()
+        {
+            UserInfo userInfo = Session.Fresh();
+            string strErrMsg;
+            AptitudeAttachManage attach = new AptitudeAttachManage();
+            DataSet ds = new DataSet();
+            DataTable dt = ds.Tables.Add("tbAptitudeAttachment");
+            dt.Columns.Add("Guid");
+            dt.Columns.Add("AttachName");
+            Assert.Equal("上传附件为空", Assert.Throws<Exception>(() => attach.UpLoadOneAptitudeAttach(userInfo.FullCorpCode, "7", "g1", ds, new byte[] { 1 }, out strErrMsg)).Message);
+            dt.Rows.Add("g1", "营业执照");
+            Assert.True(attach.UpLoadOneAptitudeAttach(userInfo.FullCorpCode, "7", "g1", ds, new byte[] { 1, 2, 3 }, out strErrMsg), strErrMsg);
+            Assert.Equal(new byte[] { 1, 2, 3 }, attach.ReadAptitudeAttachDetails("", "g1"));
+            Assert.Equal("营业执照", attach.ReadAptitudeAttachDataSet("", "7").Tables[0].Rows[0]["AttachName"]);
+        }
+
+        [Fact]
+        public void CompanyAndStaffAreDownloadedFromTheProvincialPlatform()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            AptitudeManagerClass aptitude = new AptitudeManagerClass();
+            Assert.True(aptitude.DownLoadCorpBasicInfo(out strErrMsg), strErrMsg);
+            DataRow dr = new CorpBasicInfoClass().ReadCorpBasicInfoDataSet(out strErrMsg).Tables["tbCorpBasicInfo"].Rows[0];
+            Assert.Equal("王芳", dr["LinkMan"]);
+            QEIDownLoadDataState state = Session.NewState();
+            Assert.True(aptitude.DownLoadStaffInfo(state, out strErrMsg), strErrMsg);
+            Session.Await(state);
+            DataTable staff = new UserBasicInfoClass().ReadUserInfo(out strErrMsg);
+            Assert.True(staff != null, strErrMsg);
+            Assert.Equal("370102198001011234", staff.Select("UserName='李工'")[0]["IDCard"]);
+        }
+    }
+}

@@ -1,0 +1,102 @@
+using System;
+using System.Data;
+using Epdm.OperationLogic;
+using Xunit;
+
+namespace Epdm.OperationLogic.Tests
+{
+    /// <summary>
+    /// Records saved and sent to the authority, behind the licence check (the Read…ForUpload
+    /// methods are called directly): L11 out-of-province filing, L12 data backup, L14 dynamic
+    /// check, L15 supervise check (and its GH variant).
+    /// </summary>
+    [Collection("epdmdb")]
+    public class FilingTests
+    {
+        [Fact]
+        public void AnHuiFilingIsSavedAndSent()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            OutProRecordManagerClass outPro = new OutProRecordManagerClass();
+            DataSet ds = outPro.ReadAnHuiDingQiRecordDataSet("-1", out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            DataRow dr = ds.Tables["AH_DQCorpBasicInfo"].NewRow();
+            dr["CorpName"] = "示例勘察设计院";
+            dr["CaseYear"] = "2026";
+            ds.Tables["AH_DQCorpBasicInfo"].Rows.Add(dr);
+            string strID = "";
+            Assert.True(outPro.SaveAnHuiDingQiRecordData(ref strID, "安徽定期备案", "2026", "合肥市", ds, out strErrMsg), strErrMsg);
+            Session.SendBoth((iSendType, strDir, state) => new AptitudeManagerClass().ReadAnHuiDingQiDataSetForUpload(iSendType, strDir, strID, state));
+        }
+
+        [Fact]
+        public void DataBackupIsSentOnceAsTheFirstFiling()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            AptitudeManagerClass aptitude = new AptitudeManagerClass();
+            Assert.Equal(1, aptitude.isProceedFirstCase(out strErrMsg));
+            Session.SendBoth((iSendType, strDir, state) => aptitude.ReadDataBackupDataSetForUpload("", "", "", "", "", iSendType, strDir, "", false, state));
+            Assert.Equal(0, aptitude.isProceedFirstCase(out strErrMsg));
+            Assert.Equal("该单位已首次备案！", strErrMsg);
+        }
+
+        [Fact]
+        public void DynamicCheckIsSavedAndSent()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            // The periodic check (KH) is the HeNan companies' (national code 16…).
+            Assert.True(new UserLoginClass().SaveRegInfo("160001", "12345678-9", "0160001", out strErrMsg), strErrMsg);
+            DynamicCheckClass check = new DynamicCheckClass();
+            DataSet ds = check.ReadDynamicCheckDataSet("-1", out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            ds.Tables["TBAPTITUDEBASICINFO"].Rows.Add(ds.Tables["TBAPTITUDEBASICINFO"].NewRow());
+            string strID = "";
+            Assert.True(check.SaveDynamicCheckData(ref strID, "资质动态核查", ds, "", "012", out strErrMsg), strErrMsg);
+            Session.SendBoth((iSendType, strDir, state) => new AptitudeManagerClass().ReadDynamicCheckDataSetForUpload(iSendType, strDir, strID, "13", 0, 0, "", state));
+        }
+
+        [Fact]
+        public void SuperviseCheckIsSavedAndSent()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            ApSuperviseCheckClass check = new ApSuperviseCheckClass();
+            DataSet ds = check.ReadApSuperviceCheckDataSet("-1", out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            DataRow basic = ds.Tables["TBAPTITUDEBASICINFO"].NewRow();
+            basic["APTITUDEKINDNUM"] = "001";
+            ds.Tables["TBAPTITUDEBASICINFO"].Rows.Add(basic);
+            DataRow dr = ds.Tables["tbAptitudeSuperviseCheck"].NewRow();
+            dr["OfficePlace"] = "杭州市西湖区";
+            ds.Tables["tbAptitudeSuperviseCheck"].Rows.Add(dr);
+            string strID = "";
+            Assert.True(check.SaveApSuperviseCheckData(ref strID, "资质监督检查", ds, out strErrMsg), strErrMsg);
+            Session.SendBoth((iSendType, strDir, state) => new AptitudeManagerClass().ReadApSuperviseCheckDataSetForUpload(iSendType, strDir, strID, "14", 0, 0, "", state));
+        }
+
+        [Fact]
+        public void GHSuperviseCheckIsSavedInItsOwnTables()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            GHApSuperviseCheckClass check = new GHApSuperviseCheckClass();
+            // The form's tables (their reader is SQL Server's own: DATEDIFF, GETDATE, CONVERT).
+            DataSet ds = new DataSet();
+            foreach (string strTable in new[] { "GH_TBAPTITUDEBASICINFO", "GH_TBAPTITUDEPEOPLE", "GH_tbAptitudeProOperate", "GH_tbEquipInfo", "GH_tbPriseInfo",
+                "GH_tbaptitudebranch", "GH_tbaptitudeproject", "GH_tbaptitudespecification", "GH_tbaptitudeuser" })
+                Session.Fill(ds, strTable, "select * from " + strTable + " where 1=0");
+            ds.Tables["GH_TBAPTITUDEBASICINFO"].TableName = "tbAptitudeCorpbasicInfo";
+            DataRow dr = ds.Tables["tbAptitudeCorpbasicInfo"].NewRow();
+            dr["CORPNAME"] = "示例勘察设计院";
+            ds.Tables["tbAptitudeCorpbasicInfo"].Rows.Add(dr);
+            string strID = "";
+            Assert.True(check.SaveGHApSuperviseCheckData(ref strID, "GH监督检查", ds, out strErrMsg), strErrMsg);
+            DataTable files = check.ReadGHUpFileDataSet(strID, out strErrMsg);
+            Assert.True(files != null, strErrMsg);
+            Assert.Equal("GH监督检查", files.Rows[0]["UPFILENAME"]);
+        }
+    }
+}

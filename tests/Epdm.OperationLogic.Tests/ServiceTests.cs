@@ -1,0 +1,51 @@
+using System;
+using System.Data;
+using Epdm.OperationLogic;
+using Xunit;
+
+namespace Epdm.OperationLogic.Tests
+{
+    /// <summary>L2 service addresses, L5 registered personnel, L17 module licence and usage log.</summary>
+    [Collection("epdmdb")]
+    public class ServiceTests
+    {
+        [Fact]
+        public void ServiceAddressesComeFromTheNameServerOnceRegistered()
+        {
+            UserInfo userInfo = Session.Fresh();
+            string strErrMsg;
+            AptitudeManagerClass aptitude = new AptitudeManagerClass();
+            userInfo.ServerIP = userInfo.ImageServerIP = "";
+            Assert.True(aptitude.GetServerUrl(true, out strErrMsg), strErrMsg);
+            Assert.Equal("http://127.0.0.1:8765/EIReceiveService.asmx", userInfo.ServerIP);
+            Assert.Equal("http://127.0.0.1:8765/AptitudeAttachManageService.asmx", userInfo.ImageServerIP);
+
+            userInfo.FullCorpCode = "999999";
+            Assert.False(aptitude.GetServerUrl(true, out strErrMsg));
+            Assert.Equal("请先注册！", strErrMsg);
+        }
+
+        [Fact]
+        public void FirstDeclarationIsRefusedForAPersonRegisteredInTheSpecialty()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            RegisterManageClass register = new RegisterManageClass();
+            Assert.Equal(-1, register.FirstDeclareCheck_New("5", "李工", "370102198001011234", "示例勘察设计院", out strErrMsg));
+            Assert.Equal("李工已注册该专业，不能初始注册！", strErrMsg);
+            Assert.Equal(1, register.FirstDeclareCheck_New("1", "李工", "370102198001011234", "示例勘察设计院", out strErrMsg));
+            DataSet ds = register.GetPeronRegInfo_WBServer("", "李工", "370102198001011234", out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            Assert.Equal("Z3701001", ds.Tables[0].Rows[0]["StampNum"]);
+        }
+
+        [Fact]
+        public void ModuleLicenceIsRefused()
+        {
+            Session.Fresh();
+            string strErrMsg, strDate;
+            Assert.False(new BelralinPointManagerClass().SearchUserModel("101", out strDate, out strErrMsg));
+            Assert.NotEqual("", strErrMsg);
+        }
+    }
+}
