@@ -90,7 +90,7 @@ namespace IxvaNix
                     Project.Instance.CurrPrjData.dtblSpec.Rows.Add(newrow);
                     ProjectDataSubmit.SubmitSpecData(DataRowState.Added);
                 }
-                dgvSubPrj.Columns["subPrjName"].HeaderText = "分类名称";
+                dgvSubPrj.Columns["SubPrjName"].HeaderText = "分类名称";
 
             }
 

@@ -446,5 +446,21 @@ namespace IxvaNix.Tests
                 Assert.IsType<SearchProject>(UpToolMainForm.panel.Controls[0]);
             }
         }
+
+        [Fact]
+        public void SurveyProject_GetsOneFixedDiscipline()
+        {
+            string prj = Guid.NewGuid().ToString();
+            EcaUpForm eca = new EcaUpForm(env.Config(), prj, "一审") { PrjType = ProjectType.SurveyProject };
+            for (int i = 0; i < 2; i++)
+            {
+                using (Form host = ToolEnv.Host(eca.GetBuildCatalogForm()))
+                {
+                    Assert.False(F<ToolStripButton>(host.Controls[0], "tsbAddSpec").Visible);
+                }
+            }
+            string err = string.Empty;
+            Assert.Equal(new[] { "岩土" }, WebService.wsReportService.GetPrjSpecCatalog(prj, "1", ToolEnv.DesignCode, ref err).Tables[0].Rows.Cast<DataRow>().Select(r => r["SpecName"].ToString()));
+        }
     }
 }
