@@ -99,12 +99,12 @@ namespace EnergyConservation
             getInfo();
         }
 
-        private void tsBtnAdd_Click(object sender, EventArgs e)
+        private void btnAdd_Click(object sender, EventArgs e)
         {
             showInfoForm(m_createForm(null, baseForm.FormOpenState.Add));
         }
 
-        private void tsBtnModify_Click(object sender, EventArgs e)
+        private void btnModify_Click(object sender, EventArgs e)
         {
             DataRow row = selectedRow();
             if (row != null)
@@ -113,7 +113,7 @@ namespace EnergyConservation
             }
         }
 
-        private void tsBtnCheck_Click(object sender, EventArgs e)
+        private void btnCheck_Click(object sender, EventArgs e)
         {
             DataRow row = selectedRow();
             if (row != null)
@@ -122,33 +122,44 @@ namespace EnergyConservation
             }
         }
 
-        private ToolStrip tsOperations;
-        private ToolStripButton tsBtnAdd;
-        private ToolStripButton tsBtnModify;
-        private ToolStripButton tsBtnCheck;
+        private Panel panelOperations;
+        private Button btnAdd;
+        private Button btnModify;
+        private Button btnCheck;
         private DataGridView dgvInfo;
         private DataGridViewTextBoxColumn ColumnSubPrjName;
 
         private void InitializeComponent()
         {
-            this.tsOperations = new ToolStrip();
-            this.tsBtnAdd = new ToolStripButton();
-            this.tsBtnModify = new ToolStripButton();
-            this.tsBtnCheck = new ToolStripButton();
+            this.panelOperations = new Panel();
+            this.btnAdd = new Button();
+            this.btnModify = new Button();
+            this.btnCheck = new Button();
             this.dgvInfo = new DataGridView();
             this.ColumnSubPrjName = new DataGridViewTextBoxColumn();
+            this.panelOperations.SuspendLayout();
             this.SuspendLayout();
-            this.tsBtnAdd.Name = "tsBtnAdd";
-            this.tsBtnAdd.Text = "添加";
-            this.tsBtnAdd.Click += new EventHandler(this.tsBtnAdd_Click);
-            this.tsBtnModify.Name = "tsBtnModify";
-            this.tsBtnModify.Text = "修改";
-            this.tsBtnModify.Click += new EventHandler(this.tsBtnModify_Click);
-            this.tsBtnCheck.Name = "tsBtnCheck";
-            this.tsBtnCheck.Text = "查看";
-            this.tsBtnCheck.Click += new EventHandler(this.tsBtnCheck_Click);
-            this.tsOperations.Items.AddRange(new ToolStripItem[] { this.tsBtnAdd, this.tsBtnModify, this.tsBtnCheck });
-            this.tsOperations.Name = "tsOperations";
+            this.btnAdd.Location = new System.Drawing.Point(3, 3);
+            this.btnAdd.Name = "btnAdd";
+            this.btnAdd.Size = new System.Drawing.Size(75, 24);
+            this.btnAdd.Text = "添加";
+            this.btnAdd.Click += new EventHandler(this.btnAdd_Click);
+            this.btnModify.Location = new System.Drawing.Point(84, 3);
+            this.btnModify.Name = "btnModify";
+            this.btnModify.Size = new System.Drawing.Size(75, 24);
+            this.btnModify.Text = "修改";
+            this.btnModify.Click += new EventHandler(this.btnModify_Click);
+            this.btnCheck.Location = new System.Drawing.Point(165, 3);
+            this.btnCheck.Name = "btnCheck";
+            this.btnCheck.Size = new System.Drawing.Size(75, 24);
+            this.btnCheck.Text = "查看";
+            this.btnCheck.Click += new EventHandler(this.btnCheck_Click);
+            this.panelOperations.Controls.Add(this.btnAdd);
+            this.panelOperations.Controls.Add(this.btnModify);
+            this.panelOperations.Controls.Add(this.btnCheck);
+            this.panelOperations.Dock = DockStyle.Top;
+            this.panelOperations.Height = 30;
+            this.panelOperations.Name = "panelOperations";
             this.ColumnSubPrjName.HeaderText = "单体名称";
             this.ColumnSubPrjName.Name = "ColumnSubPrjName";
             this.ColumnSubPrjName.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
@@ -160,8 +171,9 @@ namespace EnergyConservation
             this.dgvInfo.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dgvInfo.Dock = DockStyle.Fill;
             this.dgvInfo.Name = "dgvInfo";
+            this.panelOperations.ResumeLayout(false);
             this.Controls.Add(this.dgvInfo);
-            this.Controls.Add(this.tsOperations);
+            this.Controls.Add(this.panelOperations);
             this.Dock = DockStyle.Fill;
             this.Name = "CensorInfoListPanel";
             this.Load += new EventHandler(this.CensorInfoListPanel_Load);

@@ -11,10 +11,14 @@ namespace EnergyConservation
             : base(userType, isReadOnly, prjGuid, censorStage)
         {
             CityName = cityName;
+            this.SuspendLayout();
             this.Controls.Add(new CensorInfoListPanel(3, "SubPrjName",
                 (dr, state) => dr == null ? new HouseDesignRSinfo() : new HouseDesignRSinfo(dr, state), FormOpenState.Read));
+            this.ClientSize = new System.Drawing.Size(900, 520);
             this.Name = "ECBasicInfoForm";
             this.Text = "节能设计信息";
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }

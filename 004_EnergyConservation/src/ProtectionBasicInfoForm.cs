@@ -12,6 +12,7 @@ namespace EnergyConservation
             : base(userType, isReadOnly, prjGuid, censorStage)
         {
             CityName = cityName;
+            this.SuspendLayout();
             TabControl tabInfos = new TabControl();
             tabInfos.Name = "tabInfos";
             tabInfos.Dock = DockStyle.Fill;
@@ -22,8 +23,11 @@ namespace EnergyConservation
             addPage(tabInfos, "防雷", new CensorInfoListPanel(2, "subprjname",
                 (dr, state) => dr == null ? new FLInfoForm() : new FLInfoForm(dr, state), FormOpenState.浏览状态));
             this.Controls.Add(tabInfos);
+            this.ClientSize = new System.Drawing.Size(900, 520);
             this.Name = "ProtectionBasicInfoForm";
             this.Text = "消防防雷人防";
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
 
         private static void addPage(TabControl tabInfos, string text, Control page)

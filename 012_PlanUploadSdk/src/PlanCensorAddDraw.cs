@@ -95,6 +95,9 @@ namespace PlanUploadSdk
                 }
             }
             treeViewSubInfo.ExpandAll();
+            // The sub-unit and discipline toolbar starts hidden in the designer; it is shown when
+            // the drawings may be edited.
+            toolStrip2.Visible = m_isEditable;
             // Read-only mode disables only tsOperations, the drawing add and delete toolbar.
             if (!m_isEditable)
             {

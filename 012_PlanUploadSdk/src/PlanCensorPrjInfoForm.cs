@@ -12,12 +12,12 @@ namespace PlanUploadSdk
         {
             m_CurrentForAttributes.PrjGuid = prjGuid;
             PlanCensorAddDraw addDrawForm = new PlanCensorAddDraw(1, true);
+            this.ClientSize = addDrawForm.ClientSize;
             addDrawForm.TopLevel = false;
             addDrawForm.FormBorderStyle = FormBorderStyle.None;
             addDrawForm.Dock = DockStyle.Fill;
             addDrawForm.Visible = true;
             this.Controls.Add(addDrawForm);
-            this.ClientSize = addDrawForm.Size;
             this.StartPosition = FormStartPosition.CenterParent;
             this.Name = "PlanCensorPrjInfoForm";
             this.Text = "方案送审项目信息";

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Reflection;
 using System.Windows.Forms;
 using ElecTuShenCilent;
 using IxvaNix.Tests;
@@ -24,6 +25,13 @@ namespace EnergyConservation.Tests
         private static T F<T>(object owner, string name)
         {
             return Ui.Field<T>(owner, name);
+        }
+
+        /// <summary>Clicks a button of a list page through its Click event: in this test window the page shown in
+        /// the project page's panel reports its controls as not visible, and PerformClick then does nothing.</summary>
+        private static void Press(Control owner, string button)
+        {
+            typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(F<Button>(owner, button), new object[] { EventArgs.Empty });
         }
 
         /// <summary>Opens the project page and shows the page behind the given button; returns that page.</summary>
@@ -57,7 +65,7 @@ namespace EnergyConservation.Tests
                     Ui.Click(f, "btnSelectSubPrj");
                     Ui.Click(f, "btnok");
                 }).Then<Form>(PickFirstSubPrj);
-                Ui.Click(list, "tsBtnAdd");
+                Press(list, "btnAdd");
                 ClientEnv.Wait(ui);
                 DataGridView dgv = F<DataGridView>(list, "dgvInfo");
                 Assert.Equal(1, dgv.Rows.Count);
@@ -67,7 +75,7 @@ namespace EnergyConservation.Tests
                     shown = F<TextBox>(f, textBox).Text + "|" + F<TextBox>(f, "tbsubprjname").Text;
                     f.DialogResult = DialogResult.Cancel;
                 });
-                Ui.Click(list, "tsBtnModify");
+                Press(list, "btnModify");
                 ClientEnv.Wait(ui);
             }
             return shown;
@@ -120,7 +128,7 @@ namespace EnergyConservation.Tests
                         viewed = view.GetType().Name + "|" + F<TextBox>(view, "tbFHNumber").Text + "|" + F<Button>(view, "btnok").Visible;
                         view.DialogResult = DialogResult.Cancel;
                     });
-                    Ui.Click(list, "tsBtnAdd");
+                    Press(list, "btnAdd");
                     ClientEnv.Wait(ui);
                 }
                 Assert.Equal(1, unitsAdded);
@@ -149,7 +157,7 @@ namespace EnergyConservation.Tests
                         Ui.Click(f, "btnSelectSubPrj");
                         Ui.Click(f, "btnok");
                     }).Then<Form>(PickFirstSubPrj);
-                    Ui.Click(list, "tsBtnAdd");
+                    Press(list, "btnAdd");
                     ClientEnv.Wait(ui);
                     DataGridView dgv = F<DataGridView>(list, "dgvInfo");
                     Assert.Equal("1号楼", dgv.Rows[0].Cells[0].Value);
@@ -161,7 +169,7 @@ namespace EnergyConservation.Tests
                             + F<TextBox>(f, "tbkextiaow").Text + "|" + F<TextBox>(f, "tbSubPrjName").Text;
                         f.DialogResult = DialogResult.Cancel;
                     });
-                    Ui.Click(list, "tsBtnModify");
+                    Press(list, "btnModify");
                     ClientEnv.Wait(ui);
                 }
                 Assert.Equal("True|False|0.45|1号楼", shown);

@@ -69,6 +69,7 @@ namespace PlanUploadSdk.Tests
         public void P21_SubmitDesignScheme_SubProjectsSpecAndDrawingsStoredUnderTheirNodes()
         {
             string dwg = File("建施-01_总平面图.dwg", 3000), pdf = File("建施-02_立面图.pdf", 2000);
+            bool subToolbarShown = false;
             PlanCensorPrjForm list = new PlanCensorPrjForm();
             using (Form host = ClientEnv.Host(list))
             using (Ui ui = new Ui())
@@ -76,6 +77,7 @@ namespace PlanUploadSdk.Tests
                 ui.Then<PlanCensorPrjInfoForm>(info =>
                 {
                     PlanCensorAddDraw draw = (PlanCensorAddDraw)info.Controls[0];
+                    subToolbarShown = F<ToolStrip>(draw, "toolStrip2").Visible;
                     TreeView tree = F<TreeView>(draw, "treeViewSubInfo");
                     F<ToolStripMenuItem>(draw, "btnAddSub").PerformClick();
                     F<ToolStripMenuItem>(draw, "btnAddSub").PerformClick();
@@ -96,6 +98,7 @@ namespace PlanUploadSdk.Tests
                 ClientEnv.Wait(ui);
                 Assert.Equal("共2张上传成功。", ui.Messages[0]);
             }
+            Assert.True(subToolbarShown);
 
             string err = string.Empty;
             DataSet catalog = new PlanCensorService { Url = Url("PLANCENSORURL") }.GetPlanCensorPrjCatalogInfo("", ClientEnv.CorpCode, WaitingPrj, ref err);
