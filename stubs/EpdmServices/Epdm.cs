@@ -133,11 +133,22 @@ namespace Stubs.EpdmServices
         /// not held is an empty table); null when none of them is held.</summary>
         public static DataSet Held(string key, params string[] kinds)
         {
+            return Held(key, false, kinds);
+        }
+
+        /// <summary>As Held, from the seed records alone (a register of the platform's own, not fed by the packages).</summary>
+        public static DataSet Seeded(string key, params string[] kinds)
+        {
+            return Held(key, true, kinds);
+        }
+
+        private static DataSet Held(string key, bool seedOnly, string[] kinds)
+        {
             DataSet result = new DataSet("NewDataSet");
             foreach (string kind in kinds)
             {
                 DataTable rows = Store.Query(Db, "h", "SELECT xml FROM holding WHERE kind = @p0 AND key = @p1", kind, key ?? "");
-                if (rows.Rows.Count > 0)
+                if (rows.Rows.Count > 0 && !seedOnly)
                 {
                     DataSet one = new DataSet();
                     one.ReadXml(new StringReader((string)rows.Rows[0][0]), XmlReadMode.ReadSchema);

@@ -1,5 +1,5 @@
 // Stand-ins for the statistics, usage-log, policy-file and certificate services (outside the repository),
-// proxies in 011_EpdmOperationLogic/src/: StaticalReportsService (the company's data held, as a plain
+// proxies in 011_EpdmOperationLogic/src/: StaticalReportsService (its register of the company, as a plain
 // binary-serialized DataSet, the packing its caller reads), PropLogWebService (keeps each usage log it
 // gets), wsPolicyFile (the policy files published, table policyfile) and CertificateService.PublicService
 // (the company's certificates held).
@@ -17,7 +17,7 @@ namespace Stubs.EpdmServices
         [WebMethod]
         public byte[] GetCorpBasicCertInfo(string strUserName, string strPwd, string strCorpName, string strCorpCode, out string strErrMsg)
         {
-            DataSet ds = Epdm.Held(strCorpCode, "tbCorpBasicInfo", "tbCorpCertInfoNew", "tbCertListInfoNew");
+            DataSet ds = Epdm.Seeded(strCorpCode, "tbCorpBasicInfo", "tbCorpCertInfo", "tbRegPersonRegCountInfo");
             strErrMsg = ds == null ? "没有该单位的数据！" : "";
             if (ds == null) return null;
             ds.RemotingFormat = SerializationFormat.Binary;

@@ -36,7 +36,9 @@ CREATE INDEX holding_kind_key ON holding (kind, key);
 -- one registration.
 CREATE TABLE seed (kind TEXT, key TEXT, attrs TEXT);
 INSERT INTO seed VALUES
- ('tbCorpBasicInfo', '12345678-9', '<r FullCorpCode="120001" CorpCode="12345678-9" CorpName="示例勘察设计院" LegalMan="张三" Address="杭州市西湖区" LinkMan="王芳" LinkPhone="0571-80000002"/>'),
+ ('tbCorpBasicInfo', '12345678-9', '<r FullCorpCode="120001" CorpCode="12345678-9" CorpName="示例勘察设计院" LegalMan="张三" Address="杭州市西湖区" LinkMan="王芳" LinkPhone="0571-80000002" ProvinceNum="330000" Citynum="330100"/>'),
+ ('tbCorpCertInfo', '12345678-9', '<r CertNum="B133000002" CertName="工程勘察资质证书" AvailabilityDate="2029-06-30"/>'),
+ ('tbRegPersonRegCountInfo', '12345678-9', '<r AArchitect="0" BArchitect="0" OneStruct="0" TwoStruct="0" Rock="1" AConstruct="0" BConstruct="0" BUILDINGENGINEERCOUNT="0" ChemEngineerCount="0" ElecEngineerCount="0" EquipEngineerCount="0" HAVENENGINEERCOUNT="0" LAYOUTENGINEERCOUNT="0" OTHERREGENGINEER="0"/>'),
  ('tbCorpBasicInfo', '120001', '<r FullCorpCode="120001" CorpCode="12345678-9" CorpName="示例勘察设计院" LegalMan="张三" Address="杭州市西湖区" LinkMan="王芳" LinkPhone="0571-80000002"/>'),
  ('tbUserInfo', '12345678-9', '<r UserNum="S0001" UserName="李工" SexNum="1" IDTypeNum="1" IDCard="370102198001011234" WorkThingNum="001" TechTitleNum="002"/>'),
  ('tbUserInfo', '120001', '<r UserNum="S0001" UserName="李工" SexNum="1" IDTypeNum="1" IDCard="370102198001011234" WorkThingNum="001" TechTitleNum="002" CaseStatus="1"/>'),

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Epdm.OperationLogic.Tests
 {
-    /// <summary>L8 qualification applications, L9 their attachments, L10 downloads from the provincial platform.</summary>
+    /// <summary>L8 qualification applications, L9 their attachments.</summary>
     [Collection("epdmdb")]
     public class AptitudeTests
     {
@@ -78,7 +78,12 @@ namespace Epdm.OperationLogic.Tests
             Assert.Equal(new byte[] { 1, 2, 3 }, attach.ReadAptitudeAttachDetails("", "g1"));
             Assert.Equal("营业执照", attach.ReadAptitudeAttachDataSet("", "7").Tables[0].Rows[0]["AttachName"]);
         }
+    }
 
+    /// <summary>L10 company and staff downloaded from the provincial platform.</summary>
+    [Collection("platform")]
+    public class DownloadTests
+    {
         [Fact]
         public void CompanyAndStaffAreDownloadedFromTheProvincialPlatform()
         {

@@ -2,6 +2,9 @@ using System.Configuration;
 using Stubs.Testing;
 using Xunit;
 
+// The collections share epdmdb.db and port 8765: one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Epdm.OperationLogic.Tests
 {
     /// <summary>
@@ -13,9 +16,22 @@ namespace Epdm.OperationLogic.Tests
     {
     }
 
+    /// <summary>
+    /// The downloads answer from what the platform holds: a host of their own, fresh from its seed,
+    /// not fed by the other tests' packages.
+    /// </summary>
+    [CollectionDefinition("platform")]
+    public class PlatformCollection : ICollectionFixture<EpdmServices>
+    {
+    }
+
     public class EpdmServices : StubHost
     {
         public EpdmServices() : base("EpdmServices", DefaultPort)
+        {
+        }
+
+        static EpdmServices()
         {
             // Mono's settings provider reads the config of the process's program (the test
             // runner's), not the test domain's: the library's settings take the test config's values.

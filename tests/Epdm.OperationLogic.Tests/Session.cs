@@ -53,6 +53,7 @@ namespace Epdm.OperationLogic.Tests
             dr["WorkThingNum"] = "001";
             dr["TechTitleNum"] = "002";
             dr["Birthday"] = new DateTime(1980, 5, 1);
+            dr["NowEngageDate"] = new DateTime(2005, 7, 1);
             Assert.True(staff.SaveUserInfo(dr, ds, out strErrMsg), strErrMsg);
             return dr["UserNum"].ToString();
         }

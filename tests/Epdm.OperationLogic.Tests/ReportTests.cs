@@ -1,0 +1,69 @@
+using System;
+using System.Data;
+using System.IO;
+using Epdm.OperationLogic;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using Xunit;
+
+namespace Epdm.OperationLogic.Tests
+{
+    /// <summary>L13 statistical and annual reports: creation, sending, the report services, the Excel exports.</summary>
+    [Collection("epdmdb")]
+    public class ReportTests
+    {
+        [Fact]
+        public void AnnualReportIsCreatedOnceAndSent()
+        {
+            Session.Fresh();
+            string strErrMsg, strUpFileNum, strSecond;
+            UploadFileInfoClass_New report = new UploadFileInfoClass_New();
+            Assert.True(report.CreateStateData("2025年年报", 2, "2025", 0, out strUpFileNum, "012", "浙江省", out strErrMsg), strErrMsg);
+            Assert.False(report.CreateStateData("2025年年报", 2, "2025", 0, out strSecond, "012", "浙江省", out strErrMsg));
+            Assert.Equal("当前年份的年报已经存在！", strErrMsg);
+            Session.SendBoth((iSendType, strDir, state) => new AptitudeManagerClass().ReadStatReportDataSetForUpload(iSendType, strDir, strUpFileNum, "2", state));
+        }
+
+        [Fact]
+        public void ReportServicesAnswerAtTheirSettings()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            UploadFileInfoClass_New report = new UploadFileInfoClass_New();
+            DataSet certs = report.bindinfobyService(out strErrMsg);
+            Assert.True(certs != null, strErrMsg);
+            Assert.False(report.GetNianBaoIsTuihui("12345678-9", "示例勘察设计院", 2025, out strErrMsg));
+            Assert.Equal("", strErrMsg);
+        }
+
+        [Fact]
+        public void StaffDetailIsExportedIntoTheTemplate()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            Session.AddStaff("李工", "330102198005010011", "1");
+            string strDir = AppDomain.CurrentDomain.BaseDirectory;
+            string strFile = Path.Combine(Path.GetTempPath(), "epdm-export-" + Guid.NewGuid().ToString("N") + ".xls");
+            try
+            {
+                UploadFileInfoClass_New report = new UploadFileInfoClass_New();
+                Assert.True(report.ExportCorpUserDetail2013(Path.Combine(strDir, "Template", "ExportCorpUserDetail2013.xls"), strFile, "2025-12-31", out strErrMsg), strErrMsg);
+                using (FileStream fs = File.OpenRead(strFile))
+                {
+                    ISheet sheet = new HSSFWorkbook(fs).GetSheetAt(0);
+                    Assert.Equal("制表日期:" + DateTime.Today.ToString("yyyy-MM-dd"), sheet.GetRow(1).GetCell(0).StringCellValue);
+                    Assert.Equal("总计", sheet.GetRow(4).GetCell(1).StringCellValue);
+                    Assert.Equal(1, sheet.GetRow(4).GetCell(2).NumericCellValue);
+                    Assert.Equal("总院", sheet.GetRow(5).GetCell(0).StringCellValue);
+                    Assert.Equal("小计", sheet.GetRow(5).GetCell(1).StringCellValue);
+                    Assert.Equal("李工", sheet.GetRow(6).GetCell(1).StringCellValue);
+                    Assert.Equal("在职", sheet.GetRow(6).GetCell(2).StringCellValue);
+                }
+            }
+            finally
+            {
+                File.Delete(strFile);
+            }
+        }
+    }
+}
