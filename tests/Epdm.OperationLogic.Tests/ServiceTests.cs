@@ -40,12 +40,18 @@ namespace Epdm.OperationLogic.Tests
         }
 
         [Fact]
-        public void ModuleLicenceIsRefused()
+        public void ModuleLicenceIsRefusedAndUsageIsLogged()
         {
             Session.Fresh();
             string strErrMsg, strDate;
-            Assert.False(new BelralinPointManagerClass().SearchUserModel("101", out strDate, out strErrMsg));
-            Assert.NotEqual("", strErrMsg);
+            BelralinPointManagerClass licence = new BelralinPointManagerClass();
+            Assert.False(licence.SearchUserModel("101", out strDate, out strErrMsg));
+            Assert.Equal("该单位未获得此模块的使用授权！", strErrMsg);
+            Assert.Equal("", licence.SearchUserModelDetail(out strErrMsg));
+            Assert.Equal("该单位未获得任何模块的使用授权！", strErrMsg);
+            // The usage log is taken (with the key number the key control reads, none here).
+            new PropUseLogClass().InsertPropUseLogInfo(1, 101, 1, out strErrMsg);
+            Assert.Equal("", strErrMsg);
         }
     }
 }
