@@ -8,11 +8,11 @@
 // The helper finds the repository by walking up from the test assembly's folder to the folder holding
 // EPDMSGT.sln, runs stubs/ServiceHost/bin/Debug/net48/ServiceHost.exe with Mono on 127.0.0.1:8765 and a
 // fresh temporary data folder (the stores are created there from the seed in stubs/Services), waits until
-// the host answers, and on Dispose kills the host and deletes the data folder.
+// the host answers (while another run's host holds the port, it waits), and on Dispose kills the host and deletes
+// the data folder; a host whose test run ended without Dispose ends by itself.
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
 using System.Text;
 using System.Threading;
 
