@@ -86,10 +86,14 @@ namespace PlanUploadSdk
             DataTable dtDraw = dgvDrawInfo.DataSource as DataTable;
             if (dtDraw != null)
             {
-                foreach (DataRow dr in dtDraw.Select("IsSelected = true"))
+                // 勾选中的行尚在编辑中，按行取其当前值
+                foreach (DataRow dr in dtDraw.Rows)
                 {
-                    // 合格图纸在项目目录下名为 OkPltGuid + 扩展名
-                    dtExport.Rows.Add(m_strPrjGuid, m_strPrjName, dr["pltnum"], dr["pltname"], dr["OkPltGuid"], dr["FileExtension"]);
+                    if (true.Equals(dr["IsSelected"]))
+                    {
+                        // 合格图纸在项目目录下名为 OkPltGuid + 扩展名
+                        dtExport.Rows.Add(m_strPrjGuid, m_strPrjName, dr["pltnum"], dr["pltname"], dr["OkPltGuid"], dr["FileExtension"]);
+                    }
                 }
             }
             // 未选择图纸时由下载进度窗体提示

@@ -126,8 +126,7 @@ namespace PlanUploadSdk.Tests
                 ui.Then<PlanCensorIdeaForm>(f =>
                 {
                     prjName = F<Label>(f, "labelprjname").Text;
-                    DataTable ideas = (DataTable)F<DataGridView>(f, "dgvCensoridea").DataSource;
-                    ideas.Rows[0]["Mark"] = "已调整总平面，退让满足要求。";
+                    F<DataGridView>(f, "dgvCensoridea").Rows[0].Cells["ColumnReply"].Value = "已调整总平面，退让满足要求。";
                     Ui.Click(f, "btnreply");
                     f.DialogResult = DialogResult.Cancel;
                 }).Message(DialogResult.OK);
@@ -154,7 +153,7 @@ namespace PlanUploadSdk.Tests
                 {
                     F<TextBox>(f, "tbSavePath").Text = folder;
                     Ui.Click(f, "btnDownload");
-                    ((DataTable)F<DataGridView>(f, "dgvDrawInfo").DataSource).Rows[0]["IsSelected"] = true;
+                    F<DataGridView>(f, "dgvDrawInfo").Rows[0].Cells[0].Value = true;
                     Ui.Click(f, "btnDownload");
                     f.DialogResult = DialogResult.Cancel;
                 }).Message(DialogResult.OK).Message(DialogResult.OK).Then<ExportBarForm>(f => f.Close());
