@@ -1474,6 +1474,7 @@ CREATE TABLE gs_singlecorpbasicinfo (
   [FullCorpCode] varchar(255),
   [IsBranchRegist] varchar(255),
   [IsHaveBranch] varchar(255),
+  [IsSendSMS] varchar(255),
   [LegalMan] varchar(255),
   [LinkMan] varchar(255),
   [LinkPhone] varchar(255),
@@ -1486,7 +1487,9 @@ CREATE TABLE gs_singlecorpbasicinfo (
   [MobilePhone] varchar(255),
   [OwnerCity] varchar(255),
   [PostCode] varchar(255),
+  [PrjDirector] varchar(255),
   [RecordNum] int,
+  [RegTechTitle] varchar(255),
   [ReportDate] datetime,
   [Row_GUID] varchar(255),
   [t2] varchar(255)

@@ -31,6 +31,50 @@ namespace Epdm.OperationLogic.Tests
         }
 
         [Fact]
+        public void HeNanSingleProjectIsSavedAndSentToItsPlatform()
+        {
+            UserInfo userInfo = Session.Fresh();
+            string strErrMsg, strOpName, strRegNumber;
+            OutProRecordManagerClass outPro = new OutProRecordManagerClass();
+            DataSet ds = outPro.ReadHeNanSingleDataSet("-1", out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            DataRow dr = ds.Tables["HN_SingleProject"].NewRow();
+            dr["OpName"] = "郑州示例办公楼勘察";
+            ds.Tables["HN_SingleProject"].Rows.Add(dr);
+            string strID = "";
+            Assert.True(outPro.SaveHeNanSingleData(ref strID, "河南单项备案", "郑州市", "410100", ds, out strErrMsg), strErrMsg);
+            OutProRecordManagerClass_HeNan henan = OutProRecordManagerClass_HeNan.CreateInstance();
+            byte[] buf = henan.GetUploadSingleProjectDataSet(strID, out strOpName, out strErrMsg);
+            Assert.True(buf != null, strErrMsg);
+            Assert.Equal("郑州示例办公楼勘察", strOpName);
+            Assert.True(henan.SaveHNSingleData(userInfo.FullCorpCode, "", strOpName, buf, out strRegNumber, out strErrMsg), strErrMsg);
+            Assert.NotEqual("", strRegNumber);
+            Assert.True(henan.UpdateSingleProjectUploadStatus(strID, strRegNumber, out strErrMsg), strErrMsg);
+        }
+
+        [Fact]
+        public void GanSuSingleProjectIsSavedReportedAndSent()
+        {
+            UserInfo userInfo = Session.Fresh();
+            string strErrMsg;
+            // The filing form's choice: the registered people are told by SMS.
+            userInfo.KeyList["GanSuSingle"] = "2";
+            OutProRecordManagerClass_GanSu ganSu = new OutProRecordManagerClass_GanSu();
+            DataSet ds = ganSu.ReadGanSuDanXiangRecordDataSet("-1", out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            DataRow corp = ds.Tables["GS_SingleCorpBasicInfo"].NewRow();
+            corp["CorpName"] = "示例勘察设计院";
+            ds.Tables["GS_SingleCorpBasicInfo"].Rows.Add(corp);
+            DataRow project = ds.Tables["GS_SingleBranchProject"].NewRow();
+            project["OpName"] = "兰州示例住宅勘察";
+            project["PrjPhaseNum"] = "001";
+            ds.Tables["GS_SingleBranchProject"].Rows.Add(project);
+            string strID = "";
+            Assert.True(ganSu.SaveGanSuDanXiangRecordData(ref strID, "甘肃单项备案", "兰州市", ds, out strErrMsg), strErrMsg);
+            Session.SendBoth((iSendType, strDir, state) => new AptitudeManagerClass().ReadGanSuDanXiangDataSetForUpload(iSendType, strDir, strID, state));
+        }
+
+        [Fact]
         public void DataBackupIsSentOnceAsTheFirstFiling()
         {
             Session.Fresh();
