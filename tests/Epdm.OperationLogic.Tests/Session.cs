@@ -15,14 +15,24 @@ namespace Epdm.OperationLogic.Tests
     /// </summary>
     static class Session
     {
+        private static byte[] m_FreshDatabase = null;
+
         public static UserInfo Fresh()
         {
             string strErrMsg;
             UserInfo userInfo = UserInfo.CreateInstance();
             userInfo.CloseConnection2();
             userInfo.DidscDS = new DataSet();
-            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "epdmdb.db"));
-            Assert.True(Program.CreateDatabase(out strErrMsg), strErrMsg);
+            string strFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "epdmdb.db");
+            File.Delete(strFile);
+            // The example creates the run's first; the later ones are copies of it.
+            if (m_FreshDatabase != null)
+                File.WriteAllBytes(strFile, m_FreshDatabase);
+            else
+            {
+                Assert.True(Program.CreateDatabase(out strErrMsg), strErrMsg);
+                m_FreshDatabase = File.ReadAllBytes(strFile);
+            }
             Login("admin", "admin");
             return userInfo;
         }
