@@ -48,6 +48,8 @@ INSERT INTO seed VALUES
  ('tbRegThing', '12345678-9', '<r UserNum="S0001" RegEngineerTypeNum="01" RegCertCode="3701001" AvailabilityDate="2028-12-31"/>'),
  ('tbRegUserInfo', '120001', '<r UserName="李工" IDCard="370102198001011234" RegEngineerTypeNum="01" RegCertCode="3701001"/>'),
  ('tbRegUserDetail', '120001', '<r IDCard="370102198001011234" SpecialtyName="岩土工程" AvailabilityDate="2028-12-31"/>'),
+ ('tbRegUserInfo', '12345678-9', '<r UserName="李工" IDCard="370102198001011234" RegEngineerTypeNum="01" RegCertCode="3701001"/>'),
+ ('tbRegUserDetail', '12345678-9', '<r IDCard="370102198001011234" SpecialtyName="岩土工程" AvailabilityDate="2028-12-31"/>'),
  ('tbCorpCertInfoNew', '120001', '<r CertCode="B137000002" CertName="工程勘察资质证书" AvailabilityDate="2029-06-30"/>'),
  ('tbCertListInfoNew', '120001', '<r CertCode="B137000002" AptitudeKindName="工程勘察专业类岩土工程" AptitudeLevel="甲级"/>');
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.IO;
 using Epdm.OperationLogic;
@@ -99,6 +100,10 @@ namespace Epdm.OperationLogic.Tests
             DataTable staff = new UserBasicInfoClass().ReadUserInfo(out strErrMsg);
             Assert.True(staff != null, strErrMsg);
             Assert.Equal("370102198001011234", staff.Select("UserName='李工'")[0]["IDCard"]);
+
+            ArrayList regUsers = EIReceiveServiceLogic.GetZJCorpRegUserInfo("12345678-9");
+            Assert.Equal(1, regUsers[0]);
+            Assert.Equal("3701001", ((DataSet)regUsers[2]).Tables["tbRegUserInfo"].Rows[0]["RegCertCode"]);
         }
     }
 }
