@@ -28,6 +28,7 @@ namespace Epdm.OperationLogic.Tests
             string strID = "";
             Assert.True(outPro.SaveAnHuiDingQiRecordData(ref strID, "安徽定期备案", "2026", "合肥市", ds, out strErrMsg), strErrMsg);
             Session.SendBoth((iSendType, strDir, state) => new AptitudeManagerClass().ReadAnHuiDingQiDataSetForUpload(iSendType, strDir, strID, state));
+            Assert.Equal("网络发送", Session.SendType(strID));
         }
 
         [Fact]
@@ -72,6 +73,7 @@ namespace Epdm.OperationLogic.Tests
             string strID = "";
             Assert.True(ganSu.SaveGanSuDanXiangRecordData(ref strID, "甘肃单项备案", "兰州市", ds, out strErrMsg), strErrMsg);
             Session.SendBoth((iSendType, strDir, state) => new AptitudeManagerClass().ReadGanSuDanXiangDataSetForUpload(iSendType, strDir, strID, state));
+            Assert.Equal("网络发送", Session.SendType(strID));
         }
 
         [Fact]
@@ -100,6 +102,7 @@ namespace Epdm.OperationLogic.Tests
             string strID = "";
             Assert.True(check.SaveDynamicCheckData(ref strID, "资质动态核查", ds, "", "012", out strErrMsg), strErrMsg);
             Session.SendBoth((iSendType, strDir, state) => new AptitudeManagerClass().ReadDynamicCheckDataSetForUpload(iSendType, strDir, strID, "13", 0, 0, "", state));
+            Assert.Equal("网络发送", Session.SendType(strID));
         }
 
         [Fact]
@@ -119,6 +122,7 @@ namespace Epdm.OperationLogic.Tests
             string strID = "";
             Assert.True(check.SaveApSuperviseCheckData(ref strID, "资质监督检查", ds, out strErrMsg), strErrMsg);
             Session.SendBoth((iSendType, strDir, state) => new AptitudeManagerClass().ReadApSuperviseCheckDataSetForUpload(iSendType, strDir, strID, "14", 0, 0, "", state));
+            Assert.Equal("网络发送", Session.SendType(strID));
         }
 
         [Fact]

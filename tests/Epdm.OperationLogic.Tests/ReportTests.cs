@@ -22,6 +22,7 @@ namespace Epdm.OperationLogic.Tests
             Assert.False(report.CreateStateData("2025年年报", 2, "2025", 0, out strSecond, "012", "浙江省", out strErrMsg));
             Assert.Equal("当前年份的年报已经存在！", strErrMsg);
             Session.SendBoth((iSendType, strDir, state) => new AptitudeManagerClass().ReadStatReportDataSetForUpload(iSendType, strDir, strUpFileNum, "2", state));
+            Assert.Equal("网络发送", Session.SendType(strUpFileNum));
         }
 
         [Fact]

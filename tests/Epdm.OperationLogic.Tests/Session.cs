@@ -136,6 +136,16 @@ namespace Epdm.OperationLogic.Tests
             }
         }
 
+        /// <summary>
+        /// How a record was last sent, as the send's answer recorded it in tbUpFile.
+        /// </summary>
+        public static string SendType(string strUpFileNum)
+        {
+            DataSet ds = new DataSet();
+            Fill(ds, "tbUpFile", "select SendType from tbUpFile where UpFileNum=" + long.Parse(strUpFileNum));
+            return ds.Tables["tbUpFile"].Rows[0]["SendType"].ToString();
+        }
+
         public static QEIDownLoadDataState NewState()
         {
             QEIDownLoadDataState state = new QEIDownLoadDataState();
