@@ -11,7 +11,7 @@ namespace Epdm.OperationLogic.Tests
     [Collection("epdmdb")]
     public class AptitudeTests
     {
-        public static string SaveApplication()
+        private static string SaveApplication()
         {
             string strErrMsg;
             AptitudeManagerClass aptitude = new AptitudeManagerClass();
