@@ -53,10 +53,11 @@ namespace EnergyConservation.Tests
         }
 
         /// <summary>Adds a record through the list's 添加 (typing into one text box and picking the sub-project),
-        /// then opens it again through 修改 and returns what the reopened form shows in that text box.</summary>
+        /// then opens it again through 修改 and returns what the reopened form shows in that text box and as sub-project.</summary>
         private static string AddAndReopen(Control list, string textBox, string value)
         {
             string shown = null;
+            DataGridView dgv = F<DataGridView>(list, "dgvInfo");
             using (Ui ui = new Ui())
             {
                 ui.Then<Form>(f =>
@@ -67,9 +68,8 @@ namespace EnergyConservation.Tests
                 }).Then<Form>(PickFirstSubPrj);
                 Press(list, "btnAdd");
                 ClientEnv.Wait(ui);
-                DataGridView dgv = F<DataGridView>(list, "dgvInfo");
-                Assert.Equal(1, dgv.Rows.Count);
-                dgv.CurrentCell = dgv.Rows[0].Cells[0];
+                // The list is reloaded after the save; the new record is the last one.
+                dgv.CurrentCell = dgv.Rows[dgv.Rows.Count - 1].Cells[0];
                 ui.Then<Form>(f =>
                 {
                     shown = F<TextBox>(f, textBox).Text + "|" + F<TextBox>(f, "tbsubprjname").Text;
@@ -173,6 +173,38 @@ namespace EnergyConservation.Tests
                     ClientEnv.Wait(ui);
                 }
                 Assert.Equal("True|False|0.45|1号楼", shown);
+            }
+        }
+
+        [Fact]
+        public void SaveAndFillNext_SavesTheRecordAndOpensANewOne()
+        {
+            Form host;
+            Form page = OpenPage(out host, "btnProtection");
+            using (host)
+            {
+                TabControl tabs = (TabControl)page.Controls["tabInfos"];
+                tabs.SelectedIndex = 2;
+                ClientEnv.Pump();
+                Control list = tabs.TabPages[2].Controls[0];
+                string nextForm = null;
+                using (Ui ui = new Ui())
+                {
+                    ui.Then<Form>(f =>
+                    {
+                        F<TextBox>(f, "tbgcxz").Text = "一类";
+                        Ui.Click(f, "btnSelectSubPrj");
+                        Ui.Click(f, "btnSaveAndEditNext");
+                    }).Then<Form>(PickFirstSubPrj).Then<Form>(f =>
+                    {
+                        nextForm = f.GetType().Name + "|" + F<TextBox>(f, "tbgcxz").Text;
+                        f.DialogResult = DialogResult.Cancel;
+                    });
+                    Press(list, "btnAdd");
+                    ClientEnv.Wait(ui);
+                }
+                Assert.Equal("FLInfoForm|", nextForm);
+                Assert.Single(((DataTable)F<DataGridView>(list, "dgvInfo").DataSource).Select("gcxz = '一类'"));
             }
         }
     }
