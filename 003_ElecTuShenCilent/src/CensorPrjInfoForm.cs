@@ -342,10 +342,10 @@ namespace ElecTuShenCilent
             // entered data and can be shown again. It also keeps the shown page at Controls[0],
             // which the save handlers read.
             this.panelPrjInfo.Controls.Clear();
-            fm.Visible = true;
             // A Form must stop being top-level before it can be added to a panel; adding a
             // top-level control to another control throws.
             fm.TopLevel = false;
+            fm.Visible = true;
             fm.FormBorderStyle = FormBorderStyle.None;
             fm.Dock = DockStyle.Fill;
             this.panelPrjInfo.Controls.Add(fm);
