@@ -125,10 +125,10 @@ namespace EPDMSGT
                         MessageBox.Show("非form实例！");
                         return;
                     }
-                    panel.Visible = true;
                     // A Form has to stop being top-level before it can be added to another
-                    // control's Controls.
+                    // control's Controls, and before it is shown (Mono leaves it hidden otherwise).
                     panel.TopLevel = false;
+                    panel.Visible = true;
                     panel.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
                     panel.Dock = System.Windows.Forms.DockStyle.Fill;
 
@@ -176,8 +176,8 @@ namespace EPDMSGT
                         MessageBox.Show("非form实例！");
                         return;
                     }
-                    panel.Visible = true;
                     panel.TopLevel = false;
+                    panel.Visible = true;
                     panel.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
                     panel.Dock = System.Windows.Forms.DockStyle.Fill;
 
