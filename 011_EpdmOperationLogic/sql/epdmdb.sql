@@ -73,7 +73,7 @@ CREATE TABLE ah_dqcorpbasicinfo (
   [Address] varchar(255),
   [AStruct] varchar(255),
   [BArchitecture] varchar(255),
-  [BarCode] int,
+  [BarCode] varchar(255),
   [BStruct] varchar(255),
   [BTitle] varchar(255),
   [CaseYear] varchar(255),
@@ -167,7 +167,7 @@ CREATE TABLE ah_dqcorpbranchbasicinfo (
   [WorkPlaceProperties] varchar(255)
 );
 CREATE TABLE ah_firstcorpbasicinfo (
-  [BarCode] int,
+  [BarCode] varchar(255),
   [BranchLinkPhone] varchar(255),
   [BranchRecordAddr] varchar(255),
   [CertCode] varchar(255),
@@ -209,7 +209,7 @@ CREATE TABLE ah_singlebranchproject (
 );
 CREATE TABLE ah_singlecorpbasicinfo (
   [Address] varchar(255),
-  [BarCode] int,
+  [BarCode] varchar(255),
   [CertTradeRange] varchar(255),
   [CityName] varchar(255),
   [CityNum] varchar(255),
@@ -270,7 +270,7 @@ CREATE TABLE bj_corpbj_outapp (
   [ApplyBasis] varchar(255),
   [ApplySubject] varchar(255),
   [ApplyYear] varchar(255),
-  [BarCode] int,
+  [BarCode] varchar(255),
   [BuildAddress] varchar(255),
   [BuildCorpName] varchar(255),
   [CensorDate] datetime,
@@ -329,7 +329,7 @@ CREATE TABLE bj_rcshz_corpbasicinfo (
   [Address] varchar(255),
   [AdminAreaName] varchar(255),
   [AdminAreaNum] varchar(255),
-  [BarCode] int,
+  [BarCode] varchar(255),
   [CaseNum] varchar(255),
   [CaseYear] varchar(255),
   [ChiefEduLevel] varchar(255),
@@ -467,7 +467,7 @@ CREATE TABLE bj_rcshz_userinfo (
 );
 CREATE TABLE bj_singlecorpbasicinfo (
   [Address] varchar(255),
-  [BarCode] int,
+  [BarCode] varchar(255),
   [BJAddress] varchar(255),
   [CertCode1] varchar(255),
   [CertCode2] varchar(255),
@@ -544,7 +544,7 @@ CREATE TABLE bj_zzjdjc_corpbasicinfo (
   [Address] varchar(255),
   [AdminAreaName] varchar(255),
   [AdminAreaNum] varchar(255),
-  [BarCode] int,
+  [BarCode] varchar(255),
   [CaseNum] varchar(255),
   [CaseYear] varchar(255),
   [ChiefEduLevel] varchar(255),
@@ -724,7 +724,7 @@ CREATE TABLE gh_tbaptitudeaward (
 CREATE TABLE gh_tbaptitudebasicinfo (
   [ADDRESS] varchar(255),
   [APTITUDENUM] varchar(255),
-  [BARCODE] int,
+  [BARCODE] varchar(255),
   [BASICID] int,
   [CITYNUM] varchar(255),
   [CORPCODE] varchar(255),
@@ -1246,7 +1246,7 @@ CREATE TABLE gs_dqcorpbasicinfo (
   [Address] varchar(255),
   [AStruct] varchar(255),
   [BArchitecture] varchar(255),
-  [BarCode] int,
+  [BarCode] varchar(255),
   [BStruct] varchar(255),
   [BTitle] varchar(255),
   [CaseYear] varchar(255),
@@ -1351,7 +1351,7 @@ CREATE TABLE gs_dqcorpbranchbasicinfo (
   [WorkPlaceProperties] varchar(255)
 );
 CREATE TABLE gs_firstcorpbasicinfo (
-  [BarCode] int,
+  [BarCode] varchar(255),
   [BranchLinkPhone] varchar(255),
   [BranchRecordAddr] varchar(255),
   [CertCode] varchar(255),
@@ -1369,7 +1369,7 @@ CREATE TABLE gs_prjphasedic (
 );
 CREATE TABLE gs_reccorpbasicinfo (
   [Address] varchar(255),
-  [BarCode] int,
+  [BarCode] varchar(255),
   [BargainSignDate] datetime,
   [BearTaskRange] varchar(255),
   [BearTaskScale] varchar(255),
@@ -1464,7 +1464,7 @@ CREATE TABLE gs_singlebranchscan (
 );
 CREATE TABLE gs_singlecorpbasicinfo (
   [Address] varchar(255),
-  [BarCode] int,
+  [BarCode] varchar(255),
   [BranchEffectDate] datetime,
   [BranchMainPhone] varchar(255),
   [CertCode] varchar(255),
@@ -1595,7 +1595,7 @@ CREATE TABLE hn_declarereguser (
   [UserNum] int
 );
 CREATE TABLE hn_declaretechuser (
-  [BarCode] int,
+  [BarCode] varchar(255),
   [CreateDate] datetime,
   [DeclareId] varchar(255),
   [DeclareType] varchar(255),
@@ -1632,7 +1632,7 @@ CREATE TABLE hn_outapp (
   [ApplyBasis] varchar(255),
   [ApplySubject] varchar(255),
   [ApplyYear] varchar(255),
-  [BarCode] int,
+  [BarCode] varchar(255),
   [BuildAddress] varchar(255),
   [BuildCorpName] varchar(255),
   [CensorDate] datetime,
@@ -1683,7 +1683,7 @@ CREATE TABLE hn_singlebargainimage (
   [t2] varchar(255)
 );
 CREATE TABLE hn_singleproject (
-  [BarCode] int,
+  [BarCode] varchar(255),
   [BargainSignDate] datetime,
   [BuildAddress] varchar(255),
   [CertCode] varchar(255),
@@ -1729,7 +1729,7 @@ CREATE TABLE hn_singletechpeople (
   [WorkYear] varchar(255)
 );
 CREATE TABLE neimeng_firstcorpbasicinfo (
-  [BarCode] int,
+  [BarCode] varchar(255),
   [BranchLinkPhone] varchar(255),
   [BranchRecordAddr] varchar(255),
   [CertCode] varchar(255),
@@ -1752,7 +1752,7 @@ CREATE TABLE nm_singlecorpbasicinfo (
   [Address] varchar(255),
   [AStruct] varchar(255),
   [BArchitecture] varchar(255),
-  [BarCode] int,
+  [BarCode] varchar(255),
   [BStruct] varchar(255),
   [BTitle] varchar(255),
   [buspeoname] varchar(255),
@@ -1913,7 +1913,7 @@ CREATE TABLE nm_zzdtkh_corpbasicinfo (
   [Address] varchar(255),
   [AdminAreaName] varchar(255),
   [AdminAreaNum] varchar(255),
-  [BarCode] int,
+  [BarCode] varchar(255),
   [CaseNum] varchar(255),
   [CaseYear] varchar(255),
   [ChiefEduLevel] varchar(255),
@@ -2068,7 +2068,7 @@ CREATE TABLE publicityresult_sj (
   [AptitudeKindNum] varchar(255),
   [ATypeName] varchar(255),
   [ATypeNum] varchar(255),
-  [BarCode] int,
+  [BarCode] varchar(255),
   [CreateTime] datetime,
   [EnterpriseName] varchar(255),
   [Guid] varchar(255),
@@ -2168,7 +2168,7 @@ CREATE TABLE slb_tb_corpsqinfo (
   [OwnerCity] varchar(255),
   [Remarks] varchar(255),
   [Row_GUID] varchar(255),
-  [SQbarcode] int,
+  [SQbarcode] varchar(255),
   [SQTableCount] varchar(255),
   [SQType] varchar(255),
   [State] varchar(255),
@@ -2195,6 +2195,7 @@ CREATE TABLE slb_tb_sbcorpbaseinfo (
   [LinkPostCode] varchar(255),
   [LinkTel] varchar(255),
   [orgid] varchar(255),
+  [regaddr] varchar(255),
   [regcapital] varchar(255),
   [RegCapitalUnit] varchar(255),
   [regcity] varchar(255),
@@ -2396,7 +2397,7 @@ CREATE TABLE tbaptitudebasicinfo (
   [AptitudeNum] varchar(255),
   [BACKBONETECPLC] varchar(255),
   [BANK] varchar(255),
-  [BarCode] int,
+  [BarCode] varchar(255),
   [CertificateOrg] varchar(255),
   [CertMark] varchar(255),
   [CertTypeNum] varchar(255),
@@ -2464,7 +2465,7 @@ CREATE TABLE tbaptitudecertalter (
   [UpFileNum] int
 );
 CREATE TABLE tbaptitudecertmemo (
-  [BarCode] int,
+  [BarCode] varchar(255),
   [LinkDate] datetime,
   [LinkMan] varchar(255),
   [LinkPhone] varchar(255),
@@ -3503,7 +3504,7 @@ CREATE TABLE tboptypedic (
   [OpTypeNum] varchar(255)
 );
 CREATE TABLE tboutprovince (
-  [BarCode] int,
+  [BarCode] varchar(255),
   [CensorDate] datetime,
   [CensorStatusNum] varchar(255),
   [Content] image,
@@ -4346,7 +4347,7 @@ CREATE TABLE tbxjcasebasicinfo (
   [AptitudeContent] image,
   [AStruct] varchar(255),
   [BArchitect] varchar(255),
-  [BarCode] int,
+  [BarCode] varchar(255),
   [BStruct] varchar(255),
   [CaseNum] varchar(255),
   [CaseYear] varchar(255),
@@ -4468,7 +4469,7 @@ CREATE TABLE tbxjcaseproject (
 CREATE TABLE tbxjcasesinglebasicinfo (
   [Address] varchar(255),
   [AptitudeContent] image,
-  [BarCode] int,
+  [BarCode] varchar(255),
   [CaseNum] varchar(255),
   [CaseYear] varchar(255),
   [CertNum] int,
@@ -4607,7 +4608,7 @@ CREATE TABLE yth_aptitudebasicinfo (
   [AptitudeCertInfo] varchar(255),
   [AptitudeEconTypeNum] varchar(255),
   [AptitudeNum] varchar(255),
-  [BarCode] int,
+  [BarCode] varchar(255),
   [CorpCMan] varchar(255),
   [CorpCManDuty] varchar(255),
   [CorpCManTitle] varchar(255),

@@ -44,23 +44,33 @@ namespace Epdm.OperationLogic.Tests
             // The registration-code check refuses (its algorithm is not here): a real run stops.
             Assert.False(aptitude.TestAptitudeIsUpload(strID, "0", DateTime.Now.ToString("yyyy-MM-dd"), 0, out strErrMsg));
             Assert.Equal("请确认企业组织机构代码、注册号、全国唯一编码输入正确！", strErrMsg);
-            // Sent to disk; the network send goes to the acceptance office first, which needs its
-            // own collection table generated for the application.
-            string strDir = Path.Combine(Path.GetTempPath(), "epdm-aptitude-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-            Directory.CreateDirectory(strDir);
-            try
-            {
-                QEIDownLoadDataState state = Session.NewState();
-                Assert.True(aptitude.ReadAptitudeDataSetForUpload(0, strDir, strID, "0", 0, 0, "", state), state.UpdateRichTextBox.Text);
-                Assert.Single(Directory.GetFiles(strDir, "*.epk"));
-                state = Session.NewState();
-                Assert.False(aptitude.ReadAptitudeDataSetForUpload(1, strDir, strID, "0", 0, 0, "", state));
-                Assert.EndsWith("暂无资质证书申报数据，请重新生成！\r\n发送采集表到受理办失败！\r\n", state.UpdateRichTextBox.Text);
-            }
-            finally
-            {
-                Directory.Delete(strDir, true);
-            }
+            // The network send goes to the acceptance office first: not without its collection table.
+            QEIDownLoadDataState state = Session.NewState();
+            Assert.False(aptitude.ReadAptitudeDataSetForUpload(1, Path.GetTempPath(), strID, "0", 0, 0, "", state));
+            Assert.EndsWith("暂无资质证书申报数据，请重新生成！\r\n发送采集表到受理办失败！\r\n", state.UpdateRichTextBox.Text);
+
+            // The collection table, as its form fills it.
+            AptitudeManagerClass_SLB slb = new AptitudeManagerClass_SLB();
+            DataSet ds = slb.SLB_CertShenQing_Read("-1", out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            DataRow dr = ds.Tables["SLB_TB_CORPSQINFO"].NewRow();
+            dr["SQType"] = "1";
+            dr["Zzlx"] = "1";
+            dr["CorpName"] = "示例勘察设计院";
+            dr["AreaID"] = "33";
+            ds.Tables["SLB_TB_CORPSQINFO"].Rows.Add(dr);
+            dr = ds.Tables["SLB_TB_SBCORPBASEINFO"].NewRow();
+            dr["corpname"] = "示例勘察设计院";
+            dr["orgid"] = "12345678-9";
+            ds.Tables["SLB_TB_SBCORPBASEINFO"].Rows.Add(dr);
+            dr = ds.Tables["SLB_TB_SQFIRSTMANORG"].NewRow();
+            dr["ManOrgName"] = "浙江省住房和城乡建设厅";
+            ds.Tables["SLB_TB_SQFIRSTMANORG"].Rows.Add(dr);
+            DataSet dsApplication = aptitude.ReadAptitudeDataSet(strID, out strErrMsg);
+            dsApplication.Tables.Add("YTH_aptitude");
+            Assert.True(slb.SaveAptitudeUpload_CheckAptitude(strID, strID, "001", ds, dsApplication, out strErrMsg), strErrMsg);
+            Session.SendBoth((iSendType, strDir, sendState) => aptitude.ReadAptitudeDataSetForUpload(iSendType, strDir, strID, "0", 0, 0, "", sendState));
+            Assert.Equal("网络发送", Session.SendType(strID));
         }
 
         [Fact]
