@@ -260,7 +260,7 @@ namespace EPDMSGT.Tests
                 {
                     commands.Add(command.Name);
                     ui.Run(delegate { command.PerformClick(); });
-                    shown.Add(split.Panel2.Controls.Count == 1 ? split.Panel2.Controls[0].GetType().FullName : null);
+                    shown.Add(split.Panel2.Controls.Count == 1 && split.Panel2.Controls[0].Visible ? split.Panel2.Controls[0].GetType().FullName : null);
                 }
                 main.Close();
             });
