@@ -49,7 +49,10 @@ namespace Stubs.EpdmServices
         [WebMethod]
         public int ReceiveEIData(string strSender, string strAuthCode, string strFileName, string strDate, byte[] buf, out string strErrMsg)
         {
-            return Received("ReceiveEIData", Epdm.Corp(strSender), strSender, strAuthCode, strFileName, buf, out strErrMsg);
+            int received = Received("ReceiveEIData", Epdm.Corp(strSender), strSender, strAuthCode, strFileName, buf, out strErrMsg);
+            // NeiMeng's receiving address: its single-project filings ([ND]) are recorded for review.
+            if (received == 1 && strAuthCode == "ND") NeiMengOutProRecordService.Record(buf);
+            return received;
         }
 
         [WebMethod]

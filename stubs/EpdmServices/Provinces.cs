@@ -1,7 +1,7 @@
 // Stand-ins for the other provinces' filing services (outside the repository), proxies in
 // 011_EpdmOperationLogic/src/: GanSuOutProRecordService, NeiMengOutProRecordService, HeNanCaseWebService,
 // and the registered-people duplicate check CCServer. They keep the filings they receive (Epdm.Keep,
-// gs_single) and answer from what they hold.
+// gs_single, NeiMeng's NM_Single* tables) and answer from what they hold.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -70,22 +70,35 @@ namespace Stubs.EpdmServices
     [WebService(Namespace = "http://tempuri.org/")]
     public class NeiMengOutProRecordService : WebService
     {
-        /// <summary>Withdraws a single-project filing: its packages (name = the record number) are deleted.</summary>
+        /// <summary>Records the single-project filing of a received [ND] package (the latest) as awaiting review.</summary>
+        internal static void Record(byte[] buf)
+        {
+            DataSet ds = Epdm.Unpack(buf);
+            if (ds == null || !ds.Tables.Contains("NM_SingleCorpBasicInfo") || !ds.Tables.Contains("NM_SingleProject")) return;
+            long id = Convert.ToInt64(Store.Query(Epdm.Db, "n", "SELECT max(id) FROM package").Rows[0][0]);
+            foreach (DataRow row in ds.Tables["NM_SingleCorpBasicInfo"].Rows)
+                Store.Execute(Epdm.Db, "INSERT INTO NM_SingleCorpBasicInfo VALUES (@p0, @p1, @p2, '1', '', NULL, '1')", id, row["CorpName"].ToString(), row["BarCode"].ToString());
+            foreach (DataRow row in ds.Tables["NM_SingleProject"].Rows)
+                Store.Execute(Epdm.Db, "INSERT INTO NM_SingleProject VALUES (@p0, @p1, @p2)", id, row["OpName"].ToString(), row["ProZZType"].ToString());
+        }
+
+        /// <summary>Withdraws a single-project filing: its package and its record are deleted.</summary>
         [WebMethod]
         public bool DeleteNMSingleProjectInfo(string strRecordNum, out string strErrMsg)
         {
             strErrMsg = "";
-            Store.Execute(Epdm.Db, "DELETE FROM package WHERE name = @p0", strRecordNum);
-            Store.Execute(Epdm.Db, "DELETE FROM nm_advice WHERE RecordNum = @p0", strRecordNum);
+            Store.Execute(Epdm.Db, "DELETE FROM package WHERE id = @p0", strRecordNum);
+            Store.Execute(Epdm.Db, "DELETE FROM NM_SingleCorpBasicInfo WHERE RecordNum = @p0", strRecordNum);
+            Store.Execute(Epdm.Db, "DELETE FROM NM_SingleProject WHERE RecordNum = @p0", strRecordNum);
             return true;
         }
 
-        /// <summary>The authority's opinions on single-project filings that match the condition.</summary>
+        /// <summary>The filings held (company rows, table NM_SingleCorpBasicInfo) whose company and project match the condition.</summary>
         [WebMethod]
         public byte[] GetNeiMengDanXiangAdvice(string strwherelist, out string strErrMsg)
         {
             int page = 1, count = 0, pages = 0;
-            return GanSuOutProRecordService.Paged("nm_advice", "nm_advice", strwherelist, "", 0, ref page, ref count, ref pages, out strErrMsg);
+            return GanSuOutProRecordService.Paged("NM_SingleCorpBasicInfo", "NM_SingleCorpBasicInfo JOIN NM_SingleProject USING (RecordNum)", strwherelist, "", 0, ref page, ref count, ref pages, out strErrMsg);
         }
     }
 

@@ -69,10 +69,15 @@ INSERT INTO certstandard VALUES ('01', 1, '注册土木工程师（岩土）'), 
 -- Bar codes handed out by the acceptance office (wsSLBReceiveData.GetBarCode).
 CREATE TABLE barcode (seq INTEGER PRIMARY KEY AUTOINCREMENT, ProvID INTEGER, BarCode TEXT, Issued TEXT);
 
--- GanSu single-project filings recorded (SaveDateIntotb_GS_SingleInfoTaday) and NeiMeng's opinions on them.
+-- GanSu single-project filings recorded (SaveDateIntotb_GS_SingleInfoTaday).
 CREATE TABLE gs_single (corpname TEXT, opname TEXT, reportdate TEXT, PrjPhaseNum TEXT);
-CREATE TABLE nm_advice (RecordNum TEXT, CorpName TEXT, Advice TEXT, AdviceDate TEXT);
-INSERT INTO nm_advice VALUES ('NM0001', '示例勘察设计院', '资料齐全，予以备案。', '2026-01-05');
+-- NeiMeng's single-project filings received ([ND] packages; RecordNum = the package's id) with the
+-- authority's findings: receive status (4 = not received), filing status (1 = awaiting review, 4/6 = refused).
+CREATE TABLE NM_SingleCorpBasicInfo (RecordNum INTEGER, CorpName TEXT, BarCode TEXT, IsAllowAccept TEXT,
+  ProCaseAdvice TEXT, ReceiveStatusNum TEXT, CaseStatusNum TEXT);
+CREATE TABLE NM_SingleProject (RecordNum INTEGER, OpName TEXT, ProZZType TEXT);
+INSERT INTO NM_SingleCorpBasicInfo VALUES (0, '示例勘察设计院', '12000120260105000001', '1', '资料齐全，予以备案。', '1', '2');
+INSERT INTO NM_SingleProject VALUES (0, '包头示例厂房勘察', '1');
 
 -- Policy files published (wsPolicyFile).
 CREATE TABLE policyfile (FileType TEXT, Title TEXT, PublishDate TEXT, Content TEXT);

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Windows.Forms;
 using Epdm.OperationLogic;
 using Xunit;
 
@@ -7,8 +8,8 @@ namespace Epdm.OperationLogic.Tests
 {
     /// <summary>
     /// Records saved and sent to the authority, behind the licence check (the Read…ForUpload
-    /// methods are called directly): L11 out-of-province filing, L12 data backup, L14 dynamic
-    /// check, L15 supervise check (and its GH variant).
+    /// methods are called directly): L11 out-of-province filing (NeiMeng's duplicate check too) and
+    /// certificate, L12 data backup, L14 dynamic check, L15 supervise check (and its GH variant).
     /// </summary>
     [Collection("epdmdb")]
     public class FilingTests
@@ -74,6 +75,76 @@ namespace Epdm.OperationLogic.Tests
             Assert.True(ganSu.SaveGanSuDanXiangRecordData(ref strID, "甘肃单项备案", "兰州市", ds, out strErrMsg), strErrMsg);
             Session.SendBoth((iSendType, strDir, state) => new AptitudeManagerClass().ReadGanSuDanXiangDataSetForUpload(iSendType, strDir, strID, state));
             Assert.Equal("网络发送", Session.SendType(strID));
+        }
+
+        [Fact]
+        public void NeiMengSingleProjectSentAgainOverwritesTheCopyAwaitingReview()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            OutProRecordManagerClass_NeiMeng neiMeng = new OutProRecordManagerClass_NeiMeng();
+            DataSet ds = neiMeng.ReadNeiMeng_SingleRecordDataSet("-1", out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            DataRow corp = ds.Tables["NM_SingleCorpBasicInfo"].NewRow();
+            corp["CorpName"] = "示例勘察设计院";
+            ds.Tables["NM_SingleCorpBasicInfo"].Rows.Add(corp);
+            DataRow project = ds.Tables["NM_SingleProject"].NewRow();
+            project["OpName"] = "呼和浩特示例住宅勘察";
+            project["ProZZType"] = "1";
+            project["CityNum"] = "330100";
+            ds.Tables["NM_SingleProject"].Rows.Add(project);
+            string strID = "";
+            Assert.True(neiMeng.SaveNeiMengDanXiangRecordData(ref strID, "内蒙单项备案", "", ds, out strErrMsg), strErrMsg);
+            AptitudeManagerClass aptitude = new AptitudeManagerClass();
+            Session.SendBoth((iSendType, strDir, state) => aptitude.ReadNeiMengDanXiangDataSetForUpload(iSendType, strDir, strID, state));
+            DataTable held = neiMeng.GetNMOutAdvice("示例勘察设计院", "呼和浩特示例住宅勘察", "1", "%%", out strErrMsg).Tables["NM_SingleCorpBasicInfo"];
+            Assert.Equal("1", held.Rows[0]["CaseStatusNum"]);
+            // Sent again while the authority has not looked at it: the user answers Yes to overwriting.
+            string strAsked = null;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms)
+                        if (form.Modal && form.Visible && form.GetType().Name == "MessageBoxForm" && strAsked == null)
+                        {
+                            strAsked = form.Text;
+                            form.BeginInvoke((MethodInvoker)delegate { form.DialogResult = DialogResult.Yes; });
+                        }
+                };
+                timer.Start();
+                QEIDownLoadDataState again = Session.NewState();
+                Assert.True(aptitude.ReadNeiMengDanXiangDataSetForUpload(1, "", strID, again), again.UpdateRichTextBox.Text);
+                Session.Await(again);
+            }
+            Assert.Equal("确认", strAsked);
+            DataTable now = neiMeng.GetNMOutAdvice("示例勘察设计院", "呼和浩特示例住宅勘察", "1", "%%", out strErrMsg).Tables["NM_SingleCorpBasicInfo"];
+            Assert.Equal(1, now.Rows.Count);
+            Assert.NotEqual(held.Rows[0]["RecordNum"], now.Rows[0]["RecordNum"]);
+        }
+
+        [Fact]
+        public void OutProvinceCertificateIsSavedAndReportedOnceWithItsContent()
+        {
+            UserInfo userInfo = Session.Fresh();
+            string strErrMsg = "";
+            FileUpClass fileUp = new FileUpClass();
+            DataRow corp = fileUp.GetCorpInfor(ref strErrMsg);
+            Assert.True(corp != null, strErrMsg);
+            Func<string, string> save = strContent =>
+            {
+                string strNum = "";
+                Assert.True(fileUp.Save(ref strNum, corp["FullCorpCode"].ToString(), userInfo.UserID.ToString(), "出省承接业务证明", "浙江省住房和城乡建设厅",
+                    corp["CORPNAME"].ToString(), strContent, "2026-03-01", "证明.pdf", new byte[] { 1, 2, 3 }, out strErrMsg), strErrMsg);
+                return strNum;
+            };
+            Assert.False(fileUp.TestDown(save(""), out strErrMsg));
+            Assert.Equal("该出省证明标题为空，不能上报！", strErrMsg);
+            string strID = save("申请赴安徽承接勘察业务");
+            Assert.True(fileUp.TestDown(strID, out strErrMsg), strErrMsg);
+            Assert.True(fileUp.UpdateSend(strID, out strErrMsg), strErrMsg);
+            Assert.False(fileUp.TestDown(strID, out strErrMsg));
+            Assert.Equal("该数据已经上报，不能再次上报！", strErrMsg);
         }
 
         [Fact]
