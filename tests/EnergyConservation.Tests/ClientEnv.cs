@@ -1,11 +1,8 @@
 // Test fixture: the stand-in services (tests/Common StubHost) and the signed-in 重庆 design company the forms read.
 using System;
-using System.Drawing;
 using System.IO;
-using System.Windows.Forms;
 using Stubs.Testing;
 using UploadOperationLogic;
-using Xunit;
 
 namespace EnergyConservation.Tests
 {
@@ -28,36 +25,6 @@ namespace EnergyConservation.Tests
             TuShenClient.g_UserInfo.UserName = "陈晓";
             TuShenClient.g_UserInfo.IDNumber = "500103199001011234";
             TuShenClient.g_UserInfo.PrivilegeType = UserInfo.UserPrivilegeType.admin;
-        }
-
-        /// <summary>Shows a page inside a window, as the main window's content panel does.</summary>
-        public static Form Host(Form page)
-        {
-            Form host = new Form { ClientSize = new Size(1000, 650) };
-            page.TopLevel = false;
-            page.FormBorderStyle = FormBorderStyle.None;
-            page.Dock = DockStyle.Fill;
-            page.Visible = true;
-            host.Controls.Add(page);
-            host.Show();
-            Pump();
-            return host;
-        }
-
-        public static void Pump()
-        {
-            for (int i = 0; i < 10; i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
-        }
-
-        /// <summary>Pumps until every answer of ui has been given (or fails after about ten seconds).</summary>
-        internal static void Wait(IxvaNix.Tests.Ui ui)
-        {
-            for (int i = 0; i < 100 && !ui.Done; i++) Pump();
-            Assert.True(ui.Done, "a dialog the test expected was not shown");
         }
 
         public void Dispose()

@@ -38,9 +38,9 @@ namespace EnergyConservation.Tests
         private static Form OpenPage(out Form host, string button)
         {
             CensorPrjInfoForm prjPage = new CensorPrjInfoForm(PrjGuid, "0", "一审", baseForm.UserTypeStatus.New, false, baseForm.EngineeringType.AE);
-            host = ClientEnv.Host(prjPage);
+            host = Ui.Host(prjPage);
             Ui.Click(prjPage, button);
-            ClientEnv.Pump();
+            Ui.Pump();
             return (Form)F<Panel>(prjPage, "panelPrjInfo").Controls[0];
         }
 
@@ -67,7 +67,7 @@ namespace EnergyConservation.Tests
                     Ui.Click(f, "btnok");
                 }).Then<Form>(PickFirstSubPrj);
                 Press(list, "btnAdd");
-                ClientEnv.Wait(ui);
+                ui.Wait();
                 // The list is reloaded after the save; the new record is the last one.
                 dgv.CurrentCell = dgv.Rows[dgv.Rows.Count - 1].Cells[0];
                 ui.Then<Form>(f =>
@@ -76,7 +76,7 @@ namespace EnergyConservation.Tests
                     f.DialogResult = DialogResult.Cancel;
                 });
                 Press(list, "btnModify");
-                ClientEnv.Wait(ui);
+                ui.Wait();
             }
             return shown;
         }
@@ -92,16 +92,16 @@ namespace EnergyConservation.Tests
                 TabControl tabs = (TabControl)page.Controls["tabInfos"];
 
                 tabs.SelectedIndex = 0;
-                ClientEnv.Pump();
+                Ui.Pump();
                 Assert.Equal("设于屋顶|1号楼", AddAndReopen(tabs.TabPages[0].Controls[0], "tbbwcs", "设于屋顶"));
 
                 tabs.SelectedIndex = 2;
-                ClientEnv.Pump();
+                Ui.Pump();
                 Assert.Equal("二类|1号楼", AddAndReopen(tabs.TabPages[2].Controls[0], "tbgcxz", "二类"));
 
                 // 人防: the record with one protection unit, which is viewed and deleted again.
                 tabs.SelectedIndex = 1;
-                ClientEnv.Pump();
+                Ui.Pump();
                 Control list = tabs.TabPages[1].Controls[0];
                 int unitsAdded = -1, unitsLeft = -1;
                 string viewed = null;
@@ -129,7 +129,7 @@ namespace EnergyConservation.Tests
                         view.DialogResult = DialogResult.Cancel;
                     });
                     Press(list, "btnAdd");
-                    ClientEnv.Wait(ui);
+                    ui.Wait();
                 }
                 Assert.Equal(1, unitsAdded);
                 Assert.Equal("RFSubInfoForm|FH-01|False", viewed);
@@ -158,7 +158,7 @@ namespace EnergyConservation.Tests
                         Ui.Click(f, "btnok");
                     }).Then<Form>(PickFirstSubPrj);
                     Press(list, "btnAdd");
-                    ClientEnv.Wait(ui);
+                    ui.Wait();
                     DataGridView dgv = F<DataGridView>(list, "dgvInfo");
                     Assert.Equal("1号楼", dgv.Rows[0].Cells[0].Value);
                     dgv.CurrentCell = dgv.Rows[0].Cells[0];
@@ -170,7 +170,7 @@ namespace EnergyConservation.Tests
                         f.DialogResult = DialogResult.Cancel;
                     });
                     Press(list, "btnModify");
-                    ClientEnv.Wait(ui);
+                    ui.Wait();
                 }
                 Assert.Equal("True|False|0.45|1号楼", shown);
             }
@@ -185,7 +185,7 @@ namespace EnergyConservation.Tests
             {
                 TabControl tabs = (TabControl)page.Controls["tabInfos"];
                 tabs.SelectedIndex = 2;
-                ClientEnv.Pump();
+                Ui.Pump();
                 Control list = tabs.TabPages[2].Controls[0];
                 string nextForm = null;
                 using (Ui ui = new Ui())
@@ -201,7 +201,7 @@ namespace EnergyConservation.Tests
                         f.DialogResult = DialogResult.Cancel;
                     });
                     Press(list, "btnAdd");
-                    ClientEnv.Wait(ui);
+                    ui.Wait();
                 }
                 Assert.Equal("FLInfoForm|", nextForm);
                 Assert.Single(((DataTable)F<DataGridView>(list, "dgvInfo").DataSource).Select("gcxz = '一类'"));

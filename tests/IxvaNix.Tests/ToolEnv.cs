@@ -2,9 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Drawing;
 using System.IO;
-using System.Windows.Forms;
 using Stubs.Testing;
 using UploadOperationLogic;
 
@@ -45,29 +43,6 @@ namespace IxvaNix.Tests
         {
             prjGuid = Guid.NewGuid().ToString();
             return new EcaUpForm(Config(), prjGuid, "一审") { PrjType = ProjectType.RoomProject };
-        }
-
-        /// <summary>Shows a page inside a window, as the project page and the tool's main window do.</summary>
-        public static Form Host(Form page)
-        {
-            Form host = new Form { ClientSize = new Size(1000, 650) };
-            page.TopLevel = false;
-            page.FormBorderStyle = FormBorderStyle.None;
-            page.Dock = DockStyle.Fill;
-            page.Visible = true;
-            host.Controls.Add(page);
-            host.Show();
-            Pump();
-            return host;
-        }
-
-        public static void Pump()
-        {
-            for (int i = 0; i < 10; i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
         }
 
         public string File(string name, int size)

@@ -1,9 +1,11 @@
 // Test helper: answers the dialogs a page opens (its own dialogs, message boxes, file dialogs) while the
-// page's code waits in ShowDialog, by polling the open forms from a WinForms timer on the test's thread.
+// page's code waits in ShowDialog, by polling the open forms from a WinForms timer on the test's thread; and hosts a page as the program does.
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
+using Xunit;
 
 namespace IxvaNix.Tests
 {
@@ -94,6 +96,36 @@ namespace IxvaNix.Tests
             object item = Field<object>(owner, name);
             if (item is ToolStripButton) ((ToolStripButton)item).PerformClick();
             else ((Button)item).PerformClick();
+        }
+
+        /// <summary>Pumps until every answer has been given (or fails after about ten seconds).</summary>
+        public void Wait()
+        {
+            for (int i = 0; i < 100 && !Done; i++) Pump();
+            Assert.True(Done, "a dialog the test expected was not shown");
+        }
+
+        /// <summary>Shows a page inside a window, as the main window's content panel and the project page do.</summary>
+        public static Form Host(Form page)
+        {
+            Form host = new Form { ClientSize = new Size(1000, 650) };
+            page.TopLevel = false;
+            page.FormBorderStyle = FormBorderStyle.None;
+            page.Dock = DockStyle.Fill;
+            page.Visible = true;
+            host.Controls.Add(page);
+            host.Show();
+            Pump();
+            return host;
+        }
+
+        public static void Pump()
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
         }
 
         public void Dispose()

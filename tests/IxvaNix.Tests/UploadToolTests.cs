@@ -27,12 +27,6 @@ namespace IxvaNix.Tests
             return Ui.Field<T>(owner, name);
         }
 
-        private static void Wait(Ui ui)
-        {
-            for (int i = 0; i < 100 && !ui.Done; i++) ToolEnv.Pump();
-            Assert.True(ui.Done, "a dialog the test expected was not shown");
-        }
-
         [Fact]
         public void P24_SearchAndConfirmProject_WritesHistoryAndOpensCatalog()
         {
@@ -46,7 +40,7 @@ namespace IxvaNix.Tests
                 using (UpToolMainForm main = new UpToolMainForm(RequiredFunc.FindProject | RequiredFunc.BuildCatalog))
                 {
                     main.Show();
-                    ToolEnv.Pump();
+                    Ui.Pump();
                     SearchProject search = (SearchProject)UpToolMainForm.panel.Controls[0];
                     F<ECATextBox>(search, "txtQueryKeyWord").Text = "江北";
                     ui.Then<PrjList>(f => Ui.Click(f, "btnOK"));
@@ -62,7 +56,7 @@ namespace IxvaNix.Tests
                     // The history file brings the project back the next time the search page opens.
                     typeof(ECAUtility).GetField("_dtblHistoryPrj", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                     Ui.Click(main, "tsbFindProject");
-                    ToolEnv.Pump();
+                    Ui.Pump();
                     SearchProject again = (SearchProject)UpToolMainForm.panel.Controls[0];
                     Assert.Equal("江北区示例办公楼", F<ECATextBox>(again, "txtPrjName").Text);
                     Assert.Equal(1, F<ECAListView>(again, "lvHistroyPrj").Items.Count);
@@ -103,14 +97,14 @@ namespace IxvaNix.Tests
             string prj;
             EcaUpForm eca = env.Open(out prj);
             using (Ui ui = new Ui())
-            using (Form host = ToolEnv.Host(eca.GetBuildCatalogForm()))
+            using (Form host = Ui.Host(eca.GetBuildCatalogForm()))
             {
                 BuildCatalog page = (BuildCatalog)host.Controls[0];
                 ui.Then<AddSingleSpecForm>(f => FillSpec(f, "建筑"));
                 Ui.Click(page, "tsbAddSpec");
                 ui.Then<AddSingleSpecForm>(f => FillSpec(f, "结构"));
                 Ui.Click(page, "tsbAddSpec");
-                Wait(ui);
+                ui.Wait();
                 ECADataGridView specs = F<ECADataGridView>(page, "dgvSpec");
                 Select(specs, 0);
                 foreach (string name in new[] { "1#楼", "2#楼" })
@@ -118,14 +112,14 @@ namespace IxvaNix.Tests
                     ui.Then<AddSingleSubPrjForm>(f => { F<ECATextBox>(f, "txtSubPrjName").Text = name; Ui.Click(f, "btnOK"); });
                     Ui.Click(page, "tsbAddSubPrj");
                 }
-                Wait(ui);
+                ui.Wait();
                 ECADataGridView subPrjs = F<ECADataGridView>(page, "dgvSubPrj");
                 Assert.Equal(2, subPrjs.Rows.Count);
                 Select(subPrjs, 1);
                 ClickMove(F<MoveDgvr>(page, "moveSubPrj"), "上移");
                 ui.Message(DialogResult.OK);
                 Ui.Click(page, "tsbSaveSubPrjSort");
-                Wait(ui);
+                ui.Wait();
                 Assert.Equal("保存成功！", ui.Messages[0]);
             }
             string err = string.Empty;
@@ -155,17 +149,17 @@ namespace IxvaNix.Tests
             env.SeedCatalog(prj, "建筑", "1#楼");
             string single = env.File("single.pdf", 2000), second = env.File("JS-02_二层平面图.pdf", 3000), third = env.File("JS-03_三层平面图.dwf", 1000);
             using (Ui ui = new Ui())
-            using (Form host = ToolEnv.Host(eca.GetAddDrawingForm()))
+            using (Form host = Ui.Host(eca.GetAddDrawingForm()))
             {
                 AddDrawing page = (AddDrawing)host.Controls[0];
                 RENTEVIATreeView tree = F<RENTEVIATreeView>(page, "treeView1");
                 tree.SelectedNode = tree.Nodes[0].Nodes[0];
                 ui.Then<AddDrawingForm>(f => { Fill(f, "FileName", "首层平面图"); Fill(f, "FileCode", "JS-01"); Fill(f, "FilePath", single); Ui.Click(f, "btnOK"); });
                 Ui.Click(page, "tslAddDrawing");
-                Wait(ui);
+                ui.Wait();
                 ui.Files(second, third).Message(DialogResult.OK);
                 Ui.Click(page, "tsbBatchUpload");
-                Wait(ui);
+                ui.Wait();
                 Assert.Contains("成功上传所有文件，共 2 个", ui.Messages[0]);
                 Assert.Equal(3, F<ECADataGridView>(page, "dgvDrawing").Rows.Count);
             }
@@ -184,7 +178,7 @@ namespace IxvaNix.Tests
             EcaUpForm eca = env.Open(out prj);
             string file = env.File("说明.pdf", 5000);
             using (Ui ui = new Ui())
-            using (Form host = ToolEnv.Host(eca.GetAddMaterialForm()))
+            using (Form host = Ui.Host(eca.GetAddMaterialForm()))
             {
                 AddMaterial page = (AddMaterial)host.Controls[0];
                 RENTEVIATreeView tree = F<RENTEVIATreeView>(page, "treeView1");
@@ -192,11 +186,11 @@ namespace IxvaNix.Tests
                 tree.SelectedNode = tree.Nodes[0];
                 ui.Then<AddMaterialCatalogForm>(f => { Fill(f, "catalogName", "设计说明"); Ui.Click(f, "btnOK"); });
                 Ui.Click(page, "tsbAddCatalog");
-                Wait(ui);
+                ui.Wait();
                 Assert.Equal("设计说明", tree.SelectedNode.Text);
                 ui.Files(file).Message(DialogResult.OK);
                 Ui.Click(page, "tsbAddFile");
-                Wait(ui);
+                ui.Wait();
                 Assert.Contains("成功上传所有文件，共 1 个", ui.Messages[0]);
                 TreeNode fileNode = tree.SelectedNode;
                 Assert.Equal("说明.pdf", fileNode.Text);
@@ -227,14 +221,14 @@ namespace IxvaNix.Tests
             EcaUpForm eca = new EcaUpForm(config, prj, "一审");
             string big = env.File("big.pdf", 1100 * 1024);
             using (Ui ui = new Ui())
-            using (Form host = ToolEnv.Host(eca.GetAddMaterialForm()))
+            using (Form host = Ui.Host(eca.GetAddMaterialForm()))
             {
                 AddMaterial page = (AddMaterial)host.Controls[0];
                 RENTEVIATreeView tree = F<RENTEVIATreeView>(page, "treeView1");
                 tree.SelectedNode = tree.Nodes[0];
                 ui.Files(big).Message(DialogResult.OK);
                 Ui.Click(page, "tsbAddFile");
-                Wait(ui);
+                ui.Wait();
                 Assert.Contains("big.pdf（上传文件大小不得超过1MB！）", ui.Messages[0]);
                 Assert.Equal(0, tree.Nodes[0].Nodes.Count);
             }
@@ -268,7 +262,7 @@ namespace IxvaNix.Tests
             using (UpToolMainForm main = new UpToolMainForm(RequiredFunc.UploadData | RequiredFunc.DrawingList))
             {
                 main.Show();
-                ToolEnv.Pump();
+                Ui.Pump();
                 UploadData page = (UploadData)UpToolMainForm.panel.Controls[0];
                 ECAListView drawings = F<ECAListView>(page, "listView1");
                 Assert.Equal("0", drawings.Items[0].SubItems["isSubmit"].Text);
@@ -337,7 +331,7 @@ namespace IxvaNix.Tests
             EcaUpForm eca = env.Open(out prj);
             string packet = Packet(ToolEnv.DesignCode, new[] { "建筑", "1#楼", "首层平面图", "JS-01" }, new[] { "结构", "1#楼", "基础平面图", "JG-01" });
             using (Ui ui = new Ui())
-            using (Form host = ToolEnv.Host(eca.GetBuildCatalogForm()))
+            using (Form host = Ui.Host(eca.GetBuildCatalogForm()))
             {
                 ui.Then<ImportForm>(f =>
                 {
@@ -347,7 +341,7 @@ namespace IxvaNix.Tests
                     f.Close();
                 }).Files(packet).Message(DialogResult.OK);
                 Ui.Click(host.Controls[0], "toolStripButton1");
-                Wait(ui);
+                ui.Wait();
                 Assert.Contains("数据包导入完成！成功处理文件：2 个", ui.Messages[0]);
             }
             string err = string.Empty;
@@ -368,7 +362,7 @@ namespace IxvaNix.Tests
             EcaUpForm eca = env.Open(out prj);
             string packet = Packet("91370100MA3C00002X", new[] { "建筑", "1#楼", "首层平面图", "JS-01" });
             using (Ui ui = new Ui())
-            using (Form host = ToolEnv.Host(eca.GetBuildCatalogForm()))
+            using (Form host = Ui.Host(eca.GetBuildCatalogForm()))
             {
                 ui.Then<ImportForm>(f =>
                 {
@@ -377,7 +371,7 @@ namespace IxvaNix.Tests
                     f.Close();
                 }).Files(packet).Message(DialogResult.OK);
                 Ui.Click(host.Controls[0], "toolStripButton1");
-                Wait(ui);
+                ui.Wait();
                 Assert.Contains("原因：非当前勘察设计单位数据包。", ui.Messages[0]);
             }
             Assert.Equal(0, ToolEnv.Drawings(prj).Rows.Count);
@@ -391,14 +385,14 @@ namespace IxvaNix.Tests
             env.SeedCatalog(prj, "建筑", "1#楼");
             string good = env.File("JS-05_五层平面图.pdf", 800), bad = env.File("无图号.pdf", 900);
             using (Ui ui = new Ui())
-            using (Form host = ToolEnv.Host(eca.GetAddDrawingForm()))
+            using (Form host = Ui.Host(eca.GetAddDrawingForm()))
             {
                 AddDrawing page = (AddDrawing)host.Controls[0];
                 RENTEVIATreeView tree = F<RENTEVIATreeView>(page, "treeView1");
                 tree.SelectedNode = tree.Nodes[0].Nodes[0];
                 ui.Files(good, bad).Message(DialogResult.OK);
                 Ui.Click(page, "tsbBatchUpload");
-                Wait(ui);
+                ui.Wait();
                 Assert.StartsWith("成功上传 1 个文件", ui.Messages[0]);
                 Assert.Contains("无图号(文件名应为“图号_图名”)", ui.Messages[0]);
             }
@@ -412,13 +406,13 @@ namespace IxvaNix.Tests
             EcaUpForm eca = env.Open(out prj);
             SeedDrawingAndMaterial(prj, env.SeedCatalog(prj, "建筑", "1#楼"));
             using (Ui ui = new Ui())
-            using (Form host = ToolEnv.Host(eca.GetBuildCatalogForm()))
+            using (Form host = Ui.Host(eca.GetBuildCatalogForm()))
             {
                 BuildCatalog page = (BuildCatalog)host.Controls[0];
                 Select(F<ECADataGridView>(page, "dgvSpec"), 0);
                 ui.Message(DialogResult.Yes);
                 Ui.Click(page, "tsbDeleteSpec");
-                Wait(ui);
+                ui.Wait();
                 Assert.Equal("当前选定专业已经添加了1个单体信息，共计1张图纸，您确定要删除吗？", ui.Messages[0]);
             }
             string err = string.Empty;
@@ -441,7 +435,7 @@ namespace IxvaNix.Tests
                 main.Show();
                 ui.Message(DialogResult.OK);
                 Ui.Click(main, "tsbAddDrawing");
-                Wait(ui);
+                ui.Wait();
                 Assert.Equal("当前项目信息已修改，请您确认项目！", ui.Messages[0]);
                 Assert.IsType<SearchProject>(UpToolMainForm.panel.Controls[0]);
             }
@@ -454,7 +448,7 @@ namespace IxvaNix.Tests
             EcaUpForm eca = new EcaUpForm(env.Config(), prj, "一审") { PrjType = ProjectType.SurveyProject };
             for (int i = 0; i < 2; i++)
             {
-                using (Form host = ToolEnv.Host(eca.GetBuildCatalogForm()))
+                using (Form host = Ui.Host(eca.GetBuildCatalogForm()))
                 {
                     Assert.False(F<ToolStripButton>(host.Controls[0], "tsbAddSpec").Visible);
                 }

@@ -45,7 +45,7 @@ namespace PlanUploadSdk.Tests
         private static void OpenProject(Form list, string gridName, string handler, string prjGuid)
         {
             F<ComboBox>(list, "cmbboxcity").SelectedItem = "重庆";
-            ClientEnv.Pump();
+            Ui.Pump();
             DataGridView dgv = F<DataGridView>(list, gridName);
             int columnGuid = F<DataGridViewColumn>(list, "Columnprjguid").Index;
             int row = -1;
@@ -71,7 +71,7 @@ namespace PlanUploadSdk.Tests
             string dwg = File("建施-01_总平面图.dwg", 3000), pdf = File("建施-02_立面图.pdf", 2000);
             bool subToolbarShown = false;
             PlanCensorPrjForm list = new PlanCensorPrjForm();
-            using (Form host = ClientEnv.Host(list))
+            using (Form host = Ui.Host(list))
             using (Ui ui = new Ui())
             {
                 ui.Then<PlanCensorPrjInfoForm>(info =>
@@ -95,7 +95,7 @@ namespace PlanUploadSdk.Tests
                   .Then<PlanCensorAddSpecForm>(s => { F<ComboBox>(s, "comboBox1").SelectedItem = "结构"; Ui.Click(s, "btnSure"); })
                   .Files(dwg, pdf).Message(DialogResult.OK).Message(DialogResult.OK);
                 OpenProject(list, "dataGridViewonlineprjinfo", "dataGridViewonlineprjinfo_CellContentClick", WaitingPrj);
-                ClientEnv.Wait(ui);
+                ui.Wait();
                 Assert.Equal("共2张上传成功。", ui.Messages[0]);
             }
             Assert.True(subToolbarShown);
@@ -120,7 +120,7 @@ namespace PlanUploadSdk.Tests
         {
             string prjName = null;
             PlanCensorOptionsForm list = new PlanCensorOptionsForm();
-            using (Form host = ClientEnv.Host(list))
+            using (Form host = Ui.Host(list))
             using (Ui ui = new Ui())
             {
                 ui.Then<PlanCensorIdeaForm>(f =>
@@ -131,7 +131,7 @@ namespace PlanUploadSdk.Tests
                     f.DialogResult = DialogResult.Cancel;
                 }).Message(DialogResult.OK);
                 OpenProject(list, "dataGridViewonlineprjinfo", "dataGridViewonlineprjinfo_CellContentClick", ReviewedPrj);
-                ClientEnv.Wait(ui);
+                ui.Wait();
                 Assert.Equal("保存回复成功！", ui.Messages[0]);
             }
             Assert.Equal("示例商业综合体方案", prjName);
@@ -146,7 +146,7 @@ namespace PlanUploadSdk.Tests
             string folder = Path.Combine(env.Folder, "qualified");
             Directory.CreateDirectory(folder);
             QualifiedDrawingDownloadForm list = new QualifiedDrawingDownloadForm();
-            using (Form host = ClientEnv.Host(list))
+            using (Form host = Ui.Host(list))
             using (Ui ui = new Ui())
             {
                 ui.Then<QualifiedDrawingFilterForm>(f =>
@@ -158,7 +158,7 @@ namespace PlanUploadSdk.Tests
                     f.DialogResult = DialogResult.Cancel;
                 }).Message(DialogResult.OK).Message(DialogResult.OK).Then<ExportBarForm>(f => f.Close());
                 OpenProject(list, "dgvOkprjinfo", "dataGridViewonlineprjinfo_CellContentClick", ReviewedPrj);
-                ClientEnv.Wait(ui);
+                ui.Wait();
                 Assert.Equal(new[] { "没有合格图纸可供导出。", "共导出1张，其中1张导出成功，0张导出失败。" }, ui.Messages.ToArray());
             }
             byte[] served = new UploadFileService { Url = Url("PLANFILEURL") }.GetFile(ReviewedPrj, "6b1f0c52-3a1e-4d7b-9c1a-000000000073.pdf");
@@ -173,7 +173,7 @@ namespace PlanUploadSdk.Tests
             string folder = Path.Combine(env.Folder, "wrong");
             Directory.CreateDirectory(folder);
             CensorIdeaReplyForm reply = new CensorIdeaReplyForm(prjGuid);
-            using (Form host = ClientEnv.Host(reply))
+            using (Form host = Ui.Host(reply))
             using (Ui ui = new Ui())
             {
                 ui.Then<Form>(f =>
@@ -183,7 +183,7 @@ namespace PlanUploadSdk.Tests
                 }).Message(DialogResult.OK).Then<ExportBarForm>(f => f.Close());
                 F<ComboBox>(reply, "cbCensorState").Text = "一审";
                 Ui.Click(reply, "btnExportWrongPlt");
-                ClientEnv.Wait(ui);
+                ui.Wait();
                 Assert.Equal("共导出1张，其中1张导出成功，0张导出失败。", ui.Messages[0]);
             }
             byte[] served = new UploadFileService { Url = Url("PLTFILEURL") }.GetFile("WrongPltDir", "6b1f0c52-3a1e-4d7b-9c1a-000000000051.pdf");
