@@ -8,8 +8,9 @@ namespace Epdm.OperationLogic.Tests
 {
     /// <summary>
     /// Records saved and sent to the authority, behind the licence check (the Read…ForUpload
-    /// methods are called directly): L11 out-of-province filing (NeiMeng's duplicate check too) and
-    /// certificate, L12 data backup, L14 dynamic check, L15 supervise check (and its GH variant).
+    /// methods are called directly): L11 out-of-province filing (NeiMeng's duplicate check too, the
+    /// out-of-BeiJing application) and certificate, L12 data backup, L14 dynamic check, L15 supervise
+    /// check (and its GH variant).
     /// </summary>
     [Collection("epdmdb")]
     public class FilingTests
@@ -121,6 +122,29 @@ namespace Epdm.OperationLogic.Tests
             DataTable now = neiMeng.GetNMOutAdvice("示例勘察设计院", "呼和浩特示例住宅勘察", "1", "%%", out strErrMsg).Tables["NM_SingleCorpBasicInfo"];
             Assert.Equal(1, now.Rows.Count);
             Assert.NotEqual(held.Rows[0]["RecordNum"], now.Rows[0]["RecordNum"]);
+        }
+
+        [Fact]
+        public void OutOfBeiJingApplicationIsSentOnceAndItsApprovalRead()
+        {
+            UserInfo userInfo = Session.Fresh();
+            string strErrMsg;
+            OutProRecordManagerClass_NeiMeng outPro = new OutProRecordManagerClass_NeiMeng();
+            DataSet ds = outPro.GetOutBJData("-1", true, true, out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            DataRow dr = ds.Tables["BJ_CorpBJ_OutApp"].NewRow();
+            dr["CorpName"] = "示例勘察设计院";
+            dr["ProjectName"] = "北京示例办公楼勘察";
+            ds.Tables["BJ_CorpBJ_OutApp"].Rows.Add(dr);
+            string strID = "";
+            Assert.True(outPro.SaveOutBJData(ref strID, userInfo.FullCorpCode, userInfo.UserID.ToString(), dr, out strErrMsg), strErrMsg);
+            Assert.True(outPro.TestIsUploadOutBJData(strID, out strErrMsg), strErrMsg);
+            DataRow saved = outPro.GetOutBJData(strID, false, false, out strErrMsg).Tables["BJ_CorpBJ_OutApp"].Rows[0];
+            AptitudeManagerClass aptitude = new AptitudeManagerClass();
+            Assert.True(aptitude.SendOutBJData(strID, saved.Table.DataSet.GetXml(), out strErrMsg), strErrMsg);
+            Assert.False(outPro.TestIsUploadOutBJData(strID, out strErrMsg));
+            Assert.True(aptitude.DownLoadOutBJProvince(saved["BarCode"].ToString(), "北京示例办公楼勘察", out strErrMsg), strErrMsg);
+            Assert.Equal("1", outPro.GetOutBJData(strID, false, false, out strErrMsg).Tables["BJ_CorpBJ_OutApp"].Rows[0]["CensorResult"].ToString());
         }
 
         [Fact]
