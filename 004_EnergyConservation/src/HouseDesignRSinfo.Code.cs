@@ -57,8 +57,6 @@ namespace EnergyConservation
 
         #region 属性
         public string ECGuid { get; set; }
-
-        public string LastSavedECGuid { get; set; }
         #endregion
 
         #region 变量
@@ -88,7 +86,6 @@ namespace EnergyConservation
             {
                 this.ECGuid = Guid.NewGuid().ToString();
             }
-            this.LastSavedECGuid = this.ECGuid;
 
             XmlDocument saveXmlDoc = new XmlDocument();
             XmlElement root = saveXmlDoc.CreateElement("root");
