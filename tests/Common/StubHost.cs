@@ -25,9 +25,6 @@ namespace Stubs.Testing
         private Process process;
         private readonly StringBuilder output = new StringBuilder();
 
-        /// <summary>The repository folder (the one holding EPDMSGT.sln).</summary>
-        public string RepositoryFolder { get; private set; }
-
         /// <summary>The data folder of this run: the services' stores (services.db, files/, upgrade/).</summary>
         public string DataFolder { get; private set; }
 
@@ -48,7 +45,7 @@ namespace Stubs.Testing
                 repository = repository.Parent;
                 if (repository == null) throw new InvalidOperationException("EPDMSGT.sln not found above " + AppDomain.CurrentDomain.BaseDirectory);
             }
-            string folder = RepositoryFolder = repository.FullName;
+            string folder = repository.FullName;
             DataFolder = Path.Combine(Path.GetTempPath(), "stubdata-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(DataFolder);
             BaseUrl = "http://127.0.0.1:" + port + "/";

@@ -9,10 +9,6 @@ using Xunit;
 
 namespace ElecTuShenCilent.Tests
 {
-    /// <summary>
-    /// Start of each test: the stand-in services run and a user is signed in the way FormLoad leaves it
-    /// (TuShenClient.g_UserInfo filled, its EI-client service handed to baseForm).
-    /// </summary>
     /// <summary>The stand-in services, started once for a test class.</summary>
     public sealed class Services : IDisposable
     {
@@ -24,10 +20,13 @@ namespace ElecTuShenCilent.Tests
         }
     }
 
+    /// <summary>
+    /// Start of each test: the stand-in services run and a user is signed in the way FormLoad leaves it
+    /// (TuShenClient.g_UserInfo filled, its EI-client service handed to baseForm).
+    /// </summary>
     public abstract class FormTest : IClassFixture<Services>, IDisposable
     {
         protected const string ChongqingCorp = "91500000MA5U00001X";
-        protected const string JinanCorp = "91370100MA3C00002X";
         protected const string NewPrj = "6b1f0c52-3a1e-4d7b-9c1a-000000000001";
         protected const string ReviewedPrj = "6b1f0c52-3a1e-4d7b-9c1a-000000000003";
 
