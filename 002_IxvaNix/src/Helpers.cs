@@ -16,8 +16,7 @@ namespace IxvaNix
     /// </summary>
     public enum FormType
     {
-        ProjectEdit,
-        ProjectView
+        ProjectEdit
     }
 
     /// <summary>

@@ -18,7 +18,7 @@ namespace Excel
 {
     public enum XlRangeValueDataType { xlRangeValueDefault = 10 }
 
-    public enum XlSaveAsAccessMode { xlNoChange = 1, xlShared = 2, xlExclusive = 3 }
+    public enum XlSaveAsAccessMode { xlNoChange = 1 }
 
     public class Application
     {
