@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using System.Xml;
 using UploadOperationLogic;
 
 namespace EnergyConservation
@@ -30,31 +29,12 @@ namespace EnergyConservation
         }
 
         /// <summary>
-        /// 执行 EI 服务的存储过程，参数为 &lt;root&gt;&lt;params 名="值" …/&gt;&lt;/root&gt;，返回第一张表；失败时返回 null
-        /// </summary>
-        internal static DataTable GetProcedureTable(string strProcName, ref string strMsg, params string[] paramNamesAndValues)
-        {
-            XmlDocument doc = new XmlDocument();
-            XmlElement root = doc.CreateElement("root");
-            doc.AppendChild(root);
-            XmlElement pm = doc.CreateElement("params");
-            root.AppendChild(pm);
-            for (int i = 0; i < paramNamesAndValues.Length; i += 2)
-            {
-                pm.SetAttribute(paramNamesAndValues[i], paramNamesAndValues[i + 1]);
-            }
-            DataSet ds = baseForm.m_eiClientService.ExecuteStoredProceduresGetTable(string.Empty,
-                new string[] { strProcName }, new string[] { doc.InnerXml }, ref strMsg);
-            return ds == null ? null : ds.Tables[0];
-        }
-
-        /// <summary>
         /// 本项目本阶段该类的全部记录（存储过程 ECA_GetCensorXFRFFLInfo）
         /// </summary>
         private void getInfo()
         {
             string strMsg = string.Empty;
-            DataTable dt = GetProcedureTable("ECA_GetCensorXFRFFLInfo", ref strMsg,
+            DataTable dt = EiClientProcedure.Execute("ECA_GetCensorXFRFFLInfo", ref strMsg,
                 "PrjGuid", baseForm.m_CurrentForAttributes.PrjGuid,
                 "censorPhaseName", baseForm.m_CurrentForAttributes.CensorPhaseName,
                 "InfoType", m_infoType.ToString());

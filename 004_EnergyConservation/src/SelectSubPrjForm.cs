@@ -24,7 +24,7 @@ namespace EnergyConservation
         private void SelectSubPrjForm_Load(object sender, EventArgs e)
         {
             string strMsg = string.Empty;
-            DataTable dt = CensorInfoListPanel.GetProcedureTable("ECA_GetCensorSubPrjInfo", ref strMsg,
+            DataTable dt = EiClientProcedure.Execute("ECA_GetCensorSubPrjInfo", ref strMsg,
                 "PrjGuid", baseForm.m_CurrentForAttributes.PrjGuid,
                 "FullCorpCode", TuShenClient.g_UserInfo.FullCorpCode);
             if (dt == null)

@@ -1,13 +1,12 @@
 using System.Data;
 using System.Xml;
-using UploadOperationLogic;
 
-namespace ElecTuShenCilent
+namespace UploadOperationLogic
 {
     /// <summary>
     /// 通过 EI 客户端服务执行存储过程（与 ECA_GetCityInfo 相同的调用方式：&lt;root&gt;&lt;params …/&gt;&lt;/root&gt;）
     /// </summary>
-    internal static class EiClientProcedure
+    public static class EiClientProcedure
     {
         /// <summary>
         /// 执行一个存储过程，参数为“名称、值”成对给出；返回其第一个表，失败时返回 null，strMsg 为错误信息
