@@ -46,13 +46,6 @@ namespace Stubs.Services
             return row.Table.Columns.Contains(name) && row[name] != DBNull.Value ? (string)row[name] : "";
         }
 
-        private static DataTable Columns(DataTable table, params string[] names)
-        {
-            foreach (string name in names)
-                if (!table.Columns.Contains(name)) table.Columns.Add(name, typeof(string));
-            return table;
-        }
-
         private static string Md5(string text)
         {
             StringBuilder sb = new StringBuilder();
@@ -70,17 +63,17 @@ namespace Stubs.Services
         /// <summary>The project row; null with errMsg set when it is missing or corpCode (when given) takes no part in it.</summary>
         private static DataRow Project(string prjGuid, string corpCode, ref string errMsg)
         {
-            DataTable t = Columns(Store.Get("CensorPrjInfo", "prj", "id = @p1", prjGuid ?? ""), corpColumns);
+            DataTable t = Store.Columns(Store.Get("CensorPrjInfo", "prj", "id = @p1", prjGuid ?? ""), corpColumns);
             if (t.Rows.Count == 0)
             {
                 // A plan-review project (PlanCensorService) of the company: its opinions are read here too.
-                t = Columns(Store.Get("CensorPrjInfo", "planprj", "id = @p1 AND (@p2 = '' OR owner = @p2)", prjGuid ?? "", corpCode ?? ""), corpColumns);
+                t = Store.Columns(Store.Get("CensorPrjInfo", "planprj", "id = @p1 AND (@p2 = '' OR owner = @p2)", prjGuid ?? "", corpCode ?? ""), corpColumns);
                 if (t.Rows.Count == 0)
                 {
                     errMsg = "项目不存在！";
                     return null;
                 }
-                Columns(t, "CensorStateName");
+                Store.Columns(t, "CensorStateName");
                 t.Rows[0]["DesignCorpFullCorpCode"] = corpCode ?? "";
                 t.Rows[0]["CensorStateName"] = Value(t.Rows[0], "censorstage");
                 return t.Rows[0];
@@ -145,7 +138,7 @@ namespace Stubs.Services
                 }
             }
             isValidated = Value(corp, "CaseResult") == "1";
-            DataTable result = Columns(new DataTable("CorpBasicInfo"), "CorpCode", "CorpName", "CaseResult", "CaseAdvice");
+            DataTable result = Store.Columns(new DataTable("CorpBasicInfo"), "CorpCode", "CorpName", "CaseResult", "CaseAdvice");
             result.Rows.Add(Value(corp, "CorpCode"), Value(corp, "CorpName"), Value(corp, "CaseResult"), Value(corp, "CaseAdvice"));
             return result;
         }
@@ -159,7 +152,7 @@ namespace Stubs.Services
                 DataRow person = Store.Get("PersonInfo", "person", "id = @p1 AND owner = @p2", idNumber, (string)t.Rows[0]["owner"]).Rows[0];
                 if (Value(person, "password") != "" && string.Equals(Value(person, "password"), Md5(password ?? ""), StringComparison.OrdinalIgnoreCase))
                 {
-                    DataTable result = Columns(new DataTable("PersonInfo"), "UserName", "FullCorpCode", "IDCard");
+                    DataTable result = Store.Columns(new DataTable("PersonInfo"), "UserName", "FullCorpCode", "IDCard");
                     result.Rows.Add(Value(person, "UserName"), (string)t.Rows[0]["owner"], idNumber);
                     return result;
                 }
@@ -311,15 +304,15 @@ namespace Stubs.Services
                     errMsg = "没有该地区的信息：" + Value(p, "AdmCode");
                     return null;
                 case "ECA_GetCensorPrjInfo":
-                    DataTable prjs = Columns(new DataTable("t"), "prjguid", "PrjName", "PrjCode", "BuildCorpName", "CensorStateName", "PrjState", "PrjStateName",
+                    DataTable prjs = Store.Columns(new DataTable("t"), "prjguid", "PrjName", "PrjCode", "BuildCorpName", "CensorStateName", "PrjState", "PrjStateName",
                         "IsQualified", "EngineeringType", "DesignCorpName", "EconCorpName");
-                    Columns(prjs, corpColumns);
+                    Store.Columns(prjs, corpColumns);
                     foreach (DataRow prj in Store.Get("t", "prj", "1 = 1").Rows)
                     {
                         string ignored = "";
                         if (Project(Value(prj, "PrjGuid"), Value(p, "FullCorpCode"), ref ignored) == null) continue;
                         foreach (DataColumn c in prj.Table.Columns)
-                            if (c.ColumnName != "PrjGuid" && c.ColumnName != "IsUploaded" && c.ColumnName != "IsAccepted") Columns(prjs, c.ColumnName);
+                            if (c.ColumnName != "PrjGuid" && c.ColumnName != "IsUploaded" && c.ColumnName != "IsAccepted") Store.Columns(prjs, c.ColumnName);
                         DataRow row = prjs.NewRow();
                         foreach (DataColumn c in prjs.Columns) row[c] = Value(prj, c.ColumnName == "prjguid" ? "PrjGuid" : c.ColumnName);
                         if (Value(row, "PrjState") == "") row["PrjState"] = "0";
@@ -329,10 +322,10 @@ namespace Stubs.Services
                     return prjs;
                 case "ECA_GetCensorSubPrjInfo":
                     if (Project(Value(p, "PrjGuid"), Value(p, "FullCorpCode"), ref errMsg) == null) return null;
-                    return Columns(Store.Get("t", "subprj", "parent = @p1", Value(p, "PrjGuid")), "SubPrjGuid", "SubPrjName", "BaseTypeName", "StructureTypeName", "Area", "FloorCount");
+                    return Store.Columns(Store.Get("t", "subprj", "parent = @p1", Value(p, "PrjGuid")), "SubPrjGuid", "SubPrjName", "BaseTypeName", "StructureTypeName", "Area", "FloorCount");
                 case "ECA_GetCensorPrjPersonInfo":
                     if (Project(Value(p, "PrjGuid"), Value(p, "FullCorpCode"), ref errMsg) == null) return null;
-                    return Columns(Store.Get("t", "prjperson", "parent = @p1 AND owner = @p2", Value(p, "PrjGuid"), Value(p, "FullCorpCode")), "UserName", "IDCard", "PrjDuty", "SpecialityName", "SingleKey");
+                    return Store.Columns(Store.Get("t", "prjperson", "parent = @p1 AND owner = @p2", Value(p, "PrjGuid"), Value(p, "FullCorpCode")), "UserName", "IDCard", "PrjDuty", "SpecialityName", "SingleKey");
                 case "ECA_GetCensorXFRFFLInfo":
                     string[] kinds = { "xf", "rf", "fl", "ec" };
                     int type;
@@ -341,7 +334,7 @@ namespace Stubs.Services
                         errMsg = "未知的信息类型：" + Value(p, "InfoType");
                         return null;
                     }
-                    DataTable infos = Columns(Store.Get("t", kinds[type], "parent = @p1", Value(p, "PrjGuid")), "PrjGuid", "SubPrjGuid", type == 3 ? "SubPrjName" : "subprjname");
+                    DataTable infos = Store.Columns(Store.Get("t", kinds[type], "parent = @p1", Value(p, "PrjGuid")), "PrjGuid", "SubPrjGuid", type == 3 ? "SubPrjName" : "subprjname");
                     for (int i = infos.Rows.Count - 1; i >= 0; i--)
                         if (Value(p, "censorPhaseName") != "" && Value(infos.Rows[i], "censorPhaseName") != "" && Value(infos.Rows[i], "censorPhaseName") != Value(p, "censorPhaseName"))
                             infos.Rows.RemoveAt(i);
@@ -364,7 +357,7 @@ namespace Stubs.Services
                     Store.Put("person", corp, "", id, p);
                     return GetCorpPersonnelInfo("", corp, id, ref errMsg);
                 case "ECA_GetCorpBargainInfo":
-                    return Columns(Store.Get("t", "bargain", "owner = @p1", Value(p, "FullCorpCode")), "BargainNum", "BargainName", "PrjName");
+                    return Store.Columns(Store.Get("t", "bargain", "owner = @p1", Value(p, "FullCorpCode")), "BargainNum", "BargainName", "PrjName");
                 default:
                     errMsg = "存储过程不存在：" + name;
                     return null;
@@ -379,7 +372,7 @@ namespace Stubs.Services
             DataTable t = string.IsNullOrEmpty(idNumber)
                 ? Store.Get("CorpPersonnelInfo", "person", "owner = @p1", corpCode ?? "")
                 : Store.Get("CorpPersonnelInfo", "person", "owner = @p1 AND id = @p2", corpCode ?? "", idNumber);
-            Columns(t, "UserName", "SexName", "IDTYPEname", "IDCard", "Phone");
+            Store.Columns(t, "UserName", "SexName", "IDTYPEname", "IDCard", "Phone");
             if (t.Columns.Contains("password")) t.Columns.Remove("password");
             return t;
         }
@@ -398,7 +391,7 @@ namespace Stubs.Services
             DataTable t = string.IsNullOrEmpty(fileGuid)
                 ? Store.Get("CorpCertificateFileInfo", "certfile", "owner = @p1", corpCode ?? "")
                 : Store.Get("CorpCertificateFileInfo", "certfile", "owner = @p1 AND id = @p2", corpCode ?? "", fileGuid);
-            return Columns(t, "CatalogId", "FileName", "FileExtension", "fileGuid");
+            return Store.Columns(t, "CatalogId", "FileName", "FileExtension", "fileGuid");
         }
 
         [WebMethod]
@@ -441,7 +434,7 @@ namespace Stubs.Services
         public DataTable GetCensorPrjBaseInfo(string lockNum, string prjGuid, string corpCode, ref string errMsg)
         {
             DataRow prj = Project(prjGuid, corpCode, ref errMsg);
-            if (prj == null) return Columns(new DataTable("CensorPrjInfo"), "PrjGuid");
+            if (prj == null) return Store.Columns(new DataTable("CensorPrjInfo"), "PrjGuid");
             DataTable t = prj.Table.Clone();
             t.ImportRow(prj);
             return t;
@@ -512,7 +505,7 @@ namespace Stubs.Services
         [WebMethod]
         public DataTable GetCensorSubPrjRFInfo(string lockNum, string rfGuid, string corpCode, ref string errMsg)
         {
-            return Columns(Store.Get("CensorSubPrjRFInfo", "rfsub", "parent = @p1", rfGuid ?? ""), "RFGuid", "RFInfoGuid");
+            return Store.Columns(Store.Get("CensorSubPrjRFInfo", "rfsub", "parent = @p1", rfGuid ?? ""), "RFGuid", "RFInfoGuid");
         }
 
         [WebMethod]
@@ -528,7 +521,7 @@ namespace Stubs.Services
         [WebMethod]
         public DataTable GetCensorPrjState(string lockNum, string corpCode, string prjGuid, ref string errMsg)
         {
-            DataTable t = Columns(new DataTable("CensorPrjState"), "PrjGuid", "isEdit", "PrjState", "ProjectType");
+            DataTable t = Store.Columns(new DataTable("CensorPrjState"), "PrjGuid", "isEdit", "PrjState", "ProjectType");
             DataRow prj = Project(prjGuid, corpCode, ref errMsg);
             if (prj != null) t.Rows.Add(prjGuid, Value(prj, "isEdit") == "1" ? "1" : "0", Value(prj, "PrjState") == "1" ? "1" : "0", Value(prj, "ProjectType"));
             return t;
@@ -538,7 +531,7 @@ namespace Stubs.Services
         public DataTable GetPrjConfirmingState(string lockNum, string prjGuid, string censorStageName, ref string errMsg)
         {
             if (Project(prjGuid, null, ref errMsg) == null) return null;
-            DataTable t = Columns(new DataTable("PrjConfirmingState"), "confirmState", "ConfirmerName");
+            DataTable t = Store.Columns(new DataTable("PrjConfirmingState"), "confirmState", "ConfirmerName");
             DataTable c = Store.Get("c", "confirm", "id = @p1", prjGuid + "|" + censorStageName);
             t.Rows.Add(c.Rows.Count > 0 ? "1" : "0", c.Rows.Count > 0 ? Value(c.Rows[0], "ConfirmerName") : "");
             return t;
@@ -594,11 +587,11 @@ namespace Stubs.Services
             DataRow prj = Project(prjGuid, corpCode, ref errMsg);
             if (prj == null) return null;
             string stage = string.IsNullOrEmpty(censorStageName) ? Value(prj, "CensorStateName") : censorStageName;
-            DataTable ideas = Columns(Store.Get("CensorIdea", "idea", "parent = @p1 AND owner = @p2", prjGuid, corpCode ?? ""),
+            DataTable ideas = Store.Columns(Store.Get("CensorIdea", "idea", "parent = @p1 AND owner = @p2", prjGuid, corpCode ?? ""),
                 "ideaguid", "CensorName", "SubPrjName", "SpecName", "CensorIdea", "Mark", "isfirm", "LastCensorName",
                 "FileName", "ServerFileName", "FileName2", "ServerFileName2", "FileName3", "ServerFileName3", "FileName4", "ServerFileName4",
                 "FileName5", "ServerFileName5", "FileName6", "ServerFileName6");
-            Columns(ideas, corpColumns);
+            Store.Columns(ideas, corpColumns);
             DataTable affix = Store.Get("a", "replyaffix", "id = @p1", prjGuid + "|" + stage);
             for (int i = ideas.Rows.Count - 1; i >= 0; i--)
             {
@@ -620,7 +613,7 @@ namespace Stubs.Services
             }
             DataSet set = new DataSet("CensorIdeas");
             set.Tables.Add(ideas);
-            DataTable common = Columns(Store.Get("CommonCensorIdea", "commonidea", "parent = @p1", prjGuid), "CensorName", "SpecName", "CensorIdea", "CommonSpecManagerName", "UserName", "CommonIdeaType");
+            DataTable common = Store.Columns(Store.Get("CommonCensorIdea", "commonidea", "parent = @p1", prjGuid), "CensorName", "SpecName", "CensorIdea", "CommonSpecManagerName", "UserName", "CommonIdeaType");
             for (int i = common.Rows.Count - 1; i >= 0; i--)
                 if (Value(common.Rows[i], "CensorName") != stage) common.Rows.RemoveAt(i);
             set.Tables.Add(common);
@@ -631,7 +624,7 @@ namespace Stubs.Services
         public DataTable GetPrjDepartmentsIdeas(string lockNum, string corpCode, string prjGuid, string censorStageName, ref string errMsg)
         {
             if (Project(prjGuid, corpCode, ref errMsg) == null) return null;
-            return Columns(Store.Get("DepartmentsIdeas", "deptidea", "parent = @p1 AND attrs LIKE @p2", prjGuid, "%CensorState=\"" + (censorStageName ?? "").Replace("\"", "") + "\"%"),
+            return Store.Columns(Store.Get("DepartmentsIdeas", "deptidea", "parent = @p1 AND attrs LIKE @p2", prjGuid, "%CensorState=\"" + (censorStageName ?? "").Replace("\"", "") + "\"%"),
                 "rowguid", "DepartName", "DepartType", "DepartIdea", "DepartResult", "DesignReplyContent", "CensorState");
         }
 
@@ -647,7 +640,7 @@ namespace Stubs.Services
             p.ImportRow(prj);
             set.Tables.Add(p);
             DataTable info = Store.Get("tbCensorInfo", "censorinfo", "id = @p1", prjGuid + "|" + censorStageName);
-            DataTable typed = Columns(new DataTable("tbCensorInfo"), "CensorName", "UserName", "CensorResultName");
+            DataTable typed = Store.Columns(new DataTable("tbCensorInfo"), "CensorName", "UserName", "CensorResultName");
             typed.Columns.Add("CensorEDate", typeof(DateTime));
             foreach (DataRow r in info.Rows)
             {
@@ -657,8 +650,8 @@ namespace Stubs.Services
             }
             set.Tables.Add(typed);
             DataTable spec = Store.Get("tbSpecCensorInfo", "speccensor", "parent = @p1 AND attrs LIKE @p2", prjGuid, "%CensorName=\"" + (censorStageName ?? "").Replace("\"", "") + "\"%");
-            set.Tables.Add(Columns(spec, "specname", "UserName", "CensorIdea", "OfficePhone", "HPhone", "CensorResultNum"));
-            DataTable ideas = Columns(new DataTable("tbCensorIdea"), "specname", "UserName", "subprjname", "PlotNo", "rulebreakdesc", "RuleBreakTypeName", "CensorResultName", "CensorMark");
+            set.Tables.Add(Store.Columns(spec, "specname", "UserName", "CensorIdea", "OfficePhone", "HPhone", "CensorResultNum"));
+            DataTable ideas = Store.Columns(new DataTable("tbCensorIdea"), "specname", "UserName", "subprjname", "PlotNo", "rulebreakdesc", "RuleBreakTypeName", "CensorResultName", "CensorMark");
             foreach (DataRow r in Store.Get("i", "idea", "parent = @p1", prjGuid).Rows)
                 if (Value(r, "CensorName") == censorStageName)
                     ideas.Rows.Add(Value(r, "SpecName"), Value(r, "UserName"), Value(r, "SubPrjName"), Value(r, "PlotNo"), Value(r, "CensorIdea"),

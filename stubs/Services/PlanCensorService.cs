@@ -20,13 +20,6 @@ namespace Stubs.Services
             return false;
         }
 
-        private static DataTable Typed(DataTable t, params string[] columns)
-        {
-            foreach (string c in columns)
-                if (!t.Columns.Contains(c)) t.Columns.Add(c, typeof(string));
-            return t;
-        }
-
         /// <summary>The company's plan projects: prjState 1 all of them, 0 those whose review has opinions (censorstate 审查完成).</summary>
         [WebMethod]
         public DataSet GetPlanCensorPrjInfo(string lockNum, string corpCode, int prjState, ref string errMsg)
@@ -36,7 +29,7 @@ namespace Stubs.Services
                 errMsg = "项目状态参数错误：" + prjState;
                 return null;
             }
-            DataTable t = Typed(Store.Get("PlanCensorPrjInfo", "planprj", "owner = @p1", corpCode ?? ""),
+            DataTable t = Store.Columns(Store.Get("PlanCensorPrjInfo", "planprj", "owner = @p1", corpCode ?? ""),
                 "row_guid", "PrjName", "prjreviewnum", "Address", "landaddress", "BuildCorpName", "proposer", "adddatetime",
                 "DesignCorpName", "CenSorShipName", "censorstage", "censorstate");
             if (prjState == 0)
@@ -53,8 +46,8 @@ namespace Stubs.Services
         {
             if (!Project(corpCode, prjGuid, ref errMsg)) return null;
             DataSet set = new DataSet("PlanCensorCatalog");
-            set.Tables.Add(Typed(Store.Get("SubPrj", "plansub", "parent = @p1", prjGuid), "subprjguid", "subprjname"));
-            DataTable files = Typed(Store.Get("Plt", "planfile", "parent = @p1", prjGuid), "pltguid", "prjguid", "subprjguid", "specguid",
+            set.Tables.Add(Store.Columns(Store.Get("SubPrj", "plansub", "parent = @p1", prjGuid), "subprjguid", "subprjname"));
+            DataTable files = Store.Columns(Store.Get("Plt", "planfile", "parent = @p1", prjGuid), "pltguid", "prjguid", "subprjguid", "specguid",
                 "pltname", "pltnum", "FileExtension", "designcorpcode", "OkPltGuid", "PrjName");
             DataTable drawings = files.Clone();
             if (drawings.Columns.Contains("stage")) drawings.Columns.Remove("stage");
@@ -67,7 +60,7 @@ namespace Stubs.Services
                 drawings.Rows.Add(copy);
             }
             set.Tables.Add(drawings);
-            set.Tables.Add(Typed(Store.Get("Spec", "planspec", "parent = @p1", prjGuid), "specguid", "specname", "subprjguid"));
+            set.Tables.Add(Store.Columns(Store.Get("Spec", "planspec", "parent = @p1", prjGuid), "specguid", "specname", "subprjguid"));
             set.Tables.Add(Store.Query("services", "SpecDic", "SELECT * FROM tbplanspecdic"));
             return set;
         }

@@ -82,7 +82,7 @@ namespace Stubs.Services
             {
                 foreach (DataRow folder in Fill("f", "SELECT catalogName, ProjectType FROM materialfolder").Rows)
                 {
-                    Execute("INSERT INTO material (PrjID, row_guid, prow_guid, catalogName, SystemCatalog, CatalogType, FileVirtualPath, CensorPhaseID, isSubmit, ProjectType) " +
+                    Store.Execute("report", "INSERT INTO material (PrjID, row_guid, prow_guid, catalogName, SystemCatalog, CatalogType, FileVirtualPath, CensorPhaseID, isSubmit, ProjectType) " +
                         "VALUES (@p0, @p1, '-1', @p2, '1', '2', @p2, '', '0', @p3)", prjID, Guid.NewGuid().ToString(), folder["catalogName"], folder["ProjectType"]);
                 }
             }
@@ -132,27 +132,16 @@ namespace Stubs.Services
         [WebMethod]
         public void SetUpFileState(string prjID, string censorPhaseID, string designCode, ref string errMsg)
         {
-            Execute("UPDATE drawing SET isSubmit = '1' WHERE PrjID = @p0 AND CensorPhaseID = @p1", prjID, censorPhaseID);
-            Execute("UPDATE material SET isSubmit = '1' WHERE PrjID = @p0 AND CatalogType = '1'", prjID);
-            Execute("DELETE FROM prjstate WHERE PrjID = @p0 AND CensorPhaseID = @p1", prjID, censorPhaseID);
-            Execute("INSERT INTO prjstate VALUES (@p0, @p1, '1')", prjID, censorPhaseID);
+            Store.Execute("report", "UPDATE drawing SET isSubmit = '1' WHERE PrjID = @p0 AND CensorPhaseID = @p1", prjID, censorPhaseID);
+            Store.Execute("report", "UPDATE material SET isSubmit = '1' WHERE PrjID = @p0 AND CatalogType = '1'", prjID);
+            Store.Execute("report", "DELETE FROM prjstate WHERE PrjID = @p0 AND CensorPhaseID = @p1", prjID, censorPhaseID);
+            Store.Execute("report", "INSERT INTO prjstate VALUES (@p0, @p1, '1')", prjID, censorPhaseID);
             errMsg = "";
         }
 
         private static bool IsBlank(Dictionary<string, object> values, string column)
         {
             return !values.ContainsKey(column) || values[column] == DBNull.Value || Convert.ToString(values[column]) == "";
-        }
-
-        private static void Execute(string sql, params object[] args)
-        {
-            using (SQLiteConnection conn = Store.Open("report"))
-            using (SQLiteCommand cmd = new SQLiteCommand(sql, conn))
-            {
-                for (int i = 0; i < args.Length; i++)
-                    cmd.Parameters.AddWithValue("@p" + i, args[i] ?? DBNull.Value);
-                cmd.ExecuteNonQuery();
-            }
         }
 
         /// <summary>Applies the rows to the table (only the columns it has); returns the error text, "" on success.</summary>

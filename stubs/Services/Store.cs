@@ -76,6 +76,14 @@ namespace Stubs.Services
             return table;
         }
 
+        /// <summary>The table, with a text column for each of the names it lacks.</summary>
+        public static DataTable Columns(DataTable table, params string[] names)
+        {
+            foreach (string name in names)
+                if (!table.Columns.Contains(name)) table.Columns.Add(name, typeof(string));
+            return table;
+        }
+
         /// <summary>Runs a statement with the values @p0, @p1 ... and returns the number of rows it changed.</summary>
         public static int Execute(string db, string sql, params object[] args)
         {

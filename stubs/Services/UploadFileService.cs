@@ -33,8 +33,7 @@ namespace Stubs.Services
         public DataTable GetWrongPltInfo(string prjGuid, string censorStageName, ref string errMsg)
         {
             DataTable t = Store.Get("WrongPltInfo", "wrongplt", "parent = @p1 AND attrs LIKE @p2", prjGuid ?? "", "%CensorStageName=\"" + (censorStageName ?? "").Replace("\"", "") + "\"%");
-            foreach (string c in new string[] { "SubPrjName", "pltname", "pltnum", "rowguid" })
-                if (!t.Columns.Contains(c)) t.Columns.Add(c, typeof(string));
+            Store.Columns(t, "SubPrjName", "pltname", "pltnum", "rowguid");
             if (t.Rows.Count == 0) errMsg = "该阶段没有问题图纸！";
             return t;
         }
