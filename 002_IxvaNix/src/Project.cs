@@ -1,6 +1,6 @@
 namespace IxvaNix
 {
-    using static IxvaNix.ECAEnums;
+    using ConfirmState = IxvaNix.ECAEnums.ConfirmState;
 
     /// <summary>
     /// Single process-wide instance holding the current project's description, its data and the

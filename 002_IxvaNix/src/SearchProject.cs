@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using static IxvaNix.ECAEnums;
+using ConfirmState = IxvaNix.ECAEnums.ConfirmState;
 using RENTEVIAUtility.Commen;
 using IxvaNix.Properties;
 

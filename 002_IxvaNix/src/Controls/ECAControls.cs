@@ -164,7 +164,8 @@ namespace IxvaNix
                     foreach (DataRowView drv in view)
                     {
                         serialNum++;
-                        ECAListViewItem item = new ECAListViewItem { DataBoundItem = drv };
+                        ECAListViewItem item = new ECAListViewItem();
+                        item.DataBoundItem = drv;
                         for (int i = 0; i < this.Columns.Count; i++)
                         {
                             ECAColumnHeader header = this.Columns[i] as ECAColumnHeader;
@@ -215,7 +216,10 @@ namespace IxvaNix
 
         public MoveDgvr()
         {
-            FlowLayoutPanel panel = new FlowLayoutPanel { AutoSize = true, Dock = DockStyle.Fill, WrapContents = false };
+            FlowLayoutPanel panel = new FlowLayoutPanel();
+            panel.AutoSize = true;
+            panel.Dock = DockStyle.Fill;
+            panel.WrapContents = false;
             panel.Controls.Add(CreateButton("上移", RowMoveAction.Up));
             panel.Controls.Add(CreateButton("下移", RowMoveAction.Down));
             this.Controls.Add(panel);
@@ -223,13 +227,19 @@ namespace IxvaNix
 
         private Button CreateButton(string text, RowMoveAction action)
         {
-            Button button = new Button { Text = text, AutoSize = true, Margin = new Padding(1) };
-            button.Click += delegate
-            {
-                if (RowMove != null)
-                    RowMove(this, new RowMoveEventArgs(action));
-            };
+            Button button = new Button();
+            button.Text = text;
+            button.AutoSize = true;
+            button.Margin = new Padding(1);
+            button.Tag = action;
+            button.Click += new EventHandler(button_Click);
             return button;
+        }
+
+        private void button_Click(object sender, EventArgs e)
+        {
+            if (RowMove != null)
+                RowMove(this, new RowMoveEventArgs((RowMoveAction)((Button)sender).Tag));
         }
     }
 }

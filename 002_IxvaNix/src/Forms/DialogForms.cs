@@ -18,8 +18,14 @@ namespace IxvaNix
 
         public ProgressBarForm()
         {
-            lb = new Label { Dock = DockStyle.Top, Height = 30, Text = "正在处理，请稍候...", TextAlign = ContentAlignment.MiddleLeft };
-            pb = new ProgressBar { Dock = DockStyle.Top, Height = 20 };
+            lb = new Label();
+            lb.Dock = DockStyle.Top;
+            lb.Height = 30;
+            lb.Text = "正在处理，请稍候...";
+            lb.TextAlign = ContentAlignment.MiddleLeft;
+            pb = new ProgressBar();
+            pb.Dock = DockStyle.Top;
+            pb.Height = 20;
             Controls.Add(pb);
             Controls.Add(lb);
             ClientSize = new Size(360, 60);
@@ -37,15 +43,24 @@ namespace IxvaNix
     /// </summary>
     internal class DialogBase : BaseForm
     {
-        protected readonly Button btnOK = new Button { Text = "确定(&O)", DialogResult = DialogResult.OK, Name = "btnOK" };
-        protected readonly Button btnCancel = new Button { Text = "取消(&C)", DialogResult = DialogResult.Cancel, Name = "btnCancel" };
+        protected readonly Button btnOK = new Button();
+        protected readonly Button btnCancel = new Button();
 
         protected DialogBase() : this(null) { }
 
         protected DialogBase(DataRow row)
             : base(row)
         {
-            FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
+            btnOK.Text = "确定(&O)";
+            btnOK.DialogResult = DialogResult.OK;
+            btnOK.Name = "btnOK";
+            btnCancel.Text = "取消(&C)";
+            btnCancel.DialogResult = DialogResult.Cancel;
+            btnCancel.Name = "btnCancel";
+            FlowLayoutPanel buttons = new FlowLayoutPanel();
+            buttons.Dock = DockStyle.Bottom;
+            buttons.Height = 34;
+            buttons.FlowDirection = FlowDirection.RightToLeft;
             buttons.Controls.Add(btnCancel);
             buttons.Controls.Add(btnOK);
             Controls.Add(buttons);
@@ -59,22 +74,49 @@ namespace IxvaNix
         /// <summary>在内容区添加一个带标题的输入框</summary>
         protected ECATextBox AddField(string caption, string fieldName, bool required, int top)
         {
-            Controls.Add(new Label { Text = caption + "：", Location = new Point(12, top + 3), AutoSize = true });
-            ECATextBox box = new ECATextBox { DataFieldName = fieldName, DataFieldDisplayName = caption, ValidatorEnabled = required, Location = new Point(110, top), Width = 260, Name = "txt" + fieldName };
+            Label label = new Label();
+            label.Text = caption + "：";
+            label.Location = new Point(12, top + 3);
+            label.AutoSize = true;
+            Controls.Add(label);
+            ECATextBox box = new ECATextBox();
+            box.DataFieldName = fieldName;
+            box.DataFieldDisplayName = caption;
+            box.ValidatorEnabled = required;
+            box.Location = new Point(110, top);
+            box.Width = 260;
+            box.Name = "txt" + fieldName;
             Controls.Add(box);
             return box;
         }
 
         protected DataGridView AddGrid(object dataSource, bool readOnly)
         {
-            DataGridView grid = new DataGridView
-            {
-                Dock = DockStyle.Fill, DataSource = dataSource, ReadOnly = readOnly, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
-                SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill, BackgroundColor = Color.White
-            };
+            DataGridView grid = NewGrid(dataSource, readOnly);
             Controls.Add(grid);
             grid.BringToFront();
             return grid;
+        }
+
+        /// <summary>整行选择、列宽填满的表格</summary>
+        public static DataGridView NewGrid(object dataSource, bool readOnly)
+        {
+            DataGridView grid = new DataGridView();
+            grid.Dock = DockStyle.Fill;
+            grid.DataSource = dataSource;
+            grid.ReadOnly = readOnly;
+            grid.AllowUserToAddRows = false;
+            grid.AllowUserToDeleteRows = false;
+            grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            grid.BackgroundColor = Color.White;
+            return grid;
+        }
+
+        /// <summary>双击一行即确定</summary>
+        protected void grid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            btnOK.PerformClick();
         }
     }
 
@@ -92,7 +134,7 @@ namespace IxvaNix
             Text = "请选择项目";
             ClientSize = new Size(640, 320);
             grid = AddGrid(dtblPrj, true);
-            grid.CellDoubleClick += delegate { btnOK.PerformClick(); };
+            grid.CellDoubleClick += new DataGridViewCellEventHandler(grid_CellDoubleClick);
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)
@@ -116,17 +158,26 @@ namespace IxvaNix
     /// </summary>
     internal class ConfirmUserForm : DialogBase
     {
+        private readonly DataGridView grid;
+
         public ConfirmUserForm(DataTable dtblUserInfo)
         {
             Text = "补充身份证号";
             ClientSize = new Size(560, 320);
-            DataGridView grid = AddGrid(dtblUserInfo, false);
-            grid.DataBindingComplete += delegate
-            {
-                foreach (DataGridViewColumn column in grid.Columns)
-                    column.ReadOnly = column.DataPropertyName != "IDCode";
-            };
-            FormClosing += delegate { grid.EndEdit(); };
+            grid = AddGrid(dtblUserInfo, false);
+            grid.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(grid_DataBindingComplete);
+            FormClosing += new FormClosingEventHandler(ConfirmUserForm_FormClosing);
+        }
+
+        private void grid_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            foreach (DataGridViewColumn column in grid.Columns)
+                column.ReadOnly = column.DataPropertyName != "IDCode";
+        }
+
+        private void ConfirmUserForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            grid.EndEdit();
         }
     }
 
@@ -135,7 +186,7 @@ namespace IxvaNix
     /// </summary>
     internal class AddSpecForm : DialogBase
     {
-        private readonly CheckedListBox list = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true };
+        private readonly CheckedListBox list = new CheckedListBox();
 
         public AddSpecForm()
         {
@@ -151,6 +202,8 @@ namespace IxvaNix
                 if (SysDic.dtblSpecDic.Select("pid = '" + row["id"].ToString().Replace("'", "''") + "'").Length == 0 && !existing.Contains(name))
                     list.Items.Add(name);
             }
+            list.Dock = DockStyle.Fill;
+            list.CheckOnClick = true;
             Controls.Add(list);
             list.BringToFront();
         }
@@ -185,7 +238,7 @@ namespace IxvaNix
     /// </summary>
     internal class MarkUnitedCensorDepartmentsForm : DialogBase
     {
-        private readonly CheckedListBox list = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true };
+        private readonly CheckedListBox list = new CheckedListBox();
 
         public MarkUnitedCensorDepartmentsForm()
         {
@@ -194,6 +247,8 @@ namespace IxvaNix
             string city = TuShenClient.g_UserInfo.CityName;
             foreach (string department in new string[] { "市人民防空办公室", "市公安消防支队", "市城市管理和行政执法局", "市风景园林管理局", "市住房和城乡建设局（城市建设科）", "市公安局", "市住房和城乡建设局（勘察建设科）" })
                 list.Items.Add(city + department);
+            list.Dock = DockStyle.Fill;
+            list.CheckOnClick = true;
             Controls.Add(list);
             list.BringToFront();
         }
@@ -223,7 +278,7 @@ namespace IxvaNix
             ClientSize = new Size(520, 320);
             grid = AddGrid(source, true);
             grid.MultiSelect = !singleSelect;
-            grid.CellDoubleClick += delegate { btnOK.PerformClick(); };
+            grid.CellDoubleClick += new DataGridViewCellEventHandler(grid_CellDoubleClick);
         }
 
         public DataTable SelectedData
@@ -231,12 +286,10 @@ namespace IxvaNix
             get
             {
                 DataTable result = ((DataTable)grid.DataSource).Clone();
-                List<DataGridViewRow> rows = new List<DataGridViewRow>();
-                foreach (DataGridViewRow row in grid.SelectedRows)
-                    rows.Add(row);
-                rows.Sort((a, b) => a.Index.CompareTo(b.Index));
-                foreach (DataGridViewRow row in rows)
-                    result.ImportRow(((DataRowView)row.DataBoundItem).Row);
+                // Rows in the grid's order, whatever order they were selected in.
+                foreach (DataGridViewRow row in grid.Rows)
+                    if (row.Selected)
+                        result.ImportRow(((DataRowView)row.DataBoundItem).Row);
                 return result;
             }
         }
@@ -260,21 +313,27 @@ namespace IxvaNix
             AddField("图号", "FileCode", true, 42);
             txtFilePath = AddField("文件", "FilePath", isNew, 72);
             txtFilePath.ReadOnly = true;
-            Button browse = new Button { Text = "浏览...", Location = new Point(380, 71), Name = "btnBrowse" };
-            browse.Click += delegate
-            {
-                using (OpenFileDialog dialog = new OpenFileDialog { Filter = "图纸文件(*.dwf;*.pdf)|*.dwf;*.pdf" })
-                {
-                    if (dialog.ShowDialog(this) != DialogResult.OK)
-                        return;
-                    txtFilePath.Text = dialog.FileName;
-                    string name = string.Empty, code = string.Empty, reason;
-                    ECAUtility.AnalysisDrawingFileName(dialog.FileName, ref name, ref code, out reason);
-                    if (Controls["txtFileName"].Text == string.Empty) Controls["txtFileName"].Text = name;
-                    if (Controls["txtFileCode"].Text == string.Empty) Controls["txtFileCode"].Text = code;
-                }
-            };
+            Button browse = new Button();
+            browse.Text = "浏览...";
+            browse.Location = new Point(380, 71);
+            browse.Name = "btnBrowse";
+            browse.Click += new EventHandler(btnBrowse_Click);
             Controls.Add(browse);
+        }
+
+        private void btnBrowse_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = "图纸文件(*.dwf;*.pdf)|*.dwf;*.pdf";
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                txtFilePath.Text = dialog.FileName;
+                string name = string.Empty, code = string.Empty, reason;
+                ECAUtility.AnalysisDrawingFileName(dialog.FileName, ref name, ref code, out reason);
+                if (Controls["txtFileName"].Text == string.Empty) Controls["txtFileName"].Text = name;
+                if (Controls["txtFileCode"].Text == string.Empty) Controls["txtFileCode"].Text = code;
+            }
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)
