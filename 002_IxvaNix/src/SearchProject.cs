@@ -168,6 +168,7 @@ namespace IxvaNix
 			// previous project cleared.
 			Project.Instance.Reset();
 			Project.Instance.CurrPrjDesc.strPrjID = dataRow == null ? string.Empty : dataRow["prjid"].ToString();
+			Project.Instance.CurrPrjDesc.strPrjGuid = Project.Instance.CurrPrjDesc.strPrjID;
 			Project.Instance.CurrPrjDesc.strCensorPhaseID = cbCensorPhase.SelectedValue.ToString();
 			Project.Instance.CurrPrjDesc.strCensorPhase = cbCensorPhase.Text;
 			Project.Instance.CurrPrjDesc.strPrjName = txtPrjName.Text;

@@ -49,6 +49,7 @@ namespace IxvaNix.Tests
                     Ui.Click(search, "btnEnterPrj");
 
                     Assert.Equal("1002", Project.Instance.CurrPrjDesc.strPrjID);
+                    Assert.Equal("1002", Project.Instance.CurrPrjDesc.strPrjGuid);
                     Assert.Equal("1", Project.Instance.CurrPrjDesc.strCensorPhaseID);
                     Assert.Equal(ECAEnums.ConfirmState.Confirmed, Project.Instance.PrjConfirmState);
                     Assert.IsType<BuildCatalog>(UpToolMainForm.panel.Controls[0]);
