@@ -305,8 +305,8 @@ namespace ElecTuShenCilent
             m_strCensorStage = censorStageName;
             m_strPrjState = prjState;
             m_ecaUpForm = new IxvaNix.EcaUpForm(dicBasicInfo, prjGuid, censorStageName);
-            // Approve users upload as RoomProject; every other user type uploads as SurveyProject.
-            m_ecaUpForm.PrjType = (userType == UserTypeStatus.Approve) ? IxvaNix.ProjectType.RoomProject : IxvaNix.ProjectType.SurveyProject;
+            // Approve users upload as ZhuGai; every other user type uploads as SheJi.
+            m_ecaUpForm.PrjType = (userType == UserTypeStatus.Approve) ? IxvaNix.ProjectType.SurveyProject : IxvaNix.ProjectType.RoomProject;
             // The sub-project page is built only for new projects or, further down, for Chongqing.
             // Load hides its button for Approve users.
             if (m_CurrentForAttributes.UserType == UserTypeStatus.New)

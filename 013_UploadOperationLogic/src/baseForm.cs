@@ -21,10 +21,9 @@ namespace UploadOperationLogic
             New = 0,
             /// <summary>审图机构（上报类型 "0"）</summary>
             CensorOrg = 1,
-            /// <summary>审批（上报类型 "1"）</summary>
+            /// <summary>勘察单位（上报类型 "1"，按勘察项目上传）</summary>
             Approve = 2,
-            /// <summary>勘察单位</summary>
-            Investigator = 3,
+            Investigator = Approve,
             FirstCensor = 4,
             /// <summary>建设单位（只读）</summary>
             OwnUser = 5,

@@ -1,22 +1,26 @@
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using UploadOperationLogic;
 using Xunit;
 
 namespace ElecTuShenCilent.Tests
 {
-    /// <summary>设计单位项目送审 → CensorPrjInfoForm: confirm and report, base info per type, single buildings; 项目进度查询 (P14–P16, P19).</summary>
+    /// <summary>设计/勘察单位项目送审 → CensorPrjInfoForm: confirm and report, base info per type, single buildings; 项目进度查询 (P14–P16, P19).</summary>
     public class SubmissionTests : FormTest
     {
+        /// <summary>The seeded 济南 company (key login), survey unit of NewPrj.</summary>
+        private const string JinanCorp = "91370100MA3C00002X";
+
         public SubmissionTests(Services services) : base(services)
         {
         }
 
-        /// <summary>Opens the not yet submitted project from the design unit's list and lets drive work in the project window.</summary>
-        private DataGridView OpenProject(System.Action<Form> drive)
+        /// <summary>Opens the not yet submitted project from the unit's list (the design unit's by default) and lets drive work in the project window.</summary>
+        private DataGridView OpenProject(System.Action<Form> drive, string listForm = "ElecTuShenCilent.DesignPrjInfoForm")
         {
-            Form list = Open("ElecTuShenCilent.DesignPrjInfoForm");
+            Form list = Open(listForm);
             DataGridView grid = Dialogs.Get<DataGridView>(list, "dgvPrjInfo");
             int row = Dialogs.RowOf(grid, "prjguid", NewPrj);
             Assert.True(row >= 0, string.Join("|", dialogs.Messages));
@@ -28,6 +32,15 @@ namespace ElecTuShenCilent.Tests
         private static Form Page(Form censorPrjInfo)
         {
             return (Form)Dialogs.Get<Panel>(censorPrjInfo, "panelPrjInfo").Controls[0];
+        }
+
+        /// <summary>Shows the project's catalogue page (目录编制): its disciplines, and whether it offers adding one.</summary>
+        private static string Catalog(Form censorPrjInfo, out bool canAddSpec)
+        {
+            Dialogs.Click(censorPrjInfo, "btnprjmulu");
+            Form page = Page(censorPrjInfo);
+            canAddSpec = ((ToolStripItem)page.GetType().GetField("tsbAddSpec", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).Visible;
+            return string.Join(",", Dialogs.Get<DataGridView>(page, "dgvSpec").Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row["SpecName"]));
         }
 
         [Fact]
@@ -42,14 +55,35 @@ namespace ElecTuShenCilent.Tests
             Assert.True(dialogs.Saw("确认成功"), string.Join("|", dialogs.Messages));
 
             Login(ChongqingCorp, "500000", "500100");
+            bool canAddSpec = false;
             DataGridView grid = OpenProject(prj =>
             {
                 Dialogs.Click(prj, "btnSave");
                 Assert.True(dialogs.Saw("保存成功"), string.Join("|", dialogs.Messages));
+                Catalog(prj, out canAddSpec);
                 Dialogs.Click(prj, "btnupload");
             });
             Assert.True(dialogs.Saw("上报成功"), string.Join("|", dialogs.Messages));
             Assert.Equal("是", ((DataRowView)grid.Rows[Dialogs.RowOf(grid, "prjguid", NewPrj)].DataBoundItem).Row["IsUploaded"]);
+            Assert.True(canAddSpec);
+
+            // The survey unit reports it as a survey: no single-building page, the one fixed discipline 岩土, upload type "1".
+            Login(JinanCorp, "370000", "370100", "2015000001");
+            bool subPrjShown = true;
+            string specs = null;
+            OpenProject(prj =>
+            {
+                subPrjShown = Dialogs.Get<Button>(prj, "btnsubprjinfo").Visible;
+                Dialogs.Click(prj, "btnSave");
+                specs = Catalog(prj, out canAddSpec);
+                Dialogs.Click(prj, "btnupload");
+            }, "ElecTuShenCilent.SurveyPrjInfoForm");
+            Assert.Equal(2, dialogs.Messages.Count(m => m.StartsWith("上报成功")));
+            Assert.False(subPrjShown);
+            Assert.Equal("岩土", specs);
+            Assert.False(canAddSpec);
+            string msg = "";
+            Assert.Equal("1", Service.GetCensorPrjState("", JinanCorp, NewPrj, ref msg).Rows[0]["ProjectType"]);
         }
 
         [Fact]
@@ -87,29 +121,30 @@ namespace ElecTuShenCilent.Tests
         public void P16_TwoSingleBuildingsAreAddedOneAfterTheOther()
         {
             Login(ChongqingCorp, "500000", "500100");
-            dialogs.Start();
-            CensorPrjInfoForm prj = new CensorPrjInfoForm(NewPrj, "0", "一审", baseForm.UserTypeStatus.New, false, baseForm.EngineeringType.AE);
-            prj.Show();
-            Application.DoEvents();
-            Dialogs.Click(prj, "btnsubprjinfo");
-            Form subPrjs = Page(prj);
-            dialogs.Then(first =>
+            DataGridView grid = null;
+            OpenProject(prj =>
             {
-                Dialogs.Get<TextBox>(first, "tbSubPrjName").Text = "2号楼";
-                UtilityLibrary.Combos.TreeCombo baseType = Dialogs.Get<UtilityLibrary.Combos.TreeCombo>(first, "cmbBaseTypeName");
-                baseType.Controls.OfType<Button>().First().PerformClick();
-                TreeView baseTypes = baseType.TreeDropDown;
-                baseTypes.SelectedNode = baseTypes.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => n.Text == "筏板基础");
-                Dialogs.Click(first, "btnSaveAndEditNext");
-            }).Then(next =>
-            {
-                Dialogs.Click(next, "btnok");
-                Assert.True(dialogs.Saw("单体建（构）筑物名称不能为空"), string.Join("|", dialogs.Messages));
-                Dialogs.Get<TextBox>(next, "tbSubPrjName").Text = "3号楼";
-                Dialogs.Click(next, "btnok");
+                Dialogs.Click(prj, "btnsubprjinfo");
+                Form subPrjs = Page(prj);
+                dialogs.Then(first =>
+                {
+                    Dialogs.Get<TextBox>(first, "tbSubPrjName").Text = "2号楼";
+                    UtilityLibrary.Combos.TreeCombo baseType = Dialogs.Get<UtilityLibrary.Combos.TreeCombo>(first, "cmbBaseTypeName");
+                    baseType.Controls.OfType<Button>().First().PerformClick();
+                    TreeView baseTypes = baseType.TreeDropDown;
+                    baseTypes.SelectedNode = baseTypes.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => n.Text == "筏板基础");
+                    Dialogs.Click(first, "btnSaveAndEditNext");
+                }).Then(next =>
+                {
+                    Dialogs.Click(next, "btnok");
+                    Assert.True(dialogs.Saw("单体建（构）筑物名称不能为空"), string.Join("|", dialogs.Messages));
+                    Dialogs.Get<TextBox>(next, "tbSubPrjName").Text = "3号楼";
+                    Dialogs.Click(next, "btnok");
+                });
+                Dialogs.Click(subPrjs, "btnAdd");
+                grid = Dialogs.Get<DataGridView>(subPrjs, "dgvSubPrj");
+                prj.Close();
             });
-            Dialogs.Click(subPrjs, "btnAdd");
-            DataGridView grid = Dialogs.Get<DataGridView>(subPrjs, "dgvSubPrj");
             int second = Dialogs.RowOf(grid, "SubPrjName", "2号楼");
             Assert.True(second >= 0, string.Join("|", dialogs.Messages));
             Assert.Equal("筏板基础", ((DataRowView)grid.Rows[second].DataBoundItem).Row["BaseTypeName"]);
