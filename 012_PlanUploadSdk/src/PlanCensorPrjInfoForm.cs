@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using UploadOperationLogic;
 
@@ -8,19 +9,28 @@ namespace PlanUploadSdk
     /// </summary>
     public class PlanCensorPrjInfoForm : baseForm
     {
+        private PlanCensorAddDraw m_addDrawForm;
+
         public PlanCensorPrjInfoForm(string prjGuid)
         {
             m_CurrentForAttributes.PrjGuid = prjGuid;
-            PlanCensorAddDraw addDrawForm = new PlanCensorAddDraw(1, true);
-            this.ClientSize = addDrawForm.ClientSize;
-            addDrawForm.TopLevel = false;
-            addDrawForm.FormBorderStyle = FormBorderStyle.None;
-            addDrawForm.Dock = DockStyle.Fill;
-            addDrawForm.Visible = true;
-            this.Controls.Add(addDrawForm);
+            m_addDrawForm = new PlanCensorAddDraw(1, true);
+            this.ClientSize = m_addDrawForm.ClientSize;
             this.StartPosition = FormStartPosition.CenterParent;
             this.Name = "PlanCensorPrjInfoForm";
             this.Text = "方案送审项目信息";
+            this.Load += new EventHandler(this.PlanCensorPrjInfoForm_Load);
+        }
+
+        // The page is added when the dialog loads, as CensorPrjInfoForm adds its pages: Mono's modal
+        // loop disables every form already shown when ShowDialog starts, a page added before it too.
+        private void PlanCensorPrjInfoForm_Load(object sender, EventArgs e)
+        {
+            m_addDrawForm.TopLevel = false;
+            m_addDrawForm.FormBorderStyle = FormBorderStyle.None;
+            m_addDrawForm.Dock = DockStyle.Fill;
+            m_addDrawForm.Visible = true;
+            this.Controls.Add(m_addDrawForm);
         }
     }
 }

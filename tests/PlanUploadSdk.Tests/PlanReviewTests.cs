@@ -69,7 +69,7 @@ namespace PlanUploadSdk.Tests
         public void P21_SubmitDesignScheme_SubProjectsSpecAndDrawingsStoredUnderTheirNodes()
         {
             string dwg = File("建施-01_总平面图.dwg", 3000), pdf = File("建施-02_立面图.pdf", 2000);
-            bool subToolbarShown = false;
+            bool subToolbarShown = false, drawPageEnabled = false;
             PlanCensorPrjForm list = new PlanCensorPrjForm();
             using (Form host = Ui.Host(list))
             using (Ui ui = new Ui())
@@ -78,6 +78,7 @@ namespace PlanUploadSdk.Tests
                 {
                     PlanCensorAddDraw draw = (PlanCensorAddDraw)info.Controls[0];
                     subToolbarShown = F<ToolStrip>(draw, "toolStrip2").Visible;
+                    drawPageEnabled = draw.Enabled;
                     TreeView tree = F<TreeView>(draw, "treeViewSubInfo");
                     F<ToolStripMenuItem>(draw, "btnAddSub").PerformClick();
                     F<ToolStripMenuItem>(draw, "btnAddSub").PerformClick();
@@ -99,6 +100,7 @@ namespace PlanUploadSdk.Tests
                 Assert.Equal("共2张上传成功。", ui.Messages[0]);
             }
             Assert.True(subToolbarShown);
+            Assert.True(drawPageEnabled);
 
             string err = string.Empty;
             DataSet catalog = new PlanCensorService { Url = Url("PLANCENSORURL") }.GetPlanCensorPrjCatalogInfo("", ClientEnv.CorpCode, WaitingPrj, ref err);
