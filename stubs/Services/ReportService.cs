@@ -2,7 +2,7 @@
 // 002_IxvaNix/src/WebService/wsReportService.cs. Keeps dictionaries, projects, each project's catalogue
 // (disciplines, sub-projects), drawings, materials and review state in report.db (schema and seed: report.sql).
 // The Oper* operations apply the rows they receive by their row state: added rows are inserted, modified rows
-// updated and deleted rows removed, each by its row_guid.
+// updated (in the columns they carry) and deleted rows removed, each by its row_guid.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -169,8 +169,9 @@ namespace Stubs.Services
                         else
                         {
                             Dictionary<string, object> values = new Dictionary<string, object>();
-                            foreach (string c in columns) values[c] = row[c];
                             bool added = row.RowState == DataRowState.Added;
+                            // An update keeps what the client did not send (a null column is left out of its data set).
+                            foreach (string c in columns) if (added || row[c] != DBNull.Value) values[c] = row[c];
                             if (added && completeNew != null) completeNew(values);
                             List<string> names = new List<string>(), sets = new List<string>();
                             int i = 0;

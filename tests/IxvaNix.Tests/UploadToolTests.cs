@@ -187,7 +187,8 @@ namespace IxvaNix.Tests
                 ui.Then<AddMaterialCatalogForm>(f => { Fill(f, "catalogName", "设计说明"); Ui.Click(f, "btnOK"); });
                 Ui.Click(page, "tsbAddCatalog");
                 ui.Wait();
-                Assert.Equal("设计说明", tree.SelectedNode.Text);
+                TreeNode folderNode = tree.SelectedNode;
+                Assert.Equal("设计说明", folderNode.Text);
                 ui.Files(file).Message(DialogResult.OK);
                 Ui.Click(page, "tsbAddFile");
                 ui.Wait();
@@ -199,11 +200,23 @@ namespace IxvaNix.Tests
                 DragEventArgs drop = new DragEventArgs(new DataObject(fileNode), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move);
                 typeof(AddMaterial).GetMethod("treeView1_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { tree, drop });
                 Assert.Equal(target, tree.SelectedNode.Parent);
+                tree.SelectedNode = folderNode;
+                ui.Then<AddMaterialCatalogForm>(f => { Fill(f, "catalogName", "设计说明书"); Ui.Click(f, "btnOK"); });
+                Ui.Click(page, "tsbModifyCatalog");
+                ui.Wait();
+            }
+            // The next time the project is opened (its data read anew) the renamed folder and the moved file are listed.
+            Project.Instance.Reset();
+            using (Form host = Ui.Host(eca.GetAddMaterialForm()))
+            {
+                RENTEVIATreeView tree = F<RENTEVIATreeView>(host.Controls[0], "treeView1");
+                Assert.Equal("设计说明书", tree.Nodes[0].Nodes[0].Text);
+                Assert.Equal("说明.pdf", tree.Nodes[1].Nodes[0].Text);
             }
             string err = string.Empty;
             DataTable material = WebService.wsReportService.GetMaterialInfo(prj, "1", ToolEnv.DesignCode, ref err).Tables[0];
             DataRow[] roots = material.Select("prow_guid = '-1'", "");
-            DataRow folder = material.Select("catalogName = '设计说明'")[0];
+            DataRow folder = material.Select("catalogName = '设计说明书'")[0];
             DataRow moved = material.Select("catalogName = '说明.pdf'")[0];
             Assert.Equal(roots[0]["row_guid"], folder["prow_guid"]);
             Assert.Equal(roots[1]["row_guid"], moved["prow_guid"]);
