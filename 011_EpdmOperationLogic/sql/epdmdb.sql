@@ -44,7 +44,7 @@ CREATE TABLE ah_dqbranchregpeople (
   [FullCorpCode] varchar(255),
   [IdCard] varchar(255),
   [RecordNum] int,
-  [RegCertNum] int,
+  [RegCertNum] varchar(255),
   [RegEngineerTypeNum] varchar(255),
   [RegSealNum] varchar(255),
   [Row_GUID] varchar(255),
@@ -248,7 +248,18 @@ CREATE TABLE ah_singletechpeople (
   [UserNum] int
 );
 CREATE TABLE attachmentfile (
-  [PublicGuid] varchar(255)
+  [Category] varchar(255),
+  [CreateTime] datetime,
+  [Description] varchar(255),
+  [EntityName] varchar(255),
+  [Extension] varchar(255),
+  [ExtensionInfo] varchar(255),
+  [FileName] varchar(255),
+  [FileSize] varchar(255),
+  [FileSizeShow] varchar(255),
+  [GUID] varchar(255),
+  [PublicGuid] varchar(255),
+  [Section] varchar(255)
 );
 CREATE TABLE attachmentfile_sj (
   [Category] varchar(255),
@@ -428,7 +439,7 @@ CREATE TABLE bj_rcshz_reguserinfo (
   [NOWSPECIALITYBDATE] datetime,
   [Picture] image,
   [Qualification] varchar(255),
-  [RegCertNum] int,
+  [RegCertNum] varchar(255),
   [RegEngineerTypeNum] varchar(255),
   [RegSealNum] varchar(255),
   [Sex] varchar(255),
@@ -499,7 +510,7 @@ CREATE TABLE bj_singlepeople (
   [FullCorpCode] varchar(255),
   [IDCard] varchar(255),
   [RecordNum] int,
-  [RegCertNum] int,
+  [RegCertNum] varchar(255),
   [RegSealNum] varchar(255),
   [Row_GUID] varchar(255),
   [Sex] varchar(255),
@@ -659,7 +670,7 @@ CREATE TABLE bj_zzjdjc_reguserinfo (
   [NOWSPECIALITYBDATE] datetime,
   [Picture] image,
   [Qualification] varchar(255),
-  [RegCertNum] int,
+  [RegCertNum] varchar(255),
   [RegEngineerTypeNum] varchar(255),
   [RegSealNum] varchar(255),
   [Sex] varchar(255),
@@ -697,11 +708,31 @@ CREATE TABLE bj_zzjdjc_userinfo (
   [WorkYear] varchar(255)
 );
 CREATE TABLE gh_corpsqinfo (
-  [FillDate] datetime
+  [AreaID] varchar(255),
+  [Ceshu] varchar(255),
+  [DepartID] varchar(255),
+  [Etablecout] varchar(255),
+  [FillDate] datetime,
+  [FirstManOrgName] varchar(255),
+  [Fujiancout] varchar(255),
+  [id] int,
+  [Remark] varchar(255),
+  [row_guid] varchar(255),
+  [Sqbarcode] varchar(255),
+  [Sqtablecount] varchar(255),
+  [Wenhao] varchar(255)
 );
 CREATE TABLE gh_oldcertinfo (
+  [Certcontent] text,
+  [Certfbencount] varchar(255),
+  [Certid] varchar(255),
+  [Certtype] varchar(255),
   [Fzdate] datetime,
-  [Validitydate] datetime
+  [id] int,
+  [row_guid] varchar(255),
+  [Sqguid] varchar(255),
+  [Validitydate] datetime,
+  [Zzlx] varchar(255)
 );
 CREATE TABLE gh_tbaptitude (
   [id] int,
@@ -1124,7 +1155,7 @@ CREATE TABLE gh_tbaptitudeuser (
   [FINISHSCHOOL] varchar(255),
   [FIRSTWORKYEAR] varchar(255),
   [GETCERTDATE] datetime,
-  [ID] int,
+  [ID] INTEGER PRIMARY KEY,
   [IDCARD] varchar(255),
   [INDUCTIONDATE] datetime,
   [ISBACK] varchar(255),
@@ -1134,7 +1165,7 @@ CREATE TABLE gh_tbaptitudeuser (
   [MEDICARENUM] varchar(255),
   [NATIONALITY] varchar(255),
   [NATIONNUM] varchar(255),
-  [REGCERTNUM] int,
+  [REGCERTNUM] varchar(255),
   [REGSEALNUM] varchar(255),
   [REGTYPE] varchar(255),
   [SEX] varchar(255),
@@ -1532,11 +1563,11 @@ CREATE TABLE gx_declarereguser (
   [DepartID] varchar(255),
   [IDCard] varchar(255),
   [IdTypeNum] varchar(255),
-  [IsExistGraduateImage] image,
-  [IsExistIDCardImage] image,
-  [IsExistRegCertImage] image,
-  [IsExistSigPic] image,
-  [IsExistTitleImage] image,
+  [IsExistGraduateImage] varchar(255),
+  [IsExistIDCardImage] varchar(255),
+  [IsExistRegCertImage] varchar(255),
+  [IsExistSigPic] varchar(255),
+  [IsExistTitleImage] varchar(255),
   [IsOutGX] varchar(255),
   [IsUpload] varchar(255),
   [SoftProvinceNum] varchar(255),
@@ -1584,11 +1615,11 @@ CREATE TABLE hn_declarereguser (
   [DepartID] varchar(255),
   [IDCard] varchar(255),
   [IdTypeNum] varchar(255),
-  [IsExistGraduateImage] image,
-  [IsExistIDCardImage] image,
-  [IsExistRegCertImage] image,
-  [IsExistSigPic] image,
-  [IsExistTitleImage] image,
+  [IsExistGraduateImage] varchar(255),
+  [IsExistIDCardImage] varchar(255),
+  [IsExistRegCertImage] varchar(255),
+  [IsExistSigPic] varchar(255),
+  [IsExistTitleImage] varchar(255),
   [IsInHeNan] varchar(255),
   [IsUpload] varchar(255),
   [UserName] varchar(255),
@@ -1602,11 +1633,11 @@ CREATE TABLE hn_declaretechuser (
   [DepartID] varchar(255),
   [IDCard] varchar(255),
   [IdTypeNum] varchar(255),
-  [IsExistGraduateImage] image,
-  [IsExistIDCardImage] image,
-  [IsExistRegCertImage] image,
+  [IsExistGraduateImage] varchar(255),
+  [IsExistIDCardImage] varchar(255),
+  [IsExistRegCertImage] varchar(255),
   [IsExistSheBao] varchar(255),
-  [IsExistTitleImage] image,
+  [IsExistTitleImage] varchar(255),
   [IsUpload] varchar(255),
   [UploadDate] datetime,
   [UserName] varchar(255),
@@ -1846,7 +1877,7 @@ CREATE TABLE nm_singleregpeople (
   [Birthday] datetime,
   [IDCard] varchar(255),
   [RecordNum] int,
-  [RegCertNum] int,
+  [RegCertNum] varchar(255),
   [RegEngineerTypeNum] varchar(255),
   [RegSealNum] varchar(255),
   [Row_GUID] varchar(255),
@@ -1863,7 +1894,7 @@ CREATE TABLE nm_singletechpeople (
   [IsProjectHead] varchar(255),
   [LinkPhone] varchar(255),
   [RecordNum] int,
-  [RegCertNum] int,
+  [RegCertNum] varchar(255),
   [RegEngineertypeNum] varchar(255),
   [RegSealNum] varchar(255),
   [Row_GUID] varchar(255),
@@ -1884,7 +1915,7 @@ CREATE TABLE nm_singlexctechpeople (
   [IsProjectHead] varchar(255),
   [LinkPhone] varchar(255),
   [RecordNum] int,
-  [RegCertNum] int,
+  [RegCertNum] varchar(255),
   [RegEngineertypeNum] varchar(255),
   [RegSealNum] varchar(255),
   [Row_GUID] varchar(255),
@@ -2021,7 +2052,7 @@ CREATE TABLE nm_zzdtkh_reguserinfo (
   [NATIVEPLACE] varchar(255),
   [NOWSPECIALITYBDATE] datetime,
   [Qualification] varchar(255),
-  [RegCertNum] int,
+  [RegCertNum] varchar(255),
   [RegEngineerTypeNum] varchar(255),
   [RegSealNum] varchar(255),
   [Sex] varchar(255),
@@ -2101,11 +2132,11 @@ CREATE TABLE sk_declarereguser (
   [DepartID] varchar(255),
   [IDCard] varchar(255),
   [IdTypeNum] varchar(255),
-  [IsExistGraduateImage] image,
-  [IsExistIDCardImage] image,
-  [IsExistRegCertImage] image,
-  [IsExistSigPic] image,
-  [IsExistTitleImage] image,
+  [IsExistGraduateImage] varchar(255),
+  [IsExistIDCardImage] varchar(255),
+  [IsExistRegCertImage] varchar(255),
+  [IsExistSigPic] varchar(255),
+  [IsExistTitleImage] varchar(255),
   [IsOutProvince] varchar(255),
   [IsUpload] varchar(255),
   [SoftProvinceNum] varchar(255),
@@ -2134,7 +2165,7 @@ CREATE TABLE slb_tb_areadept (
   [EI_StateDic] varchar(255)
 );
 CREATE TABLE slb_tb_certcontent (
-  [CertContent] image,
+  [CertContent] text,
   [CertLevelID] varchar(255),
   [TradeBoundID] varchar(255),
   [TradeID] varchar(255)
@@ -2227,8 +2258,8 @@ CREATE TABLE slb_tb_tradetypedic (
   [TRADETYPENUM] varchar(255)
 );
 CREATE TABLE slb_tbbgsx (
-  [AlteredContent] image,
-  [OldContent] image,
+  [AlteredContent] text,
+  [OldContent] text,
   [OrgID] varchar(255),
   [Row_GUID] varchar(255),
   [SQGUID] varchar(255),
@@ -2244,7 +2275,7 @@ CREATE TABLE slb_tbcorpaptitudecontent (
   [ZZLX] varchar(255)
 );
 CREATE TABLE slb_tbcorpaptitudeinfo (
-  [Aptitudecontent] image,
+  [Aptitudecontent] text,
   [AwardDepart] varchar(255),
   [certFBenCount] varchar(255),
   [certid] varchar(255),
@@ -2441,7 +2472,7 @@ CREATE TABLE tbaptitudebasicinfo (
   [MASSCHART] varchar(255),
   [NetAssetUnitNum] varchar(255),
   [OFFICEPHONE] varchar(255),
-  [OldAptitudeContent] image,
+  [OldAptitudeContent] text,
   [ORGANDEPARTCHART] varchar(255),
   [OWNERCITY] varchar(255),
   [OWNERDEPART] varchar(255),
@@ -2638,7 +2669,7 @@ CREATE TABLE tbaptituderegpeople (
   [IsRetire] varchar(255),
   [LearnSpec] varchar(255),
   [Memo] varchar(255),
-  [RegCertNum] int,
+  [RegCertNum] varchar(255),
   [RegEngineerTypeNum] varchar(255),
   [RegLevel] varchar(255),
   [RegNum] varchar(255),
@@ -2655,9 +2686,9 @@ CREATE TABLE tbaptituderegpeople (
 CREATE TABLE tbaptitudesupervisecheck (
   [AptitudeNum] varchar(255),
   [FullCorpCode] varchar(255),
-  [JsbApContent] image,
+  [JsbApContent] text,
   [JsbCertCode] varchar(255),
-  [JstApContent] image,
+  [JstApContent] text,
   [JstCertCode] varchar(255),
   [kQuality] varchar(255),
   [MarketAction] varchar(255),
@@ -2681,7 +2712,7 @@ CREATE TABLE tbaptitudetech (
   [LearnSpec] varchar(255),
   [Memo] varchar(255),
   [Qualification] varchar(255),
-  [RegCertNum] int,
+  [RegCertNum] varchar(255),
   [regSealNum] varchar(255),
   [RegSpecialtyNum] varchar(255),
   [Sex] varchar(255),
@@ -3227,7 +3258,7 @@ CREATE TABLE tbfinance_file (
   [FilePath] varchar(255),
   [FileType] varchar(255),
   [GroupId] varchar(255),
-  [ImageName] varchar(255),
+  [ImageName] image,
   [OrderByNum] int,
   [owGuid] varchar(255),
   [RowGuid] varchar(255),
@@ -3303,6 +3334,10 @@ CREATE TABLE tbgettitlemodedic (
   [GetTitleModeNum] varchar(255)
 );
 CREATE TABLE tbgovstatsfield2009dic (
+  [sortnum] int,
+  [tablesrcname] varchar(255)
+);
+CREATE TABLE tbgovstatsfield2011dic (
   [sortnum] int,
   [tablesrcname] varchar(255)
 );
@@ -3574,10 +3609,12 @@ CREATE TABLE tbpersondeclarebubaoinfo (
   [STAMPNUM] varchar(255)
 );
 CREATE TABLE tbpolicyfile (
+  [Content] text,
   [FileID] varchar(255),
   [FileType] varchar(255),
   [FileVersion] varchar(255),
-  [PublishDate] datetime
+  [PublishDate] datetime,
+  [Title] varchar(255)
 );
 CREATE TABLE tbprincipalunitdic (
   [PrincipalUnitName] varchar(255),
@@ -3707,7 +3744,7 @@ CREATE TABLE tbregthing (
   [IsDownRegUser] varchar(255),
   [IsTechUser] varchar(255),
   [NOWSPECIALITYBDATE] datetime,
-  [RegCertNum] int,
+  [RegCertNum] varchar(255),
   [RegEngineerTypeNum] varchar(255),
   [RegLevel] varchar(255),
   [RegSealNum] varchar(255),
@@ -3847,7 +3884,6 @@ CREATE TABLE tbsrbasicinfo (
   [PrincipalUnitNum] varchar(255),
   [REGIONGRDCODE] varchar(255),
   [REGPRIN] varchar(255),
-  [RegPrinName] varchar(255),
   [ReportDate] datetime,
   [ReportNum] varchar(255),
   [setUpTime] datetime,
@@ -4018,7 +4054,16 @@ CREATE TABLE tbsrpeople (
   [TwoStruct] int
 );
 CREATE TABLE tbsrundercorpinfo (
+  [Address] varchar(255),
+  [CorpCode] varchar(255),
+  [CorpName] varchar(255),
+  [CorpNum] varchar(255),
+  [Email] varchar(255),
+  [FaxNo] varchar(255),
   [FullCorpCode] varchar(255),
+  [Legalman] varchar(255),
+  [OfficePhone] varchar(255),
+  [PostalCode] varchar(255),
   [ReportNum] varchar(255),
   [t2] varchar(255)
 );
@@ -4034,7 +4079,7 @@ CREATE TABLE tbstatreport (
   [t2] varchar(255)
 );
 CREATE TABLE tbsysalertmanage (
-  [AlertContent] image,
+  [AlertContent] text,
   [AlertType] varchar(255),
   [BeginDate] datetime,
   [EndDate] datetime,
@@ -4129,14 +4174,22 @@ CREATE TABLE tbtradetypedic_new (
   [TradeTypeNum] varchar(255)
 );
 CREATE TABLE tbundercorpinfo (
-  [CorpNum] varchar(255)
+  [Address] varchar(255),
+  [CorpCode] varchar(255),
+  [CorpName] varchar(255),
+  [CorpNum] varchar(255),
+  [Email] varchar(255),
+  [FaxNo] varchar(255),
+  [Legalman] varchar(255),
+  [OfficePhone] varchar(255),
+  [PostalCode] varchar(255)
 );
 CREATE TABLE tbupfile (
   [CHECKMEMO] varchar(255),
   [CHECKPASS] varchar(255),
   [CreateDate] datetime,
-  [IsExistImage] image,
-  [IsSendImage] image,
+  [IsExistImage] varchar(255),
+  [IsSendImage] varchar(255),
   [month] varchar(255),
   [NewSRFlag] varchar(255),
   [OwnerCity] varchar(255),
@@ -4227,6 +4280,7 @@ CREATE TABLE tbuserinfo (
   [UserLoginName] varchar(255),
   [UserName] varchar(255),
   [UserNum] int,
+  [UserStateNum] varchar(255),
   [WORKSTATIONnum] varchar(255),
   [WorkThingNum] varchar(255),
   [TechLevelNum] varchar(255)
@@ -4344,7 +4398,7 @@ CREATE TABLE tbxjcaseaptitude (
 CREATE TABLE tbxjcasebasicinfo (
   [AArchitect] varchar(255),
   [Address] varchar(255),
-  [AptitudeContent] image,
+  [AptitudeContent] text,
   [AStruct] varchar(255),
   [BArchitect] varchar(255),
   [BarCode] varchar(255),
@@ -4468,7 +4522,7 @@ CREATE TABLE tbxjcaseproject (
 );
 CREATE TABLE tbxjcasesinglebasicinfo (
   [Address] varchar(255),
-  [AptitudeContent] image,
+  [AptitudeContent] text,
   [BarCode] varchar(255),
   [CaseNum] varchar(255),
   [CaseYear] varchar(255),
@@ -4501,7 +4555,7 @@ CREATE TABLE tbxjcasesinglehead (
   [CaseNum] varchar(255),
   [FullCorpCode] varchar(255),
   [IDCard] varchar(255),
-  [RegCertNum] int,
+  [RegCertNum] varchar(255),
   [RegEngineerTypeName] varchar(255),
   [SortNum] int,
   [t2] varchar(255),
@@ -4516,7 +4570,7 @@ CREATE TABLE tbxjcasesingleproject (
   [CaseNum] varchar(255),
   [CensorShipName] varchar(255),
   [CensorState] varchar(255),
-  [EconCertContent] image,
+  [EconCertContent] text,
   [EconCorpName] varchar(255),
   [EconDesignDate] datetime,
   [EconDesignFee] varchar(255),
@@ -4604,7 +4658,7 @@ CREATE TABLE yth_aptitude (
 );
 CREATE TABLE yth_aptitudebasicinfo (
   [Address] varchar(255),
-  [AppContent] image,
+  [AppContent] text,
   [AptitudeCertInfo] varchar(255),
   [AptitudeEconTypeNum] varchar(255),
   [AptitudeNum] varchar(255),
@@ -4629,7 +4683,7 @@ CREATE TABLE yth_aptitudebasicinfo (
   [LegalManTitle] varchar(255),
   [LicenseNum] varchar(255),
   [OfficePhone] varchar(255),
-  [OldAptitudeContent] image,
+  [OldAptitudeContent] text,
   [OwnerCity] varchar(255),
   [pCMan] varchar(255),
   [pCManDuty] varchar(255),
@@ -4723,7 +4777,7 @@ CREATE TABLE yth_aptitudepm (
   [FullCorpCode] varchar(255),
   [IdCard] varchar(255),
   [PMLevel] varchar(255),
-  [RegCertNum] int,
+  [RegCertNum] varchar(255),
   [RegEngineerTypeNum] varchar(255),
   [SortNum] int,
   [SpecialityName] varchar(255),
@@ -4753,7 +4807,7 @@ CREATE TABLE yth_aptituderegpeople (
   [IdCard] varchar(255),
   [LevelName] varchar(255),
   [Memo] varchar(255),
-  [RegCertNum] int,
+  [RegCertNum] varchar(255),
   [RegEngineerTypeNum] varchar(255),
   [RegSealNum] varchar(255),
   [SortNum] int,
@@ -4993,11 +5047,11 @@ CREATE TABLE zj_declarereguser (
   [DepartID] varchar(255),
   [IDCard] varchar(255),
   [IdTypeNum] varchar(255),
-  [IsExistGraduateImage] image,
-  [IsExistIDCardImage] image,
-  [IsExistRegCertImage] image,
-  [IsExistSigPic] image,
-  [IsExistTitleImage] image,
+  [IsExistGraduateImage] varchar(255),
+  [IsExistIDCardImage] varchar(255),
+  [IsExistRegCertImage] varchar(255),
+  [IsExistSigPic] varchar(255),
+  [IsExistTitleImage] varchar(255),
   [IsOutZJ] varchar(255),
   [IsUpload] varchar(255),
   [IsYZC] varchar(255),
@@ -5071,7 +5125,36 @@ INSERT INTO tbcerttypedic(CertTypeNum,CertTypeName) VALUES('001','工程设计�
 INSERT INTO tbcerttitleleveldic(TitleLevel,TitleLevelName) VALUES('001','甲级');
 INSERT INTO tbtradetypedic(TradeTypeNum,TradeTypeName) VALUES('001','建筑行业');
 INSERT INTO tbstatedic(StateNum,StateName) VALUES('012','浙江省');
-INSERT INTO tbcitydic(CityNum,CityName) VALUES('330100','杭州市');
+-- The cities of the home province and of the provinces the filings go to.
+INSERT INTO tbcitydic(CityNum,CityName) VALUES
+  ('330100','杭州市'),('330200','宁波市'),('330300','温州市'),('330400','嘉兴市'),('330500','湖州市'),
+  ('330600','绍兴市'),('330700','金华市'),('330800','衢州市'),('330900','舟山市'),('331000','台州市'),
+  ('331100','丽水市');
+INSERT INTO tbcitydic(CityNum,CityName) VALUES
+  ('110100','北京市');
+INSERT INTO tbcitydic(CityNum,CityName) VALUES
+  ('150100','呼和浩特市'),('150200','包头市'),('150300','乌海市'),('150400','赤峰市'),('150500','通辽市'),
+  ('150600','鄂尔多斯市'),('150700','呼伦贝尔市'),('150800','巴彦淖尔市'),('150900','乌兰察布市'),('152200','兴安盟'),
+  ('152500','锡林郭勒盟'),('152900','阿拉善盟');
+INSERT INTO tbcitydic(CityNum,CityName) VALUES
+  ('340100','合肥市'),('340200','芜湖市'),('340300','蚌埠市'),('340400','淮南市'),('340500','马鞍山市'),
+  ('340600','淮北市'),('340700','铜陵市'),('340800','安庆市'),('341000','黄山市'),('341100','滁州市'),
+  ('341200','阜阳市'),('341300','宿州市'),('341500','六安市'),('341600','亳州市'),('341700','池州市'),
+  ('341800','宣城市');
+INSERT INTO tbcitydic(CityNum,CityName) VALUES
+  ('410100','郑州市'),('410200','开封市'),('410300','洛阳市'),('410400','平顶山市'),('410500','安阳市'),
+  ('410600','鹤壁市'),('410700','新乡市'),('410800','焦作市'),('410900','濮阳市'),('411000','许昌市'),
+  ('411100','漯河市'),('411200','三门峡市'),('411300','南阳市'),('411400','商丘市'),('411500','信阳市'),
+  ('411600','周口市'),('411700','驻马店市'),('419001','济源市');
+INSERT INTO tbcitydic(CityNum,CityName) VALUES
+  ('620100','兰州市'),('620200','嘉峪关市'),('620300','金昌市'),('620400','白银市'),('620500','天水市'),
+  ('620600','武威市'),('620700','张掖市'),('620800','平凉市'),('620900','酒泉市'),('621000','庆阳市'),
+  ('621100','定西市'),('621200','陇南市'),('622900','临夏回族自治州'),('623000','甘南藏族自治州');
+INSERT INTO tbcitydic(CityNum,CityName) VALUES
+  ('650100','乌鲁木齐市'),('650200','克拉玛依市'),('650400','吐鲁番市'),('650500','哈密市'),('652300','昌吉回族自治州'),
+  ('652700','博尔塔拉蒙古自治州'),('652800','巴音郭楞蒙古自治州'),('652900','阿克苏地区'),('653000','克孜勒苏柯尔克孜自治州'),
+  ('653100','喀什地区'),('653200','和田地区'),('654000','伊犁哈萨克自治州'),('654200','塔城地区'),('654300','阿勒泰地区'),
+  ('659001','石河子市'),('659002','阿拉尔市'),('659003','图木舒克市'),('659004','五家渠市');
 INSERT INTO tboptypedic(OpTypeNum,OpTypeName) VALUES('001','建筑工程');
 INSERT INTO tbdesignworkphasedic(DWorkPhaseNum,DWorkPhaseName) VALUES('001','施工图设计');
 INSERT INTO tbbargaintypedic(BargainTypeNum,BargainTypeName) VALUES('001','设计合同');
