@@ -89,8 +89,12 @@ namespace BelralinDataBaseProxy
         {
             Open();
             SQLiteCommand cmd = m_Connection.CreateCommand();
-            // The SQL Server statements name the tables of their own database dbo.X.
-            cmd.CommandText = Regex.Replace(strSQL, @"\bdbo\.", "", RegexOptions.IgnoreCase);
+            // The SQL Server statements name the tables of their own database dbo.X, count whole
+            // years to today with DATEDIFF(year,x,GETDATE()) and read a date text with
+            // CONVERT(DATETIME,x,120).
+            string strText = Regex.Replace(strSQL, @"\bdbo\.", "", RegexOptions.IgnoreCase);
+            strText = Regex.Replace(strText, @"\bDATEDIFF\s*\(\s*year\s*,\s*([^,()]+?)\s*,\s*GETDATE\(\)\s*\)", "(year(datetime('now','localtime'))-year($1))", RegexOptions.IgnoreCase);
+            cmd.CommandText = Regex.Replace(strText, @"\bCONVERT\s*\(\s*DATETIME\s*,\s*([^,()]+?)\s*,\s*120\s*\)", "datetime($1)", RegexOptions.IgnoreCase);
             cmd.CommandType = nCommandType == 1 ? CommandType.StoredProcedure : CommandType.Text;
             SQLiteTransaction trans;
             if (!string.IsNullOrEmpty(strKey) && m_Transactions.TryGetValue(strKey, out trans)) cmd.Transaction = trans;
@@ -115,7 +119,8 @@ namespace BelralinDataBaseProxy
                 if (p.ParamterType == 2)
                 {
                     parameter.DbType = DbType.DateTime;
-                    if (value is string && ((string)value).Trim() == "") value = DBNull.Value;
+                    // A date given as text ("2026-1-1") is bound as the date it names.
+                    if (value is string) value = ((string)value).Trim() == "" ? (object)DBNull.Value : DateTime.Parse((string)value);
                 }
                 else if (p.ParamterType == 1) parameter.DbType = DbType.Binary;
                 parameter.Value = value;
