@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Epdm.OperationLogic.Tests
 {
-    /// <summary>L8 qualification applications, L9 their attachments.</summary>
+    /// <summary>L8 qualification applications, L9 their attachments and statement materials.</summary>
     [Collection("epdmdb")]
     public class AptitudeTests
     {
@@ -88,6 +88,30 @@ namespace Epdm.OperationLogic.Tests
             Assert.True(attach.UpLoadOneAptitudeAttach(userInfo.FullCorpCode, "7", "g1", ds, new byte[] { 1, 2, 3 }, out strErrMsg), strErrMsg);
             Assert.Equal(new byte[] { 1, 2, 3 }, attach.ReadAptitudeAttachDetails("", "g1"));
             Assert.Equal("营业执照", attach.ReadAptitudeAttachDataSet("", "7").Tables[0].Rows[0]["AttachName"]);
+
+            // A statement material with its file, deleted together with the file.
+            CsclManagerClass cscl = new CsclManagerClass();
+            string strGuid = Guid.NewGuid().ToString(), strFileGuid = Guid.NewGuid().ToString();
+            DataSet cs = cscl.GetCsclDataSet(strGuid, out strErrMsg);
+            Assert.True(cs != null, strErrMsg);
+            DataRow main = cs.Tables["PublicityResult"].NewRow();
+            main["Guid"] = strGuid;
+            cs.Tables["PublicityResult"].Rows.Add(main);
+            DataRow file = cs.Tables["AttachmentFile"].NewRow();
+            file["GUID"] = strFileGuid;
+            file["PublicGuid"] = strGuid;
+            file["FileName"] = "陈述材料.pdf";
+            cs.Tables["AttachmentFile"].Rows.Add(file);
+            strErrMsg = "";
+            Assert.True(cscl.SaveAll(cs, 1, ref strErrMsg), strErrMsg);
+            Assert.Equal("陈述材料.pdf", cscl.GetCsclDataSet(strGuid, out strErrMsg).Tables["AttachmentFile"].Rows[0]["FileName"]);
+            string strDir = Path.Combine(Path.GetTempPath(), "epdm-cs-" + strGuid);
+            Directory.CreateDirectory(strDir);
+            File.WriteAllBytes(Path.Combine(strDir, strFileGuid), new byte[] { 1 });
+            cscl.DelCsInfo(strGuid, strDir, ref strErrMsg);
+            Assert.Equal("", strErrMsg);
+            Assert.False(File.Exists(Path.Combine(strDir, strFileGuid)));
+            Directory.Delete(strDir);
         }
     }
 

@@ -10,7 +10,7 @@ namespace Epdm.OperationLogic.Tests
     /// Records saved and sent to the authority, behind the licence check (the Read…ForUpload
     /// methods are called directly): L11 out-of-province filing (NeiMeng's duplicate check too, the
     /// out-of-BeiJing application) and certificate, L12 data backup, L14 dynamic check, L15 supervise
-    /// check (and its GH variant).
+    /// check (and its GH variant, read and saved).
     /// </summary>
     [Collection("epdmdb")]
     public class FilingTests
@@ -92,7 +92,7 @@ namespace Epdm.OperationLogic.Tests
             DataRow project = ds.Tables["NM_SingleProject"].NewRow();
             project["OpName"] = "呼和浩特示例住宅勘察";
             project["ProZZType"] = "1";
-            project["CityNum"] = "330100";
+            project["CityNum"] = "150600";
             ds.Tables["NM_SingleProject"].Rows.Add(project);
             string strID = "";
             Assert.True(neiMeng.SaveNeiMengDanXiangRecordData(ref strID, "内蒙单项备案", "", ds, out strErrMsg), strErrMsg);
@@ -194,6 +194,11 @@ namespace Epdm.OperationLogic.Tests
             DataSet ds = check.ReadDynamicCheckDataSet("-1", out strErrMsg);
             Assert.True(ds != null, strErrMsg);
             ds.Tables["TBAPTITUDEBASICINFO"].Rows.Add(ds.Tables["TBAPTITUDEBASICINFO"].NewRow());
+            // A technician without a registration.
+            DataRow tech = ds.Tables["tbAptitudeTech"].NewRow();
+            tech["TechNum"] = Session.AddStaff("陈工", "330102197604040024", "1");
+            tech["UserName"] = "陈工";
+            ds.Tables["tbAptitudeTech"].Rows.Add(tech);
             string strID = "";
             Assert.True(check.SaveDynamicCheckData(ref strID, "资质动态核查", ds, "", "012", out strErrMsg), strErrMsg);
             Session.SendBoth((iSendType, strDir, state) => new AptitudeManagerClass().ReadDynamicCheckDataSetForUpload(iSendType, strDir, strID, "13", 0, 0, "", state));
@@ -213,6 +218,7 @@ namespace Epdm.OperationLogic.Tests
             ds.Tables["TBAPTITUDEBASICINFO"].Rows.Add(basic);
             DataRow dr = ds.Tables["tbAptitudeSuperviseCheck"].NewRow();
             dr["OfficePlace"] = "杭州市西湖区";
+            dr["JsbApContent"] = "工程勘察综合甲级";
             ds.Tables["tbAptitudeSuperviseCheck"].Rows.Add(dr);
             string strID = "";
             Assert.True(check.SaveApSuperviseCheckData(ref strID, "资质监督检查", ds, out strErrMsg), strErrMsg);
@@ -225,16 +231,20 @@ namespace Epdm.OperationLogic.Tests
         {
             Session.Fresh();
             string strErrMsg;
+            Session.AddStaff("韩工", "330102198002020017", "1");
             GHApSuperviseCheckClass check = new GHApSuperviseCheckClass();
-            // The form's tables (their reader is SQL Server's own: DATEDIFF, GETDATE, CONVERT).
-            DataSet ds = new DataSet();
-            foreach (string strTable in new[] { "GH_TBAPTITUDEBASICINFO", "GH_TBAPTITUDEPEOPLE", "GH_tbAptitudeProOperate", "GH_tbEquipInfo", "GH_tbPriseInfo",
-                "GH_tbaptitudebranch", "GH_tbaptitudeproject", "GH_tbaptitudespecification", "GH_tbaptitudeuser" })
-                Session.Fill(ds, strTable, "select * from " + strTable + " where 1=0");
-            ds.Tables["GH_TBAPTITUDEBASICINFO"].TableName = "tbAptitudeCorpbasicInfo";
+            DataSet ds = check.ReadGHApSuperviseCheckDataSet("-1", out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            // The staff to choose from, with their age this year.
+            DataRow staff = ds.Tables["tbuserinfo"].Rows[0];
+            Assert.Equal(DateTime.Today.Year - 1981, Convert.ToInt32(staff["userage"]));
             DataRow dr = ds.Tables["tbAptitudeCorpbasicInfo"].NewRow();
             dr["CORPNAME"] = "示例勘察设计院";
             ds.Tables["tbAptitudeCorpbasicInfo"].Rows.Add(dr);
+            DataRow user = ds.Tables["GH_tbaptitudeuser"].NewRow();
+            user["USERINFOID"] = staff["UserNum"];
+            user["USERNAME"] = staff["UserName"];
+            ds.Tables["GH_tbaptitudeuser"].Rows.Add(user);
             string strID = "";
             Assert.True(check.SaveGHApSuperviseCheckData(ref strID, "GH监督检查", ds, out strErrMsg), strErrMsg);
             DataTable files = check.ReadGHUpFileDataSet(strID, out strErrMsg);

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Epdm.OperationLogic.Tests
 {
-    /// <summary>L6 projects and contracts with fees and attachments; L18 the print data of fees; L7 blueprints.</summary>
+    /// <summary>L6 projects and contracts with fees and attachments, monthly statistics; L18 the print data of fees; L7 blueprints and supplement files.</summary>
     [Collection("epdmdb")]
     public class ProjectTests
     {
@@ -69,6 +69,13 @@ namespace Epdm.OperationLogic.Tests
             DataRow row = print.Rows[0];
             Assert.Equal("HT-001", row["BargainCode"]);
             Assert.Equal(20m, Convert.ToDecimal(row["YiShouMoney"]));
+
+            // The monthly statistics: contracts signed in June, fees received in July (in 10 000s).
+            DataTable stats = new StatisticsSelectClass().ReadStatisticsSelectProjectDataTable("2024", "003", out strErrMsg);
+            Assert.True(stats != null, strErrMsg);
+            Assert.Equal(500000m, Convert.ToDecimal(stats.Rows[5]["s1"]));
+            Assert.Equal("20", stats.Rows[6]["s2"]);
+            Assert.Equal("0", stats.Rows[7]["s1"]);
         }
 
         [Fact]
@@ -143,6 +150,12 @@ namespace Epdm.OperationLogic.Tests
             dup["DWorkPhaseNum"] = "001";
             Assert.False(blue.SaveBluePrintsInfo(dup, file, out strErrMsg));
             Assert.Equal("当前项目阶段下的图纸名称：一层平面图 已经存在！", strErrMsg);
+
+            // A supplement file is read back as it was saved.
+            ImageManagerClass image = new ImageManagerClass();
+            string strRowGuid = "";
+            Assert.True(image.UpdateBuChongImageManager(ref strRowGuid, "1", "R-2025", "审计报告.png", "png", file, true, out strErrMsg), strErrMsg);
+            Assert.Equal(file, image.ReadBuChongImangeContent(strRowGuid, out strErrMsg));
         }
     }
 }

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Epdm.OperationLogic.Tests
 {
-    /// <summary>L13 statistical and annual reports: creation, sending, the report services, the Excel exports.</summary>
+    /// <summary>L13 statistical and annual reports: creation (with the subsidiaries, L3), print data, sending, the report services, the Excel exports.</summary>
     [Collection("epdmdb")]
     public class ReportTests
     {
@@ -17,8 +17,24 @@ namespace Epdm.OperationLogic.Tests
         {
             Session.Fresh();
             string strErrMsg, strUpFileNum, strSecond;
+            // A group company: the report lists its subsidiaries.
+            CorpBasicInfoClass corp = new CorpBasicInfoClass();
+            DataSet ds = corp.ReadCorpBasicInfoDataSet(out strErrMsg);
+            ds.Tables["tbCorpBasicInfo"].Rows[0]["IsGroupCorp"] = "1";
+            Assert.True(corp.UpdateCorpBasicInfo(ds, out strErrMsg), strErrMsg);
+            DataRow sub = ds.Tables["tbUnderCorpInfo"].NewRow();
+            sub["CorpNum"] = "1";
+            sub["CorpName"] = "示例勘察设计院宁波分院";
+            sub["Legalman"] = "李四";
+            Assert.True(corp.UpdateUnderCorpInfoInfo(sub, true, out strErrMsg), strErrMsg);
             UploadFileInfoClass_New report = new UploadFileInfoClass_New();
             Assert.True(report.CreateStateData("2025年年报", 2, "2025", 0, out strUpFileNum, "012", "浙江省", out strErrMsg), strErrMsg);
+            DataRow listed = report.ReadStateDataDataSet(strUpFileNum, 2, out strErrMsg).Tables["tbSRUnderCorpInfo"].Rows[0];
+            Assert.Equal("示例勘察设计院宁波分院", listed["CorpName"]);
+            Assert.Equal("李四", listed["Legalman"]);
+            DataSet print = new UploadFileInfoClass().ReadStateDataDataSet_Print(2025, strUpFileNum, 2, out strErrMsg);
+            Assert.True(print != null, strErrMsg);
+            Assert.Equal("示例勘察设计院", print.Tables["tbSRBasicInfo"].Rows[0]["CorpName"]);
             Assert.False(report.CreateStateData("2025年年报", 2, "2025", 0, out strSecond, "012", "浙江省", out strErrMsg));
             Assert.Equal("当前年份的年报已经存在！", strErrMsg);
             Session.SendBoth((iSendType, strDir, state) => new AptitudeManagerClass().ReadStatReportDataSetForUpload(iSendType, strDir, strUpFileNum, "2", state));

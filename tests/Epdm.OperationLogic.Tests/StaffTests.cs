@@ -22,7 +22,12 @@ namespace Epdm.OperationLogic.Tests
             Assert.True(ds != null, strErrMsg);
             DataRow dr = ds.Tables["tbUserInfo"].Rows[0];
             dr["TechTitleNum"] = "001";
+            DataRow reg = ds.Tables["tbRegThing"].NewRow();
+            reg["RegEngineerTypeNum"] = "011";
+            reg["RegCertNum"] = "AY123301234";
+            ds.Tables["tbRegThing"].Rows.Add(reg);
             Assert.True(staff.SaveUserInfo(dr, ds, out strErrMsg), strErrMsg);
+            Assert.Equal("AY123301234", staff.ReadUserRegInfo(out strErrMsg).Rows[0]["RegCertNum"]);
 
             DataTable dt = staff.ReadUserInfo(out strErrMsg);
             Assert.True(dt != null, strErrMsg);
