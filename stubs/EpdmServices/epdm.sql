@@ -26,15 +26,15 @@ INSERT INTO nameserver VALUES
 CREATE TABLE package (id INTEGER PRIMARY KEY AUTOINCREMENT, service TEXT, op TEXT, corp TEXT, sender TEXT, kind TEXT,
   name TEXT, data BLOB, status INTEGER, received TEXT);
 
--- What the services hold and answer from: DataSets as XML (with schema), per kind (a table name) and key
--- (the company's code).
-CREATE TABLE holding (kind TEXT, key TEXT, xml TEXT);
+-- What the services hold and answer from: DataSets as XML (with schema), per kind (a table name, in any case)
+-- and key (the company's code).
+CREATE TABLE holding (kind TEXT COLLATE NOCASE, key TEXT, xml TEXT);
 CREATE INDEX holding_kind_key ON holding (kind, key);
 
 -- Seed records of what the provincial platforms hold (one element's attributes each, per kind = table name
 -- and key = company code): the company of 011's seed (epdmdb.sql: 120001, CorpCode 12345678-9) with one engineer and
 -- one registration.
-CREATE TABLE seed (kind TEXT, key TEXT, attrs TEXT);
+CREATE TABLE seed (kind TEXT COLLATE NOCASE, key TEXT, attrs TEXT);
 INSERT INTO seed VALUES
  ('tbCorpBasicInfo', '12345678-9', '<r FullCorpCode="120001" CorpCode="12345678-9" CorpName="示例勘察设计院" LegalMan="张三" Address="杭州市西湖区" LinkMan="王芳" LinkPhone="0571-80000002" ProvinceNum="330000" Citynum="330100"/>'),
  ('tbCorpCertInfo', '12345678-9', '<r CertNum="B133000002" CertName="工程勘察资质证书" AvailabilityDate="2029-06-30"/>'),
