@@ -36,6 +36,27 @@ namespace Stubs.EpdmServices
             return 1;
         }
 
+        /// <summary>What is held for the company (Epdm.Held), its people filed (tbUserInfo) with their filing status
+        /// CaseStatusNum (1 = filed) where the package that brought them had none.</summary>
+        private static DataSet Filed(string corp, params string[] kinds)
+        {
+            DataSet ds = Epdm.Held(corp, kinds);
+            if (ds != null && ds.Tables.Contains("tbUserInfo") && !ds.Tables["tbUserInfo"].Columns.Contains("CaseStatusNum"))
+                ds.Tables["tbUserInfo"].Columns.Add("CaseStatusNum", typeof(string), "'1'");
+            return ds;
+        }
+
+        /// <summary>The register's people of the company (tbRegUserInfo, tbRegUserDetail) under the names a province's
+        /// download reads: prefix_DownRegUserInfo, prefix_DownRegUserDetail.</summary>
+        private static DataSet RegisteredPeople(string corp, string prefix)
+        {
+            DataSet ds = Epdm.Held(corp, "tbRegUserInfo", "tbRegUserDetail");
+            if (ds == null) return null;
+            ds.Tables[0].TableName = prefix + "_DownRegUserInfo";
+            ds.Tables[1].TableName = prefix + "_DownRegUserDetail";
+            return ds;
+        }
+
         /// <summary>1 when the company has sent a package through op (any op when null).</summary>
         private static int HasSent(string corp, string op, out string strErrMsg)
         {
@@ -176,7 +197,7 @@ namespace Stubs.EpdmServices
         [WebMethod]
         public int GetCorpCaseUserAndRegUserInfo(string strUserName, string strPassWord, string strFullCorpCode, string strCorpName, string strCorpCode, out byte[] strOutData, out string strErrMsg)
         {
-            return Answer(Epdm.Held(strFullCorpCode, "tbUserInfo", "tbRegUserInfo", "tbRegUserDetail"), out strOutData, out strErrMsg);
+            return Answer(Filed(strFullCorpCode, "tbUserInfo", "tbRegUserDetail", "tbCorpCertInfoNew", "tbCertListInfoNew"), out strOutData, out strErrMsg);
         }
 
         [WebMethod]
@@ -194,13 +215,13 @@ namespace Stubs.EpdmServices
         [WebMethod]
         public int GetCorpCaseUserAndRegUserAndCertInfo(string strUserName, string strPassWord, string strFullCorpCode, string strCorpName, string strCorpCode, out byte[] strOutData, out string strErrMsg)
         {
-            return Answer(Epdm.Held(strFullCorpCode, "tbUserInfo", "tbRegUserInfo", "tbRegUserDetail", "tbCorpCertInfoNew", "tbCertListInfoNew"), out strOutData, out strErrMsg);
+            return Answer(Filed(strFullCorpCode, "tbUserInfo", "tbRegUserInfo", "tbRegUserDetail", "tbCorpCertInfoNew", "tbCertListInfoNew"), out strOutData, out strErrMsg);
         }
 
         [WebMethod]
         public int GetCorpUserAndCertInfo(string strUserName, string strPassWord, string strFullCorpCode, out byte[] strOutData, out string strErrMsg)
         {
-            return Answer(Epdm.Held(strFullCorpCode, "tbUserInfo", "tbCorpCertInfoNew", "tbCertListInfoNew"), out strOutData, out strErrMsg);
+            return Answer(Filed(strFullCorpCode, "tbUserInfo", "tbCorpCertInfoNew", "tbCertListInfoNew", "tbBJCorpCertInfoOld", "tbBJCertListInfoOld"), out strOutData, out strErrMsg);
         }
 
         [WebMethod]
@@ -218,39 +239,45 @@ namespace Stubs.EpdmServices
         [WebMethod]
         public int GetZJCorpRegUserInfo(string strUserName, string strPassWord, string strCorpName, string strCorpCode, out byte[] strOutData, out string strErrMsg)
         {
-            return Answer(Epdm.Held(strCorpCode, "tbRegUserInfo", "tbRegUserDetail"), out strOutData, out strErrMsg);
+            // ZheJiang's list marks each person as registered already (IsYZC): all of the register's are.
+            DataSet ds = RegisteredPeople(strCorpCode, "ZJ");
+            if (ds != null) ds.Tables[0].Columns.Add("IsYZC", typeof(string), "'1'");
+            return Answer(ds, out strOutData, out strErrMsg);
         }
 
         [WebMethod]
         public int GetHNCorpRegUserInfo(string strUserName, string strPassWord, string strCorpName, string strCorpCode, out byte[] strOutData, out string strErrMsg)
         {
-            return GetZJCorpRegUserInfo(strUserName, strPassWord, strCorpName, strCorpCode, out strOutData, out strErrMsg);
+            return Answer(RegisteredPeople(strCorpCode, "HN"), out strOutData, out strErrMsg);
         }
 
         [WebMethod]
         public int GetSKCorpRegUserInfo(string strUserName, string strPassWord, string strCorpName, string strCorpCode, out byte[] strOutData, out string strErrMsg)
         {
-            return GetZJCorpRegUserInfo(strUserName, strPassWord, strCorpName, strCorpCode, out strOutData, out strErrMsg);
+            return Answer(RegisteredPeople(strCorpCode, "SK"), out strOutData, out strErrMsg);
         }
 
-        /// <summary>A person's registration records, found by ID card among everything held.</summary>
+        /// <summary>A filed person, found by ID card among what the companies filed: the person (tbUserInfo) and the
+        /// person's work history, achievements and registrations (tbWorkHistory, tbWorkAch, tbRegThing, by UserNum).</summary>
         [WebMethod]
         public int DownCorpCaseUserInfo(string strUserName, string strPassWord, string strPersonName, string strIDCard, out byte[] strOutData, out string strErrMsg)
         {
-            DataTable rows = Store.Query(Epdm.Db, "k", "SELECT DISTINCT key FROM seed WHERE kind = 'tbRegUserInfo' AND attrs LIKE @p0 UNION SELECT DISTINCT key FROM holding WHERE kind = 'tbRegUserInfo' AND xml LIKE @p0", "%" + strIDCard + "%");
-            DataSet held = rows.Rows.Count == 0 ? null : Epdm.Held((string)rows.Rows[0][0], "tbRegUserInfo", "tbRegUserDetail");
+            DataTable keys = Store.Query(Epdm.Db, "k", "SELECT key FROM holding WHERE kind = 'tbUserInfo' AND xml LIKE @p0 UNION SELECT key FROM seed WHERE kind = 'tbUserInfo' AND attrs LIKE @p0", "%" + strIDCard + "%");
+            DataSet held = keys.Rows.Count == 0 ? null : Epdm.Held((string)keys.Rows[0][0], "tbUserInfo", "tbWorkHistory", "tbWorkAch", "tbRegThing");
             if (held != null)
             {
-                DataSet one = new DataSet("NewDataSet");
-                foreach (DataTable table in held.Tables)
-                {
-                    DataTable copy = table.Clone();
-                    copy.TableName = table.TableName == "tbRegUserInfo" ? "ZJ_DownRegUserInfo" : "ZJ_DownRegUserDetail";
-                    foreach (DataRow row in table.Rows)
-                        if (!table.Columns.Contains("IDCard") || row["IDCard"].ToString() == strIDCard) copy.ImportRow(row);
-                    one.Tables.Add(copy);
-                }
-                held = one;
+                DataTable people = held.Tables["tbUserInfo"];
+                foreach (DataRow row in people.Select())
+                    if (row["IDCard"].ToString() != strIDCard) row.Delete();
+                people.AcceptChanges();
+                string userNum = people.Rows.Count == 0 ? "" : people.Rows[0]["UserNum"].ToString();
+                for (int i = 1; i < held.Tables.Count; i++)
+                    if (held.Tables[i].Columns.Contains("UserNum"))
+                    {
+                        foreach (DataRow row in held.Tables[i].Select())
+                            if (row["UserNum"].ToString() != userNum) row.Delete();
+                        held.Tables[i].AcceptChanges();
+                    }
             }
             return Answer(held, out strOutData, out strErrMsg);
         }

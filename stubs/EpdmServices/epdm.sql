@@ -33,25 +33,25 @@ CREATE INDEX holding_kind_key ON holding (kind, key);
 
 -- Seed records of what the provincial platforms hold (one element's attributes each, per kind = table name
 -- and key = company code): the company of 011's seed (epdmdb.sql: 120001, CorpCode 12345678-9) with one engineer and
--- one registration.
+-- one registration (the register of registered people: tbRegUserInfo, tbRegUserDetail).
 CREATE TABLE seed (kind TEXT COLLATE NOCASE, key TEXT, attrs TEXT);
 INSERT INTO seed VALUES
  ('tbCorpBasicInfo', '12345678-9', '<r FullCorpCode="120001" CorpCode="12345678-9" CorpName="示例勘察设计院" LegalMan="张三" Address="杭州市西湖区" LinkMan="王芳" LinkPhone="0571-80000002" ProvinceNum="330000" Citynum="330100"/>'),
  ('tbCorpCertInfo', '12345678-9', '<r CertNum="B133000002" CertName="工程勘察资质证书" AvailabilityDate="2029-06-30"/>'),
  ('tbRegPersonRegCountInfo', '12345678-9', '<r AArchitect="0" BArchitect="0" OneStruct="0" TwoStruct="0" Rock="1" AConstruct="0" BConstruct="0" BUILDINGENGINEERCOUNT="0" ChemEngineerCount="0" ElecEngineerCount="0" EquipEngineerCount="0" HAVENENGINEERCOUNT="0" LAYOUTENGINEERCOUNT="0" OTHERREGENGINEER="0"/>'),
  ('tbCorpBasicInfo', '120001', '<r FullCorpCode="120001" CorpCode="12345678-9" CorpName="示例勘察设计院" LegalMan="张三" Address="杭州市西湖区" LinkMan="王芳" LinkPhone="0571-80000002"/>'),
- ('tbUserInfo', '12345678-9', '<r UserNum="S0001" UserName="李工" SexNum="1" IDTypeNum="1" IDCard="370102198001011234" WorkThingNum="001" TechTitleNum="002"/>'),
- ('tbUserInfo', '120001', '<r UserNum="S0001" UserName="李工" SexNum="1" IDTypeNum="1" IDCard="370102198001011234" WorkThingNum="001" TechTitleNum="002" CaseStatus="1"/>'),
+ ('tbUserInfo', '12345678-9', '<r UserNum="S0001" UserName="李工" Sex="1" IDTypeNum="1" IDCard="370102198001011234" WorkThingNum="001" TechTitleNum="002"/>'),
+ ('tbUserInfo', '120001', '<r UserNum="S0001" UserName="李工" Sex="1" IDTypeNum="1" IDCard="370102198001011234" WorkThingNum="001" TechTitleNum="002" EduLevelNum="001" NationNum="001" CaseStatusNum="1"/>'),
  ('tbUserTeachThing', '12345678-9', '<r UserNum="S0001" TeachThingNum="1" TeachTypeNum="001"/>'),
  ('tbWorkHistory', '12345678-9', '<r UserNum="S0001" WSNum="1" BDate="2002-07-01" CorpName="示例勘察设计院" StationName="岩土工程师"/>'),
  ('tbWorkAch', '12345678-9', '<r UserNum="S0001" DeedNum="1" ProjectName="杭州示例住宅小区岩土勘察" EDate="2025-09-30"/>'),
  ('tbRegThing', '12345678-9', '<r UserNum="S0001" RegEngineerTypeNum="01" RegCertCode="3701001" AvailabilityDate="2028-12-31"/>'),
- ('tbRegUserInfo', '120001', '<r UserName="李工" IDCard="370102198001011234" RegEngineerTypeNum="01" RegCertCode="3701001"/>'),
- ('tbRegUserDetail', '120001', '<r IDCard="370102198001011234" SpecialtyName="岩土工程" AvailabilityDate="2028-12-31"/>'),
- ('tbRegUserInfo', '12345678-9', '<r UserName="李工" IDCard="370102198001011234" RegEngineerTypeNum="01" RegCertCode="3701001"/>'),
- ('tbRegUserDetail', '12345678-9', '<r IDCard="370102198001011234" SpecialtyName="岩土工程" AvailabilityDate="2028-12-31"/>'),
- ('tbCorpCertInfoNew', '120001', '<r CertCode="B137000002" CertName="工程勘察资质证书" AvailabilityDate="2029-06-30"/>'),
- ('tbCertListInfoNew', '120001', '<r CertCode="B137000002" AptitudeKindName="工程勘察专业类岩土工程" AptitudeLevel="甲级"/>');
+ ('tbRegUserInfo', '120001', '<r UserName="李工" IDTypeNum="1" IDCard="370102198001011234" Sex="1" HPhone="13800000001"/>'),
+ ('tbRegUserDetail', '120001', '<r PersonName="李工" PersonIDCard="370102198001011234" SpecialtyTypeNum="5" CertNum="3701001" StampNum="Z3701001" AwardDate="2018-12-31" RegValidDate="2028-12-31"/>'),
+ ('tbRegUserInfo', '12345678-9', '<r UserName="李工" IDTypeNum="1" IDCard="370102198001011234" Sex="1" HPhone="13800000001"/>'),
+ ('tbRegUserDetail', '12345678-9', '<r PersonName="李工" PersonIDCard="370102198001011234" SpecialtyTypeNum="5" CertNum="3701001" StampNum="Z3701001" AwardDate="2018-12-31" RegValidDate="2028-12-31"/>'),
+ ('tbCorpCertInfoNew', '120001', '<r ServerCertNum="1" CertCode="B137000002" CertTypeNum="1" AwardDate="2024-06-30" CertEffectDate="2029-06-30" AwardDepart="浙江省住房和城乡建设厅" CertTradeRange="工程勘察专业类岩土工程（勘察）甲级" IsTempLevel="0" Memo="" TitleLevel="1"/>'),
+ ('tbCertListInfoNew', '120001', '<r ServerCertNum="1" TradeTypeNum="1" TradeBoundNum="1" TitleLevel="1" IsPriTrade="1" TradeTypeBoundChildMark=""/>');
 
 -- The registered-personnel centre (SigPicService): signatures and seals held, declared images, opinions.
 CREATE TABLE sigpic (PersonName TEXT, PersonCard18 TEXT, CorpName TEXT, SpecialtyTypeNum INTEGER, CertNum TEXT,

@@ -91,7 +91,7 @@ namespace Epdm.OperationLogic.Tests
         }
     }
 
-    /// <summary>L10 company and staff downloaded from the provincial platform.</summary>
+    /// <summary>L10 company and staff filed with the provincial platform and downloaded from it.</summary>
     [Collection("platform")]
     public class DownloadTests
     {
@@ -101,19 +101,36 @@ namespace Epdm.OperationLogic.Tests
             Session.Fresh();
             string strErrMsg;
             AptitudeManagerClass aptitude = new AptitudeManagerClass();
+            // The company's filing (module 44): its contact and the staff chosen for it.
+            CorpBasicInfoClass corp = new CorpBasicInfoClass();
+            DataSet ds = corp.ReadCorpBasicInfoDataSet(out strErrMsg);
+            ds.Tables["tbCorpBasicInfo"].Rows[0]["LinkMan"] = "赵六";
+            Assert.True(corp.UpdateCorpBasicInfo(ds, out strErrMsg), strErrMsg);
+            string strUserNum = Session.AddStaff("钱七", "330106198502020017", "1");
+            Assert.True(aptitude.UpdateDataBackupUserInfo(strUserNum, out strErrMsg), strErrMsg);
+            Session.SendBoth((iSendType, strDir, state) => aptitude.ReadDataBackupDataSetForUpload("44", "", strUserNum, "", "", iSendType, strDir, "", false, state));
+
+            // A new installation downloads what was filed, and the registered people of the register.
+            Session.Fresh();
             Assert.True(aptitude.DownLoadCorpBasicInfo(out strErrMsg), strErrMsg);
-            DataRow dr = new CorpBasicInfoClass().ReadCorpBasicInfoDataSet(out strErrMsg).Tables["tbCorpBasicInfo"].Rows[0];
-            Assert.Equal("王芳", dr["LinkMan"]);
-            QEIDownLoadDataState state = Session.NewState();
-            Assert.True(aptitude.DownLoadStaffInfo(state, out strErrMsg), strErrMsg);
-            Session.Await(state);
+            Assert.Equal("赵六", corp.ReadCorpBasicInfoDataSet(out strErrMsg).Tables["tbCorpBasicInfo"].Rows[0]["LinkMan"]);
+            QEIDownLoadDataState download = Session.NewState();
+            Assert.True(aptitude.DownLoadStaffInfo(download, out strErrMsg), strErrMsg);
+            Session.Await(download);
+            string strDownNum;
+            Assert.True(aptitude.DownLoadCorpCaseUserInfo("钱七", "330106198502020017", "1", out strDownNum, out strErrMsg), strErrMsg);
+            Assert.Equal("", strErrMsg);
+            download = Session.NewState();
+            Assert.True(aptitude.DownLoadZJCorpRegUserInfo(download, out strErrMsg), strErrMsg);
+            Session.Await(download);
             DataTable staff = new UserBasicInfoClass().ReadUserInfo(out strErrMsg);
             Assert.True(staff != null, strErrMsg);
-            Assert.Equal("370102198001011234", staff.Select("UserName='李工'")[0]["IDCard"]);
+            Assert.Equal(strDownNum, staff.Select("IDCard='330106198502020017'")[0]["UserNum"].ToString());
+            Assert.Equal("李工", staff.Select("IDCard='370102198001011234'")[0]["UserName"]);
 
             ArrayList regUsers = EIReceiveServiceLogic.GetZJCorpRegUserInfo("12345678-9");
             Assert.Equal(1, regUsers[0]);
-            Assert.Equal("3701001", ((DataSet)regUsers[2]).Tables["tbRegUserInfo"].Rows[0]["RegCertCode"]);
+            Assert.Equal("3701001", ((DataSet)regUsers[2]).Tables["ZJ_DownRegUserDetail"].Rows[0]["CertNum"]);
         }
     }
 }
