@@ -112,12 +112,25 @@ namespace Stubs.EpdmServices
     [WebService(Namespace = "http://tempuri.org/")]
     public class DynamicCheckService : WebService
     {
-        /// <summary>The censor state of the dynamic-check filing received under the bar code (the package name).</summary>
+        /// <summary>The censor state of the dynamic-check filings received whose application (a table's BarCode) bears the bar code.</summary>
         [WebMethod]
         public byte[] GetDynamicCheckCensorInfo(string strBarCode, out string strErrMsg)
         {
             strErrMsg = "";
-            DataTable rows = Store.Query(Epdm.Db, "CensorInfo", "SELECT name AS BarCode, corp AS FullCorpCode, received AS ReceiveDate, CASE status WHEN 1 THEN '已受理' ELSE '退回' END AS CensorState FROM package WHERE name = @p0 OR name LIKE @p1", strBarCode, "%" + strBarCode + "%");
+            DataTable rows = Store.Query(Epdm.Db, "CensorInfo", "SELECT id, corp AS FullCorpCode, received AS ReceiveDate, CASE status WHEN 1 THEN '已受理' ELSE '退回' END AS CensorState FROM package WHERE op = 'ReceiveEIData' ORDER BY id DESC");
+            rows.Columns.Add("BarCode");
+            foreach (DataRow row in rows.Select())
+            {
+                DataSet filing = Epdm.Unpack(Epdm.Data(Convert.ToInt64(row["id"])));
+                row["BarCode"] = strBarCode;
+                bool found = false;
+                if (filing != null)
+                    foreach (DataTable table in filing.Tables)
+                        if (table.Columns.Contains("BarCode") && table.Select("BarCode = '" + strBarCode.Replace("'", "''") + "'").Length > 0) found = true;
+                if (!found) row.Delete();
+            }
+            rows.AcceptChanges();
+            rows.Columns.Remove("id");
             if (rows.Rows.Count == 0)
             {
                 strErrMsg = "没有该条形码的审查信息！";

@@ -432,15 +432,19 @@ namespace Stubs.EpdmServices
             return PackagesOf(strFullCorpCode, out strOutData, out strErrMsg);
         }
 
-        /// <summary>The declaration period of the year's statistical report: the year's first and last day.</summary>
+        /// <summary>The declaration periods of the year's statistical reports: each quarter's report (ReportType 1-4) in the
+        /// first 20 days after the quarter, the annual report (12) in the first quarter of the next year.</summary>
         [WebMethod]
         public int GetStatReportDeclareDate(string strUserName, string strPassWord, string strFullCorpCode, string strYear, out byte[] strOutData, out string strErrMsg)
         {
             DataTable table = new DataTable("DeclareDate");
-            table.Columns.Add("StatYear");
-            table.Columns.Add("BeginDate");
-            table.Columns.Add("EndDate");
-            table.Rows.Add(strYear, strYear + "-01-01", strYear + "-12-31");
+            table.Columns.Add("ReportType", typeof(int));
+            table.Columns.Add("BeginDate", typeof(DateTime));
+            table.Columns.Add("EndDate", typeof(DateTime));
+            DateTime year = new DateTime(int.Parse(strYear), 1, 1);
+            for (int quarter = 1; quarter <= 4; quarter++)
+                table.Rows.Add(quarter, year.AddMonths(3 * quarter), year.AddMonths(3 * quarter).AddDays(19));
+            table.Rows.Add(12, year.AddYears(1), year.AddYears(1).AddMonths(3).AddDays(-1));
             DataSet ds = new DataSet("NewDataSet");
             ds.Tables.Add(table);
             return Answer(ds, out strOutData, out strErrMsg);
@@ -478,12 +482,23 @@ namespace Stubs.EpdmServices
             return ds;
         }
 
-        /// <summary>The financial years of the report packages received.</summary>
+        /// <summary>The years (up to strYear) of the financial reports received (tbFinance_top.Year of the report packages).</summary>
         [WebMethod]
         public DataSet GetFinanceYear(string strUserName, string strPassWord, string strYear, out string strErrMsg)
         {
             strErrMsg = "";
-            DataTable rows = Store.Query(Epdm.Db, "FinanceYear", "SELECT DISTINCT substr(received, 1, 4) AS Year FROM package WHERE op = 'CorpClientUpload' AND substr(received, 1, 4) <= @p0", strYear);
+            DataTable rows = new DataTable("FinanceYear");
+            rows.Columns.Add("Year");
+            foreach (DataRow package in Store.Query(Epdm.Db, "p", "SELECT id FROM package WHERE op = 'CorpClientUpload'").Rows)
+            {
+                DataSet report = Epdm.Unpack(Epdm.Data(Convert.ToInt64(package[0])));
+                if (report == null || !report.Tables.Contains("tbFinance_top")) continue;
+                foreach (DataRow row in report.Tables["tbFinance_top"].Rows)
+                {
+                    string year = row["Year"].ToString();
+                    if (string.CompareOrdinal(year, strYear) <= 0 && rows.Select("Year = '" + year.Replace("'", "''") + "'").Length == 0) rows.Rows.Add(year);
+                }
+            }
             DataSet ds = new DataSet("NewDataSet");
             ds.Tables.Add(rows);
             return ds;
@@ -506,11 +521,22 @@ namespace Stubs.EpdmServices
             return sent ? 0 : 1;
         }
 
-        /// <summary>1 when a single-project filing of that turn has been received.</summary>
+        /// <summary>1 when the company's XinJiang single-project filing ([XD] package) of that year (its CaseYear) has been received.</summary>
         [WebMethod]
         public int IsSendXinJiangSingleProject(string strUserName, string strPassWord, string strFullCorpCode, int iCaseNumberAndFlowTurn, out string strErrMsg)
         {
-            return HasSent(strFullCorpCode, "ReceiveEIData", out strErrMsg);
+            foreach (DataRow package in Epdm.Packages(strFullCorpCode, "ReceiveEIData").Select("kind = 'XD'"))
+            {
+                DataSet filing = Epdm.Unpack(Epdm.Data(Convert.ToInt64(package["id"])));
+                if (filing != null && filing.Tables.Contains("tbXJCaseSingleBasicInfo")
+                    && filing.Tables["tbXJCaseSingleBasicInfo"].Select("CaseYear = '" + iCaseNumberAndFlowTurn + "'").Length > 0)
+                {
+                    strErrMsg = "";
+                    return 1;
+                }
+            }
+            strErrMsg = "没有找到该年度的单项工程备案！";
+            return 0;
         }
 
         /// <summary>True: the supervise-check filing is open.</summary>

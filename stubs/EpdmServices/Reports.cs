@@ -51,7 +51,7 @@ namespace Stubs.EpdmServices
         [WebMethod]
         public int GetPolicyFileData(string strName, string strPassword, string strFileType, out byte[] newFileByte, out string strErrMsg)
         {
-            DataTable rows = Store.Query(Epdm.Db, "tbPolicyFile", "SELECT FileType, Title, PublishDate, Content FROM policyfile WHERE FileType = @p0 OR @p0 = ''", strFileType ?? "");
+            DataTable rows = Store.Query(Epdm.Db, "tbPolicyFile", "SELECT FileID, FileVersion, FileType, Title, PublishDate, Content FROM policyfile WHERE FileType = @p0 OR @p0 = ''", strFileType ?? "");
             strErrMsg = rows.Rows.Count == 0 ? "没有政策文件！" : "";
             DataSet ds = new DataSet("NewDataSet");
             ds.Tables.Add(rows);

@@ -1,6 +1,6 @@
 // Stand-in for the registered-personnel centre SigPicService.asmx (outside the repository); proxy:
 // 011_EpdmOperationLogic/src/SigPicService. It holds the signatures and seals of registered people (table
-// sigpic), the declarations companies send (SendPersonDeclareBuBaoInfo, held per company name), the
+// sigpic), the declarations companies send (SendPersonDeclareBuBaoInfo, held per present company name), the
 // declared images (declareimage; AddDeclareImage and UpdateIsBuZheng run the SQL the client sends on
 // them) and the authority's opinions (opinion), and answers the queries from them.
 using System;
@@ -81,7 +81,7 @@ namespace Stubs.EpdmServices
                 return false;
             }
             DataTable rows = ds.Tables[Declarations];
-            string corp = rows.Columns.Contains("CorpName") ? rows.Rows[0]["CorpName"].ToString() : "";
+            string corp = rows.Columns.Contains("NowCorpName") ? rows.Rows[0]["NowCorpName"].ToString() : "";
             Epdm.Keep("SigPicService", "SendPersonDeclareBuBaoInfo", corp, "", Declarations, "", buf);
             Epdm.Merge(Declarations, corp, rows, "Row_Guid");
             return true;

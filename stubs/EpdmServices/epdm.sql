@@ -79,9 +79,9 @@ CREATE TABLE NM_SingleProject (RecordNum INTEGER, OpName TEXT, ProZZType TEXT);
 INSERT INTO NM_SingleCorpBasicInfo VALUES (0, '示例勘察设计院', '12000120260105000001', '1', '资料齐全，予以备案。', '1', '2');
 INSERT INTO NM_SingleProject VALUES (0, '包头示例厂房勘察', '1');
 
--- Policy files published (wsPolicyFile).
-CREATE TABLE policyfile (FileType TEXT, Title TEXT, PublishDate TEXT, Content TEXT);
-INSERT INTO policyfile VALUES ('1', '关于开展年度统计报表工作的通知', '2026-01-10', '请各单位按时填报年度统计报表。');
+-- Policy files published (wsPolicyFile), each with its id and version.
+CREATE TABLE policyfile (FileID TEXT, FileVersion TEXT, FileType TEXT, Title TEXT, PublishDate TEXT, Content TEXT);
+INSERT INTO policyfile VALUES ('P2026001', '1', '1', '关于开展年度统计报表工作的通知', '2026-01-10', '请各单位按时填报年度统计报表。');
 
 -- The certificate server's record of the company's certificate (CertificateService.PublicService).
 INSERT INTO seed VALUES

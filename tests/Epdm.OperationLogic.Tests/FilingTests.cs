@@ -198,6 +198,11 @@ namespace Epdm.OperationLogic.Tests
             Assert.True(check.SaveDynamicCheckData(ref strID, "资质动态核查", ds, "", "012", out strErrMsg), strErrMsg);
             Session.SendBoth((iSendType, strDir, state) => new AptitudeManagerClass().ReadDynamicCheckDataSetForUpload(iSendType, strDir, strID, "13", 0, 0, "", state));
             Assert.Equal("网络发送", Session.SendType(strID));
+            // The authority's censor state, asked for by the check's bar code.
+            string strBarCode = check.ReadDynamicCheckDataSet(strID, out strErrMsg).Tables["TBAPTITUDEBASICINFO"].Rows[0]["BarCode"].ToString();
+            DataSet censor = new AptitudeManagerClass().GetDynamicCheckCensorInfo(strBarCode, out strErrMsg);
+            Assert.True(censor != null, strErrMsg);
+            Assert.Equal("已受理", censor.Tables[0].Rows[0]["CensorState"]);
         }
 
         [Fact]

@@ -5,20 +5,34 @@ using Xunit;
 
 namespace Epdm.OperationLogic.Tests
 {
-    /// <summary>L1: login, users and rights, departments.</summary>
+    /// <summary>L1: login, users and rights, departments, report reminders.</summary>
     [Collection("epdmdb")]
     public class LoginTests
     {
         [Fact]
-        public void AdminLoginLoadsTheCompanyAndTheServiceAddresses()
+        public void AdminLoginLoadsTheCompanyServicesAndReportReminders()
         {
             UserInfo userInfo = Session.Fresh();
+            string strErrMsg;
             Assert.True(userInfo.IsSystemUser);
             Assert.Equal("-1", userInfo.UserID);
             Assert.Equal("120001", userInfo.FullCorpCode);
             Assert.Equal("示例勘察设计院", userInfo.CorpName);
             Assert.Equal("http://127.0.0.1:8765/EIReceiveService.asmx", userInfo.ServerIP);
             Assert.True(userInfo.DidscDS.Tables.Contains("tbMenuManage"));
+
+            // The quarterly-report reminder the settings ask for, set from the authority's declaration periods.
+            DataTable settings = new DataTable();
+            foreach (string strColumn in new[] { "ID", "Name", "BeforeDay", "SysAlert", "ShortAlert" })
+                settings.Columns.Add(strColumn);
+            settings.Rows.Add("101", "统计报表季报", "5", "1", "0");
+            SystemManagerClass system = new SystemManagerClass();
+            DataSet messages;
+            Assert.True(system.UpdateSetupDataInfo(settings, "", "", out messages, out strErrMsg), strErrMsg);
+            Assert.True(system.UpdateTongJiAndYearReportAlertInfo(out strErrMsg), strErrMsg);
+            DataSet alerts = new DataSet();
+            Session.Fill(alerts, "tbSysAlertManage", "select Title from tbSysAlertManage where AlertType=101");
+            Assert.Equal("统计报表季报填报提醒", alerts.Tables["tbSysAlertManage"].Rows[0]["Title"]);
         }
 
         [Fact]

@@ -26,7 +26,7 @@ namespace Epdm.OperationLogic.Tests
         }
 
         [Fact]
-        public void FirstDeclarationIsRefusedForAPersonRegisteredInTheSpecialty()
+        public void FirstDeclarationIsRefusedForAPersonRegisteredInTheSpecialtyAndOthersAreSent()
         {
             Session.Fresh();
             string strErrMsg;
@@ -37,6 +37,22 @@ namespace Epdm.OperationLogic.Tests
             DataSet ds = register.GetPeronRegInfo_WBServer("", "李工", "370102198001011234", out strErrMsg);
             Assert.True(ds != null, strErrMsg);
             Assert.Equal("Z3701001", ds.Tables[0].Rows[0]["StampNum"]);
+
+            // A person's declaration from another company, sent and read back under the present company.
+            DataSet declaration = new DataSet();
+            Session.Fill(declaration, "tbPersonDeclareBuBaoInfo", "select * from tbPersonDeclareBuBaoInfo where 1=0");
+            DataRow dr = declaration.Tables["tbPersonDeclareBuBaoInfo"].NewRow();
+            dr["Row_Guid"] = Guid.NewGuid().ToString();
+            dr["PersonName"] = "吴十";
+            dr["PersonCard"] = "330106198807070011";
+            dr["CorpName"] = "杭州某设计所";
+            dr["NowCorpName"] = "示例勘察设计院";
+            declaration.Tables["tbPersonDeclareBuBaoInfo"].Rows.Add(dr);
+            Assert.True(register.UpdatePersonDeclareBuBaoInfo(dr["Row_Guid"].ToString(), "", declaration, out strErrMsg), strErrMsg);
+            Assert.True(register.SendPersonDeclareBuBaoInfo(dr["Row_Guid"].ToString(), out strErrMsg), strErrMsg);
+            ds = register.GetBuZhengDataSet_Second("示例勘察设计院", "12345678-9", "", out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            Assert.Equal("吴十", ds.Tables[0].Rows[0]["PersonName"]);
         }
 
         [Fact]
