@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Epdm.OperationLogic.Tests
 {
-    /// <summary>L3 company info and certificates; L16 credit-code change.</summary>
+    /// <summary>L3 company info and certificates; L16 credit-code change, kept here and sent to the authority.</summary>
     [Collection("epdmdb")]
     public class CorpTests
     {
@@ -60,6 +60,14 @@ namespace Epdm.OperationLogic.Tests
             Assert.Equal("12345678-9", dr["OldCorpCode"]);
             Session.Login("admin", "admin");
             Assert.Equal("91330100123456789X", userInfo.CorpCode);
+
+            // The change is sent to the authority, which then answers to the new code.
+            AptitudeManagerClass aptitude = new AptitudeManagerClass();
+            Assert.False(aptitude.DownLoadCorpBasicInfo(out strErrMsg));
+            CreditAlterService.CreditAlterService service;
+            aptitude.GetCreditAlterService(out service);
+            Assert.True(service.ChangCorpCode_Belralin(userInfo.FullCorpCode, "12345678-9", userInfo.CorpCode, userInfo.CorpName, out strErrMsg), strErrMsg);
+            Assert.True(aptitude.DownLoadCorpBasicInfo(out strErrMsg), strErrMsg);
         }
     }
 }
