@@ -36,6 +36,27 @@ namespace Stubs.EpdmServices
             return 1;
         }
 
+        /// <summary>What is held for the company (Epdm.Held), its people filed (tbUserInfo) with their filing status
+        /// CaseStatusNum (1 = filed) where the package that brought them had none.</summary>
+        private static DataSet Filed(string corp, params string[] kinds)
+        {
+            DataSet ds = Epdm.Held(corp, kinds);
+            if (ds != null && ds.Tables.Contains("tbUserInfo") && !ds.Tables["tbUserInfo"].Columns.Contains("CaseStatusNum"))
+                ds.Tables["tbUserInfo"].Columns.Add("CaseStatusNum", typeof(string), "'1'");
+            return ds;
+        }
+
+        /// <summary>The register's people of the company (tbRegUserInfo, tbRegUserDetail) under the names a province's
+        /// download reads: prefix_DownRegUserInfo, prefix_DownRegUserDetail.</summary>
+        private static DataSet RegisteredPeople(string corp, string prefix)
+        {
+            DataSet ds = Epdm.Held(corp, "tbRegUserInfo", "tbRegUserDetail");
+            if (ds == null) return null;
+            ds.Tables[0].TableName = prefix + "_DownRegUserInfo";
+            ds.Tables[1].TableName = prefix + "_DownRegUserDetail";
+            return ds;
+        }
+
         /// <summary>1 when the company has sent a package through op (any op when null).</summary>
         private static int HasSent(string corp, string op, out string strErrMsg)
         {
@@ -176,7 +197,7 @@ namespace Stubs.EpdmServices
         [WebMethod]
         public int GetCorpCaseUserAndRegUserInfo(string strUserName, string strPassWord, string strFullCorpCode, string strCorpName, string strCorpCode, out byte[] strOutData, out string strErrMsg)
         {
-            return Answer(Epdm.Held(strFullCorpCode, "tbUserInfo", "tbRegUserInfo", "tbRegUserDetail"), out strOutData, out strErrMsg);
+            return Answer(Filed(strFullCorpCode, "tbUserInfo", "tbRegUserDetail", "tbCorpCertInfoNew", "tbCertListInfoNew"), out strOutData, out strErrMsg);
         }
 
         [WebMethod]
@@ -194,13 +215,13 @@ namespace Stubs.EpdmServices
         [WebMethod]
         public int GetCorpCaseUserAndRegUserAndCertInfo(string strUserName, string strPassWord, string strFullCorpCode, string strCorpName, string strCorpCode, out byte[] strOutData, out string strErrMsg)
         {
-            return Answer(Epdm.Held(strFullCorpCode, "tbUserInfo", "tbRegUserInfo", "tbRegUserDetail", "tbCorpCertInfoNew", "tbCertListInfoNew"), out strOutData, out strErrMsg);
+            return Answer(Filed(strFullCorpCode, "tbUserInfo", "tbRegUserInfo", "tbRegUserDetail", "tbCorpCertInfoNew", "tbCertListInfoNew"), out strOutData, out strErrMsg);
         }
 
         [WebMethod]
         public int GetCorpUserAndCertInfo(string strUserName, string strPassWord, string strFullCorpCode, out byte[] strOutData, out string strErrMsg)
         {
-            return Answer(Epdm.Held(strFullCorpCode, "tbUserInfo", "tbCorpCertInfoNew", "tbCertListInfoNew"), out strOutData, out strErrMsg);
+            return Answer(Filed(strFullCorpCode, "tbUserInfo", "tbCorpCertInfoNew", "tbCertListInfoNew", "tbBJCorpCertInfoOld", "tbBJCertListInfoOld"), out strOutData, out strErrMsg);
         }
 
         [WebMethod]
@@ -218,39 +239,45 @@ namespace Stubs.EpdmServices
         [WebMethod]
         public int GetZJCorpRegUserInfo(string strUserName, string strPassWord, string strCorpName, string strCorpCode, out byte[] strOutData, out string strErrMsg)
         {
-            return Answer(Epdm.Held(strCorpCode, "tbRegUserInfo", "tbRegUserDetail"), out strOutData, out strErrMsg);
+            // ZheJiang's list marks each person as registered already (IsYZC): all of the register's are.
+            DataSet ds = RegisteredPeople(strCorpCode, "ZJ");
+            if (ds != null) ds.Tables[0].Columns.Add("IsYZC", typeof(string), "'1'");
+            return Answer(ds, out strOutData, out strErrMsg);
         }
 
         [WebMethod]
         public int GetHNCorpRegUserInfo(string strUserName, string strPassWord, string strCorpName, string strCorpCode, out byte[] strOutData, out string strErrMsg)
         {
-            return GetZJCorpRegUserInfo(strUserName, strPassWord, strCorpName, strCorpCode, out strOutData, out strErrMsg);
+            return Answer(RegisteredPeople(strCorpCode, "HN"), out strOutData, out strErrMsg);
         }
 
         [WebMethod]
         public int GetSKCorpRegUserInfo(string strUserName, string strPassWord, string strCorpName, string strCorpCode, out byte[] strOutData, out string strErrMsg)
         {
-            return GetZJCorpRegUserInfo(strUserName, strPassWord, strCorpName, strCorpCode, out strOutData, out strErrMsg);
+            return Answer(RegisteredPeople(strCorpCode, "SK"), out strOutData, out strErrMsg);
         }
 
-        /// <summary>A person's registration records, found by ID card among everything held.</summary>
+        /// <summary>A filed person, found by ID card among what the companies filed: the person (tbUserInfo) and the
+        /// person's work history, achievements and registrations (tbWorkHistory, tbWorkAch, tbRegThing, by UserNum).</summary>
         [WebMethod]
         public int DownCorpCaseUserInfo(string strUserName, string strPassWord, string strPersonName, string strIDCard, out byte[] strOutData, out string strErrMsg)
         {
-            DataTable rows = Store.Query(Epdm.Db, "k", "SELECT DISTINCT key FROM seed WHERE kind = 'tbRegUserInfo' AND attrs LIKE @p0 UNION SELECT DISTINCT key FROM holding WHERE kind = 'tbRegUserInfo' AND xml LIKE @p0", "%" + strIDCard + "%");
-            DataSet held = rows.Rows.Count == 0 ? null : Epdm.Held((string)rows.Rows[0][0], "tbRegUserInfo", "tbRegUserDetail");
+            DataTable keys = Store.Query(Epdm.Db, "k", "SELECT key FROM holding WHERE kind = 'tbUserInfo' AND xml LIKE @p0 UNION SELECT key FROM seed WHERE kind = 'tbUserInfo' AND attrs LIKE @p0", "%" + strIDCard + "%");
+            DataSet held = keys.Rows.Count == 0 ? null : Epdm.Held((string)keys.Rows[0][0], "tbUserInfo", "tbWorkHistory", "tbWorkAch", "tbRegThing");
             if (held != null)
             {
-                DataSet one = new DataSet("NewDataSet");
-                foreach (DataTable table in held.Tables)
-                {
-                    DataTable copy = table.Clone();
-                    copy.TableName = table.TableName == "tbRegUserInfo" ? "ZJ_DownRegUserInfo" : "ZJ_DownRegUserDetail";
-                    foreach (DataRow row in table.Rows)
-                        if (!table.Columns.Contains("IDCard") || row["IDCard"].ToString() == strIDCard) copy.ImportRow(row);
-                    one.Tables.Add(copy);
-                }
-                held = one;
+                DataTable people = held.Tables["tbUserInfo"];
+                foreach (DataRow row in people.Select())
+                    if (row["IDCard"].ToString() != strIDCard) row.Delete();
+                people.AcceptChanges();
+                string userNum = people.Rows.Count == 0 ? "" : people.Rows[0]["UserNum"].ToString();
+                for (int i = 1; i < held.Tables.Count; i++)
+                    if (held.Tables[i].Columns.Contains("UserNum"))
+                    {
+                        foreach (DataRow row in held.Tables[i].Select())
+                            if (row["UserNum"].ToString() != userNum) row.Delete();
+                        held.Tables[i].AcceptChanges();
+                    }
             }
             return Answer(held, out strOutData, out strErrMsg);
         }
@@ -405,15 +432,19 @@ namespace Stubs.EpdmServices
             return PackagesOf(strFullCorpCode, out strOutData, out strErrMsg);
         }
 
-        /// <summary>The declaration period of the year's statistical report: the year's first and last day.</summary>
+        /// <summary>The declaration periods of the year's statistical reports: each quarter's report (ReportType 1-4) in the
+        /// first 20 days after the quarter, the annual report (12) in the first quarter of the next year.</summary>
         [WebMethod]
         public int GetStatReportDeclareDate(string strUserName, string strPassWord, string strFullCorpCode, string strYear, out byte[] strOutData, out string strErrMsg)
         {
             DataTable table = new DataTable("DeclareDate");
-            table.Columns.Add("StatYear");
-            table.Columns.Add("BeginDate");
-            table.Columns.Add("EndDate");
-            table.Rows.Add(strYear, strYear + "-01-01", strYear + "-12-31");
+            table.Columns.Add("ReportType", typeof(int));
+            table.Columns.Add("BeginDate", typeof(DateTime));
+            table.Columns.Add("EndDate", typeof(DateTime));
+            DateTime year = new DateTime(int.Parse(strYear), 1, 1);
+            for (int quarter = 1; quarter <= 4; quarter++)
+                table.Rows.Add(quarter, year.AddMonths(3 * quarter), year.AddMonths(3 * quarter).AddDays(19));
+            table.Rows.Add(12, year.AddYears(1), year.AddYears(1).AddMonths(3).AddDays(-1));
             DataSet ds = new DataSet("NewDataSet");
             ds.Tables.Add(table);
             return Answer(ds, out strOutData, out strErrMsg);
@@ -451,12 +482,23 @@ namespace Stubs.EpdmServices
             return ds;
         }
 
-        /// <summary>The financial years of the report packages received.</summary>
+        /// <summary>The years (up to strYear) of the financial reports received (tbFinance_top.Year of the report packages).</summary>
         [WebMethod]
         public DataSet GetFinanceYear(string strUserName, string strPassWord, string strYear, out string strErrMsg)
         {
             strErrMsg = "";
-            DataTable rows = Store.Query(Epdm.Db, "FinanceYear", "SELECT DISTINCT substr(received, 1, 4) AS Year FROM package WHERE op = 'CorpClientUpload' AND substr(received, 1, 4) <= @p0", strYear);
+            DataTable rows = new DataTable("FinanceYear");
+            rows.Columns.Add("Year");
+            foreach (DataRow package in Store.Query(Epdm.Db, "p", "SELECT id FROM package WHERE op = 'CorpClientUpload'").Rows)
+            {
+                DataSet report = Epdm.Unpack(Epdm.Data(Convert.ToInt64(package[0])));
+                if (report == null || !report.Tables.Contains("tbFinance_top")) continue;
+                foreach (DataRow row in report.Tables["tbFinance_top"].Rows)
+                {
+                    string year = row["Year"].ToString();
+                    if (string.CompareOrdinal(year, strYear) <= 0 && rows.Select("Year = '" + year.Replace("'", "''") + "'").Length == 0) rows.Rows.Add(year);
+                }
+            }
             DataSet ds = new DataSet("NewDataSet");
             ds.Tables.Add(rows);
             return ds;
@@ -479,11 +521,22 @@ namespace Stubs.EpdmServices
             return sent ? 0 : 1;
         }
 
-        /// <summary>1 when a single-project filing of that turn has been received.</summary>
+        /// <summary>1 when the company's XinJiang single-project filing ([XD] package) of that year (its CaseYear) has been received.</summary>
         [WebMethod]
         public int IsSendXinJiangSingleProject(string strUserName, string strPassWord, string strFullCorpCode, int iCaseNumberAndFlowTurn, out string strErrMsg)
         {
-            return HasSent(strFullCorpCode, "ReceiveEIData", out strErrMsg);
+            foreach (DataRow package in Epdm.Packages(strFullCorpCode, "ReceiveEIData").Select("kind = 'XD'"))
+            {
+                DataSet filing = Epdm.Unpack(Epdm.Data(Convert.ToInt64(package["id"])));
+                if (filing != null && filing.Tables.Contains("tbXJCaseSingleBasicInfo")
+                    && filing.Tables["tbXJCaseSingleBasicInfo"].Select("CaseYear = '" + iCaseNumberAndFlowTurn + "'").Length > 0)
+                {
+                    strErrMsg = "";
+                    return 1;
+                }
+            }
+            strErrMsg = "没有找到该年度的单项工程备案！";
+            return 0;
         }
 
         /// <summary>True: the supervise-check filing is open.</summary>
