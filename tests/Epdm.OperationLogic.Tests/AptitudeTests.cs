@@ -151,6 +151,7 @@ namespace Epdm.OperationLogic.Tests
             Assert.True(staff != null, strErrMsg);
             Assert.Equal(strDownNum, staff.Select("IDCard='330106198502020017'")[0]["UserNum"].ToString());
             Assert.Equal("李工", staff.Select("IDCard='370102198001011234'")[0]["UserName"]);
+            Assert.Equal("3701001", new UserBasicInfoClass().ReadUserRegInfo(out strErrMsg).Select("IDCard='370102198001011234'")[0]["RegCertNum"]);
 
             ArrayList regUsers = EIReceiveServiceLogic.GetZJCorpRegUserInfo("12345678-9");
             Assert.Equal(1, regUsers[0]);

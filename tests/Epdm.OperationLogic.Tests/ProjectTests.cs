@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Epdm.OperationLogic.Tests
 {
-    /// <summary>L6 projects and contracts with fees and attachments, monthly statistics; L18 the print data of fees; L7 blueprints and supplement files.</summary>
+    /// <summary>L6 projects and contracts with fees and attachments, monthly statistics; L18 the print data of fees; L7 blueprints, supplement files and policy files.</summary>
     [Collection("epdmdb")]
     public class ProjectTests
     {
@@ -156,6 +156,17 @@ namespace Epdm.OperationLogic.Tests
             string strRowGuid = "";
             Assert.True(image.UpdateBuChongImageManager(ref strRowGuid, "1", "R-2025", "审计报告.png", "png", file, true, out strErrMsg), strErrMsg);
             Assert.Equal(file, image.ReadBuChongImangeContent(strRowGuid, out strErrMsg));
+
+            // An online policy file is kept locally; the local copy's version is then read.
+            PolicyFileClass policy = new PolicyFileClass();
+            string strDataType;
+            DataTable online = policy.ReadPolicyFileDataSet("1", out strDataType, out strErrMsg);
+            Assert.Equal("1", strDataType);
+            Assert.Equal("", policy.ReadPolicyFileLocalVersion(online.Rows[0]["FileID"].ToString(), out strErrMsg));
+            Assert.True(policy.SavePolicyFile(online.Rows[0], "1", out strErrMsg), strErrMsg);
+            Assert.True(policy.SavePolicyFile(online.Rows[0], "1", out strErrMsg), strErrMsg);
+            Assert.Equal(online.Rows[0]["FileVersion"].ToString(), policy.ReadPolicyFileLocalVersion(online.Rows[0]["FileID"].ToString(), out strErrMsg));
+            Assert.Single(policy.ReadPolicyFileDataSet_Local("1", out strErrMsg).Rows);
         }
     }
 }
