@@ -21,10 +21,10 @@ namespace UploadOperationLogic
             UnitExpert = BaseUser,
             /// <summary>只能编辑本专业的用户</summary>
             STANDARD = 3,
+            /// <summary>项目负责人：以身份证号登录的个人</summary>
             ProjectLeader = 4,
-            Other = 5,
-            /// <summary>以身份证号登录的个人</summary>
-            PersonClient = 6
+            PersonClient = ProjectLeader,
+            Other = 5
         }
 
         public string ProvinceNum = string.Empty;
@@ -35,7 +35,10 @@ namespace UploadOperationLogic
         public string IDNumber = string.Empty;
         public string SpecialityName = string.Empty;
         public bool IsUnderEI;
-        public UserPrivilegeType PrivilegeType = UserPrivilegeType.UnKonw;
+        /// <summary>
+        /// 以单位账号（密码或锁）登录者为本单位的管理员；以身份证号登录时改为 PersonClient
+        /// </summary>
+        public UserPrivilegeType PrivilegeType = UserPrivilegeType.admin;
 
         /// <summary>
         /// 省份名称，由省份编码从 belralinConfig 取得

@@ -44,17 +44,31 @@ namespace ElecTuShenCilent.Tests
             get { return baseForm.m_eiClientService; }
         }
 
-        protected void Login(string corpCode, string provinceNum, string cityNum, string lockNum = "",
-            UserInfo.UserPrivilegeType privilege = UserInfo.UserPrivilegeType.UnKonw)
+        /// <summary>A company account's login: the privilege stays what a fresh UserInfo holds, as FormLoad leaves it.</summary>
+        protected void Login(string corpCode, string provinceNum, string cityNum, string lockNum = "")
         {
-            UserInfo user = TuShenClient.g_UserInfo;
+            UserInfo user = new UserInfo();
+            TuShenClient.g_UserInfo = user;
             user.ProvinceNum = provinceNum;
             user.CityNum = cityNum;
             user.FullCorpCode = corpCode;
             user.LockNum = lockNum;
             user.UserName = corpCode;
-            user.PrivilegeType = privilege;
             baseForm.m_eiClientService = new EiClientService { Url = host.BaseUrl + "EiClientService.asmx" };
+        }
+
+        /// <summary>The login by an 18-character ID number, with what FormLoad.validityUserWithIDNumber sets from the service's answer.</summary>
+        protected void LoginAsPerson(string idNumber, string password, string provinceNum, string cityNum)
+        {
+            string msg = "";
+            Login("", provinceNum, cityNum);
+            DataTable person = Service.GetCorpPersonPrjInfo(idNumber, password, ref msg);
+            Assert.True(person != null, msg);
+            UserInfo user = TuShenClient.g_UserInfo;
+            user.UserName = person.Rows[0]["UserName"].ToString();
+            user.IDNumber = idNumber;
+            user.PrivilegeType = UserInfo.UserPrivilegeType.PersonClient;
+            user.FullCorpCode = person.Rows[0]["FullCorpCode"].ToString();
         }
 
         /// <summary>Registers a company (as the registration window does), still to be reviewed, and signs in as it.</summary>

@@ -12,7 +12,7 @@ namespace ElecTuShenCilent.Tests
     {
         protected ReplyTest(Services services) : base(services)
         {
-            Login(ChongqingCorp, "500000", "500100", "", UserInfo.UserPrivilegeType.admin);
+            Login(ChongqingCorp, "500000", "500100");
         }
 
         /// <summary>Opens the reviewed project's opinions from the list and lets drive work in the reply window.</summary>

@@ -31,9 +31,9 @@ namespace ElecTuShenCilent.Tests
         }
 
         [Fact]
-        public void P14_LeaderConfirmsThenTheProjectIsSavedAndReported()
+        public void P14_ThePersonConfirmsThenTheCompanySavesAndReportsTheProject()
         {
-            Login(ChongqingCorp, "500000", "500100", "", UserInfo.UserPrivilegeType.ProjectLeader);
+            LoginAsPerson("500103199001011234", "test1234", "500000", "500100");
             OpenProject(prj =>
             {
                 Dialogs.Click(prj, "btnConfirm");

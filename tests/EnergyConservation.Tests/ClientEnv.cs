@@ -23,8 +23,6 @@ namespace EnergyConservation.Tests
             TuShenClient.g_UserInfo.FullCorpCode = CorpCode;
             TuShenClient.g_UserInfo.LockNum = "";
             TuShenClient.g_UserInfo.UserName = "陈晓";
-            TuShenClient.g_UserInfo.IDNumber = "500103199001011234";
-            TuShenClient.g_UserInfo.PrivilegeType = UserInfo.UserPrivilegeType.admin;
         }
 
         public void Dispose()

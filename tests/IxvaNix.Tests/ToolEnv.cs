@@ -24,8 +24,6 @@ namespace IxvaNix.Tests
             TuShenClient.g_UserInfo.FullCorpCode = DesignCode;
             TuShenClient.g_UserInfo.LockNum = "2015000001";
             TuShenClient.g_UserInfo.UserName = "王建国";
-            TuShenClient.g_UserInfo.IDNumber = "500103199001011234";
-            TuShenClient.g_UserInfo.PrivilegeType = UserInfo.UserPrivilegeType.admin;
         }
 
         /// <summary>The tool's configuration as 003's project page builds it: the city's service addresses plus Key, DesignCode, PrjState.</summary>
