@@ -7,6 +7,12 @@ CREATE TABLE city (CityNum TEXT PRIMARY KEY, CityName TEXT, ProvinceNum TEXT, Pr
   EiClientUrl TEXT, PlanCensorUrl TEXT, FileUrl TEXT);
 INSERT INTO city VALUES ('500100', '重庆', '500000', '重庆市', '2', 'EiClientService.asmx', 'PlanCensorService.asmx', 'UploadFileService.asmx');
 INSERT INTO city VALUES ('370100', '济南', '370000', '山东省', '1', 'EiClientService.asmx', 'PlanCensorService.asmx', 'UploadFileService.asmx');
+INSERT INTO city VALUES ('370181', '章丘', '370000', '山东省', '1', 'EiClientService.asmx', 'PlanCensorService.asmx', 'UploadFileService.asmx');
+INSERT INTO city VALUES ('370211', '黄岛', '370000', '山东省', '1', 'EiClientService.asmx', 'PlanCensorService.asmx', 'UploadFileService.asmx');
+INSERT INTO city VALUES ('510500', '泸州', '510000', '四川省', '1', 'EiClientService.asmx', 'PlanCensorService.asmx', 'UploadFileService.asmx');
+INSERT INTO city VALUES ('441300', '惠州', '440000', '广东省', '1', 'EiClientService.asmx', 'PlanCensorService.asmx', 'UploadFileService.asmx');
+INSERT INTO city VALUES ('330200', '宁波', '330000', '浙江省', '1', 'EiClientService.asmx', 'PlanCensorService.asmx', 'UploadFileService.asmx');
+INSERT INTO city VALUES ('330500', '湖州', '330000', '浙江省', '1', 'EiClientService.asmx', 'PlanCensorService.asmx', 'UploadFileService.asmx');
 CREATE TABLE region (CityNum TEXT, RegionName TEXT);
 INSERT INTO region VALUES ('500100', '渝中区'), ('500100', '江北区'), ('500100', '沙坪坝区'), ('370100', '历下区');
 

@@ -140,6 +140,13 @@ namespace EPDMSGT.Tests
             Assert.Equal(PasswordCorp, TuShenClient.g_UserInfo.FullCorpCode);
             Assert.Same(FormLoad.m_eiClientService, baseForm.m_eiClientService);
             Assert.Empty(ui.Messages);
+
+            // 惠州, another password city the code names, from the city list of the config and the update service.
+            FormLoad.m_eiClientService = null;
+            login = OpenLogin("440000", "441300");
+            Assert.Equal("重庆示例建筑设计有限公司", LoginToMain(login, PasswordCorp, Password));
+            Assert.Equal("惠州", TuShenClient.g_UserInfo.CityName);
+            Assert.Empty(ui.Messages);
         }
 
         [Fact]
