@@ -35,7 +35,7 @@ namespace ElecTuShenCilent
             // 
             this.lbUserName.Location = new System.Drawing.Point(20, 24);
             this.lbUserName.Name = "lbUserName";
-            this.lbUserName.Size = new System.Drawing.Size(70, 12);
+            this.lbUserName.AutoSize = true;
             this.lbUserName.Text = "姓名";
             // 
             // tbUserName
@@ -49,7 +49,7 @@ namespace ElecTuShenCilent
             // 
             this.lbSexName.Location = new System.Drawing.Point(20, 56);
             this.lbSexName.Name = "lbSexName";
-            this.lbSexName.Size = new System.Drawing.Size(70, 12);
+            this.lbSexName.AutoSize = true;
             this.lbSexName.Text = "性别";
             // 
             // cmbSexName
@@ -65,7 +65,7 @@ namespace ElecTuShenCilent
             // 
             this.lbIDTYPEname.Location = new System.Drawing.Point(20, 88);
             this.lbIDTYPEname.Name = "lbIDTYPEname";
-            this.lbIDTYPEname.Size = new System.Drawing.Size(70, 12);
+            this.lbIDTYPEname.AutoSize = true;
             this.lbIDTYPEname.Text = "证件类型";
             // 
             // cmbIDTYPEname
@@ -81,7 +81,7 @@ namespace ElecTuShenCilent
             // 
             this.lbIDCard.Location = new System.Drawing.Point(20, 120);
             this.lbIDCard.Name = "lbIDCard";
-            this.lbIDCard.Size = new System.Drawing.Size(70, 12);
+            this.lbIDCard.AutoSize = true;
             this.lbIDCard.Text = "证件号码";
             // 
             // tbIDCard
@@ -95,7 +95,7 @@ namespace ElecTuShenCilent
             // 
             this.lbPhone.Location = new System.Drawing.Point(20, 152);
             this.lbPhone.Name = "lbPhone";
-            this.lbPhone.Size = new System.Drawing.Size(70, 12);
+            this.lbPhone.AutoSize = true;
             this.lbPhone.Text = "联系电话";
             // 
             // tbPhone
@@ -109,7 +109,7 @@ namespace ElecTuShenCilent
             // 
             this.lbPassword.Location = new System.Drawing.Point(20, 184);
             this.lbPassword.Name = "lbPassword";
-            this.lbPassword.Size = new System.Drawing.Size(70, 12);
+            this.lbPassword.AutoSize = true;
             this.lbPassword.Text = "登录密码";
             // 
             // tbPassword

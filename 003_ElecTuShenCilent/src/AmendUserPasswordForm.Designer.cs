@@ -46,7 +46,7 @@ namespace ElecTuShenCilent
             // 
             this.lbPassword.Location = new System.Drawing.Point(20, 28);
             this.lbPassword.Name = "lbPassword";
-            this.lbPassword.Size = new System.Drawing.Size(80, 12);
+            this.lbPassword.AutoSize = true;
             this.lbPassword.Text = "新密码";
             // 
             // tbPassword
@@ -60,7 +60,7 @@ namespace ElecTuShenCilent
             // 
             this.lbPasswordAgain.Location = new System.Drawing.Point(20, 60);
             this.lbPasswordAgain.Name = "lbPasswordAgain";
-            this.lbPasswordAgain.Size = new System.Drawing.Size(80, 12);
+            this.lbPasswordAgain.AutoSize = true;
             this.lbPasswordAgain.Text = "确认新密码";
             // 
             // tbPasswordAgain
@@ -94,7 +94,7 @@ namespace ElecTuShenCilent
             // 
             this.lbLinkMan.Location = new System.Drawing.Point(20, 28);
             this.lbLinkMan.Name = "lbLinkMan";
-            this.lbLinkMan.Size = new System.Drawing.Size(80, 12);
+            this.lbLinkMan.AutoSize = true;
             this.lbLinkMan.Text = "联系人";
             // 
             // tbLinkMan
@@ -107,7 +107,7 @@ namespace ElecTuShenCilent
             // 
             this.lbLinkPhone.Location = new System.Drawing.Point(20, 60);
             this.lbLinkPhone.Name = "lbLinkPhone";
-            this.lbLinkPhone.Size = new System.Drawing.Size(80, 12);
+            this.lbLinkPhone.AutoSize = true;
             this.lbLinkPhone.Text = "联系电话";
             // 
             // tbLinkPhone
