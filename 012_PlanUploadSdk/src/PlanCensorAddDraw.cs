@@ -38,6 +38,12 @@ namespace PlanUploadSdk
         public PlanCensorAddDraw(int censorStage, bool isEditable)
         {
             InitializeComponent();
+            // The designer's tool strips are Transparent in System render mode. Mono's system
+            // renderer fills a strip with its BackColor, so Transparent comes out black and hides
+            // the buttons' texts; the strips take their group box's colour, which shows through
+            // them on Windows.
+            tsOperations.BackColor = groupBox2.BackColor;
+            toolStrip2.BackColor = groupBox1.BackColor;
             // Only the designer columns are shown; they bind to pltname, pltnum and pltguid.
             dgvDrawInfo.AutoGenerateColumns = false;
             m_CensorStage = censorStage;
