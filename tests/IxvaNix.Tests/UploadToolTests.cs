@@ -115,7 +115,7 @@ namespace IxvaNix.Tests
                 }
                 ui.Wait();
                 ECADataGridView subPrjs = F<ECADataGridView>(page, "dgvSubPrj");
-                Assert.Equal(2, subPrjs.Rows.Count);
+                Assert.Equal(new[] { "1#楼", "2#楼" }, subPrjs.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["SubPrjName"].Value)));
                 Select(subPrjs, 1);
                 ClickMove(F<MoveDgvr>(page, "moveSubPrj"), "上移");
                 ui.Message(DialogResult.OK);

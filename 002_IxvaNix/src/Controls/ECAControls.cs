@@ -98,24 +98,36 @@ namespace IxvaNix
 
     public class ECADataGridView : DataGridView, IECADataControl
     {
+        private BindingSource followedParent;
+
         /// <summary>
         /// A grid bound to a child list (a BindingSource over a parent BindingSource and a relation) follows the
         /// parent's current row: the child list is resolved again whenever the parent's current row changes.
-        /// Mono's BindingSource resolves it once only (and to an empty list while the parent has no rows).
+        /// Mono's BindingSource resolves it once only; while the parent has no rows it resolves it to a placeholder
+        /// list of the relation's IBindingList, and the grid makes its columns from that list's properties
+        /// (AllowEdit, AllowNew …). When the rows' list replaces the placeholder, the grid is bound again, so that
+        /// its columns are the rows' columns.
         /// </summary>
         protected override void OnDataSourceChanged(EventArgs e)
         {
             BindingSource source = this.DataSource as BindingSource;
             BindingSource parent = source == null ? null : source.DataSource as BindingSource;
-            if (parent != null && !string.IsNullOrEmpty(source.DataMember))
+            if (parent != null && parent != followedParent && !string.IsNullOrEmpty(source.DataMember))
             {
+                followedParent = parent;
                 parent.CurrentChanged += delegate
                 {
+                    bool placeholder = !(source.List is DataView);
                     string member = source.DataMember;
                     source.RaiseListChangedEvents = false;
                     source.DataMember = string.Empty;
                     source.RaiseListChangedEvents = true;
                     source.DataMember = member;
+                    if (placeholder && source.List is DataView && this.DataSource == source)
+                    {
+                        this.DataSource = null;
+                        this.DataSource = source;
+                    }
                 };
             }
             base.OnDataSourceChanged(e);
