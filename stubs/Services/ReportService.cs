@@ -1,6 +1,8 @@
 // Stand-in for the upload tool's report service (wsReportService.asmx), outside the repository; proxy:
 // 002_IxvaNix/src/WebService/wsReportService.cs. Keeps dictionaries, projects, each project's catalogue
 // (disciplines, sub-projects), drawings, materials and review state in report.db (schema and seed: report.sql).
+// Catalogue, drawings and materials are kept per unit: the design or survey unit's code (designCode) each
+// operation is given is stored with the rows and selects them.
 // The Oper* operations apply the rows they receive by their row state: added rows are inserted, modified rows
 // updated (in the columns they carry) and deleted rows removed, each by its row_guid.
 using System;
@@ -61,52 +63,53 @@ namespace Stubs.Services
         [WebMethod]
         public DataSet GetPrjSpecCatalog(string prjID, string censorPhaseID, string designCode, ref string errMsg)
         {
-            return Set(Fill("Spec", "SELECT SpecName, SpecManager, SJR, row_guid, SortNum, SpecManagerIDCode, SJRIDCode FROM spec WHERE PrjID = @p0 ORDER BY SortNum", prjID),
-                Fill("SubPrj", "SELECT SubPrjName, SpecManager, SpecManagerIDCode, SJR, SJRIDCode, row_guid, SpecRow_Guid, SortNum, OriginSubPrjGuid FROM subprj WHERE PrjID = @p0 ORDER BY SortNum", prjID));
+            return Set(Fill("Spec", "SELECT SpecName, SpecManager, SJR, row_guid, SortNum, SpecManagerIDCode, SJRIDCode FROM spec WHERE PrjID = @p0 AND DesignCode = @p1 ORDER BY SortNum", prjID, designCode),
+                Fill("SubPrj", "SELECT SubPrjName, SpecManager, SpecManagerIDCode, SJR, SJRIDCode, row_guid, SpecRow_Guid, SortNum, OriginSubPrjGuid FROM subprj WHERE PrjID = @p0 AND DesignCode = @p1 ORDER BY SortNum", prjID, designCode));
         }
 
         /// <summary>Drawings of every review stage; the table is named "Table".</summary>
         [WebMethod]
         public DataSet GetPrjDrawing(string prjID, string censorPhaseID, string designCode, ref string errMsg)
         {
-            DataTable table = Fill("Table", "SELECT * FROM drawing WHERE PrjID = @p0 ORDER BY SortNum", prjID);
+            DataTable table = Fill("Table", "SELECT * FROM drawing WHERE PrjID = @p0 AND DesignCode = @p1 ORDER BY SortNum", prjID, designCode);
             table.Columns.Remove("PrjID");
             return Set(table);
         }
 
-        /// <summary>Materials of the project; a project without any gets the system folders first.</summary>
+        /// <summary>Materials of the unit in the project; a unit without any gets the system folders first.</summary>
         [WebMethod]
         public DataSet GetMaterialInfo(string prjID, string censorPhaseID, string designCode, ref string errMsg)
         {
-            if (Fill("n", "SELECT 1 FROM material WHERE PrjID = @p0", prjID).Rows.Count == 0)
+            if (Fill("n", "SELECT 1 FROM material WHERE PrjID = @p0 AND DesignCode = @p1", prjID, designCode).Rows.Count == 0)
             {
                 foreach (DataRow folder in Fill("f", "SELECT catalogName, ProjectType FROM materialfolder").Rows)
                 {
-                    Store.Execute("report", "INSERT INTO material (PrjID, row_guid, prow_guid, catalogName, SystemCatalog, CatalogType, FileVirtualPath, CensorPhaseID, isSubmit, ProjectType) " +
-                        "VALUES (@p0, @p1, '-1', @p2, '1', '2', @p2, '', '0', @p3)", prjID, Guid.NewGuid().ToString(), folder["catalogName"], folder["ProjectType"]);
+                    Store.Execute("report", "INSERT INTO material (PrjID, DesignCode, row_guid, prow_guid, catalogName, SystemCatalog, CatalogType, FileVirtualPath, CensorPhaseID, isSubmit, ProjectType) " +
+                        "VALUES (@p0, @p4, @p1, '-1', @p2, '1', '2', @p2, '', '0', @p3)", prjID, Guid.NewGuid().ToString(), folder["catalogName"], folder["ProjectType"], designCode);
                 }
             }
-            DataTable table = Fill("Table", "SELECT * FROM material WHERE PrjID = @p0 ORDER BY rowid", prjID);
+            DataTable table = Fill("Table", "SELECT * FROM material WHERE PrjID = @p0 AND DesignCode = @p1 ORDER BY rowid", prjID, designCode);
             table.Columns.Remove("PrjID");
+            table.Columns.Remove("DesignCode");
             return Set(table);
         }
 
         [WebMethod]
         public void OperSpecInfo(string prjID, string censorPhaseID, string designCode, DataTable dtblData, ref string errMsg)
         {
-            errMsg = Apply("spec", prjID, dtblData, null);
+            errMsg = Apply("spec", prjID, designCode, dtblData, null);
         }
 
         [WebMethod]
         public void OperSubPrjInfo(string prjID, string censorPhaseID, string designCode, DataTable dtblData, ref string errMsg)
         {
-            errMsg = Apply("subprj", prjID, dtblData, null);
+            errMsg = Apply("subprj", prjID, designCode, dtblData, null);
         }
 
         [WebMethod]
         public void OperDrawingInfo(string prjID, string censorPhaseID, string designCode, DataTable dtblData, ref string errMsg)
         {
-            errMsg = Apply("drawing", prjID, dtblData, delegate(Dictionary<string, object> values)
+            errMsg = Apply("drawing", prjID, designCode, dtblData, delegate(Dictionary<string, object> values)
             {
                 if (IsBlank(values, "CensorPhaseID")) values["CensorPhaseID"] = censorPhaseID;
                 if (IsBlank(values, "isSubmit")) values["isSubmit"] = "0";
@@ -117,7 +120,7 @@ namespace Stubs.Services
         [WebMethod]
         public void OperOtherDataInfo(string prjID, string censorPhaseID, string designCode, DataTable dtblData, ref string errMsg)
         {
-            errMsg = Apply("material", prjID, dtblData, delegate(Dictionary<string, object> values)
+            errMsg = Apply("material", prjID, designCode, dtblData, delegate(Dictionary<string, object> values)
             {
                 if (IsBlank(values, "isSubmit")) values["isSubmit"] = "0";
                 if (IsBlank(values, "ProjectType"))
@@ -128,12 +131,12 @@ namespace Stubs.Services
             });
         }
 
-        /// <summary>Submits the stage for review: its drawings and all material files are marked submitted.</summary>
+        /// <summary>Submits the unit's stage for review: its drawings and all its material files are marked submitted.</summary>
         [WebMethod]
         public void SetUpFileState(string prjID, string censorPhaseID, string designCode, ref string errMsg)
         {
-            Store.Execute("report", "UPDATE drawing SET isSubmit = '1' WHERE PrjID = @p0 AND CensorPhaseID = @p1", prjID, censorPhaseID);
-            Store.Execute("report", "UPDATE material SET isSubmit = '1' WHERE PrjID = @p0 AND CatalogType = '1'", prjID);
+            Store.Execute("report", "UPDATE drawing SET isSubmit = '1' WHERE PrjID = @p0 AND CensorPhaseID = @p1 AND DesignCode = @p2", prjID, censorPhaseID, designCode);
+            Store.Execute("report", "UPDATE material SET isSubmit = '1' WHERE PrjID = @p0 AND CatalogType = '1' AND DesignCode = @p1", prjID, designCode);
             Store.Execute("report", "DELETE FROM prjstate WHERE PrjID = @p0 AND CensorPhaseID = @p1", prjID, censorPhaseID);
             Store.Execute("report", "INSERT INTO prjstate VALUES (@p0, @p1, '1')", prjID, censorPhaseID);
             errMsg = "";
@@ -144,13 +147,13 @@ namespace Stubs.Services
             return !values.ContainsKey(column) || values[column] == DBNull.Value || Convert.ToString(values[column]) == "";
         }
 
-        /// <summary>Applies the rows to the table (only the columns it has); returns the error text, "" on success.</summary>
-        private static string Apply(string table, string prjID, DataTable rows, Action<Dictionary<string, object>> completeNew)
+        /// <summary>Applies the rows to the unit's rows of the table (only the columns it has); returns the error text, "" on success.</summary>
+        private static string Apply(string table, string prjID, string designCode, DataTable rows, Action<Dictionary<string, object>> completeNew)
         {
             if (rows == null) return "没有收到数据！";
             List<string> columns = new List<string>();
             foreach (DataColumn c in Fill(table, "SELECT * FROM " + table + " LIMIT 0").Columns)
-                if (c.ColumnName != "PrjID" && rows.Columns.Contains(c.ColumnName)) columns.Add(c.ColumnName);
+                if (c.ColumnName != "PrjID" && c.ColumnName != "DesignCode" && rows.Columns.Contains(c.ColumnName)) columns.Add(c.ColumnName);
             try
             {
                 using (SQLiteConnection conn = Store.Open("report"))
@@ -161,9 +164,10 @@ namespace Stubs.Services
                         SQLiteCommand cmd = new SQLiteCommand(conn);
                         cmd.Transaction = tx;
                         cmd.Parameters.AddWithValue("@prj", prjID);
+                        cmd.Parameters.AddWithValue("@unit", designCode);
                         if (row.RowState == DataRowState.Deleted)
                         {
-                            cmd.CommandText = "DELETE FROM " + table + " WHERE PrjID = @prj AND row_guid = @guid";
+                            cmd.CommandText = "DELETE FROM " + table + " WHERE PrjID = @prj AND DesignCode = @unit AND row_guid = @guid";
                             cmd.Parameters.AddWithValue("@guid", row["row_guid", DataRowVersion.Original]);
                         }
                         else
@@ -182,11 +186,11 @@ namespace Stubs.Services
                                 sets.Add(v.Key + " = @v" + i++);
                             }
                             if (added)
-                                cmd.CommandText = "INSERT INTO " + table + " (PrjID, " + string.Join(", ", names.ToArray()) + ") VALUES (@prj, @v" + string.Join(", @v", Numbers(i)) + ")";
+                                cmd.CommandText = "INSERT INTO " + table + " (PrjID, DesignCode, " + string.Join(", ", names.ToArray()) + ") VALUES (@prj, @unit, @v" + string.Join(", @v", Numbers(i)) + ")";
                             else
                             {
                                 // The row's own row_guid is its key (a row moved in a list carries its whole content, row_guid included).
-                                cmd.CommandText = "UPDATE " + table + " SET " + string.Join(", ", sets.ToArray()) + " WHERE PrjID = @prj AND row_guid = @guid";
+                                cmd.CommandText = "UPDATE " + table + " SET " + string.Join(", ", sets.ToArray()) + " WHERE PrjID = @prj AND DesignCode = @unit AND row_guid = @guid";
                                 cmd.Parameters.AddWithValue("@guid", row["row_guid"]);
                             }
                         }

@@ -12,13 +12,14 @@ CREATE TABLE project (PrjID TEXT, CensorPrjCode TEXT, PrjName TEXT, BuildPrjCode
 INSERT INTO project VALUES ('1001', 'SC2026-0001', '渝中区示例住宅小区', 'JS2026-0101', '重庆示例建筑设计有限公司', 'SJ-2026-015', '张明', '91500000MA5U00001X'),
  ('1002', 'SC2026-0002', '江北区示例办公楼', 'JS2026-0102', '重庆示例建筑设计有限公司', 'SJ-2026-016', '张明', '91500000MA5U00001X');
 CREATE TABLE prjstate (PrjID TEXT, CensorPhaseID TEXT, PrjState TEXT);
--- Catalogue, drawings and materials of each project (PrjID is the project number or, from the project page, its GUID).
-CREATE TABLE spec (PrjID TEXT, SpecName TEXT, SpecManager TEXT, SJR TEXT, row_guid TEXT, SortNum INTEGER, SpecManagerIDCode TEXT, SJRIDCode TEXT);
-CREATE TABLE subprj (PrjID TEXT, SubPrjName TEXT, SpecManager TEXT, SpecManagerIDCode TEXT, SJR TEXT, SJRIDCode TEXT, row_guid TEXT, SpecRow_Guid TEXT, SortNum INTEGER, OriginSubPrjGuid TEXT);
+-- Catalogue, drawings and materials of each project (PrjID is the project number or, from the project page, its GUID),
+-- kept apart per unit (DesignCode: the design or survey unit's code the operations are given).
+CREATE TABLE spec (PrjID TEXT, DesignCode TEXT, SpecName TEXT, SpecManager TEXT, SJR TEXT, row_guid TEXT, SortNum INTEGER, SpecManagerIDCode TEXT, SJRIDCode TEXT);
+CREATE TABLE subprj (PrjID TEXT, DesignCode TEXT, SubPrjName TEXT, SpecManager TEXT, SpecManagerIDCode TEXT, SJR TEXT, SJRIDCode TEXT, row_guid TEXT, SpecRow_Guid TEXT, SortNum INTEGER, OriginSubPrjGuid TEXT);
 CREATE TABLE drawing (PrjID TEXT, row_guid TEXT, SubPrjRow_Guid TEXT, SortNum INTEGER, CensorPhaseID TEXT, DesignCode TEXT, isSubmit TEXT, FileCode TEXT, FileName TEXT,
  FilePath TEXT, FileExtension TEXT, isDraw TEXT, SpecManager TEXT, SpecManagerIDCode TEXT, SJR TEXT, SJRIDCode TEXT, UploaderName TEXT, UploaderID TEXT,
  isForRF TEXT, isForXF TEXT, isForCG TEXT, isForYL TEXT, isForCJK TEXT, isForGAJ TEXT, isForKCSJK TEXT);
-CREATE TABLE material (PrjID TEXT, row_guid TEXT, prow_guid TEXT, catalogName TEXT, SystemCatalog TEXT, CatalogType TEXT, FileVirtualPath TEXT, CensorPhaseID TEXT, isSubmit TEXT, ProjectType TEXT);
+CREATE TABLE material (PrjID TEXT, DesignCode TEXT, row_guid TEXT, prow_guid TEXT, catalogName TEXT, SystemCatalog TEXT, CatalogType TEXT, FileVirtualPath TEXT, CensorPhaseID TEXT, isSubmit TEXT, ProjectType TEXT);
 -- The system folders every project's materials start with (ProjectType 1 房建, 2 市政).
 CREATE TABLE materialfolder (catalogName TEXT, ProjectType TEXT);
 INSERT INTO materialfolder VALUES ('施工图审查申请材料', '1'), ('建设工程规划许可文件', '1'), ('勘察成果文件', '1'), ('其他材料', '1'),
