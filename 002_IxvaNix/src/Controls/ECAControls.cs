@@ -98,7 +98,7 @@ namespace IxvaNix
 
     public class ECADataGridView : DataGridView, IECADataControl
     {
-        private BindingSource followedParent;
+        private BindingSource childSource;
 
         /// <summary>
         /// A grid bound to a child list (a BindingSource over a parent BindingSource and a relation) follows the
@@ -112,25 +112,27 @@ namespace IxvaNix
         {
             BindingSource source = this.DataSource as BindingSource;
             BindingSource parent = source == null ? null : source.DataSource as BindingSource;
-            if (parent != null && parent != followedParent && !string.IsNullOrEmpty(source.DataMember))
+            if (parent != null && source != childSource && !string.IsNullOrEmpty(source.DataMember))
             {
-                followedParent = parent;
-                parent.CurrentChanged += delegate
-                {
-                    bool placeholder = !(source.List is DataView);
-                    string member = source.DataMember;
-                    source.RaiseListChangedEvents = false;
-                    source.DataMember = string.Empty;
-                    source.RaiseListChangedEvents = true;
-                    source.DataMember = member;
-                    if (placeholder && source.List is DataView && this.DataSource == source)
-                    {
-                        this.DataSource = null;
-                        this.DataSource = source;
-                    }
-                };
+                childSource = source;
+                parent.CurrentChanged += new EventHandler(parent_CurrentChanged);
             }
             base.OnDataSourceChanged(e);
+        }
+
+        private void parent_CurrentChanged(object sender, EventArgs e)
+        {
+            bool placeholder = !(childSource.List is DataView);
+            string member = childSource.DataMember;
+            childSource.RaiseListChangedEvents = false;
+            childSource.DataMember = string.Empty;
+            childSource.RaiseListChangedEvents = true;
+            childSource.DataMember = member;
+            if (placeholder && childSource.List is DataView && this.DataSource == childSource)
+            {
+                this.DataSource = null;
+                this.DataSource = childSource;
+            }
         }
 
         /// <summary>清空表格：有数据源时解除绑定，否则删除所有行</summary>
