@@ -360,11 +360,11 @@ namespace ElecTuShenCilent
                 // Shifts each following button one slot left into the gap left by the hidden
                 // sub-project button, e.g. 添加材料 moves from X=623 to X=504. Each line reads the
                 // slot of a button that has not moved yet, so the order matters.
+                this.btnProtection.Location=new Point(btnECDesignInfo.Location.X,btnProtection.Location.Y);
+                this.btnECDesignInfo.Location = new Point(btnaddcailiao.Location.X,btnECDesignInfo.Location.Y);
                 btnaddcailiao.Location = new Point(btnadddrawplt.Location.X, btnadddrawplt.Location.Y);
                 btnadddrawplt.Location = new Point(btnprjmulu.Location.X, btnprjmulu.Location.Y);
                 btnprjmulu.Location = new Point(btnsubprjinfo.Location.X, btnsubprjinfo.Location.Y);
-                this.btnECDesignInfo.Location = new Point(btnaddcailiao.Location.X,btnECDesignInfo.Location.Y);
-                this.btnProtection.Location=new Point(btnECDesignInfo.Location.X,btnProtection.Location.Y);
             }
             ShowDialogInPanel(m_baseinfoform);
             // Read-only projects can still be browsed but not saved or uploaded.

@@ -71,15 +71,18 @@ namespace ElecTuShenCilent.Tests
             Login(JinanCorp, "370000", "370100", "2015000001");
             bool subPrjShown = true;
             string specs = null;
+            int places = 0;
             OpenProject(prj =>
             {
                 subPrjShown = Dialogs.Get<Button>(prj, "btnsubprjinfo").Visible;
+                places = new[] { "btnaddcailiao", "btnECDesignInfo", "btnProtection" }.Select(b => Dialogs.Get<Button>(prj, b).Location).Distinct().Count();
                 Dialogs.Click(prj, "btnSave");
                 specs = Catalog(prj, out canAddSpec);
                 Dialogs.Click(prj, "btnupload");
             }, "ElecTuShenCilent.SurveyPrjInfoForm");
             Assert.Equal(2, dialogs.Messages.Count(m => m.StartsWith("上报成功")));
             Assert.False(subPrjShown);
+            Assert.Equal(3, places);
             Assert.Equal("岩土", specs);
             Assert.False(canAddSpec);
             string msg = "";

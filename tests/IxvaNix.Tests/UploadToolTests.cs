@@ -122,13 +122,23 @@ namespace IxvaNix.Tests
                 Ui.Click(page, "tsbSaveSubPrjSort");
                 ui.Wait();
                 Assert.Equal("保存成功！", ui.Messages[0]);
+                // From the last sub-project of 建筑 to 结构, which has fewer, and back.
+                Select(specs, 1);
+                ui.Then<AddSingleSubPrjForm>(f => { F<ECATextBox>(f, "txtSubPrjName").Text = "3#楼"; Ui.Click(f, "btnOK"); });
+                Ui.Click(page, "tsbAddSubPrj");
+                ui.Wait();
+                Select(specs, 0);
+                Select(subPrjs, 1);
+                Select(specs, 1);
+                Assert.Equal(new[] { "3#楼" }, subPrjs.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["SubPrjName"].Value)));
+                Select(specs, 0);
+                Assert.Equal(new[] { "2#楼", "1#楼" }, subPrjs.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["SubPrjName"].Value)));
             }
             string err = string.Empty;
             DataSet catalog = WebService.wsReportService.GetPrjSpecCatalog(prj, "1", ToolEnv.DesignCode, ref err);
             Assert.Equal(new[] { "建筑", "结构" }, catalog.Tables[0].Rows.Cast<DataRow>().Select(r => r["SpecName"].ToString()));
-            Assert.Equal(new[] { "2#楼", "1#楼" }, catalog.Tables[1].Rows.Cast<DataRow>().Select(r => r["SubPrjName"].ToString()));
             string specGuid = catalog.Tables[0].Rows[0]["row_guid"].ToString();
-            Assert.All(catalog.Tables[1].Rows.Cast<DataRow>(), r => Assert.Equal(specGuid, r["SpecRow_Guid"].ToString()));
+            Assert.Equal(new[] { "2#楼", "1#楼" }, catalog.Tables[1].Select("SpecRow_Guid = '" + specGuid + "'").Select(r => r["SubPrjName"].ToString()));
             Assert.Equal("王建国", catalog.Tables[1].Rows[0]["SpecManager"].ToString());
         }
 

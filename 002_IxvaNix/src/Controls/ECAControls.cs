@@ -102,7 +102,7 @@ namespace IxvaNix
 
         /// <summary>
         /// A grid bound to a child list (a BindingSource over a parent BindingSource and a relation) follows the
-        /// parent's current row: the child list is resolved again whenever the parent's current row changes.
+        /// parent's current row: the child list is resolved again, from its first row, whenever the parent's current row changes.
         /// Mono's BindingSource resolves it once only; while the parent has no rows it resolves it to a placeholder
         /// list of the relation's IBindingList, and the grid makes its columns from that list's properties
         /// (AllowEdit, AllowNew …). When the rows' list replaces the placeholder, the grid is bound again, so that
@@ -124,6 +124,7 @@ namespace IxvaNix
         {
             bool placeholder = !(childSource.List is DataView);
             string member = childSource.DataMember;
+            childSource.Position = 0;
             childSource.RaiseListChangedEvents = false;
             childSource.DataMember = string.Empty;
             childSource.RaiseListChangedEvents = true;
