@@ -747,7 +747,7 @@ namespace Epdm.OperationLogic
                         continue;
                     else if (string.Compare(dc.ColumnName, "PrjGroupName", true) == 0)
                         continue;
-                    else if (string.Compare(dc.ColumnName, "7", true) == 0)
+                    else if (string.Compare(dc.ColumnName, "OpTypeName", true) == 0)
                         continue;
                     else if (string.Compare(dc.ColumnName, "percent", true) == 0)
                         continue;
@@ -1069,7 +1069,7 @@ namespace Epdm.OperationLogic
                         continue;
                     else if (string.Compare(dc.ColumnName, "PrjGroupName", true) == 0)
                         continue;
-                    else if (string.Compare(dc.ColumnName, "7", true) == 0)
+                    else if (string.Compare(dc.ColumnName, "OpTypeName", true) == 0)
                         continue;
                     else if (string.Compare(dc.ColumnName, "percent", true) == 0)
                         continue;

@@ -31,19 +31,20 @@ namespace Epdm.OperationLogic.Tests
         {
             Session.Fresh();
             string strErrMsg;
+            // A new project is a new row of the project list, which carries the type's name.
             ProjectInfoClass project = new ProjectInfoClass();
-            DataTable dt = project.ReadProjectInfoDetailData("-1", out strErrMsg);
+            DataTable dt = project.ReadProjectInfoDataTable("", out strErrMsg);
             Assert.True(dt != null, strErrMsg);
-            Session.KeepOwnColumns(dt);
             DataRow dr = dt.NewRow();
             dr["OpCode"] = "P2024-01";
             dr["OpName"] = "市民中心";
             dr["OpTypeNum"] = "001";
-            Assert.True(project.SaveProjectInfo(dr, "", "", out strErrMsg), strErrMsg);
+            Assert.True(project.SaveProjectInfoNew(dr, "", "", out strErrMsg), strErrMsg);
             DataTable projects = project.ReadProjectInfoDataTable("", out strErrMsg);
             Assert.True(projects != null, strErrMsg);
             Assert.Equal("市民中心", projects.Rows[0]["OpName"]);
-            Assert.False(project.SaveProjectInfo(dr, "", "", out strErrMsg));
+            Assert.Equal("建筑工程", projects.Rows[0]["OpTypeName"]);
+            Assert.False(project.SaveProjectInfoNew(dr, "", "", out strErrMsg));
             Assert.Equal("此项目编号已经存在，请重新输入！", strErrMsg);
 
             string strBargainNum = AddContract("HT-001", "市民中心设计合同");
