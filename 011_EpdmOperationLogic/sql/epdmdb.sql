@@ -5157,5 +5157,5 @@ INSERT INTO tbcitydic(CityNum,CityName) VALUES
   ('653100','喀什地区'),('653200','和田地区'),('654000','伊犁哈萨克自治州'),('654200','塔城地区'),('654300','阿勒泰地区'),
   ('659001','石河子市'),('659002','阿拉尔市'),('659003','图木舒克市'),('659004','五家渠市');
 INSERT INTO tboptypedic(OpTypeNum,OpTypeName) VALUES('001','建筑工程');
-INSERT INTO tbdesignworkphasedic(DWorkPhaseNum,DWorkPhaseName) VALUES('001','施工图设计');
+INSERT INTO tbdesignworkphasedic(DWorkPhaseNum,DWorkPhaseName) VALUES('312','初步设计'),('313','施工图设计'),('670','境外工程总承包');
 INSERT INTO tbbargaintypedic(BargainTypeNum,BargainTypeName) VALUES('001','设计合同');

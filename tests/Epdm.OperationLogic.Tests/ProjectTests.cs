@@ -29,7 +29,7 @@ namespace Epdm.OperationLogic.Tests
         [Fact]
         public void ProjectContractFeeAndAttachment()
         {
-            Session.Fresh();
+            UserInfo userInfo = Session.Fresh();
             string strErrMsg;
             // A new project is a new row of the project list, which carries the type's name.
             ProjectInfoClass project = new ProjectInfoClass();
@@ -46,6 +46,15 @@ namespace Epdm.OperationLogic.Tests
             Assert.Equal("建筑工程", projects.Rows[0]["OpTypeName"]);
             Assert.False(project.SaveProjectInfoNew(dr, "", "", out strErrMsg));
             Assert.Equal("此项目编号已经存在，请重新输入！", strErrMsg);
+
+            // Its preliminary design, picked from the phase dictionary, ends on 1 May.
+            Assert.True(project.ReadProjectInfoDiscDataSet(out strErrMsg), strErrMsg);
+            DataRow phase = project.ReadOpInfoDetailData("P2024-01", "市民中心", out strErrMsg).NewRow();
+            phase["DWorkPhaseNum"] = userInfo.DidscDS.Tables["TBDESIGNWORKPHASEDIC"].Select("DWorkPhaseName='初步设计'")[0]["DWorkPhaseNum"];
+            phase["BDate"] = new DateTime(2024, 1, 2);
+            phase["EDate"] = new DateTime(2024, 5, 1);
+            phase["BUILDAREA"] = "12000";
+            Assert.True(project.UpdateProjectOpInfoDetail(phase, "P2024-01", "市民中心", "", "", "", out strErrMsg), strErrMsg);
 
             string strBargainNum = AddContract("HT-001", "市民中心设计合同");
             BargainInfoClass bargain = new BargainInfoClass();
@@ -95,7 +104,7 @@ namespace Epdm.OperationLogic.Tests
                 dr["OpNum"] = -1;
                 dr["OpCode"] = "JH-0" + i;
                 dr["OpName"] = "计划项目" + i;
-                Assert.True(plan.SaveProjectInfo(dr, "001", out strErrMsg), strErrMsg);
+                Assert.True(plan.SaveProjectInfo(dr, "313", out strErrMsg), strErrMsg);
             }
             int nPageIndex = 2, nRecordSetCount = 0, nPageCount = 0;
             DataTable page = plan.ReadProjectInfoDataTable("", "OpCode", 2, ref nPageIndex, ref nRecordSetCount, ref nPageCount, out strErrMsg);
@@ -133,12 +142,12 @@ namespace Epdm.OperationLogic.Tests
             dr["BluePrintName"] = "一层平面图";
             dr["PlotNO"] = "建施-01";
             dr["OpNum"] = "1";
-            dr["DWorkPhaseNum"] = "001";
+            dr["DWorkPhaseNum"] = "313";
             dr["FileName"] = "建施-01.dwg";
             dr["CreateDate"] = new DateTime(2024, 8, 1);
             byte[] file = { 9, 8, 7, 6 };
             Assert.True(blue.SaveBluePrintsInfo(dr, file, out strErrMsg), strErrMsg);
-            DataTable read = blue.ReadBluePrintsManageDataTable("", "1", "001", out strErrMsg);
+            DataTable read = blue.ReadBluePrintsManageDataTable("", "1", "313", out strErrMsg);
             Assert.True(read != null, strErrMsg);
             Assert.Equal("一层平面图", read.Rows[0]["BluePrintName"]);
             Assert.Equal(file, blue.ReadBluePrintsFileContent(read.Rows[0]["ID"].ToString(), out strErrMsg));
@@ -148,7 +157,7 @@ namespace Epdm.OperationLogic.Tests
             dup["BluePrintName"] = "一层平面图";
             dup["PlotNO"] = "建施-02";
             dup["OpNum"] = "1";
-            dup["DWorkPhaseNum"] = "001";
+            dup["DWorkPhaseNum"] = "313";
             Assert.False(blue.SaveBluePrintsInfo(dup, file, out strErrMsg));
             Assert.Equal("当前项目阶段下的图纸名称：一层平面图 已经存在！", strErrMsg);
 
