@@ -123,6 +123,13 @@ namespace BelralinDataBaseProxy
                     if (value is string) value = ((string)value).Trim() == "" ? (object)DBNull.Value : DateTime.Parse((string)value);
                 }
                 else if (p.ParamterType == 1) parameter.DbType = DbType.Binary;
+                // A date with no time of day is bound as 'yyyy-MM-dd', the text the code writes
+                // dates in, so that the two compare as SQL Server's datetime does; a time is kept.
+                if (value is DateTime && ((DateTime)value).TimeOfDay == TimeSpan.Zero)
+                {
+                    parameter.DbType = DbType.String;
+                    value = ((DateTime)value).ToString("yyyy-MM-dd");
+                }
                 parameter.Value = value;
                 cmd.Parameters.Add(parameter);
             }

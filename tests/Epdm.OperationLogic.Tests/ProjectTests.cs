@@ -86,6 +86,11 @@ namespace Epdm.OperationLogic.Tests
             Assert.Equal(500000m, Convert.ToDecimal(stats.Rows[5]["s1"]));
             Assert.Equal("20", stats.Rows[6]["s2"]);
             Assert.Equal("0", stats.Rows[7]["s1"]);
+            // The area of the preliminary designs finished in May.
+            stats = new StatisticsSelectClass().ReadStatisticsSelectProjectDataTable("2024", "201", out strErrMsg);
+            Assert.True(stats != null, strErrMsg);
+            Assert.Equal("0", stats.Rows[3]["s1"]);
+            Assert.Equal(12000m, Convert.ToDecimal(stats.Rows[4]["s1"]));
         }
 
         [Fact]
