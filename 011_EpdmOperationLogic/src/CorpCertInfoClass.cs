@@ -754,7 +754,7 @@ where tbCertListInfo.CertNum=@CertNum order by tbCertListInfo.IsPriTrade desc";
                 yswsDllPublicService.Dispose();
                 yswsDllPublicService = null;
             }
-            return true;
+            return SaveDownloadCorpCertInfo(downloadDataSet, "200", out strErrMsg);
         }
         /// <summary>
 		/// 通过将下载到的数据保存到本地数据库中

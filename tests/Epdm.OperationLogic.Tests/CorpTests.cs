@@ -47,6 +47,14 @@ namespace Epdm.OperationLogic.Tests
             dup["CertNum"] = -1;
             Assert.False(cert.SaveCorpCertInfo(dup, list, out strErrMsg));
             Assert.Equal("当前证书分类下的证书编号：A133000001 已经存在！", strErrMsg);
+
+            // The certificate server's two certificates of the company are kept as survey certificates (200).
+            Assert.True(cert.DownloadCorpCertInfo(out strErrMsg), strErrMsg);
+            read = cert.ReadCorpCertInfoDataSet(" and tbCorpCertInfo.CertTypeNum='200'", out strErrMsg);
+            Assert.Equal(2, read.Rows.Count);
+            Assert.Equal("B137000002", read.Select("CertCode='B137000002'")[0]["CertCode"]);
+            Assert.Equal(new DateTime(2027, 12, 31), read.Select("CertCode='B137000003'")[0]["CertEffectDate"]);
+            Assert.Equal(3, cert.ReadCorpCertInfoDataSet("", out strErrMsg).Rows.Count);
         }
 
         [Fact]
