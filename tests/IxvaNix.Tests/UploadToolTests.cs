@@ -92,6 +92,11 @@ namespace IxvaNix.Tests
                 if (c.Text == text) ((Button)c).PerformClick();
         }
 
+        private static IEnumerable<string> SubPrjNames(DataGridView grid)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["SubPrjName"].Value));
+        }
+
         [Fact]
         public void P25_BuildCatalog_TwoSpecsTwoSubProjectsReordered()
         {
@@ -115,7 +120,7 @@ namespace IxvaNix.Tests
                 }
                 ui.Wait();
                 ECADataGridView subPrjs = F<ECADataGridView>(page, "dgvSubPrj");
-                Assert.Equal(new[] { "1#楼", "2#楼" }, subPrjs.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["SubPrjName"].Value)));
+                Assert.Equal(new[] { "1#楼", "2#楼" }, SubPrjNames(subPrjs));
                 Select(subPrjs, 1);
                 ClickMove(F<MoveDgvr>(page, "moveSubPrj"), "上移");
                 ui.Message(DialogResult.OK);
@@ -130,9 +135,9 @@ namespace IxvaNix.Tests
                 Select(specs, 0);
                 Select(subPrjs, 1);
                 Select(specs, 1);
-                Assert.Equal(new[] { "3#楼" }, subPrjs.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["SubPrjName"].Value)));
+                Assert.Equal(new[] { "3#楼" }, SubPrjNames(subPrjs));
                 Select(specs, 0);
-                Assert.Equal(new[] { "2#楼", "1#楼" }, subPrjs.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["SubPrjName"].Value)));
+                Assert.Equal(new[] { "2#楼", "1#楼" }, SubPrjNames(subPrjs));
             }
             string err = string.Empty;
             DataSet catalog = WebService.wsReportService.GetPrjSpecCatalog(prj, "1", ToolEnv.DesignCode, ref err);
