@@ -91,8 +91,10 @@ namespace BelralinDataBaseProxy
             SQLiteCommand cmd = m_Connection.CreateCommand();
             // The SQL Server statements name the tables of their own database dbo.X, count whole
             // years to today with DATEDIFF(year,x,GETDATE()) and read a date text with
-            // CONVERT(DATETIME,x,120).
+            // CONVERT(DATETIME,x,120). A date written as 'yyyy-MM-dd 00:00:00' is its day, the
+            // text a date with no time of day is bound and stored as (below).
             string strText = Regex.Replace(strSQL, @"\bdbo\.", "", RegexOptions.IgnoreCase);
+            strText = Regex.Replace(strText, @"'(\d{4}-\d{2}-\d{2}) 00:00:00'", "'$1'");
             strText = Regex.Replace(strText, @"\bDATEDIFF\s*\(\s*year\s*,\s*([^,()]+?)\s*,\s*GETDATE\(\)\s*\)", "(year(datetime('now','localtime'))-year($1))", RegexOptions.IgnoreCase);
             cmd.CommandText = Regex.Replace(strText, @"\bCONVERT\s*\(\s*DATETIME\s*,\s*([^,()]+?)\s*,\s*120\s*\)", "datetime($1)", RegexOptions.IgnoreCase);
             cmd.CommandType = nCommandType == 1 ? CommandType.StoredProcedure : CommandType.Text;
