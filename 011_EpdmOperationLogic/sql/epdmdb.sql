@@ -3862,6 +3862,7 @@ CREATE TABLE tbsrbasicinfo (
   [EMAIL] varchar(255),
   [FAX] varchar(255),
   [FieldGovFlag] varchar(255),
+  [FirstBirthYear] varchar(255),
   [FullCorpCode] varchar(255),
   [ganCount] varchar(255),
   [HASLAN] varchar(255),

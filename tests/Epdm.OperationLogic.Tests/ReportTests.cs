@@ -37,8 +37,22 @@ namespace Epdm.OperationLogic.Tests
             Assert.Equal("示例勘察设计院", print.Tables["tbSRBasicInfo"].Rows[0]["CorpName"]);
             Assert.False(report.CreateStateData("2025年年报", 2, "2025", 0, out strSecond, "012", "浙江省", out strErrMsg));
             Assert.Equal("当前年份的年报已经存在！", strErrMsg);
+            Assert.Single(report.GetNianBaoIsExist("2025", out strErrMsg).Tables["TBUPFILE"].Rows);
+            Assert.Empty(report.GetNianBaoIsExist("2024", out strErrMsg).Tables["TBUPFILE"].Rows);
             Session.SendBoth((iSendType, strDir, state) => new AptitudeManagerClass().ReadStatReportDataSetForUpload(iSendType, strDir, strUpFileNum, "2", state));
             Assert.Equal("网络发送", Session.SendType(strUpFileNum));
+        }
+
+        [Fact]
+        public void OlderReportClassCreatesAnAnnualReport()
+        {
+            Session.Fresh();
+            string strErrMsg, strUpFileNum;
+            UploadFileInfoClass report = new UploadFileInfoClass();
+            Assert.True(report.CreateStateData("2025年年报", 2, "2025", 0, out strUpFileNum, "012", "浙江省", out strErrMsg), strErrMsg);
+            DataSet print = report.ReadStateDataDataSet_Print(2025, strUpFileNum, 2, out strErrMsg);
+            Assert.True(print != null, strErrMsg);
+            Assert.Equal("示例勘察设计院", print.Tables["tbSRBasicInfo"].Rows[0]["CorpName"]);
         }
 
         [Fact]
