@@ -5123,7 +5123,7 @@ INSERT INTO tbdutydic(DutyNum,DutyName) VALUES('001','所长');
 INSERT INTO tbnationdic(NationNum,NationName) VALUES('001','汉族');
 INSERT INTO tbidtypedic(IDTypeNum,IDTypeName) VALUES('001','身份证');
 INSERT INTO tbregengineertypedic(RegEngineerTypeNum,RegEngineertypeName,RegEngineerTypeShortName,SpecialtyTypeNum) VALUES('011','一级注册建筑师','一级建筑师','5');
-INSERT INTO tbcerttypedic(CertTypeNum,CertTypeName) VALUES('001','工程设计资质证书');
+INSERT INTO tbcerttypedic(CertTypeNum,CertTypeName) VALUES('200','工程勘察'),('300','工程设计'),('500','工程监理'),('800','建筑施工');
 INSERT INTO tbcerttitleleveldic(TitleLevel,TitleLevelName) VALUES('001','甲级');
 INSERT INTO tbtradetypedic(TradeTypeNum,TradeTypeName) VALUES('001','建筑行业');
 INSERT INTO tbstatedic(StateNum,StateName) VALUES('012','浙江省');

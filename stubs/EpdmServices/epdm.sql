@@ -86,8 +86,8 @@ INSERT INTO policyfile VALUES ('P2026001', '1', '1', '关于开展年度统计�
 -- The certificate server's record of the company's certificates (CertificateService.PublicService): one row
 -- per certificate (ID) with its trade line (CertNum = the certificate's ID).
 INSERT INTO seed VALUES
- ('tbCertificateInfo', '12345678-9', '<r ID="1" CertNum="1" CertID="B137000002" OrganDate="2024-06-30" OrganName="浙江省住房和城乡建设厅" EndDate="2029-06-30" AptitudeBoundPrint="工程勘察专业类岩土工程（勘察）甲级" Mark="" IsMaster="1" TradeTypeNum="02" TradeBoundNum="0201" TitleLevelNum="1"/>'),
- ('tbCertificateInfo', '12345678-9', '<r ID="2" CertNum="2" CertID="B137000003" OrganDate="2022-12-31" OrganName="杭州市建设委员会" EndDate="2027-12-31" AptitudeBoundPrint="工程勘察专业类工程测量乙级" Mark="" IsMaster="0" TradeTypeNum="02" TradeBoundNum="0203" TitleLevelNum="2"/>');
+ ('tbCertificateInfo', '12345678-9', '<r ID="1" CertNum="1" CertID="B137000002" OrganDate="2024-06-30" OrganName="浙江省住房和城乡建设厅" EndDate="2029-06-30" AptitudeBoundPrint="工程勘察专业类岩土工程（勘察）甲级" Mark="" IsMaster="1" TradeTypeNum="02" TradeBoundNum="0201" TitleLevelNum="001"/>'),
+ ('tbCertificateInfo', '12345678-9', '<r ID="2" CertNum="2" CertID="B137000003" OrganDate="2022-12-31" OrganName="杭州市建设委员会" EndDate="2027-12-31" AptitudeBoundPrint="工程勘察专业类工程测量甲级" Mark="" IsMaster="0" TradeTypeNum="02" TradeBoundNum="0203" TitleLevelNum="001"/>');
 
 -- Qualification attachments received (AptitudeAttachManageService): the row's attributes, the file, and the
 -- authority's check (HeYan*) and censor (Censor*) findings.

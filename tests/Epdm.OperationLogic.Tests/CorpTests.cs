@@ -28,7 +28,7 @@ namespace Epdm.OperationLogic.Tests
             Assert.True(list != null, strErrMsg);
             DataRow dr = certs.NewRow();
             dr["CertNum"] = -1;
-            dr["CertTypeNum"] = "001";
+            dr["CertTypeNum"] = "300";
             dr["CertCode"] = "A133000001";
             dr["TitleLevel"] = "001";
             dr["AwardDate"] = new DateTime(2015, 3, 1);
@@ -38,7 +38,7 @@ namespace Epdm.OperationLogic.Tests
             DataTable read = cert.ReadCorpCertInfoDataSet("", out strErrMsg);
             Assert.Single(read.Rows);
             Assert.Equal("A133000001", read.Rows[0]["CertCode"]);
-            Assert.Equal("工程设计资质证书", read.Rows[0]["CertTypeName"]);
+            Assert.Equal("工程设计", read.Rows[0]["CertTypeName"]);
             Assert.Equal(new DateTime(2030, 3, 1), read.Rows[0]["CertEffectDate"]);
 
             // The same code under the same certificate type is refused.
@@ -54,6 +54,8 @@ namespace Epdm.OperationLogic.Tests
             Assert.Equal(2, read.Rows.Count);
             Assert.Equal("B137000002", read.Select("CertCode='B137000002'")[0]["CertCode"]);
             Assert.Equal(new DateTime(2027, 12, 31), read.Select("CertCode='B137000003'")[0]["CertEffectDate"]);
+            Assert.Equal("工程勘察", read.Rows[0]["CertTypeName"]);
+            Assert.Equal("甲级", read.Rows[0]["TitleLevelName"]);
             Assert.Equal(3, cert.ReadCorpCertInfoDataSet("", out strErrMsg).Rows.Count);
         }
 
