@@ -469,7 +469,12 @@ namespace IxvaNix
         private void tsmiCopy_Click(object sender, EventArgs e)
         {
             // Clipboard copy omits header text, so pasted text holds only cell values.
-            Clipboard.SetDataObject(dgvSubPrj.GetClipboardContent());
+            DataObject content = dgvSubPrj.GetClipboardContent();
+            if (content == null)
+            {
+                return;
+            }
+            Clipboard.SetDataObject(content);
             _blnPasteEnabled = true;
         }
 
