@@ -116,6 +116,9 @@ namespace IxvaNix
 
                 // Selecting a node later moves this manager's Position so other bound controls
                 // follow.
+                // Without a binding context yet, the tree is built once one is assigned.
+                if (this.BindingContext == null)
+                    return;
                 currencyManager = this.BindingContext[value] as CurrencyManager;
 
                 this.BuildTree();
@@ -193,6 +196,17 @@ namespace IxvaNix
             }
 
             base.OnAfterSelect(e);
+        }
+
+        protected override void OnBindingContextChanged(EventArgs e)
+        {
+            base.OnBindingContextChanged(e);
+            if (dataSource != null && this.BindingContext != null)
+            {
+                _dtblDataSource = null;
+                currencyManager = this.BindingContext[dataSource] as CurrencyManager;
+                this.BuildTree();
+            }
         }
 
     }
