@@ -462,7 +462,15 @@ namespace IxvaNix
         /// </summary>
         public static void AddForm(Control ParentControl, Form form, object obj)
         {
+            List<Control> oldControls = new List<Control>();
+            foreach (Control c in ParentControl.Controls)
+                oldControls.Add(c);
             ParentControl.Controls.Clear();
+            foreach (Control c in oldControls)
+            {
+                if (c != form)
+                    c.Dispose();
+            }
             form.TopLevel = false;
             form.Visible = true;
             form.Dock = DockStyle.Fill;
