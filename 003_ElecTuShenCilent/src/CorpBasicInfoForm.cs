@@ -52,6 +52,11 @@ namespace ElecTuShenCilent
             string strMsg = string.Empty;
             this.dgvPersonnel.AutoGenerateColumns = false;
             DataTable dt = m_eiClientService.GetCorpPersonnelInfo(TuShenClient.g_UserInfo.LockNum, TuShenClient.g_UserInfo.FullCorpCode, "", ref strMsg);
+            if (dt == null)
+            {
+                MessageBox.Show(strMsg);
+                return;
+            }
 
             DataTable dtAll = new DataTable();
             DataColumn dc = new DataColumn();
@@ -738,7 +743,7 @@ namespace ElecTuShenCilent
                 // The stored name drops the extension, which is kept upper-cased in its own
                 // attribute. "a.pdf" becomes FileName "a" and FileExtension ".PDF". After a reload
                 // the node reads "a.PDF", while this session shows "a.pdf".
-                xmlparams.SetAttribute("FileName", strFileName.Replace(Path.GetExtension(strFileName), ""));
+                xmlparams.SetAttribute("FileName", string.IsNullOrEmpty(Path.GetExtension(strFileName)) ? strFileName : strFileName.Replace(Path.GetExtension(strFileName), ""));
                 xmlparams.SetAttribute("FileExtension", exfilename);
                 xmlparams.SetAttribute("fileGuid", guid);
                 if (!m_eiClientService.AddCorpCertificateFileInfo(TuShenClient.g_UserInfo.LockNum, TuShenClient.g_UserInfo.FullCorpCode, xmldoc.InnerXml, buff, ref errMsg))
