@@ -78,9 +78,10 @@ namespace ElecTuShenCilent
         /// </summary>
         public static DataSet FiltateUserParticipatedPrj(DataSet dsSource, DataTable dtParticipated)
         {
-            // With no participation rows the source set comes back unfiltered, and it lacks the
-            // PrjDuty and SpecialityName columns.
-            if (dtParticipated == null || dtParticipated.Rows.Count < 1)
+            // Without a participation table the source set comes back unfiltered, and it lacks the
+            // PrjDuty and SpecialityName columns. With no participation rows every returned table
+            // is empty, but it still carries those columns.
+            if (dtParticipated == null)
             {
                 return dsSource;
             }
