@@ -28,6 +28,10 @@ namespace ElecTuShenCilent.PrjBasicInfo
                 // With no row the controls keep their designer defaults.
                 if (dt == null || dt.Rows.Count == 0)
                 {
+                    if (!string.IsNullOrEmpty(strMsg))
+                    {
+                        MessageBox.Show(strMsg);
+                    }
                     return;
                 }
                 initializePage(dt);
@@ -35,6 +39,7 @@ namespace ElecTuShenCilent.PrjBasicInfo
             catch (Exception ex)
             {
                 UploadOperationLogic.belralinLog.WriteLog(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 

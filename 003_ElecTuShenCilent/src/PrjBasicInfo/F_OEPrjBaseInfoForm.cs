@@ -35,6 +35,10 @@ namespace ElecTuShenCilent.PrjBasicInfo
                 // locked.
                 if (dtBaseInfo == null || dtBaseInfo.Rows.Count == 0)
                 {
+                    if (!string.IsNullOrEmpty(strErr))
+                    {
+                        MessageBox.Show(strErr);
+                    }
                     return;
                 }
                 bool isIdea = baseForm.m_CurrentForAttributes.UserType.Equals(UploadOperationLogic.baseForm.UserTypeStatus.FirstCensor);
@@ -42,8 +46,10 @@ namespace ElecTuShenCilent.PrjBasicInfo
             }
             catch (Exception ex)
             {
-                // Any failure while loading is only logged by message, and the form still opens.
+                // Any failure while loading is logged and shown by message, and the form still
+                // opens.
                 belralinLog.WriteLog(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 

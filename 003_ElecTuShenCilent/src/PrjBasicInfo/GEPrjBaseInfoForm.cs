@@ -37,6 +37,10 @@ namespace ElecTuShenCilent.PrjBasicInfo
                 // the read-only lock is applied only in initializePage.
                 if (dtBaseInfo == null || dtBaseInfo.Rows.Count == 0)
                 {
+                    if (!string.IsNullOrEmpty(strMsg))
+                    {
+                        MessageBox.Show(strMsg);
+                    }
                     return;
                 }
 
@@ -44,9 +48,10 @@ namespace ElecTuShenCilent.PrjBasicInfo
             }
             catch (Exception ex)
             {
-                // Errors are only logged, and the form keeps whatever was filled before the
+                // Errors are logged and shown, and the form keeps whatever was filled before the
                 // failure.
                 UploadOperationLogic.belralinLog.WriteLog(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 

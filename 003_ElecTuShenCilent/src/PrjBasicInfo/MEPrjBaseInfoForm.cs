@@ -23,10 +23,14 @@ namespace ElecTuShenCilent.PrjBasicInfo
                     UploadOperationLogic.TuShenClient.g_UserInfo.LockNum,
                     UploadOperationLogic.baseForm.m_CurrentForAttributes.PrjGuid,
                     UploadOperationLogic.TuShenClient.g_UserInfo.FullCorpCode, ref strMsg);
-                // With no result or no rows, the form keeps its designer defaults and shows no
-                // message.
+                // With no result or no rows, the form keeps its designer defaults and shows the
+                // service's message, if any.
                 if (dtPrjBaseInfo == null || dtPrjBaseInfo.Rows.Count == 0)
                 {
+                    if (!string.IsNullOrEmpty(strMsg))
+                    {
+                        MessageBox.Show(strMsg);
+                    }
                     return;
                 }
 
@@ -35,6 +39,7 @@ namespace ElecTuShenCilent.PrjBasicInfo
             catch (Exception ex)
             {
                 UploadOperationLogic.belralinLog.WriteLog(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 

@@ -33,8 +33,9 @@ namespace ElecTuShenCilent.PrjBasicInfo
             }
             catch (Exception ex)
             {
-                // Errors are only logged, so the form may stay partly filled.
+                // Errors are logged and shown, and the form may stay partly filled.
                 UploadOperationLogic.belralinLog.WriteLog(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 

@@ -27,10 +27,14 @@ namespace ElecTuShenCilent.PrjBasicInfo
                 string strMsg="";
 
                 System.Data.DataTable dtBaseInfo = UploadOperationLogic. baseForm. m_eiClientService.  GetCensorPrjBaseInfo (UploadOperationLogic.  baseForm.  m_CurrentForAttributes.  LockNum,UploadOperationLogic.  baseForm.  m_CurrentForAttributes.  PrjGuid,TuShenClient.  g_UserInfo.  FullCorpCode,   ref  strMsg);
-                // When there is no row, the form keeps its designer defaults. Errors are only
-                // logged, so the form still opens.
+                // When there is no row, the form keeps its designer defaults and shows the
+                // service's message, if any. Errors are logged and shown, and the form still opens.
                 if (dtBaseInfo == null || dtBaseInfo.Rows.Count == 0)
                 {
+                    if (!string.IsNullOrEmpty(strMsg))
+                    {
+                        MessageBox.Show(strMsg);
+                    }
                     return;
                 }
 
@@ -39,6 +43,7 @@ namespace ElecTuShenCilent.PrjBasicInfo
             catch (System.Exception ex)
             {
                 UploadOperationLogic.belralinLog.WriteLog(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
