@@ -22,9 +22,8 @@ namespace ElecTuShenCilent.PrjBasicInfo
         protected PrjBasicInfoBase()
         {
             getCensorPrjBaseInfo();
-            // The control queue is static and shared by every form, so it is emptied here;
-            // otherwise controls from a form built earlier would still be filled and read by this
-            // one.
+            // The control queue belongs to this form and is emptied here, so only controls
+            // collected by this form are filled and read.
             formAllTBAndCMBs.Clear();
         }
         /// <summary>
@@ -239,9 +238,9 @@ namespace ElecTuShenCilent.PrjBasicInfo
         }
 
         /// <summary>
-        ///  工程表静态变量
+        ///  工程表实例变量
         /// </summary>
-        static protected Queue<Control> formAllTBAndCMBs = new Queue<Control>();
+        protected Queue<Control> formAllTBAndCMBs = new Queue<Control>();
 
         /// <summary>
         /// 保存绿色建筑系统数据信息

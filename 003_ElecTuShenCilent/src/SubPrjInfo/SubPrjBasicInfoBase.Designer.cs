@@ -42,7 +42,7 @@ namespace ElecTuShenCilent.SubPrjInfo
         /// <summary>
         /// 所有的输入控件的队列
         /// </summary>
-        protected static Queue<Control> formAllTBAndCMBs = new Queue<Control>();
+        protected Queue<Control> formAllTBAndCMBs = new Queue<Control>();
 
         /// <summary>
         /// 构造函数
