@@ -265,7 +265,7 @@ namespace ElecTuShenCilent.SubPrjInfo
             this.label8.Name = "label8";
             this.label8.Size = new System.Drawing.Size(83, 12);
             this.label8.TabIndex = 72;
-            this.label8.Text = "地上耐火等级:";
+            this.label8.Text = "地下耐火等级:";
             // 
             // cmbTopFireproofLevelName
             // 
