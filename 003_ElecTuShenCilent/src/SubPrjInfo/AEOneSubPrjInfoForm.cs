@@ -384,8 +384,8 @@ namespace ElecTuShenCilent.SubPrjInfo
             {
                 // The label promises 0~300. Typing a digit that makes the value 301 turns the box
                 // into "0", not 300.
-                int floorCount = Convert.ToInt32(this.tbFloorCount.Text);
-                if (floorCount > 300)
+                int floorCount;
+                if (!int.TryParse(this.tbFloorCount.Text, out floorCount) || floorCount > 300)
                     this.tbFloorCount.Text = "0";
             }
         }
@@ -394,8 +394,8 @@ namespace ElecTuShenCilent.SubPrjInfo
         {
             if (!this.tbBottomFloorCount.Text.Equals(string.Empty))
             {
-                int floorCount = Convert.ToInt32(this.tbBottomFloorCount.Text);
-                if (floorCount > 300)
+                int floorCount;
+                if (!int.TryParse(this.tbBottomFloorCount.Text, out floorCount) || floorCount > 300)
                     this.tbBottomFloorCount.Text = "0";
             }
         }

@@ -311,9 +311,9 @@ namespace ElecTuShenCilent.SubPrjInfo
                 // Runs after each key. Any value over 300, e.g. typing 301, resets the box to "0"
                 // rather than trimming it, which keeps it within the 0~300 range shown on the
                 // label.
-                int iCheckedUpFloorNum = System.Convert.ToInt32(this.tbFloorCount.Text);
+                int iCheckedUpFloorNum;
 
-                if (iCheckedUpFloorNum > 300)
+                if (!int.TryParse(this.tbFloorCount.Text, out iCheckedUpFloorNum) || iCheckedUpFloorNum > 300)
                 {
                     this.tbFloorCount.Text = "0";
                 }
@@ -324,9 +324,9 @@ namespace ElecTuShenCilent.SubPrjInfo
         {
             if (!this.tbBottomFloorCount.Text.Equals(string.Empty))
             {
-                int iCheckedDownFloorNum = System.Convert.ToInt32(this.tbBottomFloorCount.Text);
+                int iCheckedDownFloorNum;
 
-                if (iCheckedDownFloorNum > 300)
+                if (!int.TryParse(this.tbBottomFloorCount.Text, out iCheckedDownFloorNum) || iCheckedDownFloorNum > 300)
                 {
                     this.tbBottomFloorCount.Text = "0";
                 }
