@@ -249,7 +249,7 @@ namespace EnergyConservation
                     if (com != null)
                     {
                         strTemp = com.Name.Substring(3, com.Name.Length - 3);
-                        if (drSource.Table.Columns.Contains(strTemp))
+                        if (drSource.Table.Columns.Contains(strTemp) && drSource[strTemp] != DBNull.Value)
                         {
                             // The column must hold a whole number within the item range, because
                             // it is used directly as SelectedIndex.
@@ -397,7 +397,7 @@ namespace EnergyConservation
         #endregion
 
         #region 存储界面上所有控件
-        static Queue<Control> formAllTBAndCMBs = new Queue<Control>();
+        Queue<Control> formAllTBAndCMBs = new Queue<Control>();
         #endregion
 
         #region 界面函数相关操作

@@ -29,7 +29,7 @@ namespace EnergyConservation
         /// <summary>
         /// 所有TextBox控件的列表
         /// </summary>
-        static Queue<Control> formAllTBAndCMBs = new Queue<Control>();
+        Queue<Control> formAllTBAndCMBs = new Queue<Control>();
         #endregion
 
         #region 构造方法
@@ -39,7 +39,7 @@ namespace EnergyConservation
         public RFInfoForm()
         {
             // The controls only exist after InitializeComponent, so the scan must come after it.
-            // The Clear must come before the scan, or controls from an earlier form would remain.
+            // The queue belongs to this form and is emptied before the scan.
             this.InitializeComponent();
             formAllTBAndCMBs.Clear();
             checkAllTBAndCMBCtrls(this);
@@ -270,7 +270,7 @@ namespace EnergyConservation
                     if (comboBox != null)
                     {
                         fieldName = comboBox.Name.Substring(3);
-                        if (drSource.Table.Columns.Contains(fieldName))
+                        if (drSource.Table.Columns.Contains(fieldName) && drSource[fieldName] != DBNull.Value)
                         {
                             // This is the reverse of the save mapping: the stored number is used
                             // directly as the index.

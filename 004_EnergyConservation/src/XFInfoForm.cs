@@ -17,9 +17,8 @@ namespace EnergyConservation
         public XFInfoForm()
         {
             InitializeComponent();
-            // The queue is static and shared by every instance, so it is emptied here before this
-            // form's controls are collected. Afterwards it holds only the controls of the most
-            // recently constructed form.
+            // The queue belongs to this form and is emptied here before its controls are
+            // collected.
             formAllTBAndCMBs.Clear();
             this.checkAllTBAndCMBCtrls(this);
         }
@@ -178,7 +177,7 @@ namespace EnergyConservation
             }
         }
 
-        private static Queue<Control> formAllTBAndCMBs = new Queue<Control>();
+        private Queue<Control> formAllTBAndCMBs = new Queue<Control>();
 
         /// <summary>
         /// 筛选所有的文本框和下拉菜单控件
@@ -263,10 +262,10 @@ namespace EnergyConservation
                     if (cmb != null)
                     {
                         sourceName = cmb.Name.Substring(3, cmb.Name.Length - 3);
-                        if (drSource.Table.Columns.Contains(sourceName))
+                        if (drSource.Table.Columns.Contains(sourceName) && drSource[sourceName] != DBNull.Value)
                         {
-                            // The column must hold a number. A DBNull or non-numeric value, or an
-                            // index outside the item list, throws here.
+                            // The column must hold a number. A non-numeric value, or an index
+                            // outside the item list, throws here.
                             cmb.SelectedIndex = Convert.ToInt16(drSource[sourceName]);
                         }
                     }
