@@ -14,8 +14,8 @@ namespace EnergyConservation
         public RFSubInfoForm(string bindingRFInfoGuid)
         {
             InitializeComponent();
-            // The queue is static and shared by every instance, so it is emptied before scanning;
-            // otherwise controls from an earlier form would still be filled and read.
+            // The queue belongs to this form and is emptied before scanning, so only this form's
+            // controls are filled and read.
             formAllTBAndCMBs.Clear();
             checkAllTBAndCMBCtrls(this);
             m_bindingRFInfoGuid = bindingRFInfoGuid;
@@ -185,7 +185,7 @@ namespace EnergyConservation
                     if (cmbTemp != null)
                     {
                         strLab = cmbTemp.Name.Substring(3, cmbTemp.Name.Length - 3);
-                        if (drSource.Table.Columns.Contains(strLab))
+                        if (drSource.Table.Columns.Contains(strLab) && !drSource.IsNull(strLab))
                         {
                             // This expects the column to hold the same index that
                             // setValueToUpdateDic saved.
@@ -271,7 +271,7 @@ namespace EnergyConservation
 
         #region 成员
         //保存所有的输入控件
-        private static Queue<Control> formAllTBAndCMBs = new Queue<Control>();
+        private Queue<Control> formAllTBAndCMBs = new Queue<Control>();
         private string m_bindingRFInfoGuid;
         // 更新对应关系
         private Dictionary<string, string> _PrjUpdateColumnDic;
