@@ -28,7 +28,10 @@ namespace EPDMSGT
                     string errMsg=string.Empty;
                    EPDMSGT.UpdateService.UpGradeService upGradeSvr = new EPDMSGT.UpdateService.UpGradeService();
                    System.Data.DataTable dTableLockId = upGradeSvr.GetCityConfigInfo(UploadOperationLogic.TuShenClient.g_UserInfo.CityNum,ref errMsg);
-                   _eiClientService.Url = dTableLockId.Rows[0]["EiClientUrl"].ToString();
+                   if (dTableLockId != null && dTableLockId.Rows.Count > 0)
+                       _eiClientService.Url = dTableLockId.Rows[0]["EiClientUrl"].ToString();
+                   else
+                       MessageBox.Show(errMsg);
                     
                 }
               
@@ -288,6 +291,13 @@ namespace EPDMSGT
                 && !currentCityName.Contains("重庆")
                 && !currentCityName.Contains("泸州") && !currentCityName.Contains("惠州")) 
                 isLockValidity = true;
+            // Without the city's configuration the service has no address: the message is shown,
+            // and the next login asks for the configuration again.
+            if (string.IsNullOrEmpty(m_eiClientService.Url))
+            {
+                m_eiClientService = null;
+                return;
+            }
             if (!ValidityUser(isLockValidity,out userCorpName ,out isValidatedUser))
             {
                 return;

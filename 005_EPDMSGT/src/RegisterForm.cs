@@ -38,6 +38,13 @@ namespace EPDMSGT
             CorpBasicInfo.CorpBasicInfoDic["LinkPhone"] = tbLinkPhone.Text.Trim();
             CorpBasicInfo.CorpBasicInfoDic["address"] = tbAddress.Text.Trim();
 
+            // Without the city's configuration the service has no address: the message is shown,
+            // and the next try asks for the configuration again.
+            if (string.IsNullOrEmpty(FormLoad.m_eiClientService.Url))
+            {
+                FormLoad.m_eiClientService = null;
+                return;
+            }
             string strMsg;
             if (!CorpBasicInfo.m_CorpBasicInfo.IsAmendCorpBasicInfoSucceed(CorpBasicInfo.AddType.Regist, FormLoad.m_eiClientService, out strMsg))
             {
