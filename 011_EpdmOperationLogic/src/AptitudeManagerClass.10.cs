@@ -188,6 +188,10 @@ namespace Epdm.OperationLogic
                     cCom.CommandText = string.Format("update  YTH_tbAptitudeWorkAch set AptitudeNum={0} where AptitudeNum =@AptitudeNum ", strUpFileNum);
                     cCom.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strID, -1));
                     cCom.ExecuteNonQuery();
+                    cCom.CommandText = string.Format("update  YTH_AptitudeFinance set AptitudeNum={0} where AptitudeNum =@AptitudeNum ", strUpFileNum);
+                    cCom.ExecuteNonQuery();
+                    cCom.CommandText = string.Format("update  YTH_AptitudePeople set AptitudeNum={0} where AptitudeNum =@AptitudeNum ", strUpFileNum);
+                    cCom.ExecuteNonQuery();
                     strID = strUpFileNum;
                 }
                     
@@ -483,13 +487,13 @@ namespace Epdm.OperationLogic
                         OB = cCom.ExecuteScalar();
                         if (OB != null && OB != DBNull.Value) TechPeople = OB.ToString();
 
-                        cCom.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubString(TECHTITLENUM,3,3) in ('1','2')", DateTime.Now.ToString("yyyy-MM-dd"));
+                        cCom.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and Mid(TECHTITLENUM,3,1) in ('1','2')", DateTime.Now.ToString("yyyy-MM-dd"));
                         if (m_UserInfo.DataType == DatabaseType.SQLite)
                          cCom.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubStr(TECHTITLENUM,3,1) in ('1','2')", DateTime.Now.ToString("yyyy-MM-dd"));
                         OB = cCom.ExecuteScalar();
                         if (OB != null && OB != DBNull.Value) HTitle = OB.ToString();
 
-                        cCom.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubString(TECHTITLENUM,3,3)='3'", DateTime.Now.ToString("yyyy-MM-dd"));
+                        cCom.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and Mid(TECHTITLENUM,3,1)='3'", DateTime.Now.ToString("yyyy-MM-dd"));
                         if (m_UserInfo.DataType == DatabaseType.SQLite)
                             cCom.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubStr(TECHTITLENUM,3,1)='3'", DateTime.Now.ToString("yyyy-MM-dd"));
                         OB = cCom.ExecuteScalar();
