@@ -562,11 +562,15 @@ namespace Epdm.OperationLogic
                 else
                     dr["ReportUser"] = "管理员";
                 // DataSet table lookup ignores case when no other table differs only by case, so
-                // "tbAptitude" finds TBAPTITUDE. The date text is parsed with the current culture,
-                // and a null DeclareDate gives an empty string, which makes Parse throw into the
-                // catch.
-                DateTime tempDateTime = System.DateTime.Parse(dsResult.Tables["tbAptitude"].Rows[0]["DeclareDate"].ToString());
-                dr["ReportDate"] = tempDateTime.ToString("yyyy") + "年" + tempDateTime.ToString("MM") + "月" + tempDateTime.ToString("dd") + "日";
+                // "tbAptitude" finds TBAPTITUDE. The date text is parsed with the current culture.
+                // A null DeclareDate leaves ReportDate blank.
+                if (dsResult.Tables["tbAptitude"].Rows[0]["DeclareDate"] != DBNull.Value)
+                {
+                    DateTime tempDateTime = System.DateTime.Parse(dsResult.Tables["tbAptitude"].Rows[0]["DeclareDate"].ToString());
+                    dr["ReportDate"] = tempDateTime.ToString("yyyy") + "年" + tempDateTime.ToString("MM") + "月" + tempDateTime.ToString("dd") + "日";
+                }
+                else
+                    dr["ReportDate"] = "";
                 dsResult.Tables["CanShu"].Rows.Add(dr);
                 // Node is a 1-based row number, such as 1, 2, 3, that follows the SortNum order
                 // from the query.

@@ -188,12 +188,16 @@ namespace Epdm.OperationLogic
 				  objRow["ReportUser"] = "管理员";
 				// The DataSet was filled as "TBAPTITUDE". A table-name lookup that differs only in
 				// case still finds it while it is the only table of that name. DeclareDate goes
-				// through ToString and DateTime.Parse in the current culture, so a null date gives
-				// "" and throws FormatException. The catch then turns that into a null result with
-				// strErrMsg set.
+				// through ToString and DateTime.Parse in the current culture. A null date leaves
+				// ReportDate blank.
+				if(dstRet.Tables["tbAptitude"].Rows[0]["DeclareDate"] != System.DBNull.Value)
+				{
 				DateTime dateTemp=DateTime.Parse(dstRet.Tables["tbAptitude"].Rows[0]["DeclareDate"].ToString());
                 // Each part is zero-padded, so 2019-03-05 prints as "2019年03月05日".
                 objRow["ReportDate"] = dateTemp.ToString("yyyy") + "年" + dateTemp.ToString("MM") + "月" + dateTemp.ToString("dd") + "日";
+				}
+				else
+					objRow["ReportDate"] = "";
 				dstRet.Tables["CanShu"].Rows.Add(objRow);
 				//仪器设备添加节点
 				if(!dstRet.Tables["tbAptitudeEquip"].Columns.Contains("Node"))
