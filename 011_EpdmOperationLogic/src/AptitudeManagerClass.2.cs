@@ -65,13 +65,28 @@ namespace Epdm.OperationLogic
                 doc = null;
             }
             string strDb2 = "";
-            // Falls back to GetServerUrl when QmiClient.xml is missing, has no item for this
+            // Falls back to the name server when QmiClient.xml is missing, has no item for this
             // province number, or, for province "012" only, still names one of the two listed
-            // hosts.
+            // hosts. GetServerUrl refreshes the cached addresses but gives none for this service
+            // (its out parameter is an error text); the address is the name server's entry 2524
+            // for the province number, as OutProRecordManagerClass_HeNan reads it.
             if (m_strQmsdServerIP == ""
                 || (strSoftProvinceNum == "012"
                 && (m_strQmsdServerIP.Contains("203.0.113.147") || m_strQmsdServerIP.Contains("qmsd-server.example"))))
+            {
                 GetServerUrl(true, out strDb2);
+                Epdm.OperationLogic.BelralinService.NameServer tempNameServer = new Epdm.OperationLogic.BelralinService.NameServer();
+                if (m_UserInfo.ProxyUrl != "")
+                {
+                    tempNameServer.Proxy = new WebProxy(m_UserInfo.ProxyUrl, true);
+                    if (m_UserInfo.ProxyUserName != "")
+                        tempNameServer.Proxy.Credentials = new NetworkCredential(m_UserInfo.ProxyUserName, m_UserInfo.ProxyUserPwd);
+                }
+                m_strQmsdServerIP = tempNameServer.getConfigUrl(2524, "0", strSoftProvinceNum);
+                tempNameServer.Dispose();
+                if (m_strQmsdServerIP != "" && !m_strQmsdServerIP.EndsWith("/"))
+                    m_strQmsdServerIP += "/";
+            }
         }
 
         /// <summary>
