@@ -841,7 +841,8 @@ namespace Epdm.OperationLogic
             // least two characters long.
             if (m_UserInfo.FullCorpCode.Substring(0, 2) == "01" || m_UserInfo.FullCorpCode.Substring(0, 2) == "20" || m_UserInfo.FullCorpCode.Substring(0, 2) == "12")
             {
-                if (m_UserInfo.ServerIP.Trim().Contains("203.0.113.10") || m_UserInfo.ServerIP.Trim().Contains("operation.service.example"))
+                if (m_UserInfo.ServerIP.Trim().Contains("203.0.113.10") || m_UserInfo.ServerIP.Trim().Contains("operation.service.example")
+                    || (m_UserInfo.FullCorpCode.Substring(0, 2) == "20" && m_UserInfo.ServerIP.Trim().Contains("sys.region.example")))
                     GetServerUrl(true, out strErrMsg);
             }
             else if (m_UserInfo.FullCorpCode.Substring(0, 2) == "03")
@@ -899,7 +900,8 @@ namespace Epdm.OperationLogic
             // FullCorpCode.
             if (m_UserInfo.FullCorpCode.Substring(0, 2) == "01" || m_UserInfo.FullCorpCode.Substring(0, 2) == "20" || m_UserInfo.FullCorpCode.Substring(0, 2) == "12")
             {
-                if (m_UserInfo.ServerIP.Trim().Contains("203.0.113.10") || m_UserInfo.ServerIP.Trim().Contains("operation.service.example"))
+                if (m_UserInfo.ServerIP.Trim().Contains("203.0.113.10") || m_UserInfo.ServerIP.Trim().Contains("operation.service.example")
+                    || (m_UserInfo.FullCorpCode.Substring(0, 2) == "20" && m_UserInfo.ServerIP.Trim().Contains("sys.region.example")))
                     GetServerUrl(true, out strErrMsg);
             }
             else if (m_UserInfo.FullCorpCode.Substring(0, 2) == "03")
