@@ -31,7 +31,8 @@ namespace Epdm.OperationLogic
                 m_UserInfo.FullCorpCode.Substring(0, 2) == "20" ||
                 m_UserInfo.FullCorpCode.Substring(0, 2) == "12")
             {
-                if (m_UserInfo.ServerIP.Trim().Contains("203.0.113.10")||m_UserInfo.ServerIP.Trim().Contains("operation.vendor.example")  )
+                if (m_UserInfo.ServerIP.Trim().Contains("203.0.113.10")||m_UserInfo.ServerIP.Trim().Contains("operation.vendor.example")
+                    || (m_UserInfo.FullCorpCode.Substring(0, 2) == "20" && m_UserInfo.ServerIP.Trim().Contains("sys69.province.example")))
                 {
                     GetServerUrl(true, out strErrMsg);
                 }
@@ -677,7 +678,10 @@ namespace Epdm.OperationLogic
                 da = m_UserInfo.CreateDataAdapter(command);
 
                 DS = new DataSet();
-               
+                m_UserInfo.DataAdapterFill(da, DS, "YTH_Aptitude");
+                da.SelectCommand.CommandText = "select * from YTH_AptitudeBasicInfo where AptitudeNum=@AptitudeNum";
+                m_UserInfo.DataAdapterFill(da, DS, "YTH_AptitudeBasicInfo");
+                DS.Tables["YTH_AptitudeBasicInfo"].Columns.Add("corp_Intro", typeof(string));
                 foreach (DataRow dr in DS.Tables["YTH_AptitudeBasicInfo"].Rows)
                 {
                     if (!(dr["CorpIntro"] == DBNull.Value))
