@@ -149,9 +149,8 @@ namespace Epdm.OperationLogic
                 // that into a status message and returns false.
                 strCorpName = ds.Tables["tbAptitudeBasicInfo"].Rows[0]["CorpName"].ToString();
                 strCorpCode = ds.Tables["tbAptitudeBasicInfo"].Rows[0]["CorpCode"].ToString();
-                // The check reads the name held in m_UserInfo, while the file name below takes its
-                // name from the dataset row.
-                if (m_UserInfo.CorpName.Trim() == "")
+                // The check reads the name from the dataset row, which the file name below takes.
+                if (strCorpName.Trim() == "")
                 {
                     tempQEIDownLoadDataState.SetDUpdateText("企业名称不能为空！请补录后再发送！\r\n");
                     return false;

@@ -653,9 +653,8 @@ namespace Epdm.OperationLogic
                 // If the filing has no basic info row, Rows[0] throws and the catch reports it.
                 strCorpName = tempDataSet.Tables["tbAptitudeBasicInfo"].Rows[0]["CorpName"].ToString();
                 strCorpCode = tempDataSet.Tables["tbAptitudeBasicInfo"].Rows[0]["CorpCode"].ToString();
-                // This check is on the logged-in user's CorpName. The file name uses the corp name
-                // read from the filing.
-                if (m_UserInfo.CorpName.Trim() == "")
+                // This check is on the corp name read from the filing, which the file name uses.
+                if (strCorpName.Trim() == "")
                 {
                     tempQEIDownLoadDataState.SetDUpdateText("企业名称不能为空！请补录后再发送！\r\n");
                     return false;

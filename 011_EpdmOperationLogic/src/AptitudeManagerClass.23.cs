@@ -71,7 +71,7 @@ namespace Epdm.OperationLogic
                 // single-project and supervision uploads pass today's yyMMdd in that position
                 // instead.
                 strCaseYear = theDataSet.Tables["AH_DQCorpBasicInfo"].Rows[0]["CaseYear"].ToString();
-                if (this.m_UserInfo.CorpName.Trim() == "")
+                if (strCorpName.Trim() == "")
                 {
                     tempQEIDownLoadDataState.SetDUpdateText("企业名称不能为空！请补录后再发送！\r\n");
                     return false;
