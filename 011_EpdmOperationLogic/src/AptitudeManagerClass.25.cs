@@ -19,9 +19,13 @@ namespace Epdm.OperationLogic
 			strErrMsg="";
 			string strTech="";
 			string strBuilder="";
-			// strErrMsg from this read is not checked here. Later steps index Rows[0] of
+			// A failed read returns null with its reason in strErrMsg. Later steps index Rows[0] of
 			// tbAptitudeBasicInfo, so that table must hold at least one row.
 			DataSet ds=ReadAptitudeShowDataSet(strID, strAptitudeKindNum, out strTech, out strBuilder, out strErrMsg);
+			if(ds==null || strErrMsg!="")
+			{
+				return null;
+			}
 			string strFilePath=m_UserInfo.ApplicationPath+"\\Report\\"+ "APINFOTEMPLATE.htm";
 			if(!File.Exists(strFilePath))
 			{
@@ -396,6 +400,7 @@ namespace Epdm.OperationLogic
 			// "002". Disposing it a second time here is harmless.
 			if(dv3 != null)
 				dv3.Dispose();
+			dv3=null;
 
 			//其他专业人员
 			if(strAptitudeKindNum=="002")
