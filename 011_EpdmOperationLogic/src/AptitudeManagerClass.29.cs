@@ -429,8 +429,10 @@ namespace Epdm.OperationLogic
                     strCaseAdvice = itemRows[0]["ProCaseAdvice"].ToString();
                 }
             }
-            // dsResult is used below without a null check. The else branch depends on
-            // GetNMOutAdvice having returned a DataSet whenever AcceptAdvice is still "1".
+            // When the advice query fails, dsResult is null and the message from GetNMOutAdvice
+            // is returned, so the checks below always have a DataSet.
+            if (dsResult == null)
+                return false;
             if (AcceptAdvice == "0")
             {
                 strErrMsg = "您已申报了该项目的备案数据，不能重复申报，若数据有问题，请与项目所在地盟市建设局（委）联系！";
