@@ -142,13 +142,15 @@ namespace Epdm.OperationLogic
                     {
                         // {0} and {1} are filled below with every column of the downloaded row.
                         // DepartNum is fixed at -1 and UserNum is appended last, so the download
-                        // table is expected to have neither a DepartNum column nor a UserNum
-                        // column.
+                        // table is expected to have no DepartNum column, and a UserNum column is
+                        // left out of the list.
                         cmd.CommandText = "insert into tbUserInfo({0},DepartNum,UserNum) values({1},-1,@UserNum)";
                         strCols = "";
                         strVals = "";
                         foreach (DataColumn col in rw.Table.Columns)
                         {
+                            if (string.Compare(col.ColumnName, "UserNum", true) == 0)
+                                continue;
                             if (string.Compare(col.ColumnName, "Memo", true) == 0)
                             {
                                 // Memo is bracketed, presumably because it clashes with a reserved

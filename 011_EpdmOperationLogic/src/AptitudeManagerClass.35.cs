@@ -127,6 +127,8 @@ namespace Epdm.OperationLogic
                         strValues = "";
                         foreach (DataColumn dc in dr.Table.Columns)
                         {
+                            if (string.Compare(dc.ColumnName, "UserNum", true) == 0)
+                                continue;
                             // Memo is bracketed in the column list, presumably because it collides
                             // with a reserved word in the target SQL dialect; the parameter name
                             // stays unbracketed.

@@ -149,6 +149,7 @@ namespace Epdm.OperationLogic
                             // IsYZC is left out of tbUserInfo and is carried only into
                             // ZJ_DeclareRegUser below.
                             if (colItem.ColumnName == "IsYZC") continue;
+                            if (string.Compare(colItem.ColumnName, "UserNum", true) == 0) continue;
 
                             strColNames += "," + QuoteColumnName(colItem.ColumnName.ToUpper());
                             // Parameter names use the column ordinal, so the loop below can
