@@ -676,7 +676,7 @@ namespace Epdm.OperationLogic
             {
                 // The service is created as the first step, so if creating it throws, oService is
                 // still null here.
-                oService.Dispose();
+                if (oService != null) oService.Dispose();
                 oService = null;
                 bData = null;
             }
@@ -722,7 +722,7 @@ namespace Epdm.OperationLogic
             }
             finally
             {
-                zjService.Dispose();
+                if (zjService != null) zjService.Dispose();
                 zjService = null;
                 bData = null;
             }
