@@ -431,8 +431,8 @@ namespace Epdm.OperationLogic
 
 				string strUser = "";
 				// Rows are matched by UserNum when it is set, and otherwise by OpGuid. When both
-				// are empty, no extra filter is added, and the match covers every row with the
-				// same AttachBigType and ImageType.
+				// are empty, no extra filter is added, and the match covers every row of the
+				// same record with the same AttachBigType and ImageType.
 				if (dr["UserNum"].ToString().Length > 0)
 				{
 					strUser = " AND UserNum=@UserNum";
@@ -446,17 +446,18 @@ namespace Epdm.OperationLogic
 
 				// strUser only ever holds one of two fixed clauses, and the values themselves are
 				// bound as parameters.
-				dbCommand.CommandText=string.Format("SELECT COUNT(*) FROM tbNeiMengImageInfo WHERE AttachBigType=@AttachBigType AND ImageType=@ImageType {0}",
+				dbCommand.CommandText=string.Format("SELECT COUNT(*) FROM tbNeiMengImageInfo WHERE RecordNum=@RecordNum AND AttachBigType=@AttachBigType AND ImageType=@ImageType {0}",
 					strUser);
 				dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@AttachBigType", dr["AttachBigType"], -1));
 				dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ImageType", dr["ImageType"], -1));
+				dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", dr["RecordNum"], -1));
 				int intCount=Convert.ToInt32(dbCommand.ExecuteScalar());
 				// The delete runs only when the count finds a matching type. It also narrows the
 				// match to the same ImgIndex, so other images of that type are kept and only the
 				// slot being saved is replaced.
 				if(intCount>0)
 				{
-					dbCommand.CommandText=string.Format("DELETE FROM tbNeiMengImageInfo WHERE AttachBigType=@AttachBigType AND ImageType=@ImageType AND ImgIndex=@ImgIndex {0}",
+					dbCommand.CommandText=string.Format("DELETE FROM tbNeiMengImageInfo WHERE RecordNum=@RecordNum AND AttachBigType=@AttachBigType AND ImageType=@ImageType AND ImgIndex=@ImgIndex {0}",
 						strUser);
 					dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@ImgIndex", dr["ImgIndex"], -1));
 					dbCommand.ExecuteNonQuery();
