@@ -234,6 +234,8 @@ namespace Epdm.OperationLogic
                 if (ret != null && ret != DBNull.Value && ret.ToString().Trim() == "1")
                 {
                     strInfo = "证明文件已经上报，不能删除！";
+                    strErrMsg = strInfo;
+                    return false;
                 }
                 else
                 {
