@@ -3,6 +3,8 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Runtime.Serialization;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 namespace Epdm.OperationLogic
@@ -106,10 +108,12 @@ namespace Epdm.OperationLogic
                 }
                 #endregion
                 //先删除用户的照片
-                string strSql = "select guid from tbAptitudeAttachFile where IDCard=@IDCard and username=@UserName and AttachTypeID in ('20002','20004','20005','20021')";
+                string strSql = "select guid from tbAptitudeAttachFile where IDCard=@IDCard and username=@UserName and AttachTypeID in ('20002','20004','20005','20021') and aptitudenum=@AptitudeNum and guid not in (select guid from tbAptitudeAttachFile where aptitudenum<>@AptitudeNum)";
                 cmd.CommandText = strSql;
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", strIDCard, -1));
                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserName", strUserName, -1));
+                cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strAptitudeNum, -1));
+                List<string> lstOldFiles = new List<string>();
                 DataTable dt = new DataTable();
                 m_UserInfo.DataAdapterFill(da, dt);
                 cmd.Parameters.Clear();
@@ -121,10 +125,7 @@ namespace Epdm.OperationLogic
                     {
                         strGuid = ddr["Guid"].ToString();
                         strFile = Path.Combine(strAttachPath, strGuid);
-                        if (File.Exists(strFile))
-                        {
-                            File.Delete(strFile);
-                        }
+                        lstOldFiles.Add(strFile);
                     }
                 }
                 cmd.CommandText = "delete from tbAptitudeAttachFile where IDCard=@IDCard and username=@UserName and AttachTypeID in ('20002','20004','20005','20021') and aptitudenum=@AptitudeNum";
@@ -232,9 +233,11 @@ namespace Epdm.OperationLogic
                     b = (byte[])dr["UserImage"];
                     mem = new MemoryStream(b);
                     Bf = new BinaryFormatter();
+                    Bf.Binder = new AptitudeImageBinder();
                     i = Bf.Deserialize(mem) as Image;
                     //保存为文件
                     string strFile = Path.Combine(strAttachPath, sGuid);
+                    lstOldFiles.Remove(strFile);
                     if (File.Exists(strFile))
                     {
                         File.Delete(strFile);
@@ -397,6 +400,19 @@ namespace Epdm.OperationLogic
 
 
                 trans.Commit();
+                foreach (string strOldFile in lstOldFiles)
+                {
+                    try
+                    {
+                        if (File.Exists(strOldFile))
+                        {
+                            File.Delete(strOldFile);
+                        }
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
                 return true;
             }
             catch (Exception err)
@@ -525,6 +541,7 @@ namespace Epdm.OperationLogic
 
                     mem = new MemoryStream(b);
                     Bf = new BinaryFormatter();
+                    Bf.Binder = new AptitudeImageBinder();
 
                     i = Bf.Deserialize(mem) as Image;
                     //保存为文件
@@ -650,6 +667,21 @@ namespace Epdm.OperationLogic
                     i.Dispose();
                 i = null;
 
+            }
+        }
+
+        /// <summary>
+        /// 仅允许图像类型的反序列化绑定
+        /// </summary>
+        private sealed class AptitudeImageBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                if (typeName == typeof(Bitmap).FullName)
+                    return typeof(Bitmap);
+                if (typeName == typeof(Metafile).FullName)
+                    return typeof(Metafile);
+                throw new SerializationException(typeName);
             }
         }
     }
