@@ -164,9 +164,8 @@ namespace Epdm.OperationLogic
                     string strItem = node.Attributes.GetNamedItem("value").InnerText.Trim();
                     // Full-width parentheses in the category value are turned into ASCII ones.
                     // This lets the comparison with "从事工程勘察非注册专业技术人员(主导专业)" and its non-leading
-                    // twin match. The two design non-registered categories are still written with
-                    // full-width parentheses, so as written a value normalised here cannot equal
-                    // them.
+                    // twin match. The two design non-registered categories are likewise written
+                    // with ASCII parentheses.
                     strItem=strItem.Replace("（", "(").Replace("）", ")");
                     string strScore = "";
                     foreach (XmlNode node3 in node.ChildNodes)
@@ -312,7 +311,7 @@ namespace Epdm.OperationLogic
                                 }
                             }
                         }
-                        else if (strItem == "从事工程设计非注册人员（主导专业）")
+                        else if (strItem == "从事工程设计非注册人员(主导专业)")
                         {
                             foreach (DataRow drUser in dsOnline.Tables["tbUserInfo_NotReg_ZhuDao"].Rows)
                             {
@@ -325,7 +324,7 @@ namespace Epdm.OperationLogic
                                 }
                             }
                         }
-                        else if (strItem == "从事工程设计非注册人员（非主导专业）")
+                        else if (strItem == "从事工程设计非注册人员(非主导专业)")
                         {
                             foreach (DataRow drUser in dsOnline.Tables["tbUserInfo_NotReg_FeiZhuDao"].Rows)
                             {
