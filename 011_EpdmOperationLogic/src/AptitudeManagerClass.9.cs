@@ -167,6 +167,8 @@ namespace Epdm.OperationLogic
 					}
 					if(strAttachTypes!="")
 						strAttachTypes="(" + strAttachTypes.Substring(0,strAttachTypes.Length-1)+ ")";
+					else
+						continue;
 					// AttachBigType tells the source of a file. 1, 5 and 6 are company-level files
 					// copied directly, 2 is personnel, 3 is projects and 4 is awards.
 					if (strAttachCategory == "企业基本情况")
@@ -299,6 +301,7 @@ namespace Epdm.OperationLogic
 			catch(Exception e)
 			{
 				string ex=e.Message;
+				strErrMsg=ex;
 			}
 			finally
 			{
