@@ -416,8 +416,13 @@ namespace Epdm.OperationLogic
                 // The lookup name differs in case from the filled TBAPTITUDE table. DataSet table
                 // lookup ignores case when only one table matches, so this reads the same table.
                 // The report date comes from the first qualification row's DeclareDate.
-                DateTime strDeclareDate = System.DateTime.Parse(_DsDel.Tables["tbAptitude"].Rows[0]["DeclareDate"].ToString());
-                drCsn["ReportDate"] = strDeclareDate.ToString("yyyy") + "年" + strDeclareDate.ToString("MM") + "月" + strDeclareDate.ToString("dd") + "日";
+                if (_DsDel.Tables["tbAptitude"].Rows[0]["DeclareDate"] != DBNull.Value)
+                {
+                    DateTime strDeclareDate = System.DateTime.Parse(_DsDel.Tables["tbAptitude"].Rows[0]["DeclareDate"].ToString());
+                    drCsn["ReportDate"] = strDeclareDate.ToString("yyyy") + "年" + strDeclareDate.ToString("MM") + "月" + strDeclareDate.ToString("dd") + "日";
+                }
+                else
+                    drCsn["ReportDate"] = "";
                 _DsDel.Tables["CanShu"].Rows.Add(drCsn);
 
                 #region 资质变更情况表填写序号
