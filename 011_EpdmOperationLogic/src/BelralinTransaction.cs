@@ -27,6 +27,10 @@ namespace Epdm.OperationLogic
 
         public void BeginTransaction()
         {
+            if (!string.IsNullOrEmpty(m_TransactionKey))
+            {
+                m_BelralinDataBase.CloseTransaction(m_TransactionKey);
+            }
             m_TransactionKey = m_BelralinDataBase.BeginTransaction();
         }
 
