@@ -57,6 +57,12 @@ namespace Epdm.OperationLogic
         public DataSet ReadCheckAptitudeShowDataSet(string strUpFileNum, out string strErrMsg)
         {
             strErrMsg = "";
+            long lUpFileNum;
+            if (!long.TryParse(strUpFileNum, out lUpFileNum))
+            {
+                strErrMsg = "申请编号无效";
+                return null;
+            }
             System.Data.DataSet dsPrint = null;
             BelralinCommand currCommand = null;
             BelralinDataAdapter objAdapter = null;
