@@ -19,10 +19,10 @@ namespace Epdm.OperationLogic
         public DataTable ReadBargainMoneyInfoDetailData(string strID, out string strErrMsg)
         {
             strErrMsg = "";
-             string strSql = string.Format(@"SELECT * from tbBargainMoney where BargainNum={0} order by BargainMoneyNum desc", strID);
+             string strSql = @"SELECT * from tbBargainMoney where BargainNum=@BargainNum order by BargainMoneyNum desc";
              if (!m_UserInfo.InitConnection(out strErrMsg))
                 return null;
-            DataSet resultDs = ExcuteSql(strSql, null, out strErrMsg);
+            DataSet resultDs = ExcuteSql(strSql, new IDataParameter[] { new SqlParameter("@BargainNum", strID) }, out strErrMsg);
             if (resultDs != null)
             {
                 DataTable resultDt = resultDs.Tables[0];
@@ -91,13 +91,14 @@ namespace Epdm.OperationLogic
         {
             strErrMsg = "";
             BelralinCommand cmd = null;
-            string sql = "select BargainNum from tbBargain where BargainTypeNum=" + strBargainTypeNum;
+            string sql = "select BargainNum from tbBargain where BargainTypeNum=@BargainTypeNum";
             if (!m_UserInfo.InitConnection(out strErrMsg))
                 return false;
             try
             {
                 cmd = m_UserInfo.CreateCommand();
                 cmd.CommandText = sql;
+                cmd.Parameters.Add(new SqlParameter("@BargainTypeNum", strBargainTypeNum));
                 Object obj = cmd.ExecuteScalar();
                 if (obj != null && obj != DBNull.Value)
                     return true;
@@ -152,9 +153,8 @@ namespace Epdm.OperationLogic
         public DataSet ReadPOpItemManage(string strOpNum, string strDWorkPhaseNum, out string strErrMsg)
         {
             strErrMsg = "";
-            string strSql = @"select tbOpItemManage.*  from tbOpItemManage  where tbOpItemManage.OpNum={0} and tbOpItemManage.DWorkPhaseNum={1}";
-            strSql = string.Format(strSql, strOpNum, strDWorkPhaseNum);
-            return ExcuteSql(strSql, null, out strErrMsg);
+            string strSql = @"select tbOpItemManage.*  from tbOpItemManage  where tbOpItemManage.OpNum=@OpNum and tbOpItemManage.DWorkPhaseNum=@DWorkPhaseNum";
+            return ExcuteSql(strSql, new IDataParameter[] { new SqlParameter("@OpNum", strOpNum), new SqlParameter("@DWorkPhaseNum", strDWorkPhaseNum) }, out strErrMsg);
         }
 
         public DataTable ReadBargainInfoDataTable(string strFilter, out string strErrMsg)
@@ -377,10 +377,10 @@ left join tbDesignWorkPhaseDic on tbDesignWorkPhaseDic.DWorkPhaseNum = tbWorkDee
 WHERE tbWorkDeed.OpNum={0} and tbWorkDeed.DWorkPhaseNum={1}
 order by tbWorkDeed.ItemNum";
             }
-            strSql = string.Format(strSql, strOpNum,strDWorkPhaseNum);
+            strSql = string.Format(strSql, "@OpNum", "@DWorkPhaseNum");
             if (!m_UserInfo.InitConnection(out strErrMsg))
                     return null;
-            return ExcuteSql(strSql, null, out strErrMsg);
+            return ExcuteSql(strSql, new IDataParameter[] { new SqlParameter("@OpNum", strOpNum), new SqlParameter("@DWorkPhaseNum", strDWorkPhaseNum) }, out strErrMsg);
         }
         //工程编号和工程名称来查询工程机构信息数据
         public DataTable ReadOpInfoDetailData(string strOpCode,string strOpName, out string strErrMsg)
@@ -414,14 +414,14 @@ order by tbWorkDeed.ItemNum";
         //根据工程编号更改选中状态
         public void SetOpSelected(string strOpCode, out string strErrMsg)
         {
-            string strSql = @"update tbOp set IsSelect =1 where OpCode=" + strOpCode;
-            ExcuteNoQ(strSql, null, out strErrMsg);
+            string strSql = @"update tbOp set IsSelect =1 where OpCode=@OpCode";
+            ExcuteNoQ(strSql, new SqlParameter[] { new SqlParameter("@OpCode", strOpCode) }, out strErrMsg);
         }
 
         public void SetOpSelected2(string strOpCode, out string strErrMsg)
         {
-            string strSql = @"update tbOpCopy set IsSelect =1 where OpCode=" + strOpCode;
-            ExcuteNoQ(strSql, null, out strErrMsg);
+            string strSql = @"update tbOpCopy set IsSelect =1 where OpCode=@OpCode";
+            ExcuteNoQ(strSql, new SqlParameter[] { new SqlParameter("@OpCode", strOpCode) }, out strErrMsg);
         }
 
         public void SetUserSelected(string strUserNum, out string strErrMsg)
@@ -432,14 +432,14 @@ order by tbWorkDeed.ItemNum";
         }
         public void SetCorpCertSelected(string strCertNum, out string strErrMsg)
         {
-            string strSql = @"update tbCorpCertInfo set IsSelect =1 where CertNum=" + strCertNum;
-            ExcuteNoQ(strSql, null, out strErrMsg);
+            string strSql = @"update tbCorpCertInfo set IsSelect =1 where CertNum=@CertNum";
+            ExcuteNoQ(strSql, new SqlParameter[] { new SqlParameter("@CertNum", strCertNum) }, out strErrMsg);
         }
 
         public void SetCorpSelected(string strFullCorpCode, out string strErrMsg)
         {
-            string strSql = @"update tbCorpBasicInfo set IsBackUp =1 where FullCorpCode=" + strFullCorpCode;
-            ExcuteNoQ(strSql, null, out strErrMsg);
+            string strSql = @"update tbCorpBasicInfo set IsBackUp =1 where FullCorpCode=@FullCorpCode";
+            ExcuteNoQ(strSql, new SqlParameter[] { new SqlParameter("@FullCorpCode", strFullCorpCode) }, out strErrMsg);
         }
 
 

@@ -16,8 +16,8 @@ namespace Epdm.OperationLogic   //操作逻辑层
 		/// <param name="strErrMsg">错误信息</param>
         public void SetCorpCertSelected(string strCertNum , out string strErrMsg)
         {
-            string strSql = "update tbCorpCertInfo set AnHuiIsBackUp =1 where CertNum=" + strCertNum;
-            ExcuteNoQ(strSql, null, out strErrMsg);
+            string strSql = "update tbCorpCertInfo set AnHuiIsBackUp =1 where CertNum=@CertNum";
+            ExcuteNoQ(strSql, new System.Data.SqlClient.SqlParameter[] { new System.Data.SqlClient.SqlParameter("@CertNum", strCertNum) }, out strErrMsg);
         }
 
         //消息编号：3W002，功能：修改基本信息是否为要备案项
@@ -28,8 +28,8 @@ namespace Epdm.OperationLogic   //操作逻辑层
         /// <param name="strErrMsg">错误信息</param>
         public void SetCorpSelected(string strFullCorpCode, out string strErrMsg)
         {
-            string strSql = "update tbCorpBasicInfo set AnHuiIsBackUp =1 where FullCorpCode=" + strFullCorpCode;
-            ExcuteNoQ(strSql, null, out strErrMsg);
+            string strSql = "update tbCorpBasicInfo set AnHuiIsBackUp =1 where FullCorpCode=@FullCorpCode";
+            ExcuteNoQ(strSql, new System.Data.SqlClient.SqlParameter[] { new System.Data.SqlClient.SqlParameter("@FullCorpCode", strFullCorpCode) }, out strErrMsg);
         }
 
         //消息编号：3W003，功能：修改人员表中备案项
