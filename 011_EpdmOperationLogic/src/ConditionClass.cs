@@ -122,6 +122,10 @@ namespace Epdm.OperationLogic
                               set Name=@ConditionName,xmltext=@xmltext,
                                   filter=@filter
                               where ID=@id";
+            if (m_UserInfo.DataType == DatabaseType.Access || m_UserInfo.DataType == DatabaseType.SQLite)
+            {
+                strSQL = @"update tbConditions set Name=@ConditionName,xmltext=@xmltext,filter=@filter where Name=@oldName and Type=@selectTB and userID=@userID";
+            }
             if (!m_UserInfo.InitConnection(out strErrMsg))
             {
                 return false;
@@ -132,12 +136,12 @@ namespace Epdm.OperationLogic
                 myTran = m_UserInfo.BeginTransaction();
                 myCommand.Transaction = myTran;
                 myCommand.CommandText = strSQL;
-                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@oldName", oldName));
                 myCommand.Parameters.Add(m_UserInfo.CreateParamter("@ConditionName", newName));
                 myCommand.Parameters.Add(m_UserInfo.CreateParamter("@xmltext", xmltext));
                 myCommand.Parameters.Add(m_UserInfo.CreateParamter("@filter", filter));
-                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@userID", userID));
+                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@oldName", oldName));
                 myCommand.Parameters.Add(m_UserInfo.CreateParamter("@selectTB", type));
+                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@userID", userID));
                 myCommand.ExecuteNonQuery();
                 myTran.Commit();
                 return true;
@@ -183,7 +187,7 @@ namespace Epdm.OperationLogic
             BelralinDataAdapter da = null;
             BelralinTransaction myTran = null;
             string sqlSelect = @"select 1 from  tbConditions   where Name=@ConditionName and Type=@selectTB and userID=@userID";
-            string strSQL = @"insert into tbConditions(Name,xmltext,filter,userID,Type) values (@ConditionName,@xmltext,@filter,@userID,@selectTB)";
+            string strSQL = @"insert into tbConditions(Name,Type,userID,xmltext,filter) values (@ConditionName,@selectTB,@userID,@xmltext,@filter)";
             if (!m_UserInfo.InitConnection(out strErrMsg))
             {
                 return false;
@@ -194,12 +198,12 @@ namespace Epdm.OperationLogic
                 myCommand = m_UserInfo.CreateCommand();
                 myCommand.CommandText = sqlSelect;
                 myCommand.Parameters.Add(m_UserInfo.CreateParamter("@ConditionName", ConditionName));
+                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@selectTB", type));
+                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@userID", userID));
                 // The select uses only the name, type and user. The extra parameters are attached
                 // so the same command can run the insert at 199 without adding them again.
                 myCommand.Parameters.Add(m_UserInfo.CreateParamter("@xmltext", xmltext));
                 myCommand.Parameters.Add(m_UserInfo.CreateParamter("@filter", filter));
-                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@userID", userID));
-                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@selectTB", type));
 
                 da = m_UserInfo.CreateDataAdapter(myCommand);
                 m_UserInfo.DataAdapterFill(da, dv);
