@@ -291,6 +291,7 @@ where tbCertListInfo.CertNum=@CertNum order by tbCertListInfo.IsPriTrade desc";
 			BelralinCommand comm=null;
 			object o=null;
 			bool bAppend=false;
+			object oOldNum=dr["CertNum"];
 			string strInsertListSQL="insert into tbCertListInfo(CertListNum,CertNum,IsPriTrade,TradeTypeNum,TradeBoundNum,TitleLevelNum,ApproveDate,TradeTypeBoundChildMark) values(@CertListNum,@CertNum,@IsPriTrade,@TradeTypeNum,@TradeBoundNum,@TitleLevelNum,@ApproveDate,@TradeTypeBoundChildMark)";
 			string strInsertSQL=string.Format("insert into tbCorpCertInfo(CertNum,CertTypeNum,CertCode,TitleLevel,AwardDate,AwardDepart,CertEffectDate,CertTradeRange,[memo],IsNewAp,UserNum) values(@CertNum,@CertTypeNum,@CertCode,@TitleLevel,@AwardDate,@AwardDepart,@CertEffectDate,@CertTradeRange,@memo,@IsNewAp,{0})",m_UserInfo.UserID);
 			string strUpdateSQL="update tbCorpCertInfo set CertTypeNum=@CertTypeNum,CertCode=@CertCode,TitleLevel=@TitleLevel,AwardDate=@AwardDate,AwardDepart=@AwardDepart,CertEffectDate=@CertEffectDate,CertTradeRange=@CertTradeRange,[memo]=@memo,IsNewAp=@IsNewAp where CertNum=@CertNum";
@@ -380,6 +381,7 @@ where tbCertListInfo.CertNum=@CertNum order by tbCertListInfo.IsPriTrade desc";
 			catch(Exception ex)
 			{
 				if(trans!=null) trans.Rollback();
+				if(bAppend) dr["CertNum"]=oOldNum;
 				strErrMsg=ex.Message;
 				return false;
 			}
@@ -519,7 +521,7 @@ where tbCertListInfo.CertNum=@CertNum order by tbCertListInfo.IsPriTrade desc";
 						comm.Parameters.Add(m_UserInfo.CreateParamter("@CertCode",dr["CertCode"],-1));
 						o=comm.ExecuteScalar();
 						comm.Parameters.Clear();
-						if(o!=null && o!=DBNull.Value && o.ToString()!=dr["CertNum"].ToString())
+						if(o!=null && o!=DBNull.Value)
 						{
 							dr["ErrMsg"]=string.Format("当前证书分类下的证书编号：{0} 已经存在！",dr["CertCode"].ToString());
 							continue;
@@ -779,6 +781,8 @@ where tbCertListInfo.CertNum=@CertNum order by tbCertListInfo.IsPriTrade desc";
 			try
 			{
 				comm=m_UserInfo.CreateCommand();
+				trans=m_UserInfo.BeginTransaction();
+				comm.Transaction=trans;
 				if(m_UserInfo.DataType==DatabaseType.MSSQL)
 				{
 					comm.CommandText="delete tbCertListInfo where CertNum in(select CertNum from tbCorpCertInfo where CertTypeNum=@CertTypeNum)";
@@ -836,17 +840,19 @@ where tbCertListInfo.CertNum=@CertNum order by tbCertListInfo.IsPriTrade desc";
 						comm.CommandText=strInsertListSQL;
 						comm.Parameters.Add(m_UserInfo.CreateParamter("@CertNum",nNewID,-1));
 						comm.Parameters.Add(m_UserInfo.CreateParamter("@CertListNum",nListID,-1));
-						comm.Parameters.Add(m_UserInfo.CreateParamter("@IsPriTrade",drMst["IsMaster"],-1));
-						comm.Parameters.Add(m_UserInfo.CreateParamter("@TradeTypeNum",drMst["TradeTypeNum"],-1));
-						comm.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundNum",drMst["TradeBoundNum"],-1));
-						comm.Parameters.Add(m_UserInfo.CreateParamter("@TitleLevelNum",drMst["TitleLevelNum"],-1));
+						comm.Parameters.Add(m_UserInfo.CreateParamter("@IsPriTrade",dr["IsMaster"],-1));
+						comm.Parameters.Add(m_UserInfo.CreateParamter("@TradeTypeNum",dr["TradeTypeNum"],-1));
+						comm.Parameters.Add(m_UserInfo.CreateParamter("@TradeBoundNum",dr["TradeBoundNum"],-1));
+						comm.Parameters.Add(m_UserInfo.CreateParamter("@TitleLevelNum",dr["TitleLevelNum"],-1));
 						comm.ExecuteNonQuery();
 					}
 				}
+                trans.Commit();
                 return true;
 			}
 			catch(Exception ex)
 			{
+				if(trans!=null) trans.Rollback();
 				strErrMsg=ex.Message;
 				return false;
 			}
