@@ -306,7 +306,7 @@ namespace Epdm.OperationLogic
             }
 
             //企业资质
-            string strSql0 = "select * from tbCorpCertInfo where (CertTypeNum='200') or (CertTypeNum='300') and IsDownload=1";
+            string strSql0 = "select * from tbCorpCertInfo where ((CertTypeNum='200') or (CertTypeNum='300')) and IsDownload=1";
             string strSql3 = "";
             if (m_UserInfo.FullCorpCode.Substring(0, 2) == "20")
             {
@@ -1007,7 +1007,7 @@ namespace Epdm.OperationLogic
                 else
                     RegPeopleTotal = 0;
                 AArchitecture = 0;
-                if (m_UserInfo.DataType == DatabaseType.MSSQL)
+                if (m_UserInfo.DataType == DatabaseType.MSSQL || m_UserInfo.DataType == DatabaseType.Access)
                 {
                     comm.CommandText = string.Format("select count(*) from tbUserInfo tbUserInfo where {0}-year(tbUserInfo.birthday)<=60 and UserNum in (select UserNum from tbRegThing where RegEngineerTypeNum='011')", DateTime.Now.Year);
                 }
@@ -1021,7 +1021,7 @@ namespace Epdm.OperationLogic
                 else
                     AArchitecture = 0;
                 BArchitecture = 0;
-                if (m_UserInfo.DataType == DatabaseType.MSSQL)
+                if (m_UserInfo.DataType == DatabaseType.MSSQL || m_UserInfo.DataType == DatabaseType.Access)
                 {
                     comm.CommandText = string.Format("select count(*) from tbUserInfo tbUserInfo where {0}-year(tbUserInfo.birthday)<=60 and UserNum in (select UserNum from tbRegThing where RegEngineerTypeNum='012')", DateTime.Now.Year);
                 }
@@ -1035,7 +1035,7 @@ namespace Epdm.OperationLogic
                 else
                     BArchitecture = 0;
                 AStruct = 0;
-                if (m_UserInfo.DataType == DatabaseType.MSSQL)
+                if (m_UserInfo.DataType == DatabaseType.MSSQL || m_UserInfo.DataType == DatabaseType.Access)
                 {
                     comm.CommandText = string.Format("select count(*) from tbUserInfo tbUserInfo where {0}-year(tbUserInfo.birthday)<=60 and UserNum in (select UserNum from tbRegThing where RegEngineerTypeNum='021')", DateTime.Now.Year);
                 }
@@ -1049,7 +1049,7 @@ namespace Epdm.OperationLogic
                 else
                     AStruct = 0;
                 BStruct = 0;
-                if (m_UserInfo.DataType == DatabaseType.MSSQL)
+                if (m_UserInfo.DataType == DatabaseType.MSSQL || m_UserInfo.DataType == DatabaseType.Access)
                 {
                     comm.CommandText = string.Format("select count(*) from tbUserInfo tbUserInfo where {0}-year(tbUserInfo.birthday)<=60 and UserNum in (select UserNum from tbRegThing where RegEngineerTypeNum='022')", DateTime.Now.Year);
                 }
@@ -1063,7 +1063,7 @@ namespace Epdm.OperationLogic
                 else
                     BStruct = 0;
                 Electric = 0;
-                if (m_UserInfo.DataType == DatabaseType.MSSQL)
+                if (m_UserInfo.DataType == DatabaseType.MSSQL || m_UserInfo.DataType == DatabaseType.Access)
                 {
                     comm.CommandText = string.Format("select count(*) from tbUserInfo tbUserInfo where {0}-year(tbUserInfo.birthday)<=60 and UserNum in (select UserNum from tbRegThing where RegEngineerTypeNum in ('041','520','521'))", DateTime.Now.Year);
                 }
@@ -1077,7 +1077,7 @@ namespace Epdm.OperationLogic
                 else
                     Electric = 0;
                 Chemical = 0;
-                if (m_UserInfo.DataType == DatabaseType.MSSQL)
+                if (m_UserInfo.DataType == DatabaseType.MSSQL || m_UserInfo.DataType == DatabaseType.Access)
                 {
                     comm.CommandText = string.Format("select count(*) from tbUserInfo tbUserInfo where {0}-year(tbUserInfo.birthday)<=60 and UserNum in (select UserNum from tbRegThing where RegEngineerTypeNum='061')", DateTime.Now.Year);
                 }
@@ -1091,7 +1091,7 @@ namespace Epdm.OperationLogic
                 else
                     Chemical = 0;
                 GeotechUp60 = 0;
-                if (m_UserInfo.DataType == DatabaseType.MSSQL)
+                if (m_UserInfo.DataType == DatabaseType.MSSQL || m_UserInfo.DataType == DatabaseType.Access)
                 {
                     comm.CommandText = string.Format("select count(*) from tbUserInfo tbUserInfo where {0}-year(tbUserInfo.birthday)>60 and UserNum in (select UserNum from tbRegThing where RegEngineerTypeNum='030')", DateTime.Now.Year);
                 }
@@ -1105,7 +1105,7 @@ namespace Epdm.OperationLogic
                 else
                     GeotechUp60 = 0;
                 GeotechLess60 = 0;
-                if (m_UserInfo.DataType == DatabaseType.MSSQL)
+                if (m_UserInfo.DataType == DatabaseType.MSSQL || m_UserInfo.DataType == DatabaseType.Access)
                 {
                     comm.CommandText = string.Format("select count(*) from tbUserInfo tbUserInfo where {0}-year(tbUserInfo.birthday)<=60 and UserNum in (select UserNum from tbRegThing where RegEngineerTypeNum='030')", DateTime.Now.Year);
                 }
@@ -1119,7 +1119,7 @@ namespace Epdm.OperationLogic
                 else
                     GeotechLess60 = 0;
                 Equip_GPS = 0;
-                if (m_UserInfo.DataType == DatabaseType.MSSQL)
+                if (m_UserInfo.DataType == DatabaseType.MSSQL || m_UserInfo.DataType == DatabaseType.Access)
                 {
                     comm.CommandText = string.Format("select count(*) from tbUserInfo tbUserInfo where {0}-year(tbUserInfo.birthday)<=60 and UserNum in (select UserNum from tbRegThing where RegEngineerTypeNum='523')", DateTime.Now.Year);
                 }
@@ -1133,7 +1133,7 @@ namespace Epdm.OperationLogic
                 else
                     Equip_GPS = 0;
                 Equip_NTKT = 0;
-                if (m_UserInfo.DataType == DatabaseType.MSSQL)
+                if (m_UserInfo.DataType == DatabaseType.MSSQL || m_UserInfo.DataType == DatabaseType.Access)
                 {
                     comm.CommandText = string.Format("select count(*) from tbUserInfo tbUserInfo where {0}-year(tbUserInfo.birthday)<=60 and UserNum in (select UserNum from tbRegThing where RegEngineerTypeNum='524')", DateTime.Now.Year);
                 }
@@ -1147,7 +1147,7 @@ namespace Epdm.OperationLogic
                 else
                     Equip_NTKT = 0;
                 Equip_DL = 0;
-                if (m_UserInfo.DataType == DatabaseType.MSSQL)
+                if (m_UserInfo.DataType == DatabaseType.MSSQL || m_UserInfo.DataType == DatabaseType.Access)
                 {
                     comm.CommandText = string.Format("select count(*) from tbUserInfo tbUserInfo where {0}-year(tbUserInfo.birthday)<=60 and UserNum in (select UserNum from tbRegThing where RegEngineerTypeNum='522')", DateTime.Now.Year);
                 }
