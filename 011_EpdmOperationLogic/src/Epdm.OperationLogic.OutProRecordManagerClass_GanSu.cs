@@ -696,7 +696,7 @@ namespace Epdm.OperationLogic
             }
             finally
             {
-                theService.Dispose();
+                if (theService != null) theService.Dispose();
                 theService = null;
                 temp = null;
             }
@@ -756,7 +756,7 @@ namespace Epdm.OperationLogic
                 myDataSet = null;
                 m_UserInfo.CloseDbDataAdapter(myAdapter);
                 m_UserInfo.CloseConnection();
-                theService.Dispose();
+                if (theService != null) theService.Dispose();
                 theService = null;
                 myAdapter = null;
             }
