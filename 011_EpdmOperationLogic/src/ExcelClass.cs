@@ -121,9 +121,9 @@ namespace Epdm.OperationLogic
                     GetMon(strHtml);
                 }
                
-                // Reports progress after each contract; lr must have at least one subscriber or
-                // this call throws.
-                lr(i, ds.Tables[0].Rows.Count);
+                // Reports progress after each contract to any subscribers.
+                if (lr != null)
+                    lr(i, ds.Tables[0].Rows.Count);
             }
             strHtml.AppendLine("</table>");
             strHtml.AppendLine("</body>");
@@ -171,11 +171,12 @@ namespace Epdm.OperationLogic
             }
 
             // Opens the saved file with the program associated with .xls. Failures in writing or
-            // opening are caught here and produce no message.
+            // opening are passed on to the caller.
             System.Diagnostics.Process.Start(Path.Combine(filePath, fileName));
             }
             catch (Exception ce)
             {
+                throw;
             }
         }
         #endregion
@@ -302,7 +303,7 @@ namespace Epdm.OperationLogic
                 AddOp(dr, dt.Rows.Count, strHtml);
                 if (dt.Rows.Count == 0)
                 {
-                    GetWork(isFirst, null,strHtml);  
+                    GetWork(true, null,strHtml);  
                 }
                 else
                 {
