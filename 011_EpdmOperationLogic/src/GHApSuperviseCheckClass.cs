@@ -85,7 +85,7 @@ left join tbTechTitleDic on tbTechTitleDic.Techtitlenum=tbuserinfo.techtitlenum
 left join tbSpecialityDic learnDic on learnDic.Specialitynum=tbuserinfo.LearnSpeciality
 left join tbSpecialityDic specDic on specDic.Specialitynum=tbuserinfo.SpecialityName 
 left join tbEduLevelDic on tbEduLevelDic.Edulevelnum=tbuserinfo.edulevelnum
-left join GH_tbaptitudeuser AS tbaptitudeuser on tbaptitudeuser.userinfoid=tbuserinfo.UserNum
+left join GH_tbaptitudeuser AS tbaptitudeuser on tbaptitudeuser.userinfoid=tbuserinfo.UserNum and tbaptitudeuser.to_row_guid=(select row_guid from GH_tbAptitude where id='{0}')
 left join gh_tbAptitude on gh_tbAptitude.Row_Guid=tbaptitudeuser.to_row_guid and gh_tbAptitude.id='{0}'
 where (UserStateNum=1 or UserStateNum is null or UserStateNum='')
 order by specDic.Specialitynum,tbuserinfo.TechTitleNum", safeAptitudeNum);
