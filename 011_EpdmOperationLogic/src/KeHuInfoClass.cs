@@ -192,6 +192,9 @@ namespace Epdm.OperationLogic
             }
             catch (Exception e)
             {
+                if (bNew)
+                    dr["ClientNum"] = System.DBNull.Value;
+
                 if (BelralinTran != null)
                     BelralinTran.Rollback();
 
