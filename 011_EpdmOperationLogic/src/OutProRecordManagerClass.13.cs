@@ -71,9 +71,9 @@ namespace Epdm.OperationLogic
             BelralinCommand cmd = null;
             BelralinDataAdapter da = null;
             DataTable dt = null;
-            // tbRegThing is joined twice, as D and as H. A user with several registrations
-            // therefore gets one row for each combination.
-            string strSql = "select A.UserNum,UserName,BirthDay,B.DutyName,C.TechTitleName,A.IDCard,A.HPHONE,A.Picture,E.RegEngineerTypeName,A.OFFICEPHONE,F.SexName,G.NationName,H.RegCertNum,H.RegEngineerTypeNum from tbUserInfo A left join tbDutyDic B on A.DutyNum=B.DutyNum left join tbTechTitleDic C on A.TechTitleNum=C.TechTitleNum left join tbRegThing D on A.UserNum=D.UserNum left join tbRegEngineerTypeDic E on D.RegEngineerTypeNum=E.RegEngineerTypeNum left join tbSexDic F on A.Sex=F.SexNum left join tbNationDic G on A.NationNum=G.NationNum left join tbRegThing H on A.UserNum=H.UserNum where A.UserName=@USERNAME";
+            // tbRegThing is joined once, as D. A user with several registrations
+            // therefore gets one row for each registration.
+            string strSql = "select A.UserNum,UserName,BirthDay,B.DutyName,C.TechTitleName,A.IDCard,A.HPHONE,A.Picture,E.RegEngineerTypeName,A.OFFICEPHONE,F.SexName,G.NationName,D.RegCertNum,D.RegEngineerTypeNum from tbUserInfo A left join tbDutyDic B on A.DutyNum=B.DutyNum left join tbTechTitleDic C on A.TechTitleNum=C.TechTitleNum left join tbRegThing D on A.UserNum=D.UserNum left join tbRegEngineerTypeDic E on D.RegEngineerTypeNum=E.RegEngineerTypeNum left join tbSexDic F on A.Sex=F.SexNum left join tbNationDic G on A.NationNum=G.NationNum where A.UserName=@USERNAME";
             if (!m_UserInfo.InitConnection(out strErrMsg)) return null;
             try
             {
