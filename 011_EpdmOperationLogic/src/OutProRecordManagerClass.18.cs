@@ -479,8 +479,8 @@ namespace Epdm.OperationLogic
                         }
                         
                         strBarCode += strValue;
-                        // The barcode update runs before the delete and insert below, so it only
-                        // matters for rows that survive. The new barcode is also passed back
+                        // The barcode update runs before the delete and insert below, and the
+                        // insert writes the new barcode too. The new barcode is also passed back
                         // through strBarCode.
                         DbComm.CommandText = "Update BJ_SingleCorpBasicInfo set BarCode=@BarCode where RecordNum=@RecordNum";
                         DbComm.Parameters.Clear();
@@ -527,7 +527,7 @@ namespace Epdm.OperationLogic
                 {
                     if (dc.ColumnName.ToLower() == "econtypename" || dc.ColumnName.ToLower() == "principalunitname")
                         continue;
-                    DbComm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], -1));
+                    DbComm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), (strBarCode != "" && dc.ColumnName.ToLower() == "barcode") ? (object)strBarCode : dt.Rows[0][dc.ColumnName], -1));
                 }
                 DbComm.ExecuteNonQuery();
                 DbTransac.Commit();

@@ -277,7 +277,7 @@ namespace Epdm.OperationLogic
                         continue;
                     // Only the first row of dt is saved. An empty table throws here, which rolls
                     // the save back and returns 0.
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@"+column.ColumnName.ToUpper(), dt.Rows[0][column.ColumnName], -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@"+column.ColumnName.ToUpper(), (strBarCode != "" && column.ColumnName.ToLower() == "barcode") ? (object)strBarCode : dt.Rows[0][column.ColumnName], -1));
                     
                 }
 
@@ -395,7 +395,7 @@ namespace Epdm.OperationLogic
                     else if(column.ColumnName.ToLower()=="firstbirthdate" || column.ColumnName.ToLower()=="corpbirthdate")
                         cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName.ToUpper(), dt.Rows[0][column.ColumnName], 2));
                     else
-                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName.ToUpper(), dt.Rows[0][column.ColumnName], -1));
+                        cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + column.ColumnName.ToUpper(), (strBarCode != "" && column.ColumnName.ToLower() == "barcode") ? (object)strBarCode : dt.Rows[0][column.ColumnName], -1));
                         
                     
                 }

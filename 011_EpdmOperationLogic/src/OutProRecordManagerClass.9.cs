@@ -73,8 +73,8 @@ namespace Epdm.OperationLogic
                     }
                     strBarCode = strBarCode + barCode;
                     // This update is applied to the existing row, which the delete below removes
-                    // right after, so the new barcode only persists if the incoming table carries
-                    // it in its BarCode column.
+                    // right after; the insert below writes the new barcode in place of the BarCode
+                    // value of the incoming table.
                     command.CommandText = "Update GS_RecCorpBasicInfo set BarCode=@BARCODE where RecordNum=@RECORDNUM";
                     command.Parameters.Clear();
                     command.Parameters.Add(m_UserInfo.CreateParamter("@BARCODE", strBarCode, -1));
@@ -120,7 +120,7 @@ namespace Epdm.OperationLogic
                {
                    // Only the first row of the table is saved; an empty table throws here and the
                    // save rolls back.
-                   command.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], -1));
+                   command.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), (strBarCode != "" && dc.ColumnName.ToLower() == "barcode") ? (object)strBarCode : dt.Rows[0][dc.ColumnName], -1));
                }
 
                command.ExecuteNonQuery();
