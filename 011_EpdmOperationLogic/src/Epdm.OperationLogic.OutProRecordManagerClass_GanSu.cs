@@ -434,8 +434,9 @@ namespace Epdm.OperationLogic
                 m_UserInfo.DataAdapterFill(myAdapter, myDataSet, "tbCityDic");
 
                 // Only leaf economic types are kept: those that never appear as another row's
-                // parent.
-                myAdapter.SelectCommand.CommandText = "select * from TBECONTYPEDIC where EconTypeNum not in (SELECT distinct ParentEconNum FROM TBECONTYPEDIC)";
+                // parent. Null parent codes are left out of the subquery so that NOT IN can still
+                // match rows.
+                myAdapter.SelectCommand.CommandText = "select * from TBECONTYPEDIC where EconTypeNum not in (SELECT distinct ParentEconNum FROM TBECONTYPEDIC where ParentEconNum is not null)";
                 m_UserInfo.DataAdapterFill(myAdapter, myDataSet, "tbEconTypeDic");
 
                 myAdapter.SelectCommand.CommandText = "SELECT * FROM TBPRINCIPALUNITDIC ORDER BY PRINCIPALUNITNUM";

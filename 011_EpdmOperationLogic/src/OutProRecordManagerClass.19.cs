@@ -646,9 +646,9 @@ namespace Epdm.OperationLogic
                 m_UserInfo.DataAdapterFill(adp, ds, "tbCityDic");
 
                 // Only leaf economic types are kept, meaning those that are no other type's
-                // parent. If ParentEconNum contains a null, NOT IN matches no rows and this table
-                // comes back empty.
-                adp.SelectCommand.CommandText = "select * from TBECONTYPEDIC where EconTypeNum not in (SELECT distinct ParentEconNum FROM TBECONTYPEDIC)";
+                // parent. Null parent codes are left out of the subquery so that NOT IN can
+                // still match rows.
+                adp.SelectCommand.CommandText = "select * from TBECONTYPEDIC where EconTypeNum not in (SELECT distinct ParentEconNum FROM TBECONTYPEDIC where ParentEconNum is not null)";
                 m_UserInfo.DataAdapterFill(adp, ds, "tbEconTypeDic");
 
                 adp.SelectCommand.CommandText = "SELECT * FROM TBPRINCIPALUNITDIC ORDER BY PRINCIPALUNITNUM";

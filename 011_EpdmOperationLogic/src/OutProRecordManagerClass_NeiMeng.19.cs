@@ -535,8 +535,9 @@ namespace Epdm.OperationLogic
                 adp.SelectCommand.CommandText = "SELECT * FROM TBCITYDIC ORDER BY CITYNUM";
                 m_UserInfo.DataAdapterFill(adp, ds, "tbCityDic");
                 // Only leaf economic types are kept: any type that appears as a parent of another
-                // is excluded.
-                adp.SelectCommand.CommandText = "select * from TBECONTYPEDIC where EconTypeNum not in (SELECT distinct ParentEconNum FROM TBECONTYPEDIC)";
+                // is excluded. Null parent codes are left out of the subquery so that NOT IN can
+                // still match rows.
+                adp.SelectCommand.CommandText = "select * from TBECONTYPEDIC where EconTypeNum not in (SELECT distinct ParentEconNum FROM TBECONTYPEDIC where ParentEconNum is not null)";
                 m_UserInfo.DataAdapterFill(adp, ds, "tbEconTypeDic");
                 adp.SelectCommand.CommandText = "SELECT * FROM TBPRINCIPALUNITDIC ORDER BY PRINCIPALUNITNUM";
                 m_UserInfo.DataAdapterFill(adp, ds, "tbPrincipalUnitDic");

@@ -64,7 +64,7 @@ namespace Epdm.OperationLogic
             {
                 myCommand = m_UserInfo.CreateCommand();
                 //先判断登记注册类型是否有异常
-                myCommand.CommandText = "Select ECONTYPENUM from tbCorpBasicInfo where EconTypeNum not in (Select ParentEconNum from tbEconTypeDic) or EconTypeNum=150";
+                myCommand.CommandText = "Select ECONTYPENUM from tbCorpBasicInfo where EconTypeNum not in (Select ParentEconNum from tbEconTypeDic where ParentEconNum is not null) or EconTypeNum=150";
                 // ExecuteScalar returns the first column of the first row, so a single matching
                 // record is enough to pass. The method fails only when no record meets the
                 // condition in the query.

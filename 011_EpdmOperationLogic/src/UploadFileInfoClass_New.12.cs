@@ -62,7 +62,7 @@ namespace Epdm.OperationLogic
             try
             {
                 cmd = m_UserInfo.CreateCommand();
-                cmd.CommandText = "Select ECONTYPENUM from tbCorpBasicInfo where EconTypeNum not in (Select ParentEconNum from tbEconTypeDic) or EconTypeNum=150";
+                cmd.CommandText = "Select ECONTYPENUM from tbCorpBasicInfo where EconTypeNum not in (Select ParentEconNum from tbEconTypeDic where ParentEconNum is not null) or EconTypeNum=150";
                 // No row, or a NULL value, means no usable registration type was chosen.
                 obj = cmd.ExecuteScalar();
                 if (obj == null || obj == (object)DBNull.Value)
