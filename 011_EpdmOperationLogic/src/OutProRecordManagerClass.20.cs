@@ -172,7 +172,7 @@ where t1.CaseNum={0} order by t1.SortNum";
             }
             finally
             {
-                objEIReceiveService.Dispose();
+                if (objEIReceiveService != null) objEIReceiveService.Dispose();
                 objEIReceiveService = null;
             }
         }
