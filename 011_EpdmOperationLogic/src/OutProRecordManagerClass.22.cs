@@ -32,6 +32,7 @@ namespace Epdm.OperationLogic
             BelralinDataAdapter belralinAdapter = null;
             object countObj = null;
             string strNewUpFileNum = "";
+            string strOrigID = strID;
 
             // The number, type, date and user are placed into this text with string.Format. Only
             // the file name travels as a parameter.
@@ -248,9 +249,9 @@ namespace Epdm.OperationLogic
 
                     belralinCmd.ExecuteNonQuery();
 
-                    // strID is a ref parameter, so the caller receives the renumbered case. strID
-                    // may already hold the new value even when a later step fails and the method
-                    // returns false.
+                    // strID is a ref parameter, so the caller receives the renumbered case. If a
+                    // later step fails and the method returns false, strID is set back to the value
+                    // the caller passed in.
                     strID = strNewUpFileNum;
                 }
 
@@ -516,6 +517,7 @@ namespace Epdm.OperationLogic
                 // roll back.
                 if (belralinTran != null)
                     belralinTran.Rollback();
+                strID = strOrigID;
                 strErrMsg = E.Message;
                 return false;
             }
