@@ -436,8 +436,8 @@ namespace Epdm.OperationLogic
                 }
 
                 // The row is deleted and then inserted again from dt in the same transaction. The
-                // insert uses the column values in dt, so the barcode set just above is kept only
-                // if dt does not bring its own BarCode column.
+                // insert uses the column values in dt, except that a barcode issued just above
+                // takes the place of any BarCode value that dt brings.
                 comm.CommandText = "delete from BJ_RCSHZ_CorpBasicInfo where CaseNum=" + strID;
                 comm.ExecuteNonQuery();
 
@@ -462,7 +462,7 @@ namespace Epdm.OperationLogic
                     else if (dc.ColumnName.ToLower() == "corpintro" || dc.ColumnName.ToLower() == "corpfeature")
                         comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], 1));
                     else
-                        comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], -1));
+                        comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), (dc.ColumnName.ToLower() == "barcode" && strBarCode != "") ? (object)strBarCode : dt.Rows[0][dc.ColumnName], -1));
                 }
 
                 comm.ExecuteNonQuery();
