@@ -344,6 +344,7 @@ namespace Epdm.OperationLogic
         public bool SaveApSuperviseCheckData(ref string strID, string strUpFileName, DataSet ds, out string strErrMsg)
         {
             strErrMsg = "";
+            string strOldID = strID;
             BelralinTransaction trans = null;
             BelralinCommand comm = null;
             BelralinDataReader dr = null;
@@ -917,6 +918,7 @@ namespace Epdm.OperationLogic
             {
                 if (trans != null)
                     trans.Rollback();
+                strID = strOldID;
 
                 strErrMsg = ex.Message;
                 return false;

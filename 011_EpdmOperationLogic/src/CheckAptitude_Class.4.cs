@@ -25,6 +25,7 @@ namespace Epdm.OperationLogic
             // The out parameter is set first so it has a value on every return path, including the
             // early return when the connection fails to open.
             strErrMsg = "";
+            string strOldID = strID;
             BelralinTransaction pTran = null;
             BelralinCommand cmd = null;
             BelralinDataReader dr = null;
@@ -793,6 +794,7 @@ namespace Epdm.OperationLogic
                 // is nothing to roll back and only the message is returned.
                 if (pTran != null)
                     pTran.Rollback();
+                strID = strOldID;
                 strErrMsg = e.Message;
                 return false;
             }

@@ -25,6 +25,7 @@ namespace Epdm.OperationLogic
             // strErrMsg is cleared first, so callers can tell a successful call by an empty
             // message as well as by the return value.
             strErrMsg = "";
+            string strOldID = strID;
             BelralinTransaction trans = null;
             BelralinCommand cmd = null;
             BelralinDataReader rd = null;
@@ -1282,6 +1283,7 @@ VALUES  (
                 // written and there is nothing to roll back.
                 if (trans != null)
                     trans.Rollback();
+                strID = strOldID;
 
                 // Only the message is passed back. The exception type and stack trace are not
                 // kept.

@@ -15,6 +15,7 @@ namespace Epdm.OperationLogic
         {
             strErrMsg = "";
 
+            string strOldID = strID;
             BelralinTransaction tran = null;
             BelralinCommand cmd = null;
             BelralinDataReader dr = null;
@@ -424,6 +425,7 @@ namespace Epdm.OperationLogic
                 // nothing to roll back.
                 if (tran != null)
                     tran.Rollback();
+                strID = strOldID;
                 strErrMsg = ex.Message;
                 return false;
             }

@@ -188,6 +188,7 @@ namespace Epdm.OperationLogic
             // Saves one whole declaration in a single transaction. Any failure rolls back all of
             // it, including the tbUpfile changes.
             strErrMsg = "";
+            string strOldID = strID;
             BelralinTransaction DbTransac = null;
             BelralinCommand DbComm = null;
             object obj = null;
@@ -403,6 +404,7 @@ namespace Epdm.OperationLogic
             catch (Exception ex)
             {
                 if (DbTransac != null) DbTransac.Rollback();
+                strID = strOldID;
                 strErrMsg = ex.Message;
                 return false;
             }

@@ -18,6 +18,7 @@ namespace Epdm.OperationLogic
         public bool SaveBJApYearCheckData(ref string strID, string strUpFileName, string strCaseYear, DataSet ds, out string strErrMsg)
         {
             strErrMsg = "";
+            string strOldID = strID;
             BelralinTransaction objTransaction = null;
             BelralinCommand objCmd = null;
             BelralinDataAdapter objAdapter = null;
@@ -776,8 +777,9 @@ CaseNum
                 if (objTransaction != null)
                     objTransaction.Rollback();
 
-                // Only the message is kept for the caller. strID may already hold a number that
-                // was rolled back, so callers should rely on the return value.
+                // Only the message is kept for the caller. strID is set back to the value the
+                // caller passed in, as the number it may already hold was rolled back.
+                strID = strOldID;
                 strErrMsg = ex.Message;
                 return false;
             }

@@ -218,6 +218,7 @@ namespace Epdm.OperationLogic
         public bool SaveHeNanSingleData(ref string strID, string strUpFileName, string strOwnerCity, string strHNAdminAreaNum, DataSet ds, out string strErrMsg)
         {
             strErrMsg = "";
+            string strOldID = strID;
             BelralinTransaction myTransaction = null;
             BelralinCommand myCommand = null;
             object s;
@@ -407,6 +408,7 @@ namespace Epdm.OperationLogic
             {
                 if (myTransaction != null)
                     myTransaction.Rollback();
+                strID = strOldID;
                 strErrMsg = ex.Message;
                 return false;
             }

@@ -20,6 +20,7 @@ namespace Epdm.OperationLogic
             string strOwnerCity, DataSet ds, out string strErrMsg)
         {
             strErrMsg = "";
+            string strOldID = strID;
             BelralinTransaction objTran = null;
             BelralinCommand objCommand = null;
             BelralinDataReader objReader = null;
@@ -135,8 +136,8 @@ namespace Epdm.OperationLogic
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity, -1));
                     objCommand.ExecuteNonQuery();
 
-                    // strID is passed by ref, so the caller sees the new number even if a later
-                    // step fails and everything is rolled back.
+                    // strID is passed by ref, so the caller sees the new number. If a later step
+                    // fails and everything is rolled back, strID is set back to the value passed in.
                     strID = strTemp;
 
                     //修改和新录入分开程序，新录入就不运行下面的修改代码。并直接生效
@@ -417,6 +418,7 @@ namespace Epdm.OperationLogic
                 // Any failure undoes every change made inside the transaction and reports only the
                 // exception message.
                 if (objTran != null) objTran.Rollback();
+                strID = strOldID;
                 strErrMsg = ex.Message;
 
                 return false;

@@ -31,6 +31,7 @@ namespace Epdm.OperationLogic
             string strDefaultCardID = "";
             string strCardID = "";
             int e = 0;
+            string strOldID = strID;
 
             // If the connection cannot be opened, the method returns here, before the try block,
             // so the finally block is not run.
@@ -111,8 +112,8 @@ namespace Epdm.OperationLogic
                     Cmd.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity ?? "", -1));
                     Cmd.ExecuteNonQuery();
                     Cmd.Parameters.Clear();
-                    // strID is passed by ref. The caller sees the new number from this point on,
-                    // even if a later step fails and the transaction is rolled back.
+                    // strID is passed by ref. If a later step fails and the transaction is rolled
+                    // back, the caller gets the number it passed in.
                     strID = strNewID;
                     blnInsert = false;
                 }
@@ -277,6 +278,7 @@ namespace Epdm.OperationLogic
                 // Any failure after the transaction starts undoes every delete, update and insert
                 // together. The exception message is returned in strErrMsg.
                 if (Trans != null) Trans.Rollback();
+                strID = strOldID;
                 strErrMsg = e1.Message;
                 return false;
             }

@@ -269,6 +269,7 @@ namespace Epdm.OperationLogic
         public bool SaveGanSuOutProRecordData(ref string strID,string strUpFileName,string strOwnerCity, DataSet ds, out string strErrMsg)
         {
             strErrMsg = "";
+            string strOldID = strID;
             BelralinTransaction trans = null;
             BelralinCommand comm = null;
             object obj = null;
@@ -472,6 +473,7 @@ namespace Epdm.OperationLogic
                 // reading fails before that point.
                 if (trans != null)
                     trans.Rollback();
+                strID = strOldID;
                 strErrMsg = e.Message;
                 return false;
             }
