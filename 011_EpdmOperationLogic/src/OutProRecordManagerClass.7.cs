@@ -158,9 +158,9 @@ namespace Epdm.OperationLogic
                 strErrMsg = "无法连接到远程服务器(技术骨干签名)！";
                 return false;
             } finally {
-                // ws is disposed without a null check. This finally also runs when the service
+                // ws is disposed only when it was assigned. This finally also runs when the service
                 // lookup itself throws.
-                ws.Dispose();
+                if( ws != null ) ws.Dispose();
                 ws = null;
             }
             if( strNoUploadUserNames.Trim() != "" ) {
@@ -177,8 +177,8 @@ namespace Epdm.OperationLogic
             string strCompanyCodeCrypto = "YOUR_COMPANY_CODE";
             strErrMsg = "";
             strID = ToSqlInteger( strID );
-            // The reader is opened before the service call and is indexed directly further down.
-            // The comparison assumes the record's first row is current when those fields are read.
+            // The reader is opened before the service call. Its first row is read further down,
+            // and the comparison takes the record's fields from that row.
             comm.CommandText = "Select CorpRegAddress,LegalMan,RegPrin from BJ_ZZJDJC_CorpBasicInfo where CaseNum="+strID;
             BelralinDataReader dataReader = comm.ExecuteReader();
 
@@ -198,6 +198,7 @@ namespace Epdm.OperationLogic
                 // check passes.
                 if (ds != null && ds.Tables[0].Rows.Count > 0)
                 {
+                    dataReader.Read();
                     if (ds.Tables[0].Rows[0]["Address"].ToString().Trim() != dataReader["CorpRegAddress"].ToString().Trim())
                     {
                         strErrMsg = "工商注册所在地通讯地址与证书库中的信息不一致，请到查阅界面进行修改，修改后再上报！";
@@ -602,7 +603,7 @@ namespace Epdm.OperationLogic
                             strErrMsg = "无法连接到远程服务器(技术骨干签名)！";
                             return false;
                         } finally {
-                            ws.Dispose();
+                            if( ws != null ) ws.Dispose();
                             ws = null;
                         }
                     }
