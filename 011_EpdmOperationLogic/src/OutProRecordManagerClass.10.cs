@@ -163,9 +163,9 @@ namespace Epdm.OperationLogic
                                               " left join tbdepart tbdepart on tbUserInfo.departnum = tbdepart.departnum) " +
                                               " left join TBEDULEVELDIC  TBEDULEVELDIC  on tbUserInfo.EDULEVELNUM = TBEDULEVELDIC.EDULEVELNUM) " +
                                               "where (tbUserInfo.IsTechUser=1 or ((tbUserInfo.WorkThingNum in ('001','002','003') and tbUserInfo.NowEngageDate is NOT NULL and tbUserInfo.NowEngageDate<='{0}' and (tbUserInfo.NowEngageEDate is NULL or tbUserInfo.NowEngageEDate>='{0}') " +
-                                              " and ((" + System.DateTime.Now.Year + "-tbUserInfo.NOWSPECIALITYBDATE>=10 and substring(tbUserInfo.techtitlenum,3,3)='3') " +
-                                              "  or tbUserInfo.UserNum in (select UserNum from tbregthing where substring(REGENGINEERTYPENUM,3,3)='1') " +
-                                              " or substring(tbUserInfo.TechtitleNum,3,3) in ('1','2'))))) " +
+                                              " and ((" + System.DateTime.Now.Year + "-tbUserInfo.NOWSPECIALITYBDATE>=10 and Mid(tbUserInfo.techtitlenum,3,3)='3') " +
+                                              "  or tbUserInfo.UserNum in (select UserNum from tbregthing where Mid(REGENGINEERTYPENUM,3,3)='1') " +
+                                              " or Mid(tbUserInfo.TechtitleNum,3,3) in ('1','2'))))) " +
                                               " and tbUserInfo.WorkThingNum<>'008' and tbUserInfo.NOWSPECIALITYBDATE is NOT NULL " +
                                               " and " + System.DateTime.Now.Year + "-year(tbUserInfo.birthday)<=60 " +
                                               "order by tbUserInfo.UserName,tbUserInfo.SPECIALITYNAME ";
@@ -174,8 +174,8 @@ namespace Epdm.OperationLogic
                                 " tbUserInfo.IDCard,tbUserInfo.PassNo,tbUserInfo.WorkThingNum,tbUserInfo.Birthday,tbUserInfo.memo," +
                                 " tbRegThing.RegSealNum,tbRegThing.RegCertNum,tbRegThing.REGSPECIALTYNUM,tbRegThing.COPYREGSPECIALTYNUM,tbRegThing.RegLevel," +
                                 " tbRegEngineerTypeDic.RegEngineerTypeName,tbRegEngineerTypeDic.RegEngineerTypeNum as RR,TBREGENGINEERSPECIALTYDIC.REGSPECIALTYNAME, tbsexdic.sexName,tbRegEngineerTypeDic.RegEngineerTypeNum," +
-                                " case  when tbUserInfo.NowEngageEDate is null then 0 else 1 end IsRetire," +
-                                " case  when tbUserInfo.NowEngageEDate is null then '否' else '是' end IsEDate, " + System.DateTime.Now.Year + "-year(tbUserInfo.birthday) as age " +
+                                " IIf(tbUserInfo.NowEngageEDate is null, 0, 1) as IsRetire," +
+                                " IIf(tbUserInfo.NowEngageEDate is null, '否', '是') as IsEDate, " + System.DateTime.Now.Year + "-year(tbUserInfo.birthday) as age " +
                                 " from ((((tbUserInfo " +
                                 " left join  tbsexdic tbsexdic  on tbsexdic.sexNum               = tbUserInfo.sex) " +
                                 " left join tbRegThing tbRegThing on tbRegThing.UserNum            = tbUserInfo.UserNum) " +
@@ -411,22 +411,27 @@ namespace Epdm.OperationLogic
                 // so the substring test only repeats it. The same holds for the '013' and '014'
                 // counts below.
                 myCommand.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubString(TechTitleNum,3,1) in ('1','2') and TechTitleNum='012'", System.DateTime.Now.ToString("yyyy-MM-dd"));
-                // SQLite needs SubStr instead of SubString. Access gets the SubString form
-                // unchanged.
+                // SQLite needs SubStr instead of SubString, and Access needs Mid.
                 if (m_UserInfo.DataType == DatabaseType.SQLite)
                     myCommand.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubStr(TechTitleNum,3,1) in ('1','2') and TechTitleNum='012'", System.DateTime.Now.ToString("yyyy-MM-dd"));
+                if (m_UserInfo.DataType == DatabaseType.Access)
+                    myCommand.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and Mid(TechTitleNum,3,1) in ('1','2') and TechTitleNum='012'", System.DateTime.Now.ToString("yyyy-MM-dd"));
                 result=myCommand.ExecuteScalar();
                 if (result != null && result != System.DBNull.Value) ndr["TechManHighEngineer"] = int.Parse(result.ToString());
 
                 myCommand.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubString(TechTitleNum,3,1)='3' and TechTitleNum='013'", System.DateTime.Now.ToString("yyyy-MM-dd"));
                 if (m_UserInfo.DataType == DatabaseType.SQLite)
                     myCommand.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubStr(TechTitleNum,3,1)='3' and TechTitleNum='013'", System.DateTime.Now.ToString("yyyy-MM-dd"));
+                if (m_UserInfo.DataType == DatabaseType.Access)
+                    myCommand.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and Mid(TechTitleNum,3,1)='3' and TechTitleNum='013'", System.DateTime.Now.ToString("yyyy-MM-dd"));
                 result = myCommand.ExecuteScalar();
                 if (result != null && result != System.DBNull.Value) ndr["TechManEngineer"] = int.Parse(result.ToString());
 
                 myCommand.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubString(TechTitleNum,3,1) in ('4','5') and TechTitleNum='014'", System.DateTime.Now.ToString("yyyy-MM-dd"));
                 if (m_UserInfo.DataType == DatabaseType.SQLite)
                     myCommand.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubStr(TechTitleNum,3,1) in ('4','5') and TechTitleNum='014'", System.DateTime.Now.ToString("yyyy-MM-dd"));
+                if (m_UserInfo.DataType == DatabaseType.Access)
+                    myCommand.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and Mid(TechTitleNum,3,1) in ('4','5') and TechTitleNum='014'", System.DateTime.Now.ToString("yyyy-MM-dd"));
                 result = myCommand.ExecuteScalar();
                 if (result != null && result != System.DBNull.Value) ndr["TechManAssistEngineer"] = int.Parse(result.ToString());
 
