@@ -60,9 +60,10 @@ where tbOp.ProvinceNum = '030' or tbOp.OpName like '%新疆%'
             // with several detail rows appears once per row.
             if (m_UserInfo.DataType == DatabaseType.Access)
             {
-                // Access needs each join after the first wrapped in nested parentheses, and its
-                // LIKE uses * as the wildcard instead of %. Keep the selected columns and filter
-                // the same as in the default query so both databases fill the same table shape.
+                // Access needs each join after the first wrapped in nested parentheses, and
+                // through OLE DB its LIKE uses % as the wildcard. Keep the selected columns and
+                // filter the same as in the default query so both databases fill the same table
+                // shape.
                 strCmdtbOp = @" select tbOp.CityNum,tbOp.optypenum,tbOp.OpNum,tbOp.OpName,tbOp.ArmyInnerOp,tbOp.ProLevelName,tbOp.OpSize,
 tbOp.JOBALWAYSTIME as sResult,
 tbOp.ComDate,tbOp.DepartName,tbOp.BDate,tbOp.EDate,tbOp.memo,tbOp.TRADEBOUNDNUM,
@@ -103,7 +104,7 @@ TBBARGAIN
 on 
 tbOp.BARGAINnum = TBBARGAIN.BARGAINnum
 )
-where tbOp.ProvinceNum = '030' or tbOp.OpName like '*新疆*'
+where tbOp.ProvinceNum = '030' or tbOp.OpName like '%新疆%'
    order by tbOp.CrDate desc";
 
             }

@@ -68,7 +68,7 @@ namespace Epdm.OperationLogic
             if (m_UserInfo.DataType == DatabaseType.Access)
             {
                 // Access needs its own text of the same query. Jet SQL requires each join after
-                // the first to be wrapped in nested parentheses, and it uses * rather than % as
+                // the first to be wrapped in nested parentheses, and through OLE DB it uses % as
                 // the LIKE wildcard. The column list, the filter and the order must be kept
                 // identical to the query above, or the tbOp table will differ by database.
                 strSqlProjInfo = @" select 
@@ -111,7 +111,7 @@ namespace Epdm.OperationLogic
                                            join TBBARGAIN            TBBARGAIN            on tbOp.BARGAINnum              = TBBARGAIN.BARGAINnum) 
                                      where 
                                            tbOp.ProvinceNum = '030' 
-                                           or tbOp.OpName like '*新疆*' 
+                                           or tbOp.OpName like '%新疆%' 
                                      order by 
                                            tbOp.CrDate desc";
             }

@@ -26,7 +26,7 @@ namespace Epdm.OperationLogic
             //Access数据库
             if (m_UserInfo.DataType == DatabaseType.Access)
             {
-                // Access needs nested parentheses around chained joins and uses * instead of % as
+                // Access needs nested parentheses around chained joins and, through OLE DB, uses % as
                 // the LIKE wildcard. This version has no province or city joins, so CityName and
                 // ProvinceName are absent from the Access result.
                 sql = " select tbOp.optypenum,tbOp.OpNum,tbOp.OpName,tbOp.ArmyInnerOp,tbOp.ProLevelName,tbOp.OpSize,tbOp.JOBALWAYSTIME as sResult, tbOp.ComDate,tbOp.DepartName,tbOp.BDate,tbOp.EDate,tbOp.memo,tbOp.TRADEBOUNDNUM, TBDESIGNWORKPHASEDIC.DWORKPHASENAME,tbOpInfoDetail.DWORKPHASENUM,TBBARGAIN.BargainName,tbOp.BARGAINCODE,tbOpTypeDic.OpTypeName,'95-99' as BEDate" +
@@ -35,7 +35,7 @@ namespace Epdm.OperationLogic
                    @" inner join tbOpInfoDetail tbOpInfoDetail on tbOp.Opnum=tbOpInfoDetail.opnum)" +
                    @" left join TBDESIGNWORKPHASEDIC TBDESIGNWORKPHASEDIC on tbOpInfoDetail.DWORKPHASENUM=TBDESIGNWORKPHASEDIC.DWORKPHASENUM)" +
                    @" left join TBBARGAIN TBBARGAIN on tbOp.BARGAINnum=TBBARGAIN.BARGAINnum)" +
-                   @" where tbOp.ProvinceNum = '027' or tbOp.OpName like '*甘肃*' order by tbOp.CrDate desc";
+                   @" where tbOp.ProvinceNum = '027' or tbOp.OpName like '%甘肃%' order by tbOp.CrDate desc";
             }
             da.SelectCommand.CommandText = sql;
             m_UserInfo.DataAdapterFill(da, ds, "tbOp");//工程信息表

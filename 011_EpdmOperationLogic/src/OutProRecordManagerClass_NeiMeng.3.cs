@@ -24,12 +24,12 @@ namespace Epdm.OperationLogic
 +" left  join TBBARGAIN            TBBARGAIN            on tbOp.BARGAINnum              = TBBARGAIN.BARGAINnum "
 +" where tbOp.ProvinceNum = '011' or tbOp.OpName like '%安徽%' "
                                 + "order by tbOp.CrDate desc";
-            // Access requires nested parentheses around chained joins and uses * rather than % as
-            // the LIKE wildcard. Without this branch the query fails to parse there.
+            // Access requires nested parentheses around chained joins. Without this branch the
+            // query fails to parse there.
             if (m_UserInfo.DataType == DatabaseType.Access)
             {
                 // Keep the filter and column list in step with the general query above. Only the
-                // join bracketing and the wildcard differ.
+                // join bracketing differs.
                 sSql = " select tbOp.optypenum,tbOp.OpNum,tbOp.OpName,tbOp.ArmyInnerOp,tbOp.ProLevelName,tbOp.OpSize,tbOp.JOBALWAYSTIME as sResult, "
   + "tbOp.ComDate,tbOp.DepartName,tbOp.BDate,tbOp.EDate,tbOp.memo,tbOp.TRADEBOUNDNUM, "
 +"TBDESIGNWORKPHASEDIC.DWORKPHASENAME,tbOpInfoDetail.DWORKPHASENUM,TBBARGAIN.BargainName,tbOp.BARGAINCODE,tbOpTypeDic.OpTypeName,'95-99' as BEDate "
@@ -37,7 +37,7 @@ namespace Epdm.OperationLogic
 +"  left join tbOpTypeDic          tbOpTypeDic          on tbOp.OpTypeNum               = tbOpTypeDic.OpTypeNum)"
 +"  inner join tbOpInfoDetail       tbOpInfoDetail       on tbOp.Opnum                   = tbOpInfoDetail.opnum)"
 +"  left join TBDESIGNWORKPHASEDIC TBDESIGNWORKPHASEDIC on tbOpInfoDetail.DWORKPHASENUM = TBDESIGNWORKPHASEDIC.DWORKPHASENUM)"
-+"  left join TBBARGAIN            TBBARGAIN            on tbOp.BARGAINnum              = TBBARGAIN.BARGAINnum)  where tbOp.ProvinceNum = '011' or tbOp.OpName like '*安徽*' order by tbOp.CrDate desc";
++"  left join TBBARGAIN            TBBARGAIN            on tbOp.BARGAINnum              = TBBARGAIN.BARGAINnum)  where tbOp.ProvinceNum = '011' or tbOp.OpName like '%安徽%' order by tbOp.CrDate desc";
             }
             // Equipment is read unfiltered, so every tbEquipInfo row is returned.
             string sEquipInfoSql = "select EQUIPNUM, EQUIPNAME, SPEC,EQUIPCOUNT, PERFORM, MEMO from tbEquipInfo ";
