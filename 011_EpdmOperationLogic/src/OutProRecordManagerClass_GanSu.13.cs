@@ -176,6 +176,7 @@ namespace Epdm.OperationLogic{
 			string strSortNum = "";       //前面自动获取的编号
 
 			int intSort = 0;
+			string strOldID = strID;    //调用方传入的案件编号
 
 			// When the connection cannot open, strErrMsg is filled by InitConnection and nothing
 			// else is touched.
@@ -589,6 +590,7 @@ namespace Epdm.OperationLogic{
 				// Errors raised before BeginTransaction (the company code and barcode lookups)
 				// leave objTransaction null, so they are only reported and nothing is rolled back.
 				if(objTransaction != null)objTransaction.Rollback();
+				strID = strOldID;
 				// Only the exception message reaches the caller; the stack trace is dropped.
 				strErrMsg = e.Message;
 				return false;

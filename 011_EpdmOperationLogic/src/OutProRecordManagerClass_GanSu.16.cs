@@ -6,6 +6,7 @@ namespace Epdm.OperationLogic
 		public bool SaveXinJiangSingleRecordData(ref string strID, string strUpFileName, string strCaseYear, string strOwnerCity, System.Data.DataSet ds, out string strErrMsg)
 		{
 			strErrMsg = "";
+			string strOldID = strID;
 			BelralinTransaction tran = null;
 			BelralinCommand cmd = null;
 			object obj = null;
@@ -259,6 +260,7 @@ namespace Epdm.OperationLogic
 				if (tran != null) {
 					tran.Rollback();
 				}
+				strID = strOldID;
 				strErrMsg = ex.Message;
 				return false;
 			} finally {

@@ -203,6 +203,7 @@ namespace Epdm.OperationLogic
 		public  bool SaveBeiJingSingleRecordData(ref string strID,string strUpFileName,DataSet ds,out string strErrMsg)
 		{
 			strErrMsg ="";
+			string strOldID = strID;
 			BelralinTransaction tx =null;
 			BelralinCommand sqlCmd = null;			
 			object objID=null;
@@ -482,6 +483,7 @@ namespace Epdm.OperationLogic
 			{
 				if(tx!=null)
 					tx.Rollback();
+				strID = strOldID;
 				strErrMsg = err.Message;
 				return false ;
 				

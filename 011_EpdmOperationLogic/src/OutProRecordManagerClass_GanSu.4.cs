@@ -13,12 +13,13 @@ namespace Epdm.OperationLogic
 		/// empty or "-1", a new upload record is created. Otherwise the existing upload record is
 		/// refreshed and moved to a new number. On success strID holds the number that all rows
 		/// were written under. On failure it returns false with the exception message in strErrMsg.
-		/// strID may already have been reassigned by then, even though the transaction was rolled
+		/// strID is then set back to the value the caller passed in, as the transaction was rolled
 		/// back.
 		/// </summary>
 		public bool SaveGanSuDingQiRecordData( ref string strID,string strCaseYear, string strUpFileName,string strOwnerCity, DataSet ds,out string strErrMsg)
 		{
 			strErrMsg = "";
+			string strOldID = strID;
 			BelralinTransaction DBTran = null;
 			BelralinCommand DBCmd = null;
 			BelralinDataReader objReader = null;
@@ -374,6 +375,7 @@ namespace Epdm.OperationLogic
 			catch (Exception objException)
 			{
 				if (DBTran != null) DBTran.Rollback();
+				strID = strOldID;
 				strErrMsg = objException.Message;
 				return false;
 			}

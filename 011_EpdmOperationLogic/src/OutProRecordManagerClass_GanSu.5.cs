@@ -19,6 +19,7 @@ namespace Epdm.OperationLogic
         public bool SaveGanSuBranchRecordData(ref string strID,string strCaseYear,string strUpFileName,string strOwnerCity,DataSet ds,out string strErrMsg)
         {
             strErrMsg = "";
+            string strOldID = strID;
             BelralinTransaction objTransaction=null;
             BelralinCommand objCommand=null;
             BelralinDataReader objReader=null;
@@ -501,6 +502,7 @@ namespace Epdm.OperationLogic
 
                 // Only the exception message reaches the caller, and the method returns false
                 // instead of throwing.
+                strID = strOldID;
                 strErrMsg = ex.Message;
                 return false;
             }

@@ -9,6 +9,7 @@ namespace Epdm.OperationLogic
         public bool SaveGanSuNoBranchRecordData(ref string strID,string strCaseYear, string strUpFileName, string strOwnerCity, DataSet ds, out string strErrMsg)
         {
             strErrMsg = "";
+            string strOldID = strID;
             BelralinTransaction transaction = null;
             BelralinCommand command = null;
             BelralinDataReader reader = null;
@@ -332,6 +333,7 @@ namespace Epdm.OperationLogic
                 }
                 // Failures are returned as a message with false rather than thrown, so callers
                 // must check the return value.
+                strID = strOldID;
                 strErrMsg = exception.Message;
                 return false;
             }

@@ -37,6 +37,7 @@ namespace Epdm.OperationLogic
             int nSortNum;
             bool bSetTime = true;
 
+            string strOldID = strID;
             BelralinTransaction trans = null;
             BelralinCommand cmm = null;
             object obj;
@@ -261,6 +262,7 @@ namespace Epdm.OperationLogic
             {
                 if (trans != null)
                     trans.Rollback();
+                strID = strOldID;
                 strErrMsg = er.Message;
                 return false;
             }

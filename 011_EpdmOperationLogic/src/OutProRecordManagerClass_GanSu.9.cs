@@ -27,6 +27,7 @@ namespace Epdm.OperationLogic
             // rows for that record. On success strID holds the record number the rows were saved
             // under.
             strErrMsg = "";
+            string strOldID = strID;
             BelralinTransaction ts = null;//事务对象
             BelralinCommand cmd = null;//SQL命令对象
             object obj = null;
@@ -252,6 +253,7 @@ namespace Epdm.OperationLogic
                 {
                     ts.Rollback();
                 }
+                strID = strOldID;
                 strErrMsg = er.Message;
                 return false;
             }
