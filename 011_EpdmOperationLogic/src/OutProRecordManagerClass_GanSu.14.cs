@@ -108,17 +108,15 @@ namespace Epdm.OperationLogic
             BelralinDataAdapter odaStatementDataAdapter = null;
             System.Data.DataTable dtRel = null;
 
-            // tbRegThing is joined twice, and a user with several registration records returns one
-            // row per combination.
+            // A user with several registration records returns one row per record.
             string strSQL = "select A.UserNum,UserName,BirthDay,B.DutyName,C.TechTitleName,A.IDCard,A.HPHONE,A.Picture" +
-               ",E.RegEngineerTypeName,A.OFFICEPHONE,F.SexName,G.NationName,H.RegCertNum,H.RegEngineerTypeNum " +
+               ",E.RegEngineerTypeName,A.OFFICEPHONE,F.SexName,G.NationName,D.RegCertNum,D.RegEngineerTypeNum " +
                "from tbUserInfo A left join tbDutyDic B on A.DutyNum=B.DutyNum " +
                "left join tbTechTitleDic C on A.TechTitleNum=C.TechTitleNum " +
                "left join tbRegThing D on A.UserNum=D.UserNum " +
                "left join tbRegEngineerTypeDic E on D.RegEngineerTypeNum=E.RegEngineerTypeNum " +
                "left join tbSexDic F on A.Sex=F.SexNum " +
                "left join tbNationDic G on A.NationNum=G.NationNum " +
-               "left join tbRegThing H on A.UserNum=H.UserNum " +
                "where A.UserName=@USERNAME";
 
             if (!m_UserInfo.InitConnection(out strErrMsg))
