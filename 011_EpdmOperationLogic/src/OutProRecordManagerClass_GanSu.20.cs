@@ -87,6 +87,36 @@ namespace Epdm.OperationLogic
 					" and {1}-strftime('%Y',tbUserInfo.birthday)<=60 "+
 					" order by tbUserInfo.UserName,tbUserInfo.SPECIALITYNAME ";
 			}
+			// Access needs nested parentheses around chained joins, spells the substring
+			// function as mid and wraps date literals in #...#.
+			if(this.m_UserInfo.DataType==DatabaseType.Access)
+			{
+				strSql ="select tbUserInfo.UserNum,tbUserInfo.UserName,tbUserInfo.IsTechUser," +
+					" tbUserInfo.SpecialityName,tbUserInfo.SpecialityName2,tbUserInfo.SpecialityName3, "+
+					" tbUserInfo.finishschool,tbUserInfo.GraduateDate,tbUserInfo.learnspeciality,"+
+					" tbUserInfo.Degree," +
+					" tbUserInfo.TechTitleNum,tbUserInfo.WorkThingNum,tbUserInfo.sex,"+
+					" tbUserInfo.EDULEVELNUM,tbUserInfo.memo,tbUserInfo.IDCard,tbUserInfo.PassNo,"+
+					" tbeduleveldic.edulevelname," +
+					" tbsexdic.sexName,tbdepart.departname,tbDutyDic.dutyName,tbTechTitleDic.TechTitleName,"+
+					" ({1}-year(tbUserInfo.birthday))           as age,tbUserInfo.birthday," +
+					" ({1}-tbUserInfo.NOWSPECIALITYBDATE) as workyear,tbUserInfo.HPHONE,tbUserInfo.OFFICEPHONE " +
+					" from ((((tbUserInfo tbUserInfo " +
+					" left join tbsexdic       tbsexdic       on tbUserInfo.sex         = tbsexdic.sexNum) "+
+					" left join tbTechTitleDic tbTechTitleDic on tbUserInfo.TechTitleNum= tbTechTitleDic.TechTitleNum) " +
+					" left join tbDutyDic      tbDutyDic      on tbUserInfo.DutyNum     = tbDutyDic.DutyNum) "+
+					" left join tbdepart       tbdepart       on tbUserInfo.departnum   = tbdepart.departnum) "+
+					" left join TBEDULEVELDIC  TBEDULEVELDIC  on tbUserInfo.EDULEVELNUM = TBEDULEVELDIC.EDULEVELNUM "+
+					" where (tbUserInfo.IsTechUser=1 or " +
+					" ((tbUserInfo.WorkThingNum in ('001','002','003') and tbUserInfo.NowEngageDate is NOT NULL and tbUserInfo.NowEngageDate<=#{0}# and (tbUserInfo.NowEngageEDate is NULL or tbUserInfo.NowEngageEDate>=#{0}#) "+
+					" and (({1}-tbUserInfo.NOWSPECIALITYBDATE>=10 and mid(tbUserInfo.techtitlenum,3,1)='3') "+//专业年限
+					"  or tbUserInfo.UserNum in (select UserNum from tbregthing where mid(REGENGINEERTYPENUM,3,1)='1') "+//注册工程师
+					" or mid(tbUserInfo.TechtitleNum,3,1) in ('1','2')" + //中级、高级
+					"))))"+//(技术人员
+					"  and tbUserInfo.WorkThingNum<>'008' and tbUserInfo.NOWSPECIALITYBDATE is NOT NULL "+
+					" and {1}-year(tbUserInfo.birthday)<=60 "+
+					" order by tbUserInfo.UserName,tbUserInfo.SPECIALITYNAME ";
+			}
 
 
 			string strEngQuery=
@@ -596,8 +626,11 @@ namespace Epdm.OperationLogic
 						continue;
 					// Only the first row of dt is saved, so dt must hold at least one row. An
 					// empty dt, or one with no usable columns, throws; the error is shown and the
-					// method returns 0.
-					cmd.Parameters.Add(m_UserInfo.CreateParamter("@"+dc.ColumnName.ToUpper(),dt.Rows[0][dc.ColumnName],-1));
+					// method returns 0. A newly issued barcode replaces the one in dt.
+					object objValue = dt.Rows[0][dc.ColumnName];
+					if(strBarCode!="" && dc.ColumnName.ToLower()=="barcode")
+						objValue = strBarCode;
+					cmd.Parameters.Add(m_UserInfo.CreateParamter("@"+dc.ColumnName.ToUpper(),objValue,-1));
 				}
 				cmd.ExecuteNonQuery();
 				#endregion 保存数据
