@@ -267,9 +267,9 @@ namespace Epdm.OperationLogic
                 + "  where (tbUserInfo.IsTechUser=1 or ((tbUserInfo.WorkThingNum in ('001','002','003') and "
 
                 + "tbUserInfo.NowEngageDate is NOT NULL and tbUserInfo.NowEngageDate<='{0}' and (tbUserInfo.NowEngageEDate is NULL or tbUserInfo.NowEngageEDate>='{0}') "
-                + " and (({1}-tbUserInfo.NOWSPECIALITYBDATE>=10 and substring(tbUserInfo.techtitlenum,3,3)='3')  "
-                + "  or tbUserInfo.UserNum in (select UserNum from tbregthing where substring(REGENGINEERTYPENUM,3,3)='1') "
-                + " or substring(tbUserInfo.TechtitleNum,3,3) in ('1','2')"
+                + " and (({1}-tbUserInfo.NOWSPECIALITYBDATE>=10 and Mid(tbUserInfo.techtitlenum,3,3)='3')  "
+                + "  or tbUserInfo.UserNum in (select UserNum from tbregthing where Mid(REGENGINEERTYPENUM,3,3)='1') "
+                + " or Mid(tbUserInfo.TechtitleNum,3,3) in ('1','2')"
                 + ")))) "
 
                 + " and tbUserInfo.WorkThingNum<>'008' and tbUserInfo.NOWSPECIALITYBDATE is NOT NULL "
@@ -301,8 +301,8 @@ namespace Epdm.OperationLogic
 
                 + "       tbsexdic.sexName,"
                 + "       tbRegEngineerTypeDic.RegEngineerTypeNum,"
-                + " case  when tbUserInfo.NowEngageEDate is null then 0 else 1 end IsRetire,"
-                + " case  when tbUserInfo.NowEngageEDate is null then '否' else '是' end IsEDate,"
+                + " IIf(tbUserInfo.NowEngageEDate is null, 0, 1) as IsRetire,"
+                + " IIf(tbUserInfo.NowEngageEDate is null, '否', '是') as IsEDate,"
                 + " {3}-year(tbUserInfo.birthday) as age"
                 + "  from ((((tbUserInfo"
                 + "  left join "
@@ -548,20 +548,23 @@ namespace Epdm.OperationLogic
                 // rare.
                 if (objTemp != null && objTemp != System.DBNull.Value) drCorp["TechManTotle"] = int.Parse(objTemp.ToString());
 
-                // The SQLite form only swaps SubString for SubStr. Both keep the exact-code test
-                // on TechTitleNum.
+                // The SQLite form only swaps SubString for SubStr, and the Access form for Mid.
+                // All keep the exact-code test on TechTitleNum.
                 comm.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubString(TechTitleNum,3,1) in ('1','2') and TechTitleNum='012'", System.DateTime.Now.ToString("yyyy-MM-dd"));
                 if (m_UserInfo.DataType == DatabaseType.SQLite) comm.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubStr(TechTitleNum,3,1) in ('1','2') and TechTitleNum='012'", System.DateTime.Now.ToString("yyyy-MM-dd"));
+                if (m_UserInfo.DataType == DatabaseType.Access) comm.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and Mid(TechTitleNum,3,1) in ('1','2') and TechTitleNum='012'", System.DateTime.Now.ToString("yyyy-MM-dd"));
                 objTemp = comm.ExecuteScalar();
                 if (objTemp != null && objTemp != System.DBNull.Value) drCorp["TechManHighEngineer"] = int.Parse(objTemp.ToString());
 
                 comm.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubString(TechTitleNum,3,1)='3' and TechTitleNum='013'", System.DateTime.Now.ToString("yyyy-MM-dd"));
                 if (m_UserInfo.DataType == DatabaseType.SQLite) comm.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubStr(TechTitleNum,3,1)='3' and TechTitleNum='013'", System.DateTime.Now.ToString("yyyy-MM-dd"));
+                if (m_UserInfo.DataType == DatabaseType.Access) comm.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and Mid(TechTitleNum,3,1)='3' and TechTitleNum='013'", System.DateTime.Now.ToString("yyyy-MM-dd"));
                 objTemp = comm.ExecuteScalar();
                 if (objTemp != null && objTemp != System.DBNull.Value) drCorp["TechManEngineer"] = int.Parse(objTemp.ToString());
 
                 comm.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubString(TechTitleNum,3,1) in ('4','5') and TechTitleNum='014'", System.DateTime.Now.ToString("yyyy-MM-dd"));
                 if (m_UserInfo.DataType == DatabaseType.SQLite) comm.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubStr(TechTitleNum,3,1) in ('4','5') and TechTitleNum='014'", System.DateTime.Now.ToString("yyyy-MM-dd"));
+                if (m_UserInfo.DataType == DatabaseType.Access) comm.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and Mid(TechTitleNum,3,1) in ('4','5') and TechTitleNum='014'", System.DateTime.Now.ToString("yyyy-MM-dd"));
                 objTemp = comm.ExecuteScalar();
                 if (objTemp != null && objTemp != System.DBNull.Value) drCorp["TechManAssistEngineer"] = int.Parse(objTemp.ToString());
 

@@ -105,7 +105,7 @@ from (((((tbUserInfo " +
                 " left join tbdepart       tbdepart       on tbUserInfo.departnum   = tbdepart.departnum) " +
                 " left join TBEDULEVELDIC  TBEDULEVELDIC  on tbUserInfo.EDULEVELNUM = TBEDULEVELDIC.EDULEVELNUM) " +
                 " where (tbUserInfo.IsTechUser=1 or ((tbUserInfo.WorkThingNum in ('001','002','003') and tbUserInfo.NowEngageDate is NOT NULL and tbUserInfo.NowEngageDate<='{0}' and (tbUserInfo.NowEngageEDate is NULL or tbUserInfo.NowEngageEDate>='{0}') "
-                + "  and (({1}-tbUserInfo.NOWSPECIALITYBDATE>=10 and substring(tbUserInfo.techtitlenum,3,3)='3') " + "  or tbUserInfo.UserNum in (select UserNum from tbregthing where substring(REGENGINEERTYPENUM,3,3)='1') " + "  or substring(tbUserInfo.TechtitleNum,3,3) in ('1','2')))))" +
+                + "  and (({1}-tbUserInfo.NOWSPECIALITYBDATE>=10 and Mid(tbUserInfo.techtitlenum,3,3)='3') " + "  or tbUserInfo.UserNum in (select UserNum from tbregthing where Mid(REGENGINEERTYPENUM,3,3)='1') " + "  or Mid(tbUserInfo.TechtitleNum,3,3) in ('1','2')))))" +
                 " and tbUserInfo.WorkThingNum<>'008' and tbUserInfo.NOWSPECIALITYBDATE is NOT NULL " +
                 " and {1}-year(tbUserInfo.birthday)<=60 " +
                 " order by tbUserInfo.UserName,tbUserInfo.SPECIALITYNAME ";

@@ -99,9 +99,9 @@ left join TBEDULEVELDIC  TBEDULEVELDIC  on tbUserInfo.EDULEVELNUM = TBEDULEVELDI
 
 where ( tbUserInfo.isbackup is not null or tbUserInfo.UserNum in (select UserNum from tbregthing where AvailabilityDate  is NULL or  AvailabilityDate >='{0}')) and {1}-year(tbUserInfo.birthday)<=60 
  and {1}-tbUserInfo.NOWSPECIALITYBDATE>=10 
- and(( substring(tbUserInfo.techtitlenum,3,3)='3') 
-  or tbUserInfo.UserNum in (select UserNum from tbregthing where substring(REGENGINEERTYPENUM,3,3)='1') 
-   or substring(tbUserInfo.TechtitleNum,3,3) in ('1','2'))  order by tbUserInfo.UserName,tbUserInfo.SPECIALITYNAME ";
+ and(( Mid(tbUserInfo.techtitlenum,3,3)='3') 
+  or tbUserInfo.UserNum in (select UserNum from tbregthing where Mid(REGENGINEERTYPENUM,3,3)='1') 
+   or Mid(tbUserInfo.TechtitleNum,3,3) in ('1','2'))  order by tbUserInfo.UserName,tbUserInfo.SPECIALITYNAME ";
             }
 
             string strSql2 = @"select * from tbCorpCertInfo ";
@@ -282,23 +282,29 @@ where ( tbUserInfo.isbackup is not null or tbUserInfo.UserNum in (select UserNum
                 if (MyTemp != null && MyTemp != DBNull.Value)
                     myNewRow["TechPeople"] = int.Parse(MyTemp.ToString());//技术人员数目
                 // The third character of TechTitleNum sets the grade: '1' or '2' is senior, '3' is
-                // middle, '4' or '5' is junior. Access uses the SubString form, just like SQL
-                // Server.
+                // middle, '4' or '5' is junior. SQLite uses SubStr and Access uses Mid in place
+                // of SubString.
                 cmd.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubString(TechTitleNum,3,1) in ('1','2')", DateTime.Now.ToString("yyyy-MM-dd"));
                 if (m_UserInfo.DataType == DatabaseType.SQLite)
                     cmd.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubStr(TechTitleNum,3,1) in ('1','2')", DateTime.Now.ToString("yyyy-MM-dd"));
+                if (m_UserInfo.DataType == DatabaseType.Access)
+                    cmd.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and Mid(TechTitleNum,3,1) in ('1','2')", DateTime.Now.ToString("yyyy-MM-dd"));
                 MyTemp = cmd.ExecuteScalar();
                 if (MyTemp != null && MyTemp != DBNull.Value)
                     myNewRow["HTitle"] = int.Parse(MyTemp.ToString());//高级职称
                 cmd.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubString(TechTitleNum,3,1)='3'", DateTime.Now.ToString("yyyy-MM-dd"));
                 if (m_UserInfo.DataType == DatabaseType.SQLite)
                     cmd.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubStr(TechTitleNum,3,1)='3'", DateTime.Now.ToString("yyyy-MM-dd"));
+                if (m_UserInfo.DataType == DatabaseType.Access)
+                    cmd.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and Mid(TechTitleNum,3,1)='3'", DateTime.Now.ToString("yyyy-MM-dd"));
                 MyTemp = cmd.ExecuteScalar();
                 if (MyTemp != null && MyTemp != DBNull.Value)
                     myNewRow["MTitle"] = int.Parse(MyTemp.ToString());//中级职称
                 cmd.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubString(TechTitleNum,3,1) in ('4','5')", DateTime.Now.ToString("yyyy-MM-dd"));
                 if (m_UserInfo.DataType == DatabaseType.SQLite)
                     cmd.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and SubStr(TechTitleNum,3,1) in ('4','5')", DateTime.Now.ToString("yyyy-MM-dd"));
+                if (m_UserInfo.DataType == DatabaseType.Access)
+                    cmd.CommandText = string.Format("select Count(*)     from tbUserInfo where TechtitleNum is not null and WorkThingNum in ('001','002','003') and (NowEngageDate is NOT NULL and NowEngageDate<='{0}') AND (NowEngageEDate is NULL or NowEngageEDate>='{0}') and Mid(TechTitleNum,3,1) in ('4','5')", DateTime.Now.ToString("yyyy-MM-dd"));
                 MyTemp = cmd.ExecuteScalar();
                 if (MyTemp != null && MyTemp != DBNull.Value)
                     myNewRow["BTitle"] = int.Parse(MyTemp.ToString());//初级职称

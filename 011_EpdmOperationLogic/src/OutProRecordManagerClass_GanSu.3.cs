@@ -170,9 +170,9 @@ namespace Epdm.OperationLogic
                     @" left join tbdepart tbdepart on tbUserInfo.departnum=tbdepart.departnum) " +
                     @" left join TBEDULEVELDIC TBEDULEVELDIC on tbUserInfo.EDULEVELNUM=TBEDULEVELDIC.EDULEVELNUM) " +
                     @" where (tbUserInfo.IsTechUser=1 or ((tbUserInfo.WorkThingNum in ('001','002','003') and tbUserInfo.NowEngageDate is NOT NULL and tbUserInfo.NowEngageDate<='{0}' and (tbUserInfo.NowEngageEDate is NULL or tbUserInfo.NowEngageEDate>='{0}') " +
-                    @" and (({1}-tbUserInfo.NOWSPECIALITYBDATE>=10 and substring(tbUserInfo.techtitlenum,3,3)='3') " +
-                    @"  or tbUserInfo.UserNum in (select UserNum from tbregthing where substring(REGENGINEERTYPENUM,3,3)='1') " +
-                    @"  or substring(tbUserInfo.TechtitleNum,3,3) in ('1','2'))" +
+                    @" and (({1}-tbUserInfo.NOWSPECIALITYBDATE>=10 and Mid(tbUserInfo.techtitlenum,3,1)='3') " +
+                    @"  or tbUserInfo.UserNum in (select UserNum from tbregthing where Mid(REGENGINEERTYPENUM,3,1)='1') " +
+                    @"  or Mid(tbUserInfo.TechtitleNum,3,1) in ('1','2'))" +
 
                     @"))) " +
                     @" and tbUserInfo.WorkThingNum<>'008' " +
@@ -184,8 +184,8 @@ namespace Epdm.OperationLogic
                             @" tbRegThing.RegSealNum,tbRegThing.RegCertNum,tbRegThing.REGSPECIALTYNUM,tbRegThing.COPYREGSPECIALTYNUM,tbRegThing.RegLevel,"+
                             @" tbRegEngineerTypeDic.RegEngineerTypeName,tbRegEngineerTypeDic.RegEngineerTypeNum as RR,TBREGENGINEERSPECIALTYDIC.REGSPECIALTYNAME,"+
                             @" tbsexdic.sexName, " +
-                            @" case when tbUserInfo.NowEngageEDate is null then 0 else 1 end IsRetire,tbRegEngineerTypeDic.RegEngineerTypeNum, " +
-                            @" case when tbUserInfo.NowEngageEDate is null then '否' else '是' end IsEDate, " +
+                            @" IIf(tbUserInfo.NowEngageEDate is null, 0, 1) as IsRetire,tbRegEngineerTypeDic.RegEngineerTypeNum, " +
+                            @" IIf(tbUserInfo.NowEngageEDate is null, '否', '是') as IsEDate, " +
                             @" {2}-year(tbUserInfo.birthday) as age " +
                             @" from ((((tbUserInfo " +
                             @" left join  tbsexdic tbsexdic on tbsexdic.sexNum = tbUserInfo.sex) " +
