@@ -274,6 +274,11 @@ namespace Epdm.OperationLogic
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], -1));
                 }
                 cmd.ExecuteNonQuery();
+                if (strBarCode != "")
+                {
+                    SetCommand(cmd, "Update GS_SingleCorpBasicInfo set BarCode=@BarCode where RecordNum=@ID", "@BarCode", strBarCode, "@ID", strID);
+                    cmd.ExecuteNonQuery();
+                }
                 ts.Commit();
                 return 1;
             }
@@ -391,6 +396,11 @@ namespace Epdm.OperationLogic
                         cmd.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], -1));
                 }
                 cmd.ExecuteNonQuery();
+                if (strBarCode != "")
+                {
+                    SetCommand(cmd, "Update GS_DQCorpBasicInfo set BarCode=@BarCode where RecordNum=@ID", "@BarCode", strBarCode, "@ID", strID);
+                    cmd.ExecuteNonQuery();
+                }
 
                 ts.Commit();
                 return 1;
