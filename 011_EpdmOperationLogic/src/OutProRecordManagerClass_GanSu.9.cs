@@ -336,7 +336,7 @@ namespace Epdm.OperationLogic
                         strBarCode += strSql;
 
                         // This update hits the rows that are deleted right below. The new barcode
-                        // survives only if dt carries it in its own BarCode column.
+                        // is written again to the re-inserted row after the insert.
                         cmd.CommandText = string.Format("Update GS_RecCorpBasicInfo set BarCode='{0}' where RecordNum=@RecordNum", strBarCode);
                         cmd.ExecuteNonQuery();
 
@@ -377,6 +377,14 @@ namespace Epdm.OperationLogic
 
                 }
                 cmd.ExecuteNonQuery();
+                if (strBarCode != "")
+                {
+                    cmd.Parameters.Clear();
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", strBarCode, -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, -1));
+                    cmd.CommandText = "Update GS_RecCorpBasicInfo set BarCode=@BarCode where RecordNum=@RecordNum";
+                    cmd.ExecuteNonQuery();
+                }
                 ts.Commit();
                 return 1;
             }
