@@ -377,9 +377,9 @@ namespace Epdm.OperationLogic
                 + " left join TBEDULEVELDIC  TBEDULEVELDIC  on tbUserInfo.EDULEVELNUM = TBEDULEVELDIC.EDULEVELNUM )"
                 + " where (tbUserInfo.isbackup is not null  or tbUserInfo.UserNum in (select UserNum from tbregthing where AvailabilityDate  is NULL or  AvailabilityDate >='{0}') ) and nowSpecialitybdate is not null and tbuserinfo.TechTitleNum is not null "
                 + " and {1}-tbUserInfo.NOWSPECIALITYBDATE>=10 "
-                + " and( (substring(tbUserInfo.techtitlenum,3,3)='3') "
-                + "or tbUserInfo.UserNum in (select UserNum from tbregthing where substring(REGENGINEERTYPENUM,3,3)='1') "
-                + "or substring(tbUserInfo.TechtitleNum,3,3) in ('1','2'))"
+                + " and( (mid(tbUserInfo.techtitlenum,3,3)='3') "
+                + "or tbUserInfo.UserNum in (select UserNum from tbregthing where mid(REGENGINEERTYPENUM,3,3)='1') "
+                + "or mid(tbUserInfo.TechtitleNum,3,3) in ('1','2'))"
                 + " order by tbUserInfo.UserName,tbUserInfo.SPECIALITYNAME ";
             }
             
