@@ -682,7 +682,7 @@ namespace Epdm.OperationLogic
                     dr = dt.Select(string.Format("UserName='{0}' and IDCard='{1}'", drTh["UserName"], drTh["IDCard"]));
                     if (dr != null && dr.Length > 0)
                         continue;
-                    if (iDeclareType == 4)
+                    if (iDeclareType == 4 && dtCancle != null)
                     {
                         dr = dtCancle.Select(string.Format("UserName='{0}' and IDCard='{1}'", drTh["UserName"], drTh["IDCard"]));
                         if (dr != null && dr.Length > 0)
@@ -1057,8 +1057,8 @@ namespace Epdm.OperationLogic
                     //注册工程师
                 {
                     dbCommand.Parameters.Clear();
-                    dbCommand.CommandText = @"update HN_DeclareTechUser set BarCode=@BarCode,UserName=@UserName,IdTypeNum=@IdTypeNum,IDCard=@IDCard,IsExistIDCardImage=@IsExistIDCardImage,IsExistGraduateImage=@IsExistGraduateImage,IsExistTitleImage=@IsExistTitleImage,IsExistRegCertImage=@IsExistRegCertImage,IsExistSheBao=@IsExistSheBao,IsUpload=0,UploadDate=null where DeclareID=@DeclareID";
-                    dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", strBarCode));
+                    // HN_DeclareRegUser holds no BarCode, IsExistSheBao or UploadDate column.
+                    dbCommand.CommandText = @"update HN_DeclareRegUser set UserName=@UserName,IdTypeNum=@IdTypeNum,IDCard=@IDCard,IsExistIDCardImage=@IsExistIDCardImage,IsExistGraduateImage=@IsExistGraduateImage,IsExistTitleImage=@IsExistTitleImage,IsExistRegCertImage=@IsExistRegCertImage,IsUpload=0 where DeclareID=@DeclareID";
                     dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserName", dr["UserName"]));
                     dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@IdTypeNum", dr["IdTypeNum"]));
                     dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@IDCard", dr["IDCard"]));
@@ -1067,7 +1067,6 @@ namespace Epdm.OperationLogic
                     dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@IsExistGraduateImage", b2));
                     dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@IsExistTitleImage", b3));
                     dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@IsExistRegCertImage", strImageD4));
-                    dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@IsExistSheBao", strImageD5));
                     dbCommand.ExecuteNonQuery();
                     dbCommand.Parameters.Clear();
                 }
@@ -1254,6 +1253,8 @@ namespace Epdm.OperationLogic
 
                 dbCommand.CommandText = string.Format("update HN_DeclareTechUser set IsUpload=1,UploadDate='{0}' where DeclareID=@DeclareID", DateTime.Now.ToString("yyyy-MM-dd HH:mm"));
                 dbCommand.Parameters.Add(m_UserInfo.CreateParamter("@DeclareID", strDeclareID));
+                dbCommand.ExecuteNonQuery();
+                dbCommand.CommandText = "update HN_DeclareRegUser set IsUpload=1 where DeclareID=@DeclareID";
                 dbCommand.ExecuteNonQuery();
                 return true;
             }
