@@ -477,15 +477,16 @@ namespace Epdm.OperationLogic
                     + " left join tbRegEngineerTypeDic"
                     + " on tbRegThing.RegEngineerTypeNum = tbRegEngineerTypeDic .RegEngineerTypeNum"
                     + " left join tbuserinfo"
+                    + " on tbRegThing.UserNum = tbuserinfo.UserNum"
                     + " where tbuserinfo.usernum=@UserNum";
                 adp.SelectCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", UserNum, -1));
               
                 m_UserInfo.DataAdapterFill(adp, ds, "tbRegThing");
-                // The names from the first column are joined with "、", and the trailing separator
+                // The engineer type names are joined with "、", and the trailing separator
                 // is removed; with no rows the result is an empty string.
                 foreach (DataRow da in ds.Tables[0].Rows)
                 {
-                    regtype = regtype + da[0].ToString() +"、";
+                    regtype = regtype + da["RegEngineerTypeName"].ToString() +"、";
                 }
                 if (regtype != "")
                 {
