@@ -134,11 +134,11 @@ namespace Epdm.OperationLogic
                 m_UserInfo.DataAdapterFill(dbAdapter, dataSet, "tbRegThing");
 
                 // Only the first tbCorpBasicInfo row is read, so the company profile is taken as a
-                // single record. An empty table makes Rows[0] throw, and the catch then returns
-                // null with the exception message in strErrMsg. TechManUserNum is DBNull when
-                // TechMan matches no tbUserInfo.UserName through the left join, and then
-                // ChiefQualification keeps the empty string from the query.
-                if (dataSet.Tables["tbCorpBasicInfo"].Rows[0]["TechManUserNum"] != System.DBNull.Value)
+                // single record. An empty table skips this step and the other tables are still
+                // loaded. TechManUserNum is DBNull when TechMan matches no tbUserInfo.UserName
+                // through the left join, and then ChiefQualification keeps the empty string from
+                // the query.
+                if (dataSet.Tables["tbCorpBasicInfo"].Rows.Count > 0 && dataSet.Tables["tbCorpBasicInfo"].Rows[0]["TechManUserNum"] != System.DBNull.Value)
                 {
                     // The user number is pasted straight into the SQL text with {0} and no quotes.
                     // A numeric UserNum is compared as a number, and a text value would need

@@ -189,9 +189,9 @@ namespace Epdm.OperationLogic
                 adapter.SelectCommand.CommandText = strSql9;
                 m_UserInfo.DataAdapterFill(adapter, ds, "tbRegThing");
 
-                // Rows[0] assumes that tbCorpBasicInfo holds at least one row. If the table is
-                // empty, an exception is thrown and the method returns null with its message.
-                if (ds.Tables["tbCorpBasicInfo"].Rows[0]["TechManUserNum"] != DBNull.Value)
+                // Rows[0] is read only when tbCorpBasicInfo holds at least one row. If the table
+                // is empty, this step is skipped and the other tables are still loaded.
+                if (ds.Tables["tbCorpBasicInfo"].Rows.Count > 0 && ds.Tables["tbCorpBasicInfo"].Rows[0]["TechManUserNum"] != DBNull.Value)
                 {
                     // ChiefQualification is loaded as an empty string and filled here with the
                     // short name of the first still-valid registration of the technical lead, if

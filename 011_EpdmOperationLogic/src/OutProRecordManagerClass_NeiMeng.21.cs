@@ -263,11 +263,11 @@ namespace Epdm.OperationLogic
                 m_UserInfo.DataAdapterFill(a_objAdapter, m_DataSet, "tbRegThing");
 
 
-                // Only the first firm row is read. If tbCorpBasicInfo comes back empty, indexing
-                // row 0 throws, the catch returns null, and strErrMsg holds the exception message.
+                // Only the first firm row is read. If tbCorpBasicInfo comes back empty, this step
+                // is skipped and the other tables are still loaded.
                 // A null TechManUserNum means the left join on TechMan = UserName found no staff
                 // member, so ChiefQualification stays as the empty string selected in strSql6.
-                if (m_DataSet.Tables["tbCorpBasicInfo"].Rows[0]["TechManUserNum"] != System.DBNull.Value)
+                if (m_DataSet.Tables["tbCorpBasicInfo"].Rows.Count > 0 && m_DataSet.Tables["tbCorpBasicInfo"].Rows[0]["TechManUserNum"] != System.DBNull.Value)
                 {
 
 
