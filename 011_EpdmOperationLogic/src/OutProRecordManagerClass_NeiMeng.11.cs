@@ -21,6 +21,7 @@ namespace Epdm.OperationLogic
         {
             strErrMsg = "";
 
+            string strOldID = strID;
             BelralinTransaction tr = null;
             BelralinCommand cmd = null;
             BelralinDataReader dr = null;
@@ -460,6 +461,7 @@ namespace Epdm.OperationLogic
                     tr.Rollback();
 
                 // Only the message text reaches the caller; the exception itself is not rethrown.
+                strID = strOldID;
                 strErrMsg = ex.Message;
                 return false;
             }

@@ -23,6 +23,7 @@ namespace Epdm.OperationLogic
         {
             strErrMsg = "";
 
+            string strOldID = strID;
             BelralinTransaction ct = null;
             BelralinCommand cmd = null;
 
@@ -332,6 +333,7 @@ namespace Epdm.OperationLogic
             {
                 if (ct != null)
                     ct.Rollback();
+                strID = strOldID;
                 strErrMsg = ex.Message;
                 return false;
             }

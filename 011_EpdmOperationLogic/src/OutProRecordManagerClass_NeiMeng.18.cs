@@ -162,6 +162,7 @@ namespace Epdm.OperationLogic
         public bool SaveBeiJingSingleRecordData(ref string strID, string strUpFileName, DataSet ds, out string strErrMsg)
         {
             strErrMsg = "";
+            string strOldID = strID;
             BelralinTransaction dbTrans = null;
             BelralinCommand db_Command = null;
             object pi_Tmp = null;
@@ -405,9 +406,10 @@ namespace Epdm.OperationLogic
             catch (Exception exp)
             {
                 // Undoes the deletes, the tbUpFile changes and any inserts, so an existing filing
-                // keeps its old rows. strID may already have been changed, though.
+                // keeps its old rows. strID is set back to the value the caller passed in.
                 if (dbTrans != null) dbTrans.Rollback(); //撤消事务
 
+                strID = strOldID;
                 strErrMsg = exp.Message;
                 return false;
             }

@@ -40,6 +40,7 @@ namespace Epdm.OperationLogic
             string strSql7 = "insert into NM_ZZDTKH_RegUserInfo(CaseNum,UserNum,IDCard,UserName,TechTitleNum,NationNum,Sex,EduLevelNum,BirthDay,FinishSchool,Degree,LearnSpeciality,SpecialityName,NOWSPECIALITYBDATE,NATIVEPLACE,SortNum,IDTypeNum,WorkThingNum,Qualification,RegEngineerTypeNum,Age,WorkYear,RegCertNum,RegSealNum) values (@CaseNum,@UserNum,@IDCard,@UserName,@TechTitleNum,@NationNum,@Sex,@EduLevelNum,@BirthDay,@FinishSchool,@Degree,@LearnSpeciality,@SpecialityName,@NOWSPECIALITYBDATE,@NATIVEPLACE,@SortNum,@IDTypeNum,@WorkThingNum,@Qualification,@RegEngineerTypeNum,@Age,@WorkYear,@RegCertNum,@RegSealNum)";
             string strSql8 = "insert into NM_ZZDTKH_EquipInfo(CaseNum,EquipNum,EquipName,Spec,EquipCount,Perform,Memo,SortNum) values(@CaseNum,@EquipNum,@EquipName,@Spec,@EquipCount,@Perform,@Memo,@SortNum)";
             string strBarCode = "";
+            string strOldID = strID;
             // If the connection fails, strErrMsg is already set by InitConnection and the method
             // returns false without touching the data.
             if (m_UserInfo.InitConnection(out strErrMsg))
@@ -80,8 +81,8 @@ namespace Epdm.OperationLogic
                         cmdDB.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity, -1));
                         cmdDB.ExecuteNonQuery();
                         // From here on strID holds the new case number. Because it is a ref
-                        // parameter, the caller gets it back even if the save later fails and
-                        // rolls back.
+                        // parameter, the caller gets it back when the save commits; a failed
+                        // save restores the value the caller passed in.
                         strID = strCaseNum;
                         bIsEdit = false;
                     }
@@ -386,6 +387,7 @@ namespace Epdm.OperationLogic
                     // BeginTransaction, for example from the bar code.
                     if (belralinTransaction != null)
                         belralinTransaction.Rollback();
+                    strID = strOldID;
                     strErrMsg = ex.Message;
                     return false;
                 }

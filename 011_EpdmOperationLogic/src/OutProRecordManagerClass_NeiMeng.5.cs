@@ -21,6 +21,7 @@ namespace Epdm.OperationLogic
         public bool SaveNeiMengDanXiangRecordData(ref string strID, string strUpFileName, string strSCCorpName, DataSet ds, out string strErrMsg)
         {
             strErrMsg = "";
+            string strOldID = strID;
             BelralinTransaction trans = null;
             BelralinCommand comm = null;
             object obj = null;
@@ -280,7 +281,10 @@ namespace Epdm.OperationLogic
                     // On failure this path returns before Commit, and strErrMsg holds the message
                     // from SaveUserIDCardInfo. The transaction is never committed in this case.
                     if (!SaveUserIDCardInfo(comm, strID, dr, AttachBigType, ImageType, out strErrMsg))
+                    {
+                        strID = strOldID;
                         return false;
+                    }
                 }
 
                 // The ii counter is not reset, so on-site staff continue the numbering. Example:
@@ -314,7 +318,10 @@ namespace Epdm.OperationLogic
                     int AttachBigType = dr["RegEngineertypeNum"].ToString().Length > 0 ? 4 : 5;
                     int ImageType = dr["RegEngineertypeNum"].ToString().Length > 0 ? 10 : 12;
                     if (!SaveUserIDCardInfo(comm, strID, dr, AttachBigType, ImageType, out strErrMsg))
+                    {
+                        strID = strOldID;
                         return false;
+                    }
                 }
                 dv.Dispose();
                 dv = null;
@@ -326,9 +333,10 @@ namespace Epdm.OperationLogic
             catch (Exception err)
             {
                 // Any exception, including a failed city lookup or bar-code parse, undoes every
-                // insert, delete and renumbering done in this call. The number assigned to strID
-                // may already have changed by this point.
+                // insert, delete and renumbering done in this call. strID is set back to the value
+                // the caller passed in.
                 if (trans != null) trans.Rollback();
+                strID = strOldID;
                 strErrMsg = err.Message;
                 return false;
             }

@@ -172,6 +172,7 @@ namespace Epdm.OperationLogic
         public bool SaveGanSuOutProRecordData(ref string strID, string strUpFileName, string strOwnerCity, DataSet ds, out string strErrMsg)
         {
             strErrMsg = "";
+            string strOldID = strID;
             BelralinTransaction trans = null;
             BelralinCommand comm = null;
             object objValue = null;
@@ -383,6 +384,7 @@ namespace Epdm.OperationLogic
             {
                 if (trans != null)
                     trans.Rollback();
+                strID = strOldID;
                 strErrMsg = f.Message;
                 return false;
             }
