@@ -66,9 +66,9 @@ namespace Epdm.OperationLogic
             "  left join tbdepart       tbdepart       on tbUserInfo.departnum   = tbdepart.departnum)" +
             "  left join TBEDULEVELDIC  TBEDULEVELDIC  on tbUserInfo.EDULEVELNUM = TBEDULEVELDIC.EDULEVELNUM)" +
             "  where (tbUserInfo.IsTechUser=1 or ((tbUserInfo.WorkThingNum in ('001','002','003') and tbUserInfo.NowEngageDate is NOT NULL and tbUserInfo.NowEngageDate<='{0}' and (tbUserInfo.NowEngageEDate is NULL or tbUserInfo.NowEngageEDate>='{0}') " +
-            " and ((({1}-tbUserInfo.NOWSPECIALITYBDATE>=10 and substring(tbUserInfo.techtitlenum,3,3)='3'))" +//10及10年以上编号第三位为3的为高级职称 
-            "  or tbUserInfo.UserNum in (select UserNum from tbregthing where substring(REGENGINEERTYPENUM,3,3)='1')" +//拥有注册结构工程师证的
-            "  or substring(tbUserInfo.TechtitleNum,3,3) in ('1','2') "+//副高级及以上职称的工程技术人员
+            " and ((({1}-tbUserInfo.NOWSPECIALITYBDATE>=10 and Mid(tbUserInfo.techtitlenum,3,3)='3'))" +//10及10年以上编号第三位为3的为高级职称 
+            "  or tbUserInfo.UserNum in (select UserNum from tbregthing where Mid(REGENGINEERTYPENUM,3,3)='1')" +//拥有注册结构工程师证的
+            "  or Mid(tbUserInfo.TechtitleNum,3,3) in ('1','2') "+//副高级及以上职称的工程技术人员
             "  ))))" +
             "  and tbUserInfo.WorkThingNum<>'008' and tbUserInfo.NOWSPECIALITYBDATE is NOT NULL " + " and {1}-year(tbUserInfo.birthday)<=60 " +
             "  order by tbUserInfo.UserName,tbUserInfo.SPECIALITYNAME ";

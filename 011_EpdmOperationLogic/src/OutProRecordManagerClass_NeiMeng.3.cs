@@ -141,7 +141,7 @@ namespace Epdm.OperationLogic
                 sqlStat2 = "select tbuserinfo.UserName,tbUserInfo.sex,SpecialityName  ,RegCertNum,RegSealNum,RegEngineerTypeName,REGENGINEERTYPESHORTNAME"
                 + ",case  when tbUserInfo.NowEngageEDate is null then 0 else 1 end IsRetire"
                 + ", case  when tbUserInfo.NowEngageEDate is null then '否' else '是' end IsEDate"
-                + ", {2}-year(tbUserInfo.birthday) as age "
+                + ", {2}-strftime('%Y',tbUserInfo.birthday) as age "
                 + " from tbUserInfo tbUserInfo"
                 + " left join  tbsexdic                 tbsexdic                  on tbsexdic.sexNum               = tbUserInfo.sex "
                 + " left join tbRegThing                tbRegThing                on tbRegThing.UserNum            = tbUserInfo.UserNum  "
@@ -160,34 +160,34 @@ namespace Epdm.OperationLogic
                 "tbRegEngineerTypeDic.RegEngineerTypeName,tbRegEngineerTypeDic.REGENGINEERTYPESHORTNAME,tbUserInfo.SpecialityName2,tbUserInfo.SpecialityName3, tbUserInfo.finishschool,tbUserInfo.GraduateDate,"
                 + "tbUserInfo.learnspeciality,tbUserInfo.Degree,tbUserInfo.TechTitleNum,tbUserInfo.WorkThingNum,tbUserInfo.sex,tbUserInfo.EDULEVELNUM,tbUserInfo.memo,tbUserInfo.IDCard,tbUserInfo.PassNo," +
                 "tbeduleveldic.edulevelname, tbsexdic.sexName,tbdepart.departname,tbDutyDic.dutyName,tbTechTitleDic.TechTitleName, ({1}-year(tbUserInfo.birthday))           as age," +
-                "tbUserInfo.birthday, ({1}-tbUserInfo.NOWSPECIALITYBDATE) as workyear,tbUserInfo.HPHONE,tbUserInfo.OFFICEPHONE " + " from (((((tbUserInfo tbUserInfo "
+                "tbUserInfo.birthday, ({1}-tbUserInfo.NOWSPECIALITYBDATE) as workyear,tbUserInfo.HPHONE,tbUserInfo.OFFICEPHONE " + " from ((((((((tbUserInfo tbUserInfo "
                 + " left join tbsexdic       tbsexdic       on tbUserInfo.sex         = tbsexdic.sexNum) "
                 + " left join tbTechTitleDic tbTechTitleDic on tbUserInfo.TechTitleNum= tbTechTitleDic.TechTitleNum) "
                 + " left join tbDutyDic      tbDutyDic      on tbUserInfo.DutyNum     = tbDutyDic.DutyNum) "
                  + " left join tbdepart       tbdepart       on tbUserInfo.departnum   = tbdepart.departnum)"
-                + " left join tbRegThing                tbRegThing                on tbRegThing.UserNum            = tbUserInfo.UserNum  "
-                + " left join TBREGENGINEERSPECIALTYDIC TBREGENGINEERSPECIALTYDIC on tbRegThing.REGSPECIALTYNUM    = TBREGENGINEERSPECIALTYDIC.REGSPECIALTYNUM"
-                + " left join tbRegEngineerTypeDic      tbRegEngineerTypeDic      on tbRegThing.RegEngineerTypeNum = tbRegEngineerTypeDic.RegEngineerTypeNum "
+                + " left join tbRegThing                tbRegThing                on tbRegThing.UserNum            = tbUserInfo.UserNum)  "
+                + " left join TBREGENGINEERSPECIALTYDIC TBREGENGINEERSPECIALTYDIC on tbRegThing.REGSPECIALTYNUM    = TBREGENGINEERSPECIALTYDIC.REGSPECIALTYNUM)"
+                + " left join tbRegEngineerTypeDic      tbRegEngineerTypeDic      on tbRegThing.RegEngineerTypeNum = tbRegEngineerTypeDic.RegEngineerTypeNum) "
                 + " left join TBEDULEVELDIC  TBEDULEVELDIC  on tbUserInfo.EDULEVELNUM = TBEDULEVELDIC.EDULEVELNUM)"
 
                 + " where (tbUserInfo.IsTechUser=1 or ((tbUserInfo.WorkThingNum in ('001','002','003') and tbUserInfo.NowEngageDate is NOT NULL "
                 + " and tbUserInfo.NowEngageDate<='{0}' and (tbUserInfo.NowEngageEDate is NULL or tbUserInfo.NowEngageEDate>='{0}') "
                 //获取数据支持库中的在岗人员，满足以下任一条件的：1、具有注册类执业资格2、具有中高级职称
-                + "  and (({1}-tbUserInfo.NOWSPECIALITYBDATE>=10 and substring(tbUserInfo.techtitlenum,3,3)='3') " //专业年限（专业毕业年份（不在岗也有）－系统运作年份） 
-                + "  or tbUserInfo.UserNum in (select UserNum from tbregthing where substring(REGENGINEERTYPENUM,3,3)='1') " // 取数表中是注册人员
-                + "  or substring(tbUserInfo.TechtitleNum,3,3) in ('1','2')" //职称在中、高级 
+                + "  and (({1}-tbUserInfo.NOWSPECIALITYBDATE>=10 and Mid(tbUserInfo.techtitlenum,3,3)='3') " //专业年限（专业毕业年份（不在岗也有）－系统运作年份） 
+                + "  or tbUserInfo.UserNum in (select UserNum from tbregthing where Mid(REGENGINEERTYPENUM,3,3)='1') " // 取数表中是注册人员
+                + "  or Mid(tbUserInfo.TechtitleNum,3,3) in ('1','2')" //职称在中、高级 
                 + ")))) "
                 + " and tbUserInfo.WorkThingNum<>'008' " // 2019-3-9 去掉临时出差
                 + " order by tbUserInfo.UserName,tbUserInfo.SPECIALITYNAME ";
 
                 sqlStat2 = "select tbuserinfo.UserName,tbUserInfo.sex,SpecialityName  ,RegCertNum,RegSealNum,RegEngineerTypeName,REGENGINEERTYPESHORTNAME"
-                + ",case  when tbUserInfo.NowEngageEDate is null then 0 else 1 end IsRetire"
-                + ", case  when tbUserInfo.NowEngageEDate is null then '否' else '是' end IsEDate"
+                + ",iif(tbUserInfo.NowEngageEDate is null,0,1) as IsRetire"
+                + ", iif(tbUserInfo.NowEngageEDate is null,'否','是') as IsEDate"
                 + ", {2}-year(tbUserInfo.birthday) as age "
-                + " from tbUserInfo tbUserInfo"
-                + " left join  tbsexdic                 tbsexdic                  on tbsexdic.sexNum               = tbUserInfo.sex "
-                + " left join tbRegThing                tbRegThing                on tbRegThing.UserNum            = tbUserInfo.UserNum  "
-                + " left join TBREGENGINEERSPECIALTYDIC TBREGENGINEERSPECIALTYDIC on tbRegThing.REGSPECIALTYNUM    = TBREGENGINEERSPECIALTYDIC.REGSPECIALTYNUM"
+                + " from (((tbUserInfo tbUserInfo"
+                + " left join  tbsexdic                 tbsexdic                  on tbsexdic.sexNum               = tbUserInfo.sex) "
+                + " left join tbRegThing                tbRegThing                on tbRegThing.UserNum            = tbUserInfo.UserNum)  "
+                + " left join TBREGENGINEERSPECIALTYDIC TBREGENGINEERSPECIALTYDIC on tbRegThing.REGSPECIALTYNUM    = TBREGENGINEERSPECIALTYDIC.REGSPECIALTYNUM)"
                 + " left join tbRegEngineerTypeDic      tbRegEngineerTypeDic      on tbRegThing.RegEngineerTypeNum = tbRegEngineerTypeDic.RegEngineerTypeNum "
                 + "  where tbUserInfo.UserNum in(select UserNum from tbRegThing where RegEngineerTypeNum<>'600' {0}) {1}";
             }
