@@ -136,6 +136,9 @@ namespace Epdm.OperationLogic
 				DBCmd.CommandText="delete from GS_DQCorpBranchBasicInfo where RecordNum=@RecordNum";
 				DBCmd.ExecuteNonQuery();
 
+				DBCmd.CommandText="delete from GS_DQBranchScan where RecordNum=@RecordNum";
+				DBCmd.ExecuteNonQuery();
+
 				DBCmd.Parameters.Clear();
 
 				if (isAdd)

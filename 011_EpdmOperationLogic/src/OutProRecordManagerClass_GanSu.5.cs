@@ -139,7 +139,7 @@ namespace Epdm.OperationLogic
                 }
 
                 objCommand.Parameters.Clear();
-                // One @RecordNum parameter serves all five delete statements that follow. They
+                // One @RecordNum parameter serves all six delete statements that follow. They
                 // clear every detail table for this record, so the inserts below replace earlier
                 // data instead of adding to it.
                 objCommand.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID));
@@ -157,6 +157,9 @@ namespace Epdm.OperationLogic
                 objCommand.ExecuteNonQuery();
 
                 objCommand.CommandText = "delete from GS_DQCorpBranchBasicInfo where RecordNum=@RecordNum";
+                objCommand.ExecuteNonQuery();
+
+                objCommand.CommandText = "delete from GS_DQBranchScan where RecordNum=@RecordNum";
                 objCommand.ExecuteNonQuery();
 
                 // Parameters are cleared here so that the @RecordNum from the deletes is not

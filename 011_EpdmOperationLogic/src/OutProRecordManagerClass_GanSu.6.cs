@@ -109,11 +109,13 @@ namespace Epdm.OperationLogic
                     flag = false;
                 }
                 command.Parameters.Clear();
-                // Existing basic-info rows for this record are removed first, so re-saving
-                // replaces them rather than duplicating them. This delete uses the old id, before
-                // any renumbering.
+                // Existing basic-info and scan rows for this record are removed first, so
+                // re-saving replaces them rather than duplicating them. These deletes use the old
+                // id, before any renumbering.
                 command.CommandText = "delete from GS_DQCorpBasicInfo where RecordNum=@RecordNum";
                 command.Parameters.Add(this.m_UserInfo.CreateParamter("@RecordNum", strID, -1));
+                command.ExecuteNonQuery();
+                command.CommandText = "delete from GS_DQBranchScan where RecordNum=@RecordNum";
                 command.ExecuteNonQuery();
                 // For an entry that already exists, the upload row is refreshed and its send time
                 // cleared. It is then moved to a new number above every current one.

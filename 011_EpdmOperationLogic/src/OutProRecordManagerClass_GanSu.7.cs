@@ -100,6 +100,8 @@ namespace Epdm.OperationLogic
                 cmm.ExecuteNonQuery();
                 cmm.CommandText = "delete from GS_SingleBranchProject where RecordNum=@RecordNum";
                 cmm.ExecuteNonQuery();
+                cmm.CommandText = "delete from GS_SingleBranchScan where RecordNum=@RecordNum";
+                cmm.ExecuteNonQuery();
                 // bSetTime stays true only when the caller passed an existing id. The old tbUpFile
                 // row is then refreshed, its SENDSUCCESSTIME is cleared, and it is renumbered to
                 // max(UpFileNum)+1. The deletes above used the old id, but every insert below uses

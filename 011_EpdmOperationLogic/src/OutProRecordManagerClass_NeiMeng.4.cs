@@ -34,6 +34,7 @@ namespace Epdm.OperationLogic
             string strYearCode = "";
             string strLSH = "";
             int iLSH = 0;
+            string strOldID = strID;
 
             // The connection is opened here and always closed in the finally block, whether the
             // save succeeds or fails.
@@ -115,7 +116,7 @@ namespace Epdm.OperationLogic
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@OwnerCity", strOwnerCity));
                     cmd.ExecuteNonQuery();
                     // strID changes through ref as soon as the insert runs. If a later step fails
-                    // and the work is rolled back, the caller still holds this number.
+                    // and the work is rolled back, the caller gets its original ID back.
                     strID = strUpFileNum;
 
                     bAdd = false;
@@ -133,6 +134,8 @@ namespace Epdm.OperationLogic
                 cmd.CommandText = "delete from AH_DQBranchEquip where RecordNum=@RecordNum";
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "delete from NM_SingleProject where RecordNum=@RecordNum";
+                cmd.ExecuteNonQuery();
+                cmd.CommandText = "delete from AH_DQCorpBranchBasicInfo where RecordNum=@RecordNum";
                 cmd.ExecuteNonQuery();
 
                 cmd.CommandText = "delete from NM_SingleCorpBasicInfo where RecordNum=@RecordNum";
@@ -399,6 +402,7 @@ namespace Epdm.OperationLogic
             {
                 // The transaction may be null if the error happened before BeginTransaction, for
                 // example while reading the company code or bar code.
+                strID = strOldID;
                 if (tran != null)
                     tran.Rollback();
                 // Only the exception message is passed back to the caller. The method returns
