@@ -497,8 +497,8 @@ namespace Epdm.OperationLogic
                     }
                     strBarCode = strBarCode + strTmp;
 
-                    // This update runs before the delete below, so the new barcode reaches only
-                    // the old row. The new row takes its BarCode from dt, if dt has that column.
+                    // This update runs before the delete below, so it reaches only the old row.
+                    // The new row takes the new barcode in place of the BarCode value in dt.
                     objCommand.CommandText = "Update BJ_SingleCorpBasicInfo set BarCode=@BarCode where RecordNum=@RecordNum";
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", strBarCode, -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, -1));
@@ -549,7 +549,7 @@ namespace Epdm.OperationLogic
                 {
                     if (dc.ColumnName.ToLower() == "econtypename" || dc.ColumnName.ToLower() == "principalunitname") continue; 
                     // Only dt.Rows[0] is saved; an empty table fails here and returns 0.
-                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], -1));
+                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), (strBarCode != "" && dc.ColumnName.ToLower() == "barcode") ? (object)strBarCode : dt.Rows[0][dc.ColumnName], -1));
                 }
 
                 //执行SQL语句

@@ -320,7 +320,7 @@ namespace Epdm.OperationLogic
                     if (dc.ColumnName.ToLower() == "econtypename") continue;
                     // Only the first row of dt is saved. If dt has no rows, this throws and the
                     // transaction rolls back.
-                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], -1));
+                    tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), (strBarCode != "" && dc.ColumnName.ToLower() == "barcode") ? (object)strBarCode : dt.Rows[0][dc.ColumnName], -1));
                 }
                 tmpCommand.ExecuteNonQuery();
                 tmpTransaction.Commit();
@@ -428,7 +428,7 @@ namespace Epdm.OperationLogic
                     else if (dc.ColumnName.ToLower()=="firstbirthdate" ||dc.ColumnName.ToLower()=="corpbirthdate")
                         tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], 2));
                     else
-                        tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], -1));
+                        tmpCommand.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), (strBarCode != "" && dc.ColumnName.ToLower() == "barcode") ? (object)strBarCode : dt.Rows[0][dc.ColumnName], -1));
                 }
                 tmpCommand.ExecuteNonQuery();
                 tmpTransaction.Commit();

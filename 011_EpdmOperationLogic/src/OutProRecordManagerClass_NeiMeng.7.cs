@@ -461,8 +461,8 @@ namespace Epdm.OperationLogic
                     }
                     strBarCode = strBarCode + strCode;
                     // The new bar code is written into the existing corp rows, which the delete
-                    // below then removes. The row inserted afterwards carries whatever BarCode
-                    // value is in dt.
+                    // below then removes. The row inserted afterwards carries the new bar code
+                    // in place of the BarCode value in dt.
                     comm.CommandText = "Update GS_RecCorpBasicInfo set BarCode=@BarCode where RecordNum=@RecordNum";
                     comm.Parameters.Clear();
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", strBarCode, -1));
@@ -497,7 +497,8 @@ namespace Epdm.OperationLogic
                 comm.CommandText = strSql;
                 foreach (DataColumn col in dt.Columns)
                 {
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@" + col.ColumnName.ToUpper(), dt.Rows[0][col.ColumnName],-1));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@" + col.ColumnName.ToUpper(),
+                        (strBarCode != "" && col.ColumnName.ToUpper() == "BARCODE") ? (object)strBarCode : dt.Rows[0][col.ColumnName], -1));
                 }
                 comm.ExecuteNonQuery();
                 trans.Commit();
