@@ -144,6 +144,7 @@ namespace Epdm.OperationLogic
 			string strsql1 = "";
 			string strsql2 = "";
 			bool isNew = false;
+			object oOldNum = dr["PriseInfoNum"];
 			//新插入一条记录
 			if (dr["PriseInfoNum"].ToString() == "" || dr["PriseInfoNum"].ToString() == "-1")
 			{
@@ -244,6 +245,7 @@ namespace Epdm.OperationLogic
 			catch (Exception err)
 			{
 				if (tran != null) tran.Rollback();
+				if (isNew == true) dr["PriseInfoNum"] = oOldNum;
 				strErrMsg = err.Message;
 				return false;
 			}
