@@ -556,6 +556,8 @@ namespace Epdm.OperationLogic
                         continue;
                     if (String.Compare(dDataColumn.ColumnName, "CityName", true) == 0)
                         continue;
+                    if (String.Compare(dDataColumn.ColumnName, "OpNum", true) == 0)
+                        continue;
                     if (String.Compare(dDataColumn.ColumnName, "Memo", true) == 0)
                         strColumList += ",[" + dDataColumn.ColumnName.ToUpper() + "]";
                     else
@@ -768,6 +770,9 @@ namespace Epdm.OperationLogic
                     if (String.Compare(dDataColumn.ColumnName, "CityName", true) == 0)
                         continue;
 
+                    if (bFlag && String.Compare(dDataColumn.ColumnName, "OpNum", true) == 0)
+                        continue;
+
                     if (dDataColumn.DataType == typeof(Byte[]))
                     {
                         m_dCommand.Parameters.Add(m_UserInfo.CreateParamter("@" + dDataColumn.ColumnName.ToUpper(), dr[dDataColumn.ColumnName], 1));
@@ -835,6 +840,10 @@ namespace Epdm.OperationLogic
                         continue;
                     if (String.Compare(dDataColumn.ColumnName, "OpTypeName", true) == 0)
                         continue;
+                    if (String.Compare(dDataColumn.ColumnName, "BargainName", true) == 0)
+                        continue;
+                    if (String.Compare(dDataColumn.ColumnName, "DEPARTNAME", true) == 0)
+                        continue;
                     if (String.Compare(dDataColumn.ColumnName, "Memo", true) == 0)
                         strColumList += ",[" + dDataColumn.ColumnName.ToUpper() + "]";
                     else
@@ -854,6 +863,10 @@ namespace Epdm.OperationLogic
                     if (String.Compare(dDataColumn.ColumnName, "DworkPhaseName", true) == 0)
                         continue;
                     if (String.Compare(dDataColumn.ColumnName, "OpTypeName", true) == 0)
+                        continue;
+                    if (String.Compare(dDataColumn.ColumnName, "BargainName", true) == 0)
+                        continue;
+                    if (String.Compare(dDataColumn.ColumnName, "DEPARTNAME", true) == 0)
                         continue;
                     if (String.Compare(dDataColumn.ColumnName, "ProjectNum", true) == 0)
                         continue;
