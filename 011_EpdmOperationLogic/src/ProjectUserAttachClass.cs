@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 
 namespace Epdm.OperationLogic
 {
@@ -15,6 +16,12 @@ namespace Epdm.OperationLogic
 		private static string EscapeSqlLiteral(string strValue)
 		{
 			return strValue == null ? null : strValue.Replace("'", "''");
+		}
+
+		private static bool IsPlainNumber(string strValue)
+		{
+			decimal dValue;
+			return strValue != null && decimal.TryParse(strValue, NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out dValue);
 		}
 
 		public DataSet ReadAllProjectInfoDataTable(out string strErrMsg)
@@ -360,6 +367,12 @@ namespace Epdm.OperationLogic
             if (m_UserInfo.DataType == DatabaseType.Access) 
             {
                 strCmd2 = "select tbWorkDeed.*,tbIDTypeDic.IDTypeName,tbDesignWorkPhaseDic.DWorkPhaseName, (select itemname from tbOpItemManage where id=tbWorkDeed.ItemNum) as itemname from ((tbWorkDeed left join tbIDTypeDic          on tbIDTypeDic.IDTypeNum              = tbWorkDeed.IDTypeNum) left join tbDesignWorkPhaseDic on tbDesignWorkPhaseDic.DWorkPhaseNum = tbWorkDeed.DWorkPhaseNum) where tbWorkDeed.OpNum={0} and tbWorkDeed.DWorkPhaseNum={1} order by tbWorkDeed.ItemNum";
+            }
+
+            if (!IsPlainNumber(strOpNum) || !IsPlainNumber(strDWorkPhaseNum))
+            {
+                strErrMsg = "参数格式不正确";
+                return null;
             }
 
             strCmd1	= string.Format(strCmd1, strOpNum, strDWorkPhaseNum);
