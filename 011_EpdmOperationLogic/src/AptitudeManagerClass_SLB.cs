@@ -1885,6 +1885,7 @@ t1.ZZLX,
                 // The organisation code is sent without hyphens. For example, "12345678-9" becomes
                 // "123456789".
                 strCorpCode = strCorpCode.Replace("-", "");
+                strCertCode = strCorpCode;
                 strSQSX = ds2.Tables["SLB_TB_CORPSQINFO"].Rows[0]["SQType"].ToString();
                 strDivisionID = ds2.Tables["SLB_TB_CORPSQINFO"].Rows[0]["AreaID"].ToString();
                 strZZLX = ds2.Tables["SLB_TB_CORPSQINFO"].Rows[0]["zzlx"].ToString();

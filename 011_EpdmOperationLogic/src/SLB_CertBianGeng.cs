@@ -552,20 +552,19 @@ left join tbCertTitleLevelDic on tbCertTitleLevelDic.TitleLevel       = tbCertLi
                         tempCMD.ExecuteNonQuery();
 
 
+                        // Content rows are removed through this application's aptitude-info rows,
+                        // so they must go before those info rows are deleted.
+                        if (m_UserInfo.DataType == DatabaseType.MSSQL)
+                            tempCMD.CommandText = @"delete SLB_tbCorpAptitudeContent      where SQGUID in (select Row_GUID from SLB_tbCorpAptitudeInfo where SQGUID='" + strGUID + "')    ";
+                        else if (m_UserInfo.DataType == DatabaseType.Access || m_UserInfo.DataType == DatabaseType.SQLite)
+                            tempCMD.CommandText = @"delete from SLB_tbCorpAptitudeContent where SQGUID in (select Row_GUID from SLB_tbCorpAptitudeInfo where SQGUID='" + strGUID + "')";
+                        tempCMD.ExecuteNonQuery();
+
+
                         if (m_UserInfo.DataType == DatabaseType.MSSQL)
                             tempCMD.CommandText = @"delete SLB_tbCorpAptitudeInfo      where SQGUID='" + strGUID + "'    ";
                         else if (m_UserInfo.DataType == DatabaseType.Access || m_UserInfo.DataType == DatabaseType.SQLite)
                             tempCMD.CommandText = @"delete from SLB_tbCorpAptitudeInfo where SQGUID='" + strGUID + "'";
-                        tempCMD.ExecuteNonQuery();
-
-
-                        // Content rows are removed by zzlx, not by application GUID. Every row of
-                        // this qualification type goes, whichever application it belongs to.
-                        if (m_UserInfo.DataType == DatabaseType.MSSQL)
-                            tempCMD.CommandText = @"delete SLB_tbCorpAptitudeContent      where zzlx=@zzlx  ";
-                        else if (m_UserInfo.DataType == DatabaseType.Access || m_UserInfo.DataType == DatabaseType.SQLite)
-                            tempCMD.CommandText = @"delete from SLB_tbCorpAptitudeContent where zzlx=@zzlx ";
-                        tempCMD.Parameters.Add(m_UserInfo.CreateParamter("@zzlx", strUpFileTypeNum, -1));
                         tempCMD.ExecuteNonQuery();
                         tempCMD.Parameters.Clear();
 
@@ -1026,20 +1025,19 @@ left join tbCertTitleLevelDic on tbCertTitleLevelDic.TitleLevel       = tbCertLi
                     tempCMD.ExecuteNonQuery();
 
 
+                    // As in the save path, content rows are removed through the aptitude-info
+                    // rows under strGUID, before those info rows are deleted.
+                    if (m_UserInfo.DataType == DatabaseType.MSSQL)
+                        tempCMD.CommandText = @"delete SLB_tbCorpAptitudeContent      where SQGUID in (select Row_GUID from SLB_tbCorpAptitudeInfo where SQGUID='" + strGUID + "')    ";
+                    else if (m_UserInfo.DataType == DatabaseType.Access || m_UserInfo.DataType == DatabaseType.SQLite)
+                        tempCMD.CommandText = @"delete from SLB_tbCorpAptitudeContent where SQGUID in (select Row_GUID from SLB_tbCorpAptitudeInfo where SQGUID='" + strGUID + "')";
+                    tempCMD.ExecuteNonQuery();
+
+
                     if (m_UserInfo.DataType == DatabaseType.MSSQL)
                         tempCMD.CommandText = @"delete SLB_tbCorpAptitudeInfo      where SQGUID='" + strGUID + "'    ";
                     else if (m_UserInfo.DataType == DatabaseType.Access || m_UserInfo.DataType == DatabaseType.SQLite)
                         tempCMD.CommandText = @"delete from SLB_tbCorpAptitudeInfo where SQGUID='" + strGUID + "'";
-                    tempCMD.ExecuteNonQuery();
-
-
-                    // As in the save path, content rows are removed by zzlx across all
-                    // applications, not only those under strGUID.
-                    if (m_UserInfo.DataType == DatabaseType.MSSQL)
-                        tempCMD.CommandText = @"delete SLB_tbCorpAptitudeContent      where zzlx=@zzlx ";
-                    else if (m_UserInfo.DataType == DatabaseType.Access || m_UserInfo.DataType == DatabaseType.SQLite)
-                        tempCMD.CommandText = @"delete from SLB_tbCorpAptitudeContent where zzlx=@zzlx ";
-                    tempCMD.Parameters.Add(m_UserInfo.CreateParamter("@zzlx", strUpFileTypeNum, -1));
                     tempCMD.ExecuteNonQuery();
                     tempCMD.Parameters.Clear();
 
@@ -1839,6 +1837,7 @@ t1.ApproveDate from SLB_tbCorpAptitudeContent
                     // Hyphens are removed from the organization code before it is sent, so
                     // "1234-5" becomes "12345".
                     tempCorpCode = tempCorpCode.Replace("-", "");
+                    tempCSSCode = tempCorpCode;
                     tempSQSX = ds.Tables["SLB_TB_CORPSQINFO"].Rows[0]["SQType"].ToString();
                     tempAreaid = ds.Tables["SLB_TB_CORPSQINFO"].Rows[0]["AreaID"].ToString();
                     tempZZLX = ds.Tables["SLB_TB_CORPSQINFO"].Rows[0]["zzlx"].ToString();
