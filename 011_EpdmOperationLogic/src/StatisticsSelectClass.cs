@@ -125,7 +125,7 @@ namespace Epdm.OperationLogic
             else if (strNodesTagID == "202")
             {
                 strCmdText1 = "select sum(b.finishinvest) as s1 from tbop a join tbopinfodetail b on(a.opnum=b.opnum) where a.edate>=@date and a.edate<@endDate and b.dworkphasenum=312";
-                strCmdText2 = "select sum(b.finishinvest) as s2 from tbop a join tbopinfodetail b on(a.opnum=b.opnum) where a.edate>=@date and a.edate<@endDate and b.dworkphasenum=312";
+                strCmdText2 = "select sum(b.finishinvest) as s2 from tbop a join tbopinfodetail b on(a.opnum=b.opnum) where a.edate>=@date and a.edate<@endDate and b.dworkphasenum=313";
             }
             else if (strNodesTagID == "003")
             {
