@@ -204,6 +204,8 @@ namespace Epdm.OperationLogic
             {
                 if (trans != null)
                     trans.Rollback();
+                if (bolIsInsert)
+                    dr["TechFruitNum"] = System.DBNull.Value;
                 strErrMsg = ex.Message;
                 return false;
             }
@@ -288,7 +290,7 @@ namespace Epdm.OperationLogic
                             cmd.Parameters.Add(m_UserInfo.CreateParamter("@FRUITCODE", dr["FruitCode"].ToString(), -1));
                             obj = cmd.ExecuteScalar();
                             cmd.Parameters.Clear();
-                            if (obj != null && obj != DBNull.Value && obj.ToString() != dr["TechFruitNum"].ToString())
+                            if (obj != null && obj != DBNull.Value)
                             {
                                 dr["ErrMsg"] = string.Format("编码：{0} 已经存在！", dr["FruitCode"]);
                                 continue;
