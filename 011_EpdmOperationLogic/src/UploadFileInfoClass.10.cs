@@ -60,9 +60,8 @@ namespace Epdm.OperationLogic
 					oXL.Cells[1, 1] = "军队" + ((Excel.Range)oXL.Cells[1, 1]).Value2;
 				}
 
-				// The period label always reads January to December of the statement year, even
-				// though the queries stop at the statement month.
-				oXL.Cells[2, 1] = iCurYear.ToString()+"年1月－12月";
+				// The period label reads January to the statement month, where the queries stop.
+				oXL.Cells[2, 1] = iCurYear.ToString()+"年1月－"+iCurMonth.ToString()+"月";
 
 				oXL.Cells[5,3] = "总计";
 				int iRow = 6;

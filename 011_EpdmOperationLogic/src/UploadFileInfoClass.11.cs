@@ -75,7 +75,7 @@ namespace Epdm.OperationLogic
                 if (isArmy)
                     pExcel.Cells[1, 1] = "军队" + (pExcel.Cells[1, 1] as Excel.Range).Value2;
                 //sheet1第2行
-                pExcel.Cells[2, 1] = year.ToString() + "年1月－12月";
+                pExcel.Cells[2, 1] = year.ToString() + "年1月－" + month.ToString() + "月";
                 //sheet1第5行
                 pExcel.Cells[5, 3] = "总计";
 

@@ -50,9 +50,8 @@ namespace Epdm.OperationLogic
                 // Running the export again on a saved output would add the prefix a second time.
                 if (isArmy)
                     xlApp.Cells[1, 1] = "军队" + ((Excel.Range)xlApp.Cells[1, 1]).Value2;
-                // The period label always reads January to December of the statistics year. The
-                // queries themselves stop at the chosen month.
-                xlApp.Cells[2, 1] = startyear.ToString() + "年1月－12月";
+                // The period label reads January to the chosen month, where the queries stop.
+                xlApp.Cells[2, 1] = startyear.ToString() + "年1月－" + startmonth.ToString() + "月";
                 xlApp.Cells[5, 3] = "总计";
                 j = 6;
                 int[] task = new int[12];

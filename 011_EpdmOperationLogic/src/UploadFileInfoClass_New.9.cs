@@ -42,9 +42,8 @@ namespace Epdm.OperationLogic
                 // template title must already be in that cell.
                 if(isArmy)
                     xlsApp.Cells[1,1]="军队"+(xlsApp.Cells[1,1] as Excel.Range).Text;
-                // The heading always shows January to December of the chosen year, even though the
-                // queries stop at the month of strStatDate.
-                xlsApp.Cells[2,1]=iYear.ToString()+"年1月－12月";
+                // The heading shows January to the month of strStatDate, where the queries stop.
+                xlsApp.Cells[2,1]=iYear.ToString()+"年1月－"+iMonth.ToString()+"月";
 
                 //200
                 xlsApp.Cells[5,3]="总计";
