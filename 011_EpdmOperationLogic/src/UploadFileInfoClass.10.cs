@@ -16,6 +16,7 @@ namespace Epdm.OperationLogic
 			strErrMsg = string.Empty;
 
 			Excel.Application oXL = null;
+			int iExcelPid = 0;
 			object oMissiong = System.Reflection.Missing.Value;
 
 			BelralinCommand oCommand = null;
@@ -26,6 +27,7 @@ namespace Epdm.OperationLogic
 			{
 				//Start Excel and get Application object.
 				oXL = new Excel.Application();
+				iExcelPid = GetProcessId(oXL.Hwnd);
 				// Excel runs hidden, and the template is only read. The result is written with
 				// SaveAs to FileName.
 				oXL.Visible = false;
@@ -743,8 +745,8 @@ namespace Epdm.OperationLogic
 				}
 				GC.Collect();
 				GC.WaitForPendingFinalizers();
-				// Any Excel process still running afterwards is ended by name.
-				KillProcess("EXCEL");
+				// The Excel process started here is ended if it still runs afterwards.
+				KillProcess("EXCEL", iExcelPid);
 			}
 		}
 		#endregion

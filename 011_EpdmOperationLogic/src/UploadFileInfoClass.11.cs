@@ -17,7 +17,7 @@ namespace Epdm.OperationLogic
         /// <summary>
         /// Fills the report template for the year of strStatDate, from January up to that date's
         /// month, and saves it as FileName. It returns false with strErrMsg set on any failure.
-        /// Excel is always quit and released in the finally block, and KillProcess("EXCEL") runs
+        /// Excel is always quit and released in the finally block, and KillProcess ends its process
         /// even on success. When isArmy is true, the title gets a prefix and only rows with
         /// ARMYINNEROP=1 feed the "completed" sections. The "new contract" sections read tbBargain
         /// and take no army filter.
@@ -26,6 +26,7 @@ namespace Epdm.OperationLogic
         {
             strErrMsg = string.Empty;
             Excel.Application pExcel = null;
+            int iExcelPid = 0;
             object missing = System.Reflection.Missing.Value;
 
             BelralinCommand pCommand = null;
@@ -35,6 +36,7 @@ namespace Epdm.OperationLogic
             try
             {
                 pExcel = new Excel.ApplicationClass();
+                iExcelPid = GetProcessId(pExcel.Hwnd);
                 pExcel.Visible = false;
 
                 pExcel.Workbooks.Open(TemplateFileName, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing);
@@ -1075,12 +1077,11 @@ namespace Epdm.OperationLogic
                 }
 
                 // The collect and finalizer wait release any leftover COM wrappers before the
-                // process sweep. KillProcess("EXCEL") follows as a last step. Judging by its
-                // argument, it targets Excel processes, which would include instances this method
-                // did not start.
+                // process sweep. KillProcess follows as a last step; it ends only the Excel process
+                // this method started.
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
-                KillProcess("EXCEL");
+                KillProcess("EXCEL", iExcelPid);
             }
         }
 

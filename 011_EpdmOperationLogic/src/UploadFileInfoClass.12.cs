@@ -26,6 +26,7 @@ namespace Epdm.OperationLogic
         {
             strErrMsg = string.Empty;
             Excel.Application excelApp = null;
+            int iExcelPid = 0;
             object oMissing = System.Reflection.Missing.Value;
             BelralinCommand cmd = null;
             BelralinDataAdapter da = null;
@@ -35,6 +36,7 @@ namespace Epdm.OperationLogic
             try
             {
                 excelApp = new Excel.Application();
+                iExcelPid = GetProcessId(excelApp.Hwnd);
                 excelApp.Visible = false;
                 excelApp.Workbooks.Open(TemplateFileName, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing,
                     oMissing, oMissing, oMissing, oMissing, oMissing);
@@ -528,9 +530,9 @@ namespace Epdm.OperationLogic
                 // KillProcess runs.
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
-                // This ends every process named EXCEL, not just the one started here, so any other
-                // open Excel window on the machine is closed as well.
-                KillProcess("EXCEL");
+                // This ends only the Excel process started here, so other open Excel windows on
+                // the machine are left alone.
+                KillProcess("EXCEL", iExcelPid);
             }
         }
     }

@@ -16,11 +16,27 @@ namespace Epdm.OperationLogic
     /// </summary>
     public partial class UploadFileInfoClass
     {
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern int GetWindowThreadProcessId(IntPtr hWnd, out int lpdwProcessId);
+
+        /// <summary>
+        /// The id of the process that owns the window hWnd (e.g. Excel's Hwnd); 0 when there is
+        /// no window.
+        /// </summary>
+        private int GetProcessId(int hWnd)
+        {
+            int iProcessId = 0;
+            if (hWnd != 0)
+                GetWindowThreadProcessId(new IntPtr(hWnd), out iProcessId);
+            return iProcessId;
+        }
+
         /// <summary>
         /// 关闭指定名称的进程
         /// </summary>
         /// <param name="strProcessName"></param>
-        private void KillProcess(string strProcessName)
+        /// <param name="iProcessId">only the process of this name with this id is ended</param>
+        private void KillProcess(string strProcessName, int iProcessId)
         {
             try
             {
@@ -31,7 +47,7 @@ namespace Epdm.OperationLogic
                 foreach (System.Diagnostics.Process myProcess in myProcesses)
                 {
                     //杀进程
-                    if (!myProcess.CloseMainWindow())
+                    if (myProcess.Id == iProcessId && !myProcess.CloseMainWindow())
                         myProcess.Kill();
                 }
             }

@@ -18,6 +18,7 @@ namespace Epdm.OperationLogic
             strErrMsg = string.Empty;
 
             Excel.Application xlApp = null;
+            int iExcelPid = 0;
 
             object missing = System.Reflection.Missing.Value;
 
@@ -28,6 +29,7 @@ namespace Epdm.OperationLogic
             try
             {
                 xlApp = new Excel.ApplicationClass();
+                iExcelPid = GetProcessId(xlApp.Hwnd);
                 xlApp.Visible = false;
 
 
@@ -465,7 +467,7 @@ namespace Epdm.OperationLogic
                 GC.WaitForPendingFinalizers();
 
                 // KillProcess is the last step of cleanup, run after Excel has been told to quit.
-                KillProcess("EXCEL");
+                KillProcess("EXCEL", iExcelPid);
             }
         }
         #endregion

@@ -17,6 +17,7 @@ namespace Epdm.OperationLogic
             strErrMsg = string.Empty;
 
             Excel.Application excelApp = null;
+            int iExcelPid = 0;
             object missing = System.Reflection.Missing.Value;
             BelralinCommand objCommand = null; 
             BelralinDataAdapter adapter = null;
@@ -25,6 +26,7 @@ namespace Epdm.OperationLogic
             try
             {
                 excelApp = new Excel.ApplicationClass();
+                iExcelPid = GetProcessId(excelApp.Hwnd);
                 excelApp.Visible = false;
                 excelApp.Workbooks.Open( TemplateFileName, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing);//打开excel模板文件 
 
@@ -480,7 +482,7 @@ namespace Epdm.OperationLogic
                 objDataset = null;
                 adapter = null;
                 // Quit, release and the forced garbage collection run in this order so the COM
-                // references are freed before any leftover Excel processes are ended.
+                // references are freed before a leftover Excel process is ended.
                 if (excelApp != null)
                 {
                     excelApp.Quit();
@@ -490,9 +492,9 @@ namespace Epdm.OperationLogic
 
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
-                // Ends remaining processes by this name, which can include Excel instances that
-                // were already open on the machine.
-                KillProcess("EXCEL"); 
+                // Ends the Excel process started here if it still runs; other Excel instances on the
+                // machine are left alone.
+                KillProcess("EXCEL", iExcelPid); 
             } 
         }
     }

@@ -21,6 +21,7 @@ namespace Epdm.OperationLogic
         {
             strErrMsg = string.Empty;
             Excel.Application excelApp = null;
+            int iExcelPid = 0;
             object missing = Missing.Value;
             BelralinCommand cmd = null;
             BelralinDataAdapter adapter = null;
@@ -29,6 +30,7 @@ namespace Epdm.OperationLogic
             try
             {
                 excelApp = new Excel.ApplicationClass();
+                iExcelPid = GetProcessId(excelApp.Hwnd);
                 excelApp.Visible = false;
                 // The template is only read. The result goes to FileName through SaveAs, so the
                 // template file stays as it was.
@@ -508,9 +510,8 @@ namespace Epdm.OperationLogic
                 //这儿作用是回收耗费的内存
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
-                // The process is killed by name, so any Excel process that KillProcess matches is
-                // affected, not only the one this method started.
-                KillProcess("EXCEL");
+                // Only the Excel process this method started is killed.
+                KillProcess("EXCEL", iExcelPid);
             }
 
         }
@@ -523,6 +524,7 @@ namespace Epdm.OperationLogic
         {
             strErrMsg = string.Empty;
             Excel.Application excelApp = null;
+            int iExcelPid = 0;
             object missing = Missing.Value;
             BelralinCommand cmd = null;
             BelralinDataAdapter adapter = null;
@@ -531,6 +533,7 @@ namespace Epdm.OperationLogic
             try
             {
                 excelApp = new Excel.ApplicationClass();
+                iExcelPid = GetProcessId(excelApp.Hwnd);
                 excelApp.Visible = false;
                 excelApp.Workbooks.Open(TemplateFileName, missing, missing,
                         missing, missing, missing, missing,
@@ -643,9 +646,9 @@ namespace Epdm.OperationLogic
                 //这儿作用是回收耗费的内存
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
-                // This runs after Quit and the COM release, and forcibly ends any Excel process
-                // that KillProcess matches by name.
-                KillProcess("EXCEL");
+                // This runs after Quit and the COM release, and forcibly ends the Excel process
+                // this method started if it still runs.
+                KillProcess("EXCEL", iExcelPid);
             }
 
         }

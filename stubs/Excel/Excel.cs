@@ -31,6 +31,12 @@ namespace Excel
 
         public bool Visible { get; set; }
 
+        /// <summary>The main window's handle: none here, as no Excel window is opened.</summary>
+        public int Hwnd
+        {
+            get { return 0; }
+        }
+
         public Workbooks Workbooks { get; private set; }
 
         public Workbook ActiveWorkbook
