@@ -268,7 +268,8 @@ namespace Epdm.OperationLogic
 
                         // This sets the figure for SRRecTypeNum=1. If the stored value is DBNull,
                         // ToString gives an empty string.
-                        dsDataSet.Tables["Tbl_tbSRPeople"].Rows[intk]["Tbl_Count"] = objResult.ToString();
+                        if (objResult != null)
+                            dsDataSet.Tables["Tbl_tbSRPeople"].Rows[intk]["Tbl_Count"] = objResult.ToString();
 
                         string __LeftSpaceCount = dsDataSet.Tables["Tbl_tbSRPeople"].Rows[intk]["LEFTSPACECOUNT"].ToString();
                         // A DBNull LEFTSPACECOUNT turns into an empty string through ToString, so
@@ -308,7 +309,8 @@ namespace Epdm.OperationLogic
                         ccmd.CommandText = __sql;
                         objResult = ccmd.ExecuteScalar();
 
-                        dsDataSet.Tables["Tbl_tbSROperation"].Rows[intk]["Tbl_Count"] = objResult.ToString();
+                        if (objResult != null)
+                            dsDataSet.Tables["Tbl_tbSROperation"].Rows[intk]["Tbl_Count"] = objResult.ToString();
 
                         string __LeftSpaceCount = dsDataSet.Tables["Tbl_tbSROperation"].Rows[intk]["LEFTSPACECOUNT"].ToString();
                         if (dsDataSet.Tables["Tbl_tbSROperation"].Rows[intk]["LEFTSPACECOUNT"].ToString() != null
@@ -340,7 +342,8 @@ namespace Epdm.OperationLogic
                                 + " from   tbSRFinance  where    SRRecTypeNum=1 and ReportNum=" + strUpFileNum;
                         ccmd.CommandText = __sql;
                         objResult = ccmd.ExecuteScalar();
-                        dsDataSet.Tables["Tbl_tbSRFinance"].Rows[intk]["Tbl_Count"] = objResult.ToString();
+                        if (objResult != null)
+                            dsDataSet.Tables["Tbl_tbSRFinance"].Rows[intk]["Tbl_Count"] = objResult.ToString();
 
                         string __LeftSpaceCount = dsDataSet.Tables["Tbl_tbSRFinance"].Rows[intk]["LEFTSPACECOUNT"].ToString();
                         if (dsDataSet.Tables["Tbl_tbSRFinance"].Rows[intk]["LEFTSPACECOUNT"].ToString() != null

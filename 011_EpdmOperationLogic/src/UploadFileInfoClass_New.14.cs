@@ -313,7 +313,8 @@ namespace Epdm.OperationLogic
                         strSql_MaxValue = "select " + m_DataSet.Tables["Tbl_tbSRPeople"].Rows[i]["STATSFIELDENAME"] + " from   tbSRPeople  where    SRRecTypeNum=1 and ReportNum=" + strUpFileNum;
                         m_DbCmd.CommandText = strSql_MaxValue;
                         objValue = m_DbCmd.ExecuteScalar();
-                        m_DataSet.Tables["Tbl_tbSRPeople"].Rows[i]["Tbl_Count"] = objValue.ToString();
+                        if (objValue != null)
+                            m_DataSet.Tables["Tbl_tbSRPeople"].Rows[i]["Tbl_Count"] = objValue.ToString();
 
                         string dd = m_DataSet.Tables["Tbl_tbSRPeople"].Rows[i]["LEFTSPACECOUNT"].ToString();
                         // LEFTSPACECOUNT sets the display indent. DBNull turns into "" through
@@ -357,7 +358,8 @@ namespace Epdm.OperationLogic
                         strSql_MaxValue = "select " + m_DataSet.Tables["Tbl_tbSROperation"].Rows[i]["STATSFIELDENAME"] + " from   tbSROperation  where    SRRecTypeNum=1 and ReportNum=" + strUpFileNum;
                         m_DbCmd.CommandText = strSql_MaxValue;
                         objValue = m_DbCmd.ExecuteScalar();
-                        m_DataSet.Tables["Tbl_tbSROperation"].Rows[i]["Tbl_Count"] = objValue.ToString();
+                        if (objValue != null)
+                            m_DataSet.Tables["Tbl_tbSROperation"].Rows[i]["Tbl_Count"] = objValue.ToString();
 
                         string dd = m_DataSet.Tables["Tbl_tbSROperation"].Rows[i]["LEFTSPACECOUNT"].ToString();
                         if (m_DataSet.Tables["Tbl_tbSROperation"].Rows[i]["LEFTSPACECOUNT"].ToString() != null
@@ -391,7 +393,8 @@ namespace Epdm.OperationLogic
                         strSql_MaxValue = "select " + m_DataSet.Tables["Tbl_tbSROperation2"].Rows[i]["STATSFIELDENAME"] + " from   tbSROperation  where    SRRecTypeNum=1 and ReportNum=" + strUpFileNum;
                         m_DbCmd.CommandText = strSql_MaxValue;
                         objValue = m_DbCmd.ExecuteScalar();
-                        m_DataSet.Tables["Tbl_tbSROperation2"].Rows[i]["Tbl_Count"] = objValue.ToString();
+                        if (objValue != null)
+                            m_DataSet.Tables["Tbl_tbSROperation2"].Rows[i]["Tbl_Count"] = objValue.ToString();
 
                         string dd = m_DataSet.Tables["Tbl_tbSROperation2"].Rows[i]["LEFTSPACECOUNT"].ToString();
                         if (m_DataSet.Tables["Tbl_tbSROperation2"].Rows[i]["LEFTSPACECOUNT"].ToString() != null
@@ -422,7 +425,8 @@ namespace Epdm.OperationLogic
                         strSql_MaxValue = "select " + m_DataSet.Tables["Tbl_tbSRFinance"].Rows[i]["STATSFIELDENAME"] + " from   tbSRFinance  where    SRRecTypeNum=1 and ReportNum=" + strUpFileNum;
                         m_DbCmd.CommandText = strSql_MaxValue;
                         objValue = m_DbCmd.ExecuteScalar();
-                        m_DataSet.Tables["Tbl_tbSRFinance"].Rows[i]["Tbl_Count"] = objValue.ToString();
+                        if (objValue != null)
+                            m_DataSet.Tables["Tbl_tbSRFinance"].Rows[i]["Tbl_Count"] = objValue.ToString();
 
                         string dd = m_DataSet.Tables["Tbl_tbSRFinance"].Rows[i]["LEFTSPACECOUNT"].ToString();
                         if (m_DataSet.Tables["Tbl_tbSRFinance"].Rows[i]["LEFTSPACECOUNT"].ToString() != null
@@ -453,7 +457,8 @@ namespace Epdm.OperationLogic
                         strSql_MaxValue = "select " + m_DataSet.Tables["Tbl_tbSRFinance2"].Rows[i]["STATSFIELDENAME"] + " from   tbSRFinance  where    SRRecTypeNum=1 and ReportNum=" + strUpFileNum;
                         m_DbCmd.CommandText = strSql_MaxValue;
                         objValue = m_DbCmd.ExecuteScalar();
-                        m_DataSet.Tables["Tbl_tbSRFinance2"].Rows[i]["Tbl_Count"] = objValue.ToString();
+                        if (objValue != null)
+                            m_DataSet.Tables["Tbl_tbSRFinance2"].Rows[i]["Tbl_Count"] = objValue.ToString();
 
                         string dd = m_DataSet.Tables["Tbl_tbSRFinance2"].Rows[i]["LEFTSPACECOUNT"].ToString();
                         if (m_DataSet.Tables["Tbl_tbSRFinance2"].Rows[i]["LEFTSPACECOUNT"].ToString() != null
