@@ -115,20 +115,20 @@ namespace Epdm.OperationLogic
             if (m_UserInfo.DataType == DatabaseType.Access)
             {
                 strSQLSRBasicInfo = "select tbSRBasicInfo.*,"
-                + "convert(varchar(10),ReportDate,120) as Report_Date,"
-                + "(cast(year(ReportDate) as varchar)+'年'+cast(month(ReportDate) as varchar)+'月'+cast(day(ReportDate) as varchar)+'日') as RR_Date ,"
+                + "Format(ReportDate,'yyyy-mm-dd') as Report_Date,"
+                + "(Year(ReportDate) & '年' & Month(ReportDate) & '月' & Day(ReportDate) & '日') as RR_Date ,"
                 + "TBADMINSUBJECTIONDIC.AdminSubjectionName,"
                 + "TBECONTYPEDIC.EconTypeName,"
                 + "TBPRINCIPALUNITDIC.PrincipalUnitName,"
                 + "tbCertTypeDic.CertTypeName,"
                 + "tbCertTitleLevelDic.TitleLevelName,"
                 + "tbTradeTypeDic.TradeTypeName"
-                + " from tbSRBasicInfo tbSRBasicInfo"
-                + " left join TBADMINSUBJECTIONDIC   on TBADMINSUBJECTIONDIC.AdminSubjectionNum = tbSRBasicInfo.AdminSubjectionNum"
-                + " left join TBPRINCIPALUNITDIC     on TBPRINCIPALUNITDIC.PrincipalUnitNum     = tbSRBasicInfo.PrincipalUnitNum"
-                + " left join TBECONTYPEDIC          on TBECONTYPEDIC.EconTypeNum               = tbSRBasicInfo.EconTypeNum"
-                + " left join tbCertTypeDic       on tbCertTypeDic.CertTypeNum            = tbSRBasicInfo.CertTypeNum"
-                + " left join tbCertTitleLevelDic on tbCertTitleLevelDic.TitleLevel       = tbSRBasicInfo.TitleLevel"
+                + " from (((((tbSRBasicInfo"
+                + " left join TBADMINSUBJECTIONDIC   on TBADMINSUBJECTIONDIC.AdminSubjectionNum = tbSRBasicInfo.AdminSubjectionNum)"
+                + " left join TBPRINCIPALUNITDIC     on TBPRINCIPALUNITDIC.PrincipalUnitNum     = tbSRBasicInfo.PrincipalUnitNum)"
+                + " left join TBECONTYPEDIC          on TBECONTYPEDIC.EconTypeNum               = tbSRBasicInfo.EconTypeNum)"
+                + " left join tbCertTypeDic       on tbCertTypeDic.CertTypeNum            = tbSRBasicInfo.CertTypeNum)"
+                + " left join tbCertTitleLevelDic on tbCertTitleLevelDic.TitleLevel       = tbSRBasicInfo.TitleLevel)"
                 + " left join tbTradeTypeDic      on tbTradeTypeDic.TradeTypeNum          = tbSRBasicInfo.TradeTypeNum where tbSRBasicInfo.ReportNum=" + strUpFileNum;
             }
             ///[初始化数据库连接]

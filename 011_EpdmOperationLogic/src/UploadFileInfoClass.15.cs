@@ -57,25 +57,25 @@ namespace Epdm.OperationLogic
 			{
 				strSRBasicInfoSQL = "select " +
 					"tbSRBasicInfo.*," +
-					"convert(varchar(10),ReportDate,120) as Report_Date," +
-					"(cast(year(ReportDate) as varchar)+'年'+cast(month(ReportDate) as varchar)+'月'+cast(day(ReportDate) as varchar)+'日') as RR_Date ," +
+					"Format(ReportDate,'yyyy-mm-dd') as Report_Date," +
+					"(Year(ReportDate) & '年' & Month(ReportDate) & '月' & Day(ReportDate) & '日') as RR_Date ," +
 					"TBADMINSUBJECTIONDIC.AdminSubjectionName," +
 					"TBECONTYPEDIC.EconTypeName," +
 					"TBPRINCIPALUNITDIC.PrincipalUnitName," +
 					"tbCertTypeDic.CertTypeName," +
 					"tbCertTitleLevelDic.TitleLevelName," +
 					"tbTradeTypeDic.TradeTypeName " +
-					"from tbSRBasicInfo tbSRBasicInfo " +
+					"from (((((tbSRBasicInfo " +
 					"left join TBADMINSUBJECTIONDIC " +
-					"  on TBADMINSUBJECTIONDIC.AdminSubjectionNum = tbSRBasicInfo.AdminSubjectionNum " +
+					"  on TBADMINSUBJECTIONDIC.AdminSubjectionNum = tbSRBasicInfo.AdminSubjectionNum) " +
 					"left join TBPRINCIPALUNITDIC " +
-					"    on TBPRINCIPALUNITDIC.PrincipalUnitNum     = tbSRBasicInfo.PrincipalUnitNum " +
+					"    on TBPRINCIPALUNITDIC.PrincipalUnitNum     = tbSRBasicInfo.PrincipalUnitNum) " +
 					"left join TBECONTYPEDIC         " +
-					" on TBECONTYPEDIC.EconTypeNum               = tbSRBasicInfo.EconTypeNum " +
+					" on TBECONTYPEDIC.EconTypeNum               = tbSRBasicInfo.EconTypeNum) " +
 					"left join tbCertTypeDic " +
-					"      on tbCertTypeDic.CertTypeNum            = tbSRBasicInfo.CertTypeNum " +
+					"      on tbCertTypeDic.CertTypeNum            = tbSRBasicInfo.CertTypeNum) " +
 					"left join tbCertTitleLevelDic " +
-					"on tbCertTitleLevelDic.TitleLevel       = tbSRBasicInfo.TitleLevel " +
+					"on tbCertTitleLevelDic.TitleLevel       = tbSRBasicInfo.TitleLevel) " +
 					"left join tbTradeTypeDic " +
 					"     on tbTradeTypeDic.TradeTypeNum          = tbSRBasicInfo.TradeTypeNum " +
 					"where tbSRBasicInfo.ReportNum=" + strUpFileNum;
@@ -187,7 +187,8 @@ namespace Epdm.OperationLogic
 								+ " from   tbSRPeople  where    SRRecTypeNum=1 and ReportNum=" + strUpFileNum;
 							dcmCommon.CommandText = strSQL; 
 							objValue = dcmCommon.ExecuteScalar();
-							dstRet.Tables["Tbl_tbSRPeople"].Rows[i]["Tbl_Count"] = objValue.ToString() ;
+							if(objValue!=null)
+							{	dstRet.Tables["Tbl_tbSRPeople"].Rows[i]["Tbl_Count"] = objValue.ToString() ;}
 
 							string strNumLeftSpaceCount=dstRet.Tables["Tbl_tbSRPeople"].Rows[i]["LEFTSPACECOUNT"].ToString();//半角个数
 							if(dstRet.Tables["Tbl_tbSRPeople"].Rows[i]["LEFTSPACECOUNT"].ToString()!=null && dstRet.Tables["Tbl_tbSRPeople"].Rows[i]["LEFTSPACECOUNT"].ToString()!="")
@@ -220,7 +221,8 @@ namespace Epdm.OperationLogic
 
 							dcmCommon.CommandText = strSQL; 
 							objValue = dcmCommon.ExecuteScalar();
-							dstRet.Tables["Tbl_tbSROperation"].Rows[i]["Tbl_Count"] = objValue.ToString() ;
+							if(objValue!=null)
+							{	dstRet.Tables["Tbl_tbSROperation"].Rows[i]["Tbl_Count"] = objValue.ToString() ;}
 
 							string strNumLeftSpaceCount=dstRet.Tables["Tbl_tbSROperation"].Rows[i]["LEFTSPACECOUNT"].ToString();//半角个数
 							if(dstRet.Tables["Tbl_tbSROperation"].Rows[i]["LEFTSPACECOUNT"].ToString()!=null && dstRet.Tables["Tbl_tbSROperation"].Rows[i]["LEFTSPACECOUNT"].ToString()!="")
@@ -250,7 +252,8 @@ namespace Epdm.OperationLogic
 
 							dcmCommon.CommandText = strSQL; 
 							objValue = dcmCommon.ExecuteScalar();
-							dstRet.Tables["Tbl_tbSROperation2"].Rows[i]["Tbl_Count"] = objValue.ToString() ;
+							if(objValue!=null)
+							{	dstRet.Tables["Tbl_tbSROperation2"].Rows[i]["Tbl_Count"] = objValue.ToString() ;}
 
 							string strNumLeftSpaceCount=dstRet.Tables["Tbl_tbSROperation2"].Rows[i]["LEFTSPACECOUNT"].ToString();//半角个数
 							if(dstRet.Tables["Tbl_tbSROperation2"].Rows[i]["LEFTSPACECOUNT"].ToString()!=null && dstRet.Tables["Tbl_tbSROperation2"].Rows[i]["LEFTSPACECOUNT"].ToString()!="")
@@ -276,7 +279,8 @@ namespace Epdm.OperationLogic
 
 							dcmCommon.CommandText = strSQL; 
 							objValue = dcmCommon.ExecuteScalar();
-							dstRet.Tables["Tbl_tbSRFinance"].Rows[i]["Tbl_Count"] = objValue.ToString() ;
+							if(objValue!=null)
+							{	dstRet.Tables["Tbl_tbSRFinance"].Rows[i]["Tbl_Count"] = objValue.ToString() ;}
 
 							string strNumLeftSpaceCount=dstRet.Tables["Tbl_tbSRFinance"].Rows[i]["LEFTSPACECOUNT"].ToString();//半角个数
 							if(dstRet.Tables["Tbl_tbSRFinance"].Rows[i]["LEFTSPACECOUNT"].ToString()!=null && dstRet.Tables["Tbl_tbSRFinance"].Rows[i]["LEFTSPACECOUNT"].ToString()!="")
@@ -302,7 +306,8 @@ namespace Epdm.OperationLogic
 
 							dcmCommon.CommandText = strSQL; 
 							objValue = dcmCommon.ExecuteScalar();
-							dstRet.Tables["Tbl_tbSRFinance2"].Rows[i]["Tbl_Count"] = objValue.ToString() ;
+							if(objValue!=null)
+							{	dstRet.Tables["Tbl_tbSRFinance2"].Rows[i]["Tbl_Count"] = objValue.ToString() ;}
 
 							string strNumLeftSpaceCount=dstRet.Tables["Tbl_tbSRFinance2"].Rows[i]["LEFTSPACECOUNT"].ToString();//半角个数
 							if(dstRet.Tables["Tbl_tbSRFinance2"].Rows[i]["LEFTSPACECOUNT"].ToString()!=null && dstRet.Tables["Tbl_tbSRFinance2"].Rows[i]["LEFTSPACECOUNT"].ToString()!="")
