@@ -389,7 +389,7 @@ namespace Epdm.OperationLogic
             //- 添加 变更记录信息
             string strSqlAlterMemo = "insert into TBAPTITUDECERTALTER(AlterNum,UpFileNum,AlterItemNum,AlterPrevious,AlterAfter) values (@AlterNUm,@UpFileNum,@AlterItemNum,@AlterPrevious,@AlterAfter)";
 
-            string strSqlUpfile = "insert into tbUpfile(UpFileNum,UpFileTypeNum,UpFileName,CreateDate,UserNum,UserNum) values({0},{1},'{2}','{3}',{4},{5});";
+            string strSqlUpfile = "insert into tbUpfile(UpFileNum,UpFileTypeNum,UpFileName,CreateDate,UserNum) values({0},{1},'{2}','{3}',{4});";
 
             if (!m_UserInfo.InitConnection(out strErrMsg))//打开连接
                 return false;
