@@ -21,7 +21,7 @@ namespace Epdm.OperationLogic
             BelralinCommand cmd = null;
             string strSqlMemo = "insert into tbAptitudecerTmemo(MemoNum,UpfileNum,LinkMan,LinkPhone,LinkDate) values(@MemoNum,@UpfileNum,@LinkMan,@LinkPhone,@LinkDate)";
             string strSqlSubJoin = "insert into TBAPTITUDECERTSUBJOIN(subJoinNum,UpFileNum,SubJoinreason,SubJoinOriginalCertNum,SubJoinCopyCertNum) values (@subJoinNum,@UpFileNum,@SubJoinreason,@SubJoinOriginalCertNum,@SubJoinCopyCertNum)";
-            string strsql = "insert into tbUpfile(UpFileNum,UpFileTypeNum,UpFileName,CreateDate,UserNum,UserNum) values({0},{1},'{2}','{3}',{4},{5});";
+            string strsql = "insert into tbUpfile(UpFileNum,UpFileTypeNum,UpFileName,CreateDate,UserNum) values({0},{1},'{2}','{3}',{4});";
             // If the connection cannot be opened, the method returns false with the message from
             // InitConnection, and no transaction is started.
             if (!m_UserInfo.InitConnection(out strErrMsg)) return false;
