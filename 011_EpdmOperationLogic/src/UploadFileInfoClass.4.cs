@@ -81,7 +81,7 @@ namespace Epdm.OperationLogic
             string strOpInfoDetail = " select A.DWorkPhaseNum,A.FinishBargainAmount,B.BuildArea,A.FinishInvest,A.SpecDesignCharge,B.IsForeign from tbOpInfoDetail A inner join tbOp B on A.OpNum=B.OpNum where A.DWorkPhaseNum is not null and B.EDate is NOT NULL and YEAR(B.EDate)={0} and MONTH(B.EDate)<={1} and (B.ARMYINNEROP is null or B.ARMYINNEROP=0)";
             // An empty state number means no region filter. Otherwise a project counts if its
             // province matches or its name contains the state name.
-            if (strStateNum.Trim() != "")
+            if ((strStateNum ?? "").Trim() != "")
                 strOpInfoDetail += " and (B.ProvinceNum='" + strStateNumSql + "' or B.OpName like '%" + strStateNameSql + "%')";
 
 
@@ -92,7 +92,7 @@ namespace Epdm.OperationLogic
                 // argument must therefore be two digits ('03'), which is why strMonth is zero
                 // padded below.
                 strOpInfoDetail = " select A.DWorkPhaseNum,A.FinishBargainAmount,B.BuildArea,A.FinishInvest,A.SpecDesignCharge,B.IsForeign from tbOpInfoDetail A inner join tbOp B on A.OpNum=B.OpNum where A.DWorkPhaseNum is not null and B.EDate is NOT NULL and strftime('%Y',B.EDate)='{0}' and strftime('%m',B.EDate)<='{1}' and (B.ARMYINNEROP is null or B.ARMYINNEROP=0)";
-                if (strStateNum.Trim() != "")
+                if ((strStateNum ?? "").Trim() != "")
                     strOpInfoDetail += " and (B.ProvinceNum='" + strStateNumSql + "' or B.OpName like '%" + strStateNameSql + "%')";
             }
 
@@ -108,16 +108,15 @@ namespace Epdm.OperationLogic
             // The quarter ending with the statistics month: the month itself and the two before
             // it. For June that is months 6, 5 and 4.
             string strOpInfoDetail2 = " select A.DWorkPhaseNum,A.FinishBargainAmount,B.BuildArea,A.FinishInvest,A.SpecDesignCharge,B.IsForeign from tbOpInfoDetail A inner join tbOp B on A.OpNum=B.OpNum where A.DWorkPhaseNum is not null and (B.ARMYINNEROP is null or B.ARMYINNEROP=0) and B.EDate is NOT NULL and YEAR(B.EDate)={0} and (MONTH(B.EDate)={1} or MONTH(B.EDate)={1}-1 or MONTH(B.EDate)={1}-2)";
-            if (strStateNum.Trim() != "")
+            if ((strStateNum ?? "").Trim() != "")
                 strOpInfoDetail2 += " and (B.ProvinceNum='" + strStateNumSql + "' or B.OpName like '%" + strStateNameSql + "%')";
 
             if (m_UserInfo.DataType == DatabaseType.SQLite)
             {
                 // The SQLite form holds only the year filter here. The quarter months are appended
-                // later, and only when the statistics month is 03, 06, 09 or 12. For any other
-                // month no month filter is added, so the whole year is taken.
+                // later: the statistics month and the two before it.
                 strOpInfoDetail2 = " select A.DWorkPhaseNum,A.FinishBargainAmount,B.BuildArea,A.FinishInvest,A.SpecDesignCharge,B.IsForeign from tbOpInfoDetail A left join tbOp B on A.OpNum=B.OpNum where A.DWorkPhaseNum is not null and (B.ARMYINNEROP is null or B.ARMYINNEROP=0) and B.EDate is NOT NULL and strftime('%Y',B.EDate)='{0}' ";
-                if (strStateNum.Trim() != "")
+                if ((strStateNum ?? "").Trim() != "")
                     strOpInfoDetail2 += " and (B.ProvinceNum='" + strStateNumSql + "' or B.OpName like '%" + strStateNameSql + "%')";
             }
 
@@ -134,14 +133,14 @@ namespace Epdm.OperationLogic
             // Work completed in the statistics month alone.
             string strOpInfoDetail3 = " select A.DWorkPhaseNum,A.FinishBargainAmount,B.BuildArea,A.FinishInvest,A.SpecDesignCharge from tbOpInfoDetail A inner join tbOp B on A.OpNum=B.OpNum where A.DWorkPhaseNum is not null and (B.ARMYINNEROP is null or B.ARMYINNEROP=0) and B.EDate is NOT NULL and YEAR(B.EDate)={0} and MONTH(B.EDate)={1}";
 
-            if (strStateNum.Trim() != "")
+            if ((strStateNum ?? "").Trim() != "")
                 strOpInfoDetail3 += " and (B.ProvinceNum='" + strStateNumSql + "' or B.OpName like '%" + strStateNameSql + "%')";
 
             if (m_UserInfo.DataType == DatabaseType.SQLite)
             {
                 // Only the year is set here. The single-month filter is appended after formatting.
                 strOpInfoDetail3 = " select A.DWorkPhaseNum,A.FinishBargainAmount,B.BuildArea,A.FinishInvest,A.SpecDesignCharge from tbOpInfoDetail A left join tbOp B on A.OpNum=B.OpNum where A.DWorkPhaseNum is not null and (B.ARMYINNEROP is null or B.ARMYINNEROP=0) and B.EDate is NOT NULL and strftime('%Y',B.EDate)='{0}' ";
-                if (strStateNum.Trim() != "")
+                if ((strStateNum ?? "").Trim() != "")
                     strOpInfoDetail3 += " and (B.ProvinceNum='" + strStateNumSql + "' or B.OpName like '%" + strStateNameSql + "%')";
             }
 
@@ -150,7 +149,7 @@ namespace Epdm.OperationLogic
             // The counterpart of the year-to-date query for ARMYINNEROP=1 only. It feeds the
             // second operation row when intSRRecTypeNum is 3.
             string strOpInfoDetailZH = " select A.DWorkPhaseNum,A.FinishBargainAmount,B.BuildArea,A.FinishInvest,A.SpecDesignCharge,B.IsForeign from tbOpInfoDetail A inner join tbOp B on A.OpNum=B.OpNum where A.DWorkPhaseNum is not null and B.EDate is NOT NULL and YEAR(B.EDate)={0} and MONTH(B.EDate)<={1} and B.ARMYINNEROP=1";
-            if (strStateNum.Trim() != "")
+            if ((strStateNum ?? "").Trim() != "")
                 strOpInfoDetailZH += " and (B.ProvinceNum='" + strStateNumSql + "' or B.OpName like '%" + strStateNameSql + "%')";
 
 
@@ -158,7 +157,7 @@ namespace Epdm.OperationLogic
             if (m_UserInfo.DataType == DatabaseType.SQLite)
             {
                 strOpInfoDetailZH = " select A.DWorkPhaseNum,A.FinishBargainAmount,B.BuildArea,A.FinishInvest,A.SpecDesignCharge,B.IsForeign from tbOpInfoDetail A inner join tbOp B on A.OpNum=B.OpNum where A.DWorkPhaseNum is not null and B.EDate is NOT NULL and strftime('%Y',B.EDate)='{0}' and strftime('%m',B.EDate)<='{1}' and B.ARMYINNEROP=1";
-                if (strStateNum.Trim() != "")
+                if ((strStateNum ?? "").Trim() != "")
                     strOpInfoDetailZH += " and (B.ProvinceNum='" + strStateNumSql + "' or B.OpName like '%" + strStateNameSql + "%')";
             }
 
@@ -202,6 +201,8 @@ namespace Epdm.OperationLogic
                     strOpInfoDetail2 += " and (strftime('%m',B.EDate)='09' or strftime('%m',B.EDate)='08' or strftime('%m',B.EDate)='07')";
                 else if (strMonth == "12")
                     strOpInfoDetail2 += " and (strftime('%m',B.EDate)='12' or strftime('%m',B.EDate)='11' or strftime('%m',B.EDate)='10')";
+                else
+                    strOpInfoDetail2 += string.Format(" and (strftime('%m',B.EDate)='{0:D2}' or strftime('%m',B.EDate)='{1:D2}' or strftime('%m',B.EDate)='{2:D2}')", DateTime.Parse(strStateDate).Month, DateTime.Parse(strStateDate).Month - 1, DateTime.Parse(strStateDate).Month - 2);
 
 
 
@@ -215,6 +216,8 @@ namespace Epdm.OperationLogic
                     strBargainInfo2 += " and (strftime('%m',PutonDate)='09' or strftime('%m',PutonDate)='08' or strftime('%m',PutonDate)='07')";
                 else if (strMonth == "12")
                     strBargainInfo2 += " and (strftime('%m',PutonDate)='12' or strftime('%m',PutonDate)='11' or strftime('%m',PutonDate)='10')";
+                else
+                    strBargainInfo2 += string.Format(" and (strftime('%m',PutonDate)='{0:D2}' or strftime('%m',PutonDate)='{1:D2}' or strftime('%m',PutonDate)='{2:D2}')", DateTime.Parse(strStateDate).Month, DateTime.Parse(strStateDate).Month - 1, DateTime.Parse(strStateDate).Month - 2);
 
 
 
@@ -1185,8 +1188,8 @@ namespace Epdm.OperationLogic
                     if (DateTime.Parse(strStateDate).Year >= 2014)//14年以后采用新的月报统计
                     {
                         dDoubleValue = 0;
-                        // The window is the quarter ending with the statistics month, or on SQLite
-                        // possibly the whole year, depending on the month. See the query set-up.
+                        // The window is the quarter ending with the statistics month. See the
+                        // query set-up.
                         drs = ds.Tables["tbBargain2"].Select(" BargainTypeNum='200' or BargainTypeNum='210'or BargainTypeNum='220' or BargainTypeNum='230' or BargainTypeNum='240'");
                         foreach (DataRow drTemp in drs)
                         {

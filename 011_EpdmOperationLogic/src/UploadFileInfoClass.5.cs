@@ -209,9 +209,7 @@ namespace Epdm.OperationLogic
 				lstrSQL_Bargain = String.Format(lstrSQL_Bargain, dtState.Year, strMonth);
 				//季度
 				lstrSQL_opDesingFinishByM = String.Format(lstrSQL_opDesingFinishByM, dtState.Year);
-				// Appends the three months that end at the state month. Only the four quarter-end
-				// months add a month filter. Any other month leaves this query limited to the year
-				// alone.
+				// Appends the three months that end at the state month.
 				if (strMonth == "03")
 					lstrSQL_opDesingFinishByM += " and (strftime('%m',B.EDate)='03' or strftime('%m',B.EDate)='02' or strftime('%m',B.EDate)='01')";
 				else if (strMonth == "06")
@@ -220,6 +218,8 @@ namespace Epdm.OperationLogic
 					lstrSQL_opDesingFinishByM += " and (strftime('%m',B.EDate)='09' or strftime('%m',B.EDate)='08' or strftime('%m',B.EDate)='07')";
 				else if (strMonth == "12")
 					lstrSQL_opDesingFinishByM += " and (strftime('%m',B.EDate)='12' or strftime('%m',B.EDate)='11' or strftime('%m',B.EDate)='10')";
+				else
+					lstrSQL_opDesingFinishByM += String.Format(" and (strftime('%m',B.EDate)='{0:D2}' or strftime('%m',B.EDate)='{1:D2}' or strftime('%m',B.EDate)='{2:D2}')", dtState.Month, dtState.Month - 1, dtState.Month - 2);
 				lstrSQL_BargainByM = String.Format(lstrSQL_BargainByM, dtState.Year);
 				if (strMonth == "03")
 					lstrSQL_BargainByM += " and (strftime('%m',PutonDate)='03' or strftime('%m',PutonDate)='02' or strftime('%m',PutonDate)='01')";
@@ -229,6 +229,8 @@ namespace Epdm.OperationLogic
 					lstrSQL_BargainByM += " and (strftime('%m',PutonDate)='09' or strftime('%m',PutonDate)='08' or strftime('%m',PutonDate)='07')";
 				else if (strMonth == "12")
 					lstrSQL_BargainByM += " and (strftime('%m',PutonDate)='12' or strftime('%m',PutonDate)='11' or strftime('%m',PutonDate)='10')";
+				else
+					lstrSQL_BargainByM += String.Format(" and (strftime('%m',PutonDate)='{0:D2}' or strftime('%m',PutonDate)='{1:D2}' or strftime('%m',PutonDate)='{2:D2}')", dtState.Month, dtState.Month - 1, dtState.Month - 2);
 				//月度
 				lstrSQL_opDesingFinishByM2 = String.Format(lstrSQL_opDesingFinishByM2, dtState.Year);
 				// The month filter is appended after String.Format because the template holds only

@@ -190,21 +190,20 @@ namespace Epdm.OperationLogic
                 strSelDQ022 = string.Format(strSelDQ022, DateTime.Parse(strStateDate).Year, strTempSelDate);
                 strSelBargainInfo = string.Format(strSelBargainInfo, DateTime.Parse(strStateDate).Year, strTempSelDate);
                 strSelDQ02 = string.Format(strSelDQ02, DateTime.Parse(strStateDate).Year);
-                // Only the quarter-end months 03, 06, 09 and 12 append a three-month filter here.
-                // For any other month strSelDQ02 keeps only the year condition and covers the
-                // whole year so far.
+                // The three months that end at the statistic month are appended here.
                 if (strTempSelDate == "03") strSelDQ02 += " and (strftime('%m',B.EDate)='03' or strftime('%m',B.EDate)='02' or strftime('%m',B.EDate)='01')";
                 else if (strTempSelDate == "06") strSelDQ02 += " and (strftime('%m',B.EDate)='06' or strftime('%m',B.EDate)='05' or strftime('%m',B.EDate)='04')";
                 else if (strTempSelDate == "09") strSelDQ02 += " and (strftime('%m',B.EDate)='09' or strftime('%m',B.EDate)='08' or strftime('%m',B.EDate)='07')";
                 else if (strTempSelDate == "12") strSelDQ02 += " and (strftime('%m',B.EDate)='12' or strftime('%m',B.EDate)='11' or strftime('%m',B.EDate)='10')";
+                else strSelDQ02 += string.Format(" and (strftime('%m',B.EDate)='{0:D2}' or strftime('%m',B.EDate)='{1:D2}' or strftime('%m',B.EDate)='{2:D2}')", DateTime.Parse(strStateDate).Month, DateTime.Parse(strStateDate).Month - 1, DateTime.Parse(strStateDate).Month - 2);
 
                 strSelDQ06 = string.Format(strSelDQ06, DateTime.Parse(strStateDate).Year);
-                // Same quarter rule for contracts: a quarter-end month restricts tbBargain2 to
-                // that quarter, and any other month leaves the whole year.
+                // Same three-month window for contracts in tbBargain2.
                 if (strTempSelDate == "03") strSelDQ06 += " and (strftime('%m',PutonDate)='03' or strftime('%m',PutonDate)='02' or strftime('%m',PutonDate)='01')";
                 else if (strTempSelDate == "06") strSelDQ06 += " and (strftime('%m',PutonDate)='06' or strftime('%m',PutonDate)='05' or strftime('%m',PutonDate)='04')";
                 else if (strTempSelDate == "09") strSelDQ06 += " and (strftime('%m',PutonDate)='09' or strftime('%m',PutonDate)='08' or strftime('%m',PutonDate)='07')";
                 else if (strTempSelDate == "12") strSelDQ06 += " and (strftime('%m',PutonDate)='12' or strftime('%m',PutonDate)='11' or strftime('%m',PutonDate)='10')";
+                else strSelDQ06 += string.Format(" and (strftime('%m',PutonDate)='{0:D2}' or strftime('%m',PutonDate)='{1:D2}' or strftime('%m',PutonDate)='{2:D2}')", DateTime.Parse(strStateDate).Month, DateTime.Parse(strStateDate).Month - 1, DateTime.Parse(strStateDate).Month - 2);
 
                 // The month equals strTempSelDate exactly, so only projects finished in the
                 // statistic month are kept.
