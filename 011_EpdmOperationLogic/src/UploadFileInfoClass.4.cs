@@ -562,9 +562,9 @@ namespace Epdm.OperationLogic
                 if (DateTime.Parse(strStateDate).Year >= 2011)
                 {
                     // Other registrations are those not in the listed codes, and 600 is always
-                    // excluded. From 2011 on, the list also holds most of the codes that got their
+                    // excluded. From 2011 on, the list also holds the codes that got their
                     // own columns that year, so they are not counted a second time as other.
-                    drs = ds.Tables["tbRegThing"].Select("RegEngineerTypeNum not in ('011','012','021','022','030','221','201','211','231','232','600','061','520','521','522','523','524')");
+                    drs = ds.Tables["tbRegThing"].Select("RegEngineerTypeNum not in ('011','012','021','022','030','221','201','211','231','232','600','041','061','520','521','522','523','524')");
                 }
                 else
                 {

@@ -343,7 +343,7 @@ namespace Epdm.OperationLogic
 						// From 2011 on, the codes that now have their own columns are taken out of
 						// the "other" count, so each certificate is counted in only one category.
 						// The pre-2011 list keeps them in "other".
-						drs = dsData.Tables["tbRegThing"].Select("RegEngineerTypeNum not in ('011','012','021','022','030','221','201','211','231','232','600','061','520','521','522','523','524')");
+						drs = dsData.Tables["tbRegThing"].Select("RegEngineerTypeNum not in ('011','012','021','022','030','221','201','211','231','232','600','061','071','041','520','521','522','523','524')");
 					}
 					else
 					{
