@@ -387,7 +387,7 @@ namespace Epdm.OperationLogic
                 #endregion            
 
                 // Every subsidiary-unit row for the report is removed first, and then all rows in
-                // the DataTable are inserted again whatever their RowState. The table is therefore
+                // the DataTable except deleted ones are inserted again. The table is therefore
                 // fully replaced for that ReportNum rather than merged.
                 comm.Parameters.Clear();
                 comm.CommandText = "Delete from tbSRUnderCorpInfo where ReportNum=@ReportNum";
@@ -417,6 +417,8 @@ namespace Epdm.OperationLogic
 
                 foreach (DataRow row in ds.Tables["tbSRUnderCorpInfo"].Rows)
                 {
+                    if (row.RowState == DataRowState.Deleted)
+                        continue;
                     comm.Parameters.Clear();
 
                     // No RecNum is generated here, so any RecNum value comes straight from the row

@@ -321,6 +321,7 @@ namespace Epdm.OperationLogic
                 if (sBasicInfoUpdate != "") sBasicInfoUpdate = sBasicInfoUpdate.Substring(1);
                 foreach (DataRow row in ds.Tables["tbSRUnderCorpInfo"].Rows)
                 {
+                    if (row.RowState == DataRowState.Deleted) continue;
                     dr = row;
                     comm.Parameters.Clear();
                     comm.CommandText = string.Format("insert into tbSRUnderCorpInfo({0}) values({1})", sBasicInfo, sBasicInfoData);
