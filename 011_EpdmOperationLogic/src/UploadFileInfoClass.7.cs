@@ -41,6 +41,7 @@ namespace Epdm.OperationLogic
 
                 string strDepartName = "";
                 string strUserName = "";
+                string strUserNum = "";
 
                 int iCorpUserCount1 = 0;
                 int iUserCount1 = 0;
@@ -95,7 +96,7 @@ namespace Epdm.OperationLogic
                 // strStatDate becomes an empty literal.
                 string strSqlStatDate = (strStatDate ?? "").Replace("'", "''");
 
-                sda.SelectCommand.CommandText = "select DepartName,UserName,workthingname,NowEngageEDate,NOWENGAGEDATE,TechTitleNum,RegEngineerTypeNum,AvailabilityDate "
+                sda.SelectCommand.CommandText = "select DepartName,UserName,t1.UserNum,workthingname,NowEngageEDate,NOWENGAGEDATE,TechTitleNum,RegEngineerTypeNum,AvailabilityDate "
                                         + "from tbuserinfo t1 " 
                                         + " inner join tbdepart t2 on t1.DepartNum=t2.DepartNum "
                                         + " left join tbWorkThingDic t3 on t1.workthingnum=t3.workthingnum "
@@ -103,7 +104,7 @@ namespace Epdm.OperationLogic
                                         + " where  t1.WORKTHINGNUM in ('001','002','003') "
                                         + " and (NowEngageDate is not null ) and NowEngageDate<='" + strSqlStatDate + "'"
                                         + " and ((NowEngageEDate is null ) or (NowEngageEDate>='" + strSqlStatDate + "')) "
-                                        + " order by DepartName,username";
+                                        + " order by DepartName,username,t1.UserNum";
 
                 m_UserInfo.DataAdapterFill(sda, ds, "tbUserInfo");
 
@@ -198,9 +199,10 @@ namespace Epdm.OperationLogic
                     else
                     {
 
-                        if (strUserName != row["UserName"].ToString())
+                        if (strUserNum != row["UserNum"].ToString())
                         {
 
+                            strUserNum = row["UserNum"].ToString();
                             strUserName = row["UserName"].ToString();
 
                             xlApp.Cells[iRow, 2] = strUserName;

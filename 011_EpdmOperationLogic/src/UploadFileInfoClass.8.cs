@@ -33,6 +33,7 @@ namespace Epdm.OperationLogic
                 ((excelApp.Worksheets)[1] as Excel.Worksheet).Activate(); 
                 string strDep = "";
                 string strUser = "";
+                string strUserNum = "";
                 int intUserRow_L = 0;
                 
                 int intUserCount_gc = 0;
@@ -101,8 +102,8 @@ namespace Epdm.OperationLogic
                 // Sorting by department and then user name keeps each department's rows together
                 // and a person's joined rows next to each other, which the change checks in the
                 // loop depend on. The left join to tbRegThing returns one row per registration.
-                objSelCommand.CommandText = "select DepartName,UserName,workthingname,NowEngageEDate,NOWENGAGEDATE,TechTitleNum,RegEngineerTypeNum,AvailabilityDate from tbuserinfo t1  inner join tbdepart t2 on t1.DepartNum=t2.DepartNum left join tbWorkThingDic t3 on t1.workthingnum=t3.workthingnum left join tbRegThing t4 on t1.UserNum=t4.UserNum where  t1.WORKTHINGNUM in ('001','002','003')  and (NowEngageDate is not null ) and NowEngageDate<='"+strSqlStatDate
-                    +"' and ((NowEngageEDate is null ) or (NowEngageEDate>='" + strSqlStatDate + "')) order by DepartName,username";
+                objSelCommand.CommandText = "select DepartName,UserName,t1.UserNum,workthingname,NowEngageEDate,NOWENGAGEDATE,TechTitleNum,RegEngineerTypeNum,AvailabilityDate from tbuserinfo t1  inner join tbdepart t2 on t1.DepartNum=t2.DepartNum left join tbWorkThingDic t3 on t1.workthingnum=t3.workthingnum left join tbRegThing t4 on t1.UserNum=t4.UserNum where  t1.WORKTHINGNUM in ('001','002','003')  and (NowEngageDate is not null ) and NowEngageDate<='"+strSqlStatDate
+                    +"' and ((NowEngageEDate is null ) or (NowEngageEDate>='" + strSqlStatDate + "')) order by DepartName,username,t1.UserNum";
                 m_UserInfo.DataAdapterFill(adapter, objDataset, "tbUserInfo"); 
 
                 // Person rows start at row 6, under the header and the grand total row 5.
@@ -211,8 +212,9 @@ namespace Epdm.OperationLogic
                         // Name, work type, contract flag and title level are filled in only on a
                         // person's first row, so people with several registrations are counted
                         // once in columns 3 to 8.
-                        if( strUser !=dr["UserName"].ToString())
+                        if( strUserNum !=dr["UserNum"].ToString())
                         {
+                            strUserNum = dr["UserNum"].ToString();
                             strUser = dr["UserName"].ToString();
                             excelApp.Cells[intUserRow, 2] = strUser;
                             excelApp.Cells[intUserRow, 3] = (dr["workthingname"].ToString());

@@ -38,6 +38,7 @@ namespace Epdm.OperationLogic
                 (excelApp.Worksheets[1] as Excel.Worksheet).Activate();
                 string strLastDepartName = "";
                 string strLastUserName = "";
+                string strLastUserNum = "";
                 int rowLastDepart = 0;
                 int seniorLastDepart = 0;
                 int middleLastDepart = 0;
@@ -96,8 +97,8 @@ namespace Epdm.OperationLogic
                 // Single quotes are doubled because the date is placed inside a SQL string
                 // literal. A null stat date becomes an empty literal.
                 string strSqlDate = (strStatDate ?? "").Replace("'", "''");
-                adapter.SelectCommand.CommandText = "select DepartName,UserName,workthingname,NowEngageEDate,NOWENGAGEDATE,TechTitleNum,RegEngineerTypeNum,AvailabilityDate,Birthday from tbuserinfo t1  left join tbdepart t2 on t1.DepartNum=t2.DepartNum left join tbWorkThingDic t3 on t1.workthingnum=t3.workthingnum left join tbRegThing t4 on t1.UserNum=t4.UserNum where  t1.WORKTHINGNUM in ('001','002','003')  and (NowEngageDate is not null ) and NowEngageDate<='" + strSqlDate
-                    + "' and ((NowEngageEDate is null ) or (NowEngageEDate>='" + strSqlDate + "')) order by DepartName,username";
+                adapter.SelectCommand.CommandText = "select DepartName,UserName,t1.UserNum,workthingname,NowEngageEDate,NOWENGAGEDATE,TechTitleNum,RegEngineerTypeNum,AvailabilityDate,Birthday from tbuserinfo t1  left join tbdepart t2 on t1.DepartNum=t2.DepartNum left join tbWorkThingDic t3 on t1.workthingnum=t3.workthingnum left join tbRegThing t4 on t1.UserNum=t4.UserNum where  t1.WORKTHINGNUM in ('001','002','003')  and (NowEngageDate is not null ) and NowEngageDate<='" + strSqlDate
+                    + "' and ((NowEngageEDate is null ) or (NowEngageEDate>='" + strSqlDate + "')) order by DepartName,username,t1.UserNum";
                 m_UserInfo.DataAdapterFill(adapter, oDataSet, "tbUserInfo");
                 foreach (System.Data.DataRow dr in oDataSet.Tables[0].Rows)
                 {
@@ -209,8 +210,9 @@ namespace Epdm.OperationLogic
                         // This branch runs only for the first row of each person. The name, work
                         // type, title and age columns, and the head and title counts, are filled
                         // once per person, even when the join repeats the person.
-                        if (strLastUserName != oRow["UserName"].ToString())
+                        if (strLastUserNum != oRow["UserNum"].ToString())
                         {
+                            strLastUserNum = oRow["UserNum"].ToString();
                             strLastUserName = oRow["UserName"].ToString();
                             (excelApp.Cells[i, 2] as Excel.Range).set_Value(Excel.XlRangeValueDataType.xlRangeValueDefault, strLastUserName);
                             (excelApp.Cells[i, 3] as Excel.Range).set_Value(Excel.XlRangeValueDataType.xlRangeValueDefault, oRow["workthingname"].ToString());

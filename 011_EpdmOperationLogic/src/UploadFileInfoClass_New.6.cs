@@ -30,6 +30,7 @@ namespace Epdm.OperationLogic
                 (m_xlApp.Worksheets[1] as Excel.Worksheet).Activate();
                 string strDepart = "";
                 string strUser = "";
+                string strUserNum = "";
                 int rowSubTotal1 = 0;
                 int Sub1JSJ = 0;
                 int Sub1Total = 0;
@@ -86,14 +87,14 @@ namespace Epdm.OperationLogic
                 // The order by DepartName is required, because the subtotal logic starts a new
                 // department every time the name changes. Rows that are not grouped by department
                 // would produce several subtotal blocks for the same department.
-                da.SelectCommand.CommandText = @"select DepartName,UserName,workthingname,NowEngageEDate,NOWENGAGEDATE,TechTitleNum,RegEngineerTypeNum,AvailabilityDate from tbuserinfo t1
+                da.SelectCommand.CommandText = @"select DepartName,UserName,t1.UserNum,workthingname,NowEngageEDate,NOWENGAGEDATE,TechTitleNum,RegEngineerTypeNum,AvailabilityDate from tbuserinfo t1
  inner join tbdepart t2 on t1.DepartNum=t2.DepartNum
  left join tbWorkThingDic t3 on t1.workthingnum=t3.workthingnum
  left join tbRegThing t4 on t1.UserNum=t4.UserNum
  where  t1.WORKTHINGNUM in ('001','002','003') 
  and (NowEngageDate is not null ) and NowEngageDate<='" + strSqlStatDate +
  @"' and ((NowEngageEDate is null ) or (NowEngageEDate>='" + strSqlStatDate + @"'))
- order by DepartName,username";
+ order by DepartName,username,t1.UserNum";
                 m_UserInfo.DataAdapterFill(da, ds, "tbUserInfo");
                 int i, rowindex = 6;
 
@@ -178,8 +179,9 @@ namespace Epdm.OperationLogic
                     }
                     else
                     {
-                        if (strUser != dr["UserName"].ToString())
+                        if (strUserNum != dr["UserNum"].ToString())
                         {
+                            strUserNum = dr["UserNum"].ToString();
                             strUser = dr["UserName"].ToString();
                             (m_xlApp.Cells[rowindex, 2] as Excel.Range).Value2 = strUser;
                             (m_xlApp.Cells[rowindex, 3] as Excel.Range).Value2 = dr["workthingname"].ToString();
@@ -249,7 +251,7 @@ namespace Epdm.OperationLogic
                         }
                         else
                         {
-                            // A repeated user name usually comes from the left join to tbRegThing,
+                            // A repeated user number comes from the left join to tbRegThing,
                             // one row per registration. Stepping back one row makes the increment
                             // at the end of the loop cancel out. The registration columns are then
                             // added to the same person's row, and the one inserted blank row stays

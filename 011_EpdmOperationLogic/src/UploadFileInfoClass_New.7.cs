@@ -38,6 +38,7 @@ namespace Epdm.OperationLogic
 
                 string strDepartName="";
                 string strUserName = "";
+                string strUserNum = "";
                 int intPreRow = 0;
                 int intSHigh = 0;
                 int intMidMid = 0;
@@ -100,7 +101,7 @@ namespace Epdm.OperationLogic
                 // string literal.
                 string strSqlStatDate = strStatDate == null ? null : strStatDate.Replace("'", "''");
 
-                objDataAdapter.SelectCommand.CommandText = @"select DepartName,UserName,workthingname,NowEngageEDate,NOWENGAGEDATE,TechTitleNum,RegEngineerTypeNum,AvailabilityDate from tbuserinfo t1 " +
+                objDataAdapter.SelectCommand.CommandText = @"select DepartName,UserName,t1.UserNum,workthingname,NowEngageEDate,NOWENGAGEDATE,TechTitleNum,RegEngineerTypeNum,AvailabilityDate from tbuserinfo t1 " +
                     " inner join tbdepart t2 on t1.DepartNum=t2.DepartNum left join tbWorkThingDic t3 on t1.workthingnum=t3.workthingnum left join tbRegThing t4 on t1.UserNum=t4.UserNum where " +
                     "t1.WORKTHINGNUM in ('001','002','003') " +
                     /// 入职日期不为空
@@ -111,7 +112,7 @@ namespace Epdm.OperationLogic
                     " and ((NowEngageEDate is null ) " +
                     " or (NowEngageEDate>='" + strSqlStatDate + "')) " +
                     
-                    " order by DepartName,username";
+                    " order by DepartName,username,t1.UserNum";
                 
                 m_UserInfo.DataAdapterFill(objDataAdapter, objDataSet, "tbUserInfo");
 
@@ -223,10 +224,11 @@ namespace Epdm.OperationLogic
                     else
                     {
 
-                        if (strUserName != objRow["UserName"].ToString())
+                        if (strUserNum != objRow["UserNum"].ToString())
                         {
                             
                             //统计单位内总人数                                                 //在职          
+                            strUserNum = objRow["UserNum"].ToString();
                             strUserName = objRow["UserName"].ToString();
 
                             m_xlApplication.Cells[intFirstRow, 2] = strUserName;

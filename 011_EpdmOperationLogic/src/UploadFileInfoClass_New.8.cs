@@ -40,6 +40,7 @@ namespace Epdm.OperationLogic
                 (xlApp.Worksheets[1] as Excel._Worksheet).Activate();
                 string curDepartName = "";
                 string curUserName = "";
+                string curUserNum = "";
                 int subTotalRowIndex = 0;//小计行
                 //部门小计
                 int Engineer_ZJEx = 0;//在职人数
@@ -103,10 +104,10 @@ namespace Epdm.OperationLogic
                 // The join to tbRegThing gives one row per certificate, so a person can appear on
                 // several consecutive rows. The per-person logic below relies on the sort by
                 // DepartName and then username to keep those rows together.
-                objDataAdapter.SelectCommand.CommandText = "select DepartName,UserName,workthingname,NowEngageEDate,NOWENGAGEDATE,TechTitleNum,RegEngineerTypeNum,AvailabilityDate,Birthday " +
+                objDataAdapter.SelectCommand.CommandText = "select DepartName,UserName,t1.UserNum,workthingname,NowEngageEDate,NOWENGAGEDATE,TechTitleNum,RegEngineerTypeNum,AvailabilityDate,Birthday " +
                                                             "from tbuserinfo t1  left join tbdepart t2 on t1.DepartNum=t2.DepartNum left join tbWorkThingDic t3 on t1.workthingnum=t3.workthingnum " +
                                                             "left join tbRegThing t4 on t1.UserNum=t4.UserNum " +
-                                                            "where  t1.WORKTHINGNUM in ('001','002','003')  and (NowEngageDate is not null ) and NowEngageDate<='" + statDate + "' and ((NowEngageEDate is null ) or (NowEngageEDate>='" + statDate + "')) order by DepartName,username";//NowEngageEDate为空是为在职人员
+                                                            "where  t1.WORKTHINGNUM in ('001','002','003')  and (NowEngageDate is not null ) and NowEngageDate<='" + statDate + "' and ((NowEngageEDate is null ) or (NowEngageEDate>='" + statDate + "')) order by DepartName,username,t1.UserNum";//NowEngageEDate为空是为在职人员
                 // The loop below reads the table both as Tables[0] and as Tables["tbUserInfo"], so
                 // this must be the first table filled into objDS.
                 m_UserInfo.DataAdapterFill(objDataAdapter, objDS, "tbUserInfo");
@@ -218,8 +219,9 @@ namespace Epdm.OperationLogic
                         // Only the first row for a person writes the name and the title-level
                         // columns. The person's further certificate rows fall to the else branch
                         // below.
-                        if (curUserName != objRow["UserName"].ToString())//同一部门出现新人员时
+                        if (curUserNum != objRow["UserNum"].ToString())//同一部门出现新人员时
                         {
+                            curUserNum = objRow["UserNum"].ToString();
                             curUserName = objRow["UserName"].ToString();
                             xlApp.Cells[curRow, 2] = curUserName;     //人员姓名
                             xlApp.Cells[curRow, 3] = objRow["workthingname"].ToString();//工作类别
