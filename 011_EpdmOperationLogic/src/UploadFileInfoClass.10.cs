@@ -85,6 +85,7 @@ namespace Epdm.OperationLogic
 				// finally block.
 				if (!m_UserInfo.InitConnection(out strErrMsg))
 				{
+					oXL.ActiveWorkbook.Saved = true;
 					return false;
 				}
 			

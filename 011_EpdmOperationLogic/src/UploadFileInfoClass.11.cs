@@ -90,7 +90,10 @@ namespace Epdm.OperationLogic
                 // A failed connection returns here with the message InitConnection wrote. The
                 // finally block still quits the Excel instance opened above.
                 if (!m_UserInfo.InitConnection(out strErrMsg))
+                {
+                    (pExcel.ActiveWorkbook as Excel._Workbook).Saved = true;
                     return false;
+                }
                 // One command, adapter and DataSet serve every section. Each Fill uses its own
                 // table name ("tbBargain1", "tbOp", "tbOp2"…), so rows from one query never mix
                 // into another section's loop. Reusing a name would let the next Fill add rows to

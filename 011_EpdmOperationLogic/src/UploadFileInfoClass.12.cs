@@ -82,7 +82,10 @@ namespace Epdm.OperationLogic
                 //
                 //***************工程勘察完成合同额合计*********************
                 if (!m_UserInfo.InitConnection(out strErrMsg))
+                {
+                    (excelApp.ActiveWorkbook as Excel.Workbook).Saved = true;
                     return false;
+                }
                 cmd = m_UserInfo.CreateCommand();
                 ds = new DataSet();
                 da = m_UserInfo.CreateDataAdapter(cmd);

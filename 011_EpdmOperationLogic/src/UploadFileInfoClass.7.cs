@@ -85,7 +85,7 @@ namespace Epdm.OperationLogic
                 xlApp.Cells[2, 1] = "制表日期:"+DateTime.Today.ToString("yyyy-MM-dd");
                 xlApp.Cells[5, 2] = "总计";
 
-                if (!m_UserInfo.InitConnection(out strErrMsg)) return false;
+                if (!m_UserInfo.InitConnection(out strErrMsg)) { xlApp.ActiveWorkbook.Saved = true; return false; }
 
                 objCommand = m_UserInfo.CreateCommand(); ;
 

@@ -88,7 +88,10 @@ namespace Epdm.OperationLogic
                 excelApp.Cells[2, 1] = "制表日期:" + DateTime.Today.ToString("yyyy-MM-dd");
                 excelApp.Cells[5, 2] = "总计";
                 if ( !m_UserInfo.InitConnection(out strErrMsg))
+                {
+                    (excelApp.ActiveWorkbook as Excel.Workbook).Saved = true;
                     return false ;
+                }
 
                 objCommand = m_UserInfo.CreateCommand() ;
                 objDataset = new DataSet();

@@ -90,7 +90,10 @@ namespace Epdm.OperationLogic
                 // Returning from inside try still runs finally, so Excel is closed even when the
                 // connection fails.
                 if (!m_UserInfo.InitConnection(out strErrMsg))
+                {
+                    ((Excel.Workbook)excelApp.ActiveWorkbook).Saved = true;
                     return false;
+                }
                 oDataSet = new DataSet();
                 cmd = m_UserInfo.CreateCommand();
                 adapter = m_UserInfo.CreateDataAdapter(cmd);
@@ -551,7 +554,10 @@ namespace Epdm.OperationLogic
                 (excelApp.Cells[5, 2] as Excel.Range).set_Value(Excel.XlRangeValueDataType.xlRangeValueDefault, "总计");
 
                 if (!m_UserInfo.InitConnection(out strErrMsg))
+                {
+                    ((Excel.Workbook)excelApp.ActiveWorkbook).Saved = true;
                     return false;
+                }
                 oDataSet = new DataSet();
                 cmd = m_UserInfo.CreateCommand();
                 adapter = m_UserInfo.CreateDataAdapter(cmd);
