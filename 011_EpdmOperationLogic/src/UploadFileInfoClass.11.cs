@@ -479,14 +479,12 @@ namespace Epdm.OperationLogic
                 }
                 else
                 {
-                    // The army variant also takes code 100, which the non-army variant does not
-                    // include.
                     strSQL = "select t1.BARGAINCODE,t3.BARGAINNAME,OPNAME,t2.DWORKPHASENUM,DWORKPHASENAME,t1.BDATE,t1.EDATE,FinishBargainAmount,SpecDesignCharge,FinishInvest,BUILDAREA from tbOp t1 inner join tbOpInfoDetail t2 on t1.OpNum=t2.OpNum inner join tbBargain t3 on t1.BargainNum=t3.BargainNum left join TBDESIGNWORKPHASEDIC t4 on t2.DWORKPHASENUM=t4.DWORKPHASENUM "
-                            + "Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='100' or t2.DWORKPHASENUM='312') and Year(t1.EDate)=" + year + " and Month(t1.EDate)<=" + month + " order by t1.BARGAINCODE,OPNAME,DWORKPHASENAME";
+                            + "Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='312') and Year(t1.EDate)=" + year + " and Month(t1.EDate)<=" + month + " order by t1.BARGAINCODE,OPNAME,DWORKPHASENAME";
                     if (m_UserInfo.DataType == DatabaseType.SQLite)
                     {
                         strSQL = "select t1.BARGAINCODE,t3.BARGAINNAME,OPNAME,t2.DWORKPHASENUM,DWORKPHASENAME,t1.BDATE,t1.EDATE,FinishBargainAmount,SpecDesignCharge,FinishInvest,BUILDAREA from tbOp t1 left join tbOpInfoDetail t2 on t1.OpNum=t2.OpNum left join tbBargain t3 on t1.BargainNum=t3.BargainNum left join TBDESIGNWORKPHASEDIC t4 on t2.DWORKPHASENUM=t4.DWORKPHASENUM "
-                            + "Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='100' or t2.DWORKPHASENUM='312') and strftime('%Y',t1.EDate)='" + year + "' and strftime('%m',t1.EDate)<='" + String.Format("{0:D2}", month) + "' order by t1.BARGAINCODE,OPNAME,DWORKPHASENAME";
+                            + "Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='312') and strftime('%Y',t1.EDate)='" + year + "' and strftime('%m',t1.EDate)<='" + String.Format("{0:D2}", month) + "' order by t1.BARGAINCODE,OPNAME,DWORKPHASENAME";
                     }
                 }
                 pAdapter.SelectCommand.CommandText = strSQL;
@@ -564,11 +562,11 @@ namespace Epdm.OperationLogic
                 else
                 {
                     strSQL = "select t1.BARGAINCODE,t3.BARGAINNAME,OPNAME,t2.DWORKPHASENUM,DWORKPHASENAME,t1.BDATE,t1.EDATE,FinishBargainAmount,SpecDesignCharge,FinishInvest,BUILDAREA from tbOp t1 inner join tbOpInfoDetail t2 on t1.OpNum=t2.OpNum inner join tbBargain t3 on t1.BargainNum=t3.BargainNum left join TBDESIGNWORKPHASEDIC t4 on t2.DWORKPHASENUM=t4.DWORKPHASENUM "
-                            + "Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='100' or t2.DWORKPHASENUM='313') and Year(t1.EDate)=" + year + " and Month(t1.EDate)<=" + month + " order by t1.BARGAINCODE,OPNAME,DWORKPHASENAME";
+                            + "Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='313') and Year(t1.EDate)=" + year + " and Month(t1.EDate)<=" + month + " order by t1.BARGAINCODE,OPNAME,DWORKPHASENAME";
                     if (m_UserInfo.DataType == DatabaseType.SQLite)
                     {
                         strSQL = "select t1.BARGAINCODE,t3.BARGAINNAME,OPNAME,t2.DWORKPHASENUM,DWORKPHASENAME,t1.BDATE,t1.EDATE,FinishBargainAmount,SpecDesignCharge,FinishInvest,BUILDAREA from tbOp t1 left join tbOpInfoDetail t2 on t1.OpNum=t2.OpNum left join tbBargain t3 on t1.BargainNum=t3.BargainNum left join TBDESIGNWORKPHASEDIC t4 on t2.DWORKPHASENUM=t4.DWORKPHASENUM "
-                            + "Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='100' or t2.DWORKPHASENUM='313') and strftime('%Y',t1.EDate)='" + year + "' and strftime('%m',t1.EDate)<='" + String.Format("{0:D2}", month) + "' order by t1.BARGAINCODE,OPNAME,DWORKPHASENAME";
+                            + "Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='313') and strftime('%Y',t1.EDate)='" + year + "' and strftime('%m',t1.EDate)<='" + String.Format("{0:D2}", month) + "' order by t1.BARGAINCODE,OPNAME,DWORKPHASENAME";
                     }
                 }
                 //生成查看SQL字符串

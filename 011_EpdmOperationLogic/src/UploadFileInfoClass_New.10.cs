@@ -22,11 +22,13 @@ namespace Epdm.OperationLogic
             BelralinDataAdapter AdpView1 = null;
             DataSet GetDataSet = null;
             string strSqlString = string.Empty;
+            int excelPid = 0;
             //戳生成Excel
             try
             {
                 xlApp = new Excel.Application();
                 xlApp.Visible = false;
+                excelPid = GetProcessId(xlApp.Hwnd);
                 // The template is opened, and the result is written through SaveAs under FileName.
                 // The template file itself is never saved over.
                 xlApp.Workbooks.Open(TemplateFileName, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing);
@@ -458,7 +460,7 @@ namespace Epdm.OperationLogic
                     "BUILDAREA from tbOp t1 inner join tbOpInfoDetail t2 on t1.OpNum=t2.OpNum inner join " +
                     "tbBargain t3 on t1.BargainNum=t3.BargainNum left join TBDESIGNWORKPHASEDIC t4 on " +
                     "t2.DWORKPHASENUM=t4.DWORKPHASENUM " +
-                    " Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='100' or t2.DWORKPHASENUM='312') and Year(t1.EDate)=" + startyear +
+                    " Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='312') and Year(t1.EDate)=" + startyear +
                     " and Month(t1.EDate)<=" + startmonth
                     + " order by t1.BARGAINCODE,OPNAME,DWORKPHASENAME";
                     if (m_UserInfo.DataType == DatabaseType.SQLite)
@@ -467,7 +469,7 @@ namespace Epdm.OperationLogic
                         "BUILDAREA from tbOp t1 left join tbOpInfoDetail t2 on t1.OpNum=t2.OpNum left join " +
                         "tbBargain t3 on t1.BargainNum=t3.BargainNum left join TBDESIGNWORKPHASEDIC t4 on " +
                         "t2.DWORKPHASENUM=t4.DWORKPHASENUM " +
-                        " Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='100' or t2.DWORKPHASENUM='312') and strftime('%Y',t1.EDate)='" + startyear + "' and strftime('%m',t1.EDate)<='" + string.Format("{0:D2}", startmonth) + "'"
+                        " Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='312') and strftime('%Y',t1.EDate)='" + startyear + "' and strftime('%m',t1.EDate)<='" + string.Format("{0:D2}", startmonth) + "'"
                         + " order by t1.BARGAINCODE,OPNAME,DWORKPHASENAME";
                     }
                 }
@@ -550,7 +552,7 @@ namespace Epdm.OperationLogic
                     "BUILDAREA from tbOp t1 inner join tbOpInfoDetail t2 on t1.OpNum=t2.OpNum inner join " +
                     "tbBargain t3 on t1.BargainNum=t3.BargainNum left join TBDESIGNWORKPHASEDIC t4 on " +
                     "t2.DWORKPHASENUM=t4.DWORKPHASENUM " +
-                    " Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='100' or t2.DWORKPHASENUM='313') and Year(t1.EDate)=" + startyear +
+                    " Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='313') and Year(t1.EDate)=" + startyear +
                     " and Month(t1.EDate)<=" + startmonth
                     + " order by t1.BARGAINCODE,OPNAME,DWORKPHASENAME";
                     if (m_UserInfo.DataType == DatabaseType.SQLite)
@@ -559,7 +561,7 @@ namespace Epdm.OperationLogic
                         "BUILDAREA from tbOp t1 left join tbOpInfoDetail t2 on t1.OpNum=t2.OpNum left join " +
                         "tbBargain t3 on t1.BargainNum=t3.BargainNum left join TBDESIGNWORKPHASEDIC t4 on " +
                         "t2.DWORKPHASENUM=t4.DWORKPHASENUM " +
-                        " Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='100' or t2.DWORKPHASENUM='313') and strftime('%Y',t1.EDate)='" + startyear + "' and strftime('%m',t1.EDate)<='" + string.Format("{0:D2}", startmonth) + "'"
+                        " Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='313') and strftime('%Y',t1.EDate)='" + startyear + "' and strftime('%m',t1.EDate)<='" + string.Format("{0:D2}", startmonth) + "'"
                         + " order by t1.BARGAINCODE,OPNAME,DWORKPHASENAME";
                     }
                 }
@@ -1099,9 +1101,9 @@ namespace Epdm.OperationLogic
                 // explicitly.
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
-                // This runs after every return path. It is called with the process name EXCEL,
-                // which is not tied to the instance started in this method.
-                KillProcess("EXCEL");
+                // This runs after every return path. It ends only the process of the instance
+                // started in this method.
+                KillProcess("EXCEL", excelPid);
             }
         }
         #endregion

@@ -27,6 +27,7 @@ namespace Epdm.OperationLogic
             // Held outside the try so the finally block can quit and release Excel on every exit
             // path, including the early return when the connection fails.
             Excel.Application ExcelOp = null;
+            int iExcelPid = 0;
             object findMissing = System.Reflection.Missing.Value;
 
             BelralinCommand belralinCmd = null;
@@ -39,6 +40,7 @@ namespace Epdm.OperationLogic
                 // Excel opens hidden. Nothing in this method waits on the user, and the instance
                 // is always quit in the finally block.
                 ExcelOp = new Excel.ApplicationClass();
+                iExcelPid = GetProcessId(ExcelOp.Hwnd);
                 ExcelOp.Visible = false;
                 ExcelOp.Workbooks.Open(TemplateFileName, findMissing, findMissing, findMissing, findMissing, findMissing, findMissing, findMissing,
                     findMissing, findMissing, findMissing, findMissing, findMissing);
@@ -574,9 +576,9 @@ namespace Epdm.OperationLogic
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
 
-                // As a last step, any remaining process named EXCEL is ended. This affects every
-                // Excel process that name matches, not only the one this method started.
-                KillProcess("EXCEL");
+                // As a last step, the Excel process this method started is ended if it remains.
+                // Other Excel processes are left alone.
+                KillProcess("EXCEL", iExcelPid);
             }
         }
         #endregion

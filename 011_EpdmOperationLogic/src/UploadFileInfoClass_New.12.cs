@@ -16,11 +16,27 @@ namespace Epdm.OperationLogic
     /// </summary>
     public partial class UploadFileInfoClass_New
     {
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern int GetWindowThreadProcessId(IntPtr hWnd, out int lpdwProcessId);
+
+        /// <summary>
+        /// The id of the process that owns the window hWnd (e.g. Excel's Hwnd); 0 when there is
+        /// no window.
+        /// </summary>
+        private int GetProcessId(int hWnd)
+        {
+            int iProcessId = 0;
+            if (hWnd != 0)
+                GetWindowThreadProcessId(new IntPtr(hWnd), out iProcessId);
+            return iProcessId;
+        }
+
         /// <summary>
         /// 强制退出进程
         /// </summary>
         /// <param name="strProcessName"></param>
-        private void KillProcess(string strProcessName)
+        /// <param name="iProcessId">only the process of this name with this id is ended</param>
+        private void KillProcess(string strProcessName, int iProcessId)
         {
             try
             {
@@ -29,7 +45,7 @@ namespace Epdm.OperationLogic
                 {
                     // Asks the process to close its main window first; Kill is used only when that
                     // request cannot be sent.
-                    if (!p1.CloseMainWindow())
+                    if (p1.Id == iProcessId && !p1.CloseMainWindow())
                         p1.Kill();
                 }
             }

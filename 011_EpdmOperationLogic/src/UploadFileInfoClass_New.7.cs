@@ -16,6 +16,7 @@ namespace Epdm.OperationLogic
         {
             strErrMsg = string.Empty;
             Excel.Application m_xlApplication = null;
+            int iExcelPid = 0;
             object m_objOpt = System.Reflection.Missing.Value;
             BelralinCommand objCommand = null;
             BelralinDataAdapter objDataAdapter = null;
@@ -24,6 +25,7 @@ namespace Epdm.OperationLogic
             try
             {
                 m_xlApplication = new Excel.ApplicationClass();
+                iExcelPid = GetProcessId(m_xlApplication.Hwnd);
 
                 //Excel程序不可见            
                 m_xlApplication.Visible = false;
@@ -518,9 +520,9 @@ namespace Epdm.OperationLogic
 
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
-                // This runs on success, on error and on the early return. KillProcess is called
-                // with the name "EXCEL".
-                KillProcess("EXCEL");
+                // This runs on success, on error and on the early return. KillProcess ends only
+                // the Excel process started here.
+                KillProcess("EXCEL", iExcelPid);
             }
         }   
     }

@@ -26,6 +26,7 @@ namespace Epdm.OperationLogic
             // is shut down in either case.
             strErrMsg = string.Empty;
             Excel.Application xlApp = null;
+            int iExcelPid = 0;
             object missing = System.Reflection.Missing.Value;
             BelralinCommand objCmd = null;
             BelralinDataAdapter objDataAdapter = null;
@@ -33,6 +34,7 @@ namespace Epdm.OperationLogic
             try
             {
                 xlApp = new Excel.ApplicationClass();
+                iExcelPid = GetProcessId(xlApp.Hwnd);
                 xlApp.Visible = false;
                 // Every Missing argument keeps Excel's default for that Open parameter. Only the
                 // path is supplied.
@@ -527,7 +529,7 @@ namespace Epdm.OperationLogic
                 }
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
-                KillProcess("EXCEL");//删除EXCEL进程
+                KillProcess("EXCEL", iExcelPid);//删除EXCEL进程
             }
         }
         #endregion
@@ -544,6 +546,7 @@ namespace Epdm.OperationLogic
             // the grand total.
             strErrMsg = string.Empty;
             Excel.Application xlApp = null;
+            int iExcelPid = 0;
             object missing = System.Reflection.Missing.Value;
             BelralinCommand objCmd = null;
             BelralinDataAdapter objDataAdapter = null;
@@ -552,6 +555,7 @@ namespace Epdm.OperationLogic
             {
 
                 xlApp = new Excel.ApplicationClass();
+                iExcelPid = GetProcessId(xlApp.Hwnd);
                 xlApp.Visible = false;
                 xlApp.Workbooks.Open(TemplateFileName, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing);
                 (xlApp.Worksheets[1] as Excel._Worksheet).Activate();
@@ -663,7 +667,7 @@ namespace Epdm.OperationLogic
                 }
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
-                KillProcess("EXCEL");//删除EXCEL进程
+                KillProcess("EXCEL", iExcelPid);//删除EXCEL进程
             }
         }
         #endregion

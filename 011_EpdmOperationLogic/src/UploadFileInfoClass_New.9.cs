@@ -19,6 +19,7 @@ namespace Epdm.OperationLogic
 		{        
             strErrMsg = string.Empty;
             Excel.Application xlsApp = null;
+            int iExcelPid = 0;
             object Nothing = System.Reflection.Missing.Value;
             BelralinCommand cmd = null;
             BelralinDataAdapter da = null;
@@ -28,6 +29,7 @@ namespace Epdm.OperationLogic
             {
                 //START TO EXCEL OUTPUT
                 xlsApp = new Excel.Application();
+                iExcelPid = GetProcessId(xlsApp.Hwnd);
                 xlsApp.Visible = false;
                 xlsApp.Workbooks.Open(TemplateFileName, Nothing, Nothing, Nothing, Nothing, Nothing , Nothing, Nothing, Nothing, Nothing, Nothing, Nothing, Nothing);
                 (xlsApp.Worksheets[1] as Excel.Worksheet).Activate();
@@ -382,8 +384,8 @@ namespace Epdm.OperationLogic
                 da = null;
 
 				// Quit and ReleaseComObject are followed by a forced collection, so that remaining
-				// interop references are finalized before KillProcess ends any leftover EXCEL
-				// process.
+				// interop references are finalized before KillProcess ends the EXCEL process
+				// started here if it is left over.
 				if(xlsApp != null)
 				{
 					xlsApp.Quit();
@@ -392,7 +394,7 @@ namespace Epdm.OperationLogic
 				}
 				GC.Collect();
 				GC.WaitForPendingFinalizers();
-				KillProcess("EXCEL");
+				KillProcess("EXCEL", iExcelPid);
 			}
 		}
 	}
