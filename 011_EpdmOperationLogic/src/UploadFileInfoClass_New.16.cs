@@ -496,7 +496,7 @@ namespace Epdm.OperationLogic
             string strSqlTemp = @"insert into TBAPTITUDECERTALTER(AlterNum,UpFileNum,AlterItemNum,AlterPrevious,AlterAfter) values (@AlterNUm,@UpFileNum,@AlterItemNum,@AlterPrevious,@AlterAfter)";
 
 
-            string tempsql = "insert into tbUpfile(UpFileNum,UpFileTypeNum,UpFileName,CreateDate,UserNum,UserNum) values({0},{1},'{2}','{3}',{4},{5});";
+            string tempsql = "insert into tbUpfile(UpFileNum,UpFileTypeNum,UpFileName,CreateDate,UserNum) values({0},{1},'{2}','{3}',{4});";
             if (!m_UserInfo.InitConnection(out strErrMsg))
             {
                 return false;
