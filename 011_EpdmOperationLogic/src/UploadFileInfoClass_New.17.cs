@@ -19,7 +19,7 @@ namespace Epdm.OperationLogic
             BelralinCommand cmd = null;
             string MemoNumSql = "insert into tbAptitudecerTmemo(MemoNum,UpfileNum,LinkMan,LinkPhone,LinkDate) values({0},{1},@LinkMan,@LinkPhone,'{2}')";
             string FMAptitudeCertSubJoinSql = "insert into TBAPTITUDECERTSUBJOIN(subJoinNum,UpFileNum,SubJoinreason,SubJoinOriginalCertNum,SubJoinCopyCertNum) values (@subJoinNum,@UpFileNum,@SubJoinreason,@SubJoinOriginalCertNum,@SubJoinCopyCertNum)";
-            string upFileSql = @"insert into tbUpfile(UpFileNum,UpFileTypeNum,UpFileName,CreateDate,UserNum,UserNum) values({0},{1},'{2}','{3}',{4},{5});";
+            string upFileSql = @"insert into tbUpfile(UpFileNum,UpFileTypeNum,UpFileName,CreateDate,UserNum) values({0},{1},'{2}','{3}',{4});";
 
             if (!m_UserInfo.InitConnection(out strErrMsg))
                 return false;
