@@ -256,6 +256,8 @@ namespace Epdm.OperationLogic
 
             bDatas = new byte[file.Length];
             file.Read(bDatas, 0, bDatas.Length);
+            file.Close();
+            System.IO.File.Delete(tmpfilename);
 
 
             byte[] bytesDatas = null;
