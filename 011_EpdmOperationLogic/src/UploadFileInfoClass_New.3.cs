@@ -190,10 +190,9 @@ namespace Epdm.OperationLogic
                 strOp4 = string.Format(strOp4, DateTime.Parse(strStateDate).Year, strMonthTemp);
                 //本季度
                 strOp2 = string.Format(strOp2, DateTime.Parse(strStateDate).Year);
-                // Here the quarter filter is added only when the statistic month is 03, 06, 09 or
-                // 12. For any other month no month condition is appended, so strOp2 covers every
-                // completed project of that year. The MSSQL form above instead always takes the
-                // statistic month and the two before it.
+                // Here the calendar quarter is added as the filter when the statistic month is 03,
+                // 06, 09 or 12. For any other month the statistic month and the two before it are
+                // taken, as in the MSSQL form above.
                 if (strMonthTemp == "03")
                     strOp2 = strOp2 + " and (strftime('%m',B.EDate)='03' or strftime('%m',B.EDate)='02' or strftime('%m',B.EDate)='01')";
                 else if (strMonthTemp == "06")
@@ -202,6 +201,8 @@ namespace Epdm.OperationLogic
                     strOp2 = strOp2 + " and (strftime('%m',B.EDate)='09' or strftime('%m',B.EDate)='08' or strftime('%m',B.EDate)='07')";
                 else if (strMonthTemp == "12")
                     strOp2 = strOp2 + " and (strftime('%m',B.EDate)='12' or strftime('%m',B.EDate)='11' or strftime('%m',B.EDate)='10')";
+                else
+                    strOp2 = strOp2 + " and (strftime('%m',B.EDate)<='" + strMonthTemp + "' and strftime('%m',B.EDate)>='" + string.Format("{0:D2}", DateTime.Parse(strStateDate).Month - 2) + "')";
                 strBargain2 = string.Format(strBargain2, DateTime.Parse(strStateDate).Year);
                 if (strMonthTemp == "03")
                     strBargain2 = strBargain2 + " and (strftime('%m',PutonDate)='03' or strftime('%m',PutonDate)='02' or strftime('%m',PutonDate)='01')";
@@ -211,6 +212,8 @@ namespace Epdm.OperationLogic
                     strBargain2 = strBargain2 + " and (strftime('%m',PutonDate)='09' or strftime('%m',PutonDate)='08' or strftime('%m',PutonDate)='07')";
                 else if (strMonthTemp == "12")
                     strBargain2 = strBargain2 + " and (strftime('%m',PutonDate)='12' or strftime('%m',PutonDate)='11' or strftime('%m',PutonDate)='10')";
+                else
+                    strBargain2 = strBargain2 + " and (strftime('%m',PutonDate)<='" + strMonthTemp + "' and strftime('%m',PutonDate)>='" + string.Format("{0:D2}", DateTime.Parse(strStateDate).Month - 2) + "')";
                 //2010.09.20添加
                 strOp3 = string.Format(strOp3, DateTime.Parse(strStateDate).Year);
                 // This adds the single-month condition for SQLite, matching the MSSQL form
@@ -561,7 +564,7 @@ namespace Epdm.OperationLogic
                 // The exclusion list must stay in step with the codes counted individually above.
                 // A code added to an individual count but not to this list is counted twice.
                 if (DateTime.Parse(strStateDate).Year >= 2011)   //2011版
-                    drTemp = ds.Tables["tbRegThing"].Select("RegEngineerTypeNum not in ('011','012','021','022','030','221','201','211','231','232','600','061','520','521','522','523','524')");
+                    drTemp = ds.Tables["tbRegThing"].Select("RegEngineerTypeNum not in ('011','012','021','022','030','221','201','211','231','232','600','041','061','520','521','522','523','524')");
                 else
                     drTemp = ds.Tables["tbRegThing"].Select("RegEngineerTypeNum not in ('011','012','021','022','030','221','201','211','231','232','600')");
                 ds.Tables["tbSRPeople"].Rows[0]["OtherRegengineer"] = drTemp.Length;
@@ -618,59 +621,59 @@ namespace Epdm.OperationLogic
                 // above, field by field.
                 if (dsBindInfo != null && dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows.Count > 0)
                 {
-                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["AArchitect"] != null)
+                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["AArchitect"] != DBNull.Value)
                     {
                         ds.Tables["tbSRPeople"].Rows[0]["AArchitect"] = System.Convert.ToInt32(dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["AArchitect"]);
                     }
-                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["BArchitect"] != null)
+                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["BArchitect"] != DBNull.Value)
                     {
                         ds.Tables["tbSRPeople"].Rows[0]["BArchitect"] = System.Convert.ToInt32(dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["BArchitect"]);
                     }
-                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["OneStruct"] != null)
+                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["OneStruct"] != DBNull.Value)
                     {
                         ds.Tables["tbSRPeople"].Rows[0]["OneStruct"] = System.Convert.ToInt32(dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["OneStruct"]);
                     }
-                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["TwoStruct"] != null)
+                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["TwoStruct"] != DBNull.Value)
                     {
                         ds.Tables["tbSRPeople"].Rows[0]["TwoStruct"] = System.Convert.ToInt32(dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["TwoStruct"]);
                     }
-                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["Rock"] != null)
+                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["Rock"] != DBNull.Value)
                     {
                         ds.Tables["tbSRPeople"].Rows[0]["Rock"] = System.Convert.ToInt32(dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["Rock"]);
                     }
-                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["EquipEngineerCount"] != null)
+                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["EquipEngineerCount"] != DBNull.Value)
                     {
                         ds.Tables["tbSRPeople"].Rows[0]["EquipEngineerCount"] = System.Convert.ToInt32(dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["EquipEngineerCount"]);
                     }
-                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["ElecEngineerCount"] != null)
+                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["ElecEngineerCount"] != DBNull.Value)
                     {
                         ds.Tables["tbSRPeople"].Rows[0]["ElecEngineerCount"] = System.Convert.ToInt32(dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["ElecEngineerCount"]);
                     }
-                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["ChemEngineerCount"] != null)
+                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["ChemEngineerCount"] != DBNull.Value)
                     {
                         ds.Tables["tbSRPeople"].Rows[0]["ChemEngineerCount"] = System.Convert.ToInt32(dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["ChemEngineerCount"]);
                     }
-                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["LAYOUTENGINEERCOUNT"] != null)
+                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["LAYOUTENGINEERCOUNT"] != DBNull.Value)
                     {
                         ds.Tables["tbSRPeople"].Rows[0]["LAYOUTENGINEERCOUNT"] = System.Convert.ToInt32(dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["LAYOUTENGINEERCOUNT"]);
                     }
-                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["BUILDINGENGINEERCOUNT"] != null)
+                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["BUILDINGENGINEERCOUNT"] != DBNull.Value)
                     {
                         ds.Tables["tbSRPeople"].Rows[0]["BUILDINGENGINEERCOUNT"] = System.Convert.ToInt32(dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["BUILDINGENGINEERCOUNT"]);
                     }
-                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["HAVENENGINEERCOUNT"] != null)
+                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["HAVENENGINEERCOUNT"] != DBNull.Value)
                     {
                         ds.Tables["tbSRPeople"].Rows[0]["HAVENENGINEERCOUNT"] = System.Convert.ToInt32(dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["HAVENENGINEERCOUNT"]);
                     }
-                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["AConstruct"] != null)
+                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["AConstruct"] != DBNull.Value)
                     {
                         ds.Tables["tbSRPeople"].Rows[0]["AConstruct"] = System.Convert.ToInt32(dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["AConstruct"]);
                     }
-                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["BConstruct"] != null)
+                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["BConstruct"] != DBNull.Value)
                     {
                         ds.Tables["tbSRPeople"].Rows[0]["BConstruct"] = System.Convert.ToInt32(dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["BConstruct"]);
                     }
-                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["OTHERREGENGINEER"] != null)
+                    if (dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["OTHERREGENGINEER"] != DBNull.Value)
                     {
                         ds.Tables["tbSRPeople"].Rows[0]["OTHERREGENGINEER"] = System.Convert.ToInt32(dsBindInfo.Tables["tbRegPersonRegCountInfo"].Rows[0]["OTHERREGENGINEER"]);
                     }
@@ -1308,8 +1311,7 @@ namespace Epdm.OperationLogic
                     ds.Tables["tbSROperation"].Rows[0].BeginEdit();
                     // The monthly part of type 7 uses the quarter tables tbBargain2 and
                     // tbOpInfoDetail2, not the year-to-date ones. The Report* fields are therefore
-                    // quarter figures, or whole-year figures for SQLite when the month is not a
-                    // quarter end.
+                    // figures for the statistic month and the two months before it.
                     if (DateTime.Parse(strStateDate).Year >= 2014)
                     {
                         //工程勘察综合类合同额
