@@ -326,7 +326,7 @@ namespace Epdm.OperationLogic
                         // Codes excluded from the "other" count change with the same 2011 switch,
                         // so that the separately counted categories are not counted again as
                         // other.
-                        drTemps = dsStatic.Tables["tbRegThing"].Select("RegEngineerTypeNum not in ('011','012','021','022','030','221','201','211','231','232','600','061','520','521','522','523','524')");
+                        drTemps = dsStatic.Tables["tbRegThing"].Select("RegEngineerTypeNum not in ('011','012','021','022','030','221','201','211','231','232','600','061','071','041','520','521','522','523','524')");
                     }
                     else
                     {
