@@ -16,6 +16,7 @@ namespace Epdm.OperationLogic
             //操作Execl对象 
             Excel.Application m_xlApp = null;
             object m_objOpt = System.Reflection.Missing.Value;
+            int xlPid = 0;
             BelralinCommand cmd = null;
             BelralinDataAdapter da = null;
             DataSet ds = null;
@@ -23,6 +24,7 @@ namespace Epdm.OperationLogic
             {
                 m_xlApp = new Excel.ApplicationClass();
                 m_xlApp.Visible = false;
+                xlPid = GetProcessId(m_xlApp.Hwnd);
                 // The template is only opened, never saved back. Output goes to FileName through
                 // SaveAs.
                 m_xlApp.Workbooks.Open(TemplateFileName, m_objOpt, m_objOpt, m_objOpt, m_objOpt, m_objOpt, m_objOpt, m_objOpt, m_objOpt, m_objOpt, m_objOpt, m_objOpt, m_objOpt);
@@ -446,9 +448,9 @@ namespace Epdm.OperationLogic
                 }
                 GC.Collect();
                 System.GC.WaitForPendingFinalizers();
-                // This runs even after a successful export and matches processes by name, so it
-                // can also affect other EXCEL processes on the machine.
-                KillProcess("EXCEL");
+                // This runs even after a successful export and only targets the process that
+                // hosted this hidden instance.
+                KillProcess("EXCEL", xlPid);
             }
         }
         #endregion
