@@ -60,7 +60,10 @@ namespace Epdm.OperationLogic
                 // On a connection failure InitConnection supplies the message. The method returns
                 // false, and the finally block still closes Excel.
                 if (!m_UserInfo.InitConnection(out strErrMsg))
+                {
+                    ((Excel.Workbook)xlApp.ActiveWorkbook).Saved = true;
                     return false;
+                }
                 xCmd = m_UserInfo.CreateCommand();
                 GetDataSet = new DataSet();
                 AdpView1 = m_UserInfo.CreateDataAdapter(xCmd);

@@ -94,7 +94,10 @@ namespace Epdm.OperationLogic
                 // 勘察工程项目
                 // 连接数据库
                 if (!m_UserInfo.InitConnection(out strErrMsg))
+                {
+                    ((Excel._Workbook)ExcelOp.ActiveWorkbook).Saved = true;
                     return false;
+                }
                 // One command and adapter serve all five queries. Only the CommandText changes
                 // between groups.
                 belralinCmd = m_UserInfo.CreateCommand();

@@ -75,6 +75,7 @@ namespace Epdm.OperationLogic
                 // closed.
                 if (!m_UserInfo.InitConnection(out strErrMsg))
                 {
+                    (m_xlApp.ActiveWorkbook as Excel._Workbook).Saved = true;
                     return false;
                 }
                 cmd = m_UserInfo.CreateCommand();

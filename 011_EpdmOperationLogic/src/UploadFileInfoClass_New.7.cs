@@ -92,6 +92,7 @@ namespace Epdm.OperationLogic
                 //调用程序 从数据库读数据
                 if (!m_UserInfo.InitConnection(out strErrMsg))
                 {
+                    (m_xlApplication.ActiveWorkbook as Excel._Workbook).Saved = true;
                     return false;
                 }
 

@@ -96,7 +96,10 @@ namespace Epdm.OperationLogic
                 xlApp.Cells[5, 2] = "总计";
 
                 if (!m_UserInfo.InitConnection(out strErrMsg))
+                {
+                    (xlApp.ActiveWorkbook as Excel._Workbook).Saved = true;
                     return false;
+                }
                 objCmd = m_UserInfo.CreateCommand();
                 objDS = new DataSet();
                 objDataAdapter = m_UserInfo.CreateDataAdapter(objCmd);
@@ -567,7 +570,10 @@ namespace Epdm.OperationLogic
                 xlApp.Cells[2, 1] = "制表日期:" + DateTime.Today.ToString("yyyy-MM-dd");//制表日期
                 xlApp.Cells[5, 2] = "总计";
                 if (!m_UserInfo.InitConnection(out strErrMsg))
+                {
+                    (xlApp.ActiveWorkbook as Excel._Workbook).Saved = true;
                     return false;
+                }
                 objCmd = m_UserInfo.CreateCommand();
                 objDS = new DataSet();
                 objDataAdapter = m_UserInfo.CreateDataAdapter(objCmd);

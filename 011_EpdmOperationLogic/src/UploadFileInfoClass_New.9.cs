@@ -60,7 +60,7 @@ namespace Epdm.OperationLogic
                 (((xlsApp.ActiveSheet as Excel.Worksheet).Rows[iRow,System.Reflection.Missing.Value] as Excel.Range)).Insert(System.Reflection.Missing.Value);
                 // If the connection cannot be opened, the method returns false. The finally block
                 // still quits the Excel instance that was already started.
-                if (!m_UserInfo.InitConnection(out strErrMsg)) return false;
+                if (!m_UserInfo.InitConnection(out strErrMsg)) { ((Excel.Workbook)xlsApp.ActiveWorkbook).Saved = true; return false; }
                 cmd = m_UserInfo.CreateCommand();
                 ds = new DataSet();
                 da = m_UserInfo.CreateDataAdapter(cmd);
