@@ -162,7 +162,7 @@ namespace Epdm.OperationLogic
             //access对此SQL语句有兼容问题，另外写了一句
             if (m_UserInfo.DataType == DatabaseType.Access)
             {
-                sql = "select tbUpFileType.UPFILETYPEName, tbAptitudeBasicInfo.AptitudeKindNum,TBUPFILE.UPFILENUM, TBUPFILE.CHECKMEMO, TBUPFILE.ValidateCode, TBUPFILE.CHECKPASS, TBUPFILE.UPFILENAME,tbUserInfo.UserName,TBUPFILE.UpFileTypeNum,TBUPFILE.UserNum,TBUPFILE.CREATEDATE,TBUPFILE.NewSRFlag,TBUPFILE.SENDSUCCESSTIME,TBUPFILE.OwnerCity,TBUPFILE.SendType,TBUPFILE.IsExistImage,TBUPFILE.IsSendImage,TBUPFILE.SendImageDate from ((((TBUPFILE left join tbUpFileType        on tbUpFileType.UpFileTypeNum      = TBUPFILE.UpFileTypeNum) left join tbAptitudeBasicInfo on tbAptitudeBasicInfo.AptitudeNum = TBUPFILE.UPFILENUM) left join tbUserInfo          on tbUserInfo.UserNum              = TBUPFILE.UserNum) where (1=1) {0} order by TBUPFILE.UPFILENUM desc ";
+                sql = "select tbUpFileType.UPFILETYPEName, tbAptitudeBasicInfo.AptitudeKindNum,TBUPFILE.UPFILENUM, TBUPFILE.CHECKMEMO, TBUPFILE.ValidateCode, TBUPFILE.CHECKPASS, TBUPFILE.UPFILENAME,tbUserInfo.UserName,TBUPFILE.UpFileTypeNum,TBUPFILE.UserNum,TBUPFILE.CREATEDATE,TBUPFILE.NewSRFlag,TBUPFILE.SENDSUCCESSTIME,TBUPFILE.OwnerCity,TBUPFILE.SendType,TBUPFILE.IsExistImage,TBUPFILE.IsSendImage,TBUPFILE.SendImageDate from (((TBUPFILE left join tbUpFileType        on tbUpFileType.UpFileTypeNum      = TBUPFILE.UpFileTypeNum) left join tbAptitudeBasicInfo on tbAptitudeBasicInfo.AptitudeNum = TBUPFILE.UPFILENUM) left join tbUserInfo          on tbUserInfo.UserNum              = TBUPFILE.UserNum) where (1=1) {0} order by TBUPFILE.UPFILENUM desc ";
 
             }
            
