@@ -53,6 +53,7 @@ namespace Epdm.OperationLogic
             string strNewValue = "";
             string strUpdateNewCol = "";
             bool fIsInsert = true;
+            object oOldUserNum = dr["UserNum"];
             string strPrjNum = "";
             try
             {
@@ -284,7 +285,7 @@ namespace Epdm.OperationLogic
                             || dr["WORKTHINGNUM"].ToString() == "003" || dr["WORKTHINGNUM"].ToString() == "004")
                         {
                             if (drNew["AvailabilityDate"] != null && drNew["AvailabilityDate"] != System.DBNull.Value)
-                                UpdateRegUserAlertInfo(m_cmd, dr["UserNum"].ToString(), dr["UserName"].ToString(), "", drNew["RegEngineerTypeNum"].ToString(), drNew["RegEngineerTypeName"].ToString(), (DateTime)drNew["AvailabilityDate"]);
+                                UpdateRegUserAlertInfo(m_cmd, dr["UserNum"].ToString(), dr["UserName"].ToString(), drNew["RegEngineerTypeNum"].ToString(), drNew["RegEngineerTypeNum"].ToString(), drNew["RegEngineerTypeName"].ToString(), (DateTime)drNew["AvailabilityDate"]);
                         }
                     }
                     foreach (DataRow drNew in ds.Tables["tbUserTeachThing"].Rows)
@@ -331,12 +332,19 @@ namespace Epdm.OperationLogic
 
 
                 //注册人员申请
-                if (dr["WORKTHINGNUM"].ToString() == "008" && this.m_UserInfo.FullCorpCode.Substring(0, 2) != "12" && this.m_UserInfo.FullCorpCode.Substring(0, 2) != "20")
+                try
                 {
-                    strPrjNum = "";
-                    AptitudeManagerClass ac = new AptitudeManagerClass();
-                    ac.PersonOutApply(dr["UserName"].ToString(), dr["IDTypeNum"].ToString(), dr["IDCard"].ToString(), out strPrjNum);
+                    if (dr["WORKTHINGNUM"].ToString() == "008" && this.m_UserInfo.FullCorpCode.Substring(0, 2) != "12" && this.m_UserInfo.FullCorpCode.Substring(0, 2) != "20")
+                    {
+                        strPrjNum = "";
+                        AptitudeManagerClass ac = new AptitudeManagerClass();
+                        ac.PersonOutApply(dr["UserName"].ToString(), dr["IDTypeNum"].ToString(), dr["IDCard"].ToString(), out strPrjNum);
 
+                    }
+                }
+                catch (Exception exApply)
+                {
+                    strErrMsg = exApply.Message;
                 }
 
                 // The cached user table is removed so the next read reloads it with this change.
@@ -353,6 +361,7 @@ namespace Epdm.OperationLogic
                 // Any failure before the commit undoes every write, including the new UserNum and
                 // SortNum rows.
                 if (m_trans != null) m_trans.Rollback();
+                if (fIsInsert) dr["UserNum"] = oOldUserNum;
                 strErrMsg = ex.Message;
                 return false;
             }
@@ -428,7 +437,7 @@ namespace Epdm.OperationLogic
                         strID, strAlertContent, dtAvailabilityDate.AddDays(-iBeforeDay).ToString("yyyy-MM-dd"), dtAvailabilityDate.ToString("yyyy-MM-dd"), strUserNum, strOldRegEngineerTypeNum);
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@ALERTCONTENT", strAlertContent));
                     comm.Parameters.Add(m_UserInfo.CreateParamter("@OUTKEY", strUserNum));
-                    comm.Parameters.Add(m_UserInfo.CreateParamter("@OUTKEY2", strOldRegEngineerTypeNum));
+                    comm.Parameters.Add(m_UserInfo.CreateParamter("@OUTKEY2", strRegEngineerTypeNum));
                     comm.ExecuteNonQuery();
                     comm.Parameters.Clear();
 
@@ -712,12 +721,19 @@ namespace Epdm.OperationLogic
                 m_trans.Commit();
                 // As in SaveUserInfo, the application is sent after the commit, and only when
                 // FullCorpCode does not start with 12 or 20.
-                if (this.m_UserInfo.FullCorpCode.Substring(0, 2) != "12" && this.m_UserInfo.FullCorpCode.Substring(0, 2) != "20")
+                try
                 {
-                    //发申请
-                    string strPrjNum = "";
-                    AptitudeManagerClass ac = new AptitudeManagerClass();
-                    ac.PersonOutApply(strUserName, strIDTypeNum, strIDCard, out strPrjNum);
+                    if (this.m_UserInfo.FullCorpCode.Substring(0, 2) != "12" && this.m_UserInfo.FullCorpCode.Substring(0, 2) != "20")
+                    {
+                        //发申请
+                        string strPrjNum = "";
+                        AptitudeManagerClass ac = new AptitudeManagerClass();
+                        ac.PersonOutApply(strUserName, strIDTypeNum, strIDCard, out strPrjNum);
+                    }
+                }
+                catch (Exception exApply)
+                {
+                    strErrMsg = exApply.Message;
                 }
 
                 if (m_UserInfo.DidscDS.Tables.Contains("tbUserInfo"))
