@@ -336,6 +336,7 @@ namespace Epdm.OperationLogic
                         else dr["TeachThingNum"] = 1;
 
                         strDepField = "";
+                        strClassType = "";
                         if (dt.Columns.Contains("TechTypeName") && dr["TechTypeName"].ToString().Trim() != "")
                         {
                             // Single quotes are doubled so a name containing an apostrophe cannot
@@ -345,11 +346,12 @@ namespace Epdm.OperationLogic
                             if (drs != null && drs.Length > 0)
                                 strDepField = drs[0]["TechTypeNum"].ToString();
                         }
-                        strDepField = "2";   //来源  2-人工
+                        if (strDepField == "")
+                            strDepField = "2";   //来源  2-人工
 
                         if (dt.Columns.Contains("ClassType") && dr["ClassType"].ToString().Trim() != "")
                         {
-                            if (dr["ClassTypeName"].ToString() == "必修课")
+                            if (dr["ClassType"].ToString().Trim() == "必修课")
                                 strClassType = "1";
                             else strClassType = "2";
                         }
