@@ -659,8 +659,10 @@ namespace Epdm.OperationLogic
                 // later calls. This reuses the adapter, whose parameters were cleared above.
                 if (!m_UserInfo.DidscDS.Tables.Contains("tbNationDic"))
                 {
+                    string strUserUpdateSql = Cmd.CommandText;
                     Adapter.SelectCommand.CommandText = "SELECT * FROM TBNATIONDIC";
                     m_UserInfo.DataAdapterFill(Adapter, m_UserInfo.DidscDS, "tbNationDic");
+                    Cmd.CommandText = strUserUpdateSql;
                 }
 
                 DataRow[] drNation = m_UserInfo.DidscDS.Tables["tbNationDic"].Select("NationName='" + dr["Nation"].ToString().Replace("'", "''") + "'");
