@@ -99,7 +99,7 @@ namespace Epdm.OperationLogic
                     tempcmd.CommandText = "update tbftp set ZCRY_NameServerUrl = 'http://203.0.113.12/apzcry_33_zhejiang/PublicServices/NameServer.asmx'";
                     tempcmd.ExecuteNonQuery();
                 }
-                if (dttemp.Rows[0]["ImageServiceUrl"].ToString() == "http://203.0.113.11/BelralinImageService88/AptitudeAttachManageService.asmx")
+                if (IsHaveColumn_ImageServiceUrl && dttemp.Rows[0]["ImageServiceUrl"].ToString() == "http://203.0.113.11/BelralinImageService88/AptitudeAttachManageService.asmx")
                 {
                     tempcmd.CommandText = "update tbftp set ImageServiceUrl = 'http://203.0.113.12/BelralinImageService88/AptitudeAttachManageService.asmx'";
                     tempcmd.ExecuteNonQuery();
@@ -859,7 +859,7 @@ namespace Epdm.OperationLogic
                 while (readerdb.Read())
                 {
                     m_UserInfo.FullCorpCode = readerdb["FullCorpCode"].ToString();
-                    if (readerdb["FullCorpCode"].ToString().Substring(0, 2) == "43")
+                    if (readerdb["FullCorpCode"].ToString().StartsWith("43", StringComparison.Ordinal))
                         m_UserInfo.Iszhcorp = 1;
                     m_UserInfo.CorpCode = readerdb["CorpCode"].ToString();
                     m_UserInfo.CorpName = readerdb["CorpName"].ToString();
