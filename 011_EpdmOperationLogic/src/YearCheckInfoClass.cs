@@ -134,6 +134,7 @@ namespace Epdm.OperationLogic
             catch (Exception ex)
             {
                 if (Myconn != null) Myconn.Rollback();
+                if (bAdd) dr["CheckNum"] = DBNull.Value;
                 strErrMsg = ex.Message;
                 return false;
             }
@@ -195,7 +196,7 @@ namespace Epdm.OperationLogic
                         SelCmd.Parameters.Add(m_UserInfo.CreateParamter("@CheckYear", dr["CheckYear"], -1));
                         obj = SelCmd.ExecuteScalar();
                         SelCmd.Parameters.Clear();
-                        if (obj != null && obj != DBNull.Value && obj.ToString() != dr["CheckNum"].ToString())
+                        if (obj != null && obj != DBNull.Value)
                         {
                             dr["ErrMsg"] = string.Format("资质检查年份：{0} 已经存在！", dr["CheckYear"]);
                             continue;
