@@ -191,8 +191,12 @@ namespace PlanUploadSdk
         private void btnEditSub_Click(object sender, EventArgs e)
         {
             PlanCensorAddSubForm subForm = new PlanCensorAddSubForm(0);
-            // A node must be selected before this runs; the handler reads SelectedNode without
-            // checking it.
+            // Only a top-level sub-unit node can be renamed here.
+            if (treeViewSubInfo.SelectedNode == null || treeViewSubInfo.SelectedNode.Parent != null)
+            {
+                MessageBox.Show("请选择一个单体。");
+                return;
+            }
             subForm.SubName = treeViewSubInfo.SelectedNode.Text;
             if (subForm.ShowDialog() == DialogResult.OK)
             {
