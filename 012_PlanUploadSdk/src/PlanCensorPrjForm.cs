@@ -79,6 +79,12 @@ namespace PlanUploadSdk
                                  1,
                                  ref sErrMsg);
 
+            if (dsONline == null || dsONline.Tables.Count == 0 || !string.IsNullOrEmpty(sErrMsg))
+            {
+                MessageBox.Show(sErrMsg);
+                return;
+            }
+
             dataGridViewonlineprjinfo.DataSource = getFiltatedDataTable(dsONline.Tables[0]);
         }
         //获取过滤过的表
@@ -182,6 +188,12 @@ namespace PlanUploadSdk
                                  TuShenClient.g_UserInfo.FullCorpCode,
                                  1,
                                  ref sErrMsg);
+
+            if (dsONline == null || dsONline.Tables.Count == 0 || !string.IsNullOrEmpty(sErrMsg))
+            {
+                MessageBox.Show(sErrMsg);
+                return;
+            }
 
             dataGridViewonlineprjinfo.DataSource = getFiltatedDataTable(dsONline.Tables[0]);
         }

@@ -64,6 +64,11 @@ namespace PlanUploadSdk
 
             DataSet dt = m_planCensorService.GetPlanCensorPrjInfo(TuShenClient.g_UserInfo.LockNum, TuShenClient.g_UserInfo.FullCorpCode, 1,
                 ref errorTips);
+            if (dt == null || dt.Tables.Count == 0 || !string.IsNullOrEmpty(errorTips))
+            {
+                MessageBox.Show(errorTips);
+                return;
+            }
             this.dgvOkprjinfo.DataSource = this.getFiltatedDataTable(dt.Tables[0]);
         }
         /// <summary>
@@ -176,6 +181,11 @@ namespace PlanUploadSdk
 
             DataSet dt = m_planCensorService.GetPlanCensorPrjInfo(TuShenClient.g_UserInfo.LockNum, TuShenClient.g_UserInfo.FullCorpCode, 1,
                 ref errorTips);
+            if (dt == null || dt.Tables.Count == 0 || !string.IsNullOrEmpty(errorTips))
+            {
+                MessageBox.Show(errorTips);
+                return;
+            }
             this.dgvOkprjinfo.DataSource = this.getFiltatedDataTable(dt.Tables[0]);
         }
     }
