@@ -94,5 +94,23 @@ namespace ElecTuShenCilent.Tests
             Assert.Equal(0, Service.GetCorpCertificateFileInfo("", corp, "", ref msg).Rows.Count);
             Assert.Empty(tree.Nodes.Find(fileNode.Name, true));
         }
+
+        [Fact]
+        public void P10_CertificateFileWithoutExtension_IsUploaded()
+        {
+            string corp = RegisterAndLogin();
+            Form form = Open("ElecTuShenCilent.CorpBasicInfoForm");
+            string file = Path.Combine(Path.GetTempPath(), "营业执照副本");
+            File.WriteAllText(file, "licence");
+            dialogs.FileName = file;
+            TreeView tree = Dialogs.Get<TreeView>(form, "tvCorpCertificateFiles");
+            tree.SelectedNode = tree.Nodes.Find("Catalog11", true)[0];
+            Dialogs.Click(form, "btnAddCertificateFiles");
+            string msg = "";
+            DataTable files = Service.GetCorpCertificateFileInfo("", corp, "", ref msg);
+            Assert.Equal(1, files.Rows.Count);
+            Assert.Equal("营业执照副本", files.Rows[0]["FileName"]);
+            Assert.Single(tree.Nodes.Find("File" + files.Rows[0]["fileGuid"], true));
+        }
     }
 }
