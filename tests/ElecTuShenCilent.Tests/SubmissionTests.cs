@@ -155,6 +155,29 @@ namespace ElecTuShenCilent.Tests
         }
 
         [Fact]
+        public void P16_PastedFloorCountThatIsNoNumber_IsResetToZero()
+        {
+            Login(ChongqingCorp, "500000", "500100");
+            dialogs.Start();
+            CensorPrjInfoForm prj = new CensorPrjInfoForm(NewPrj, "0", "一审", baseForm.UserTypeStatus.New, false, baseForm.EngineeringType.FOE);
+            prj.Show();
+            Application.DoEvents();
+            Dialogs.Click(prj, "btnsubprjinfo");
+            string shown = null;
+            dialogs.Then(sub =>
+            {
+                TextBox floors = Dialogs.Get<TextBox>(sub, "tbFloorCount");
+                floors.Text = "12层";
+                typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(floors, new object[] { new KeyEventArgs(Keys.Control | Keys.V) });
+                shown = floors.Text;
+                sub.Close();
+            });
+            Dialogs.Click(Page(prj), "btnAdd");
+            prj.Close();
+            Assert.True("0" == shown, string.Join("|", dialogs.Messages));
+        }
+
+        [Fact]
         public void P19_ProgressShowsEachProjectsState()
         {
             Login(ChongqingCorp, "500000", "500100");
