@@ -74,6 +74,42 @@ namespace Epdm.OperationLogic.Tests
         }
 
         [Fact]
+        public void YTHApplicationSavedAgainKeepsItsFinanceAndPrints()
+        {
+            Session.Fresh();
+            string strErrMsg, strBarCode;
+            bool isSend;
+            AptitudeManagerClass aptitude = new AptitudeManagerClass();
+            DataSet ds = aptitude.ReadYTHAptitudeDataSet("-1", out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            DataRow dr = ds.Tables["YTH_Aptitude"].NewRow();
+            dr["ATypeNum"] = "001";
+            dr["TradeTypeNum"] = "001";
+            dr["ApplyLevelNum"] = "001";
+            ds.Tables["YTH_Aptitude"].Rows.Add(dr);
+            string strID = "";
+            Assert.True(aptitude.SaveYTHAptitudeUpload(ref strID, "一体化资质申请", "", ds, out strErrMsg), strErrMsg);
+            DataTable finance = new DataTable();
+            finance.Columns.Add("AptitudeNum");
+            finance.Columns.Add("RegPrin");
+            finance.Rows.Add(strID, "500");
+            Assert.Equal(1, aptitude.SaveYTH_AptitudeFinance(strID, finance, out strBarCode));
+
+            // Saved again, the record takes a new number; its finance goes with it.
+            string strOldID = strID;
+            Assert.True(aptitude.SaveYTHAptitudeUpload(ref strID, "一体化资质申请", "", aptitude.ReadYTHAptitudeDataSet(strID, out strErrMsg), out strErrMsg), strErrMsg);
+            Assert.NotEqual(strOldID, strID);
+            DataSet saved = new DataSet();
+            Session.Fill(saved, "YTH_AptitudeFinance", "select RegPrin from YTH_AptitudeFinance where AptitudeNum=" + long.Parse(strID));
+            Assert.Equal("500", saved.Tables["YTH_AptitudeFinance"].Rows[0]["RegPrin"]);
+
+            DataSet print = aptitude.ReadYTHAptitudeShowDataSet_Print(strID, out isSend, out strErrMsg);
+            Assert.True(print != null, strErrMsg);
+            Assert.Single(print.Tables["YTH_Aptitude"].Rows);
+            Assert.Single(print.Tables["YTH_AptitudeBasicInfo"].Rows);
+        }
+
+        [Fact]
         public void AttachmentIsUploadedAndReadBack()
         {
             UserInfo userInfo = Session.Fresh();
