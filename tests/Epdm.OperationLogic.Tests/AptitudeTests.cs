@@ -1,7 +1,9 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Drawing;
 using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using Epdm.OperationLogic;
 using Xunit;
 
@@ -110,6 +112,47 @@ namespace Epdm.OperationLogic.Tests
         }
 
         [Fact]
+        public void CertificateAlterationSavedAgainOrDeletedKeepsTheOtherApplicationsContent()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            SLB_CertBianGeng alteration = new SLB_CertBianGeng();
+            // Two alteration applications of the same qualification type, each with one held
+            // qualification and its content.
+            Func<string> save = () =>
+            {
+                DataSet ds = alteration.SLB_CertBianGeng_ReadUpdateInfoDataSet("-1", out strErrMsg);
+                Assert.True(ds != null, strErrMsg);
+                DataRow dr = ds.Tables["SLB_TB_CORPSQINFO"].NewRow();
+                dr["SQType"] = "30";
+                dr["Zzlx"] = "1";
+                dr["CorpName"] = "示例勘察设计院";
+                ds.Tables["SLB_TB_CORPSQINFO"].Rows.Add(dr);
+                dr = ds.Tables["SLB_tbCorpAptitudeInfo"].NewRow();
+                dr["Row_GUID"] = Guid.NewGuid().ToString();
+                dr["zzlx"] = "1";
+                dr["Aptitudecontent"] = "工程勘察专业类岩土工程甲级";
+                ds.Tables["SLB_tbCorpAptitudeInfo"].Rows.Add(dr);
+                DataRow content = ds.Tables["SLB_tbCorpAptitudeContent"].NewRow();
+                content["SQGUID"] = dr["Row_GUID"];
+                content["zzlx"] = "1";
+                ds.Tables["SLB_tbCorpAptitudeContent"].Rows.Add(content);
+                string strNum = "";
+                Assert.True(alteration.SaveAptitudeUpload_CheckAptitude(ref strNum, "资质证书变更", "1", ds, out strErrMsg), strErrMsg);
+                return strNum;
+            };
+            string strFirst = save(), strSecond = save();
+
+            // The first is opened and saved again, then deleted: the second's content stays.
+            DataSet first = alteration.SLB_CertBianGeng_ReadUpdateInfoDataSet(strFirst, out strErrMsg);
+            Assert.True(alteration.SaveAptitudeUpload_CheckAptitude(ref strFirst, "资质证书变更", "1", first, out strErrMsg), strErrMsg);
+            Assert.Single(alteration.SLB_CertBianGeng_ReadUpdateInfoDataSet(strFirst, out strErrMsg).Tables["SLB_tbCorpAptitudeContent"].Rows);
+            Assert.Single(alteration.SLB_CertBianGeng_ReadUpdateInfoDataSet(strSecond, out strErrMsg).Tables["SLB_tbCorpAptitudeContent"].Rows);
+            Assert.True(alteration.DeleteAptitudeUpload_CheckAptitude(strFirst, "1", out strErrMsg), strErrMsg);
+            Assert.Single(alteration.SLB_CertBianGeng_ReadUpdateInfoDataSet(strSecond, out strErrMsg).Tables["SLB_tbCorpAptitudeContent"].Rows);
+        }
+
+        [Fact]
         public void AttachmentIsUploadedAndReadBack()
         {
             UserInfo userInfo = Session.Fresh();
@@ -148,6 +191,39 @@ namespace Epdm.OperationLogic.Tests
             Assert.Equal("", strErrMsg);
             Assert.False(File.Exists(Path.Combine(strDir, strFileGuid)));
             Directory.Delete(strDir);
+        }
+
+        [Fact]
+        public void PersonsPhotoSavedForASecondQualificationKeepsTheFirstOnesFile()
+        {
+            Session.Fresh();
+            string strErrMsg, strLeng;
+            AptitudeManagerClass aptitude = new AptitudeManagerClass();
+            DataSet ds = new DataSet();
+            DataTable dt = ds.Tables.Add("tbUserImage");
+            foreach (string strName in new[] { "ImageType", "ImgIndex", "UserName", "IdCard" })
+                dt.Columns.Add(strName);
+            dt.Columns.Add("UserImage", typeof(byte[]));
+            // The ID card photo as the form hands it over: the serialized image.
+            MemoryStream ms = new MemoryStream();
+            new BinaryFormatter().Serialize(ms, new Bitmap(8, 8));
+            dt.Rows.Add("1", "1", "钱七", "330106198502020017", ms.ToArray());
+            string strDir = Path.Combine(Path.GetTempPath(), "epdm-photo-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(strDir);
+            try
+            {
+                foreach (string strAptitudeNum in new[] { "7", "8" })
+                    Assert.True(aptitude.UpdateAptitudeUserImage(ds, "1", "钱七", "330106198502020017", strAptitudeNum, strDir, out strLeng, out strErrMsg), strErrMsg);
+                DataSet links = new DataSet();
+                Session.Fill(links, "tbAptitudeAttachFile", "select Aptitudenum, Guid from tbAptitudeAttachFile");
+                Assert.Equal(2, links.Tables["tbAptitudeAttachFile"].Rows.Count);
+                foreach (DataRow link in links.Tables["tbAptitudeAttachFile"].Rows)
+                    Assert.True(File.Exists(Path.Combine(strDir, link["Guid"].ToString())), "资质 " + link["Aptitudenum"]);
+            }
+            finally
+            {
+                Directory.Delete(strDir, true);
+            }
         }
     }
 

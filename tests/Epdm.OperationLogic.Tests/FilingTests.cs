@@ -125,6 +125,59 @@ namespace Epdm.OperationLogic.Tests
         }
 
         [Fact]
+        public void NeiMengSingleProjectSentWhileItsPlatformIsUnreachableReportsTheFailure()
+        {
+            UserInfo userInfo = Session.Fresh();
+            string strErrMsg;
+            OutProRecordManagerClass_NeiMeng neiMeng = new OutProRecordManagerClass_NeiMeng();
+            DataSet ds = neiMeng.ReadNeiMeng_SingleRecordDataSet("-1", out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            DataRow corp = ds.Tables["NM_SingleCorpBasicInfo"].NewRow();
+            corp["CorpName"] = "示例勘察设计院";
+            ds.Tables["NM_SingleCorpBasicInfo"].Rows.Add(corp);
+            DataRow project = ds.Tables["NM_SingleProject"].NewRow();
+            project["OpName"] = "包头示例厂房勘察";
+            project["ProZZType"] = "1";
+            project["CityNum"] = "150200";
+            ds.Tables["NM_SingleProject"].Rows.Add(project);
+            string strID = "";
+            Assert.True(neiMeng.SaveNeiMengDanXiangRecordData(ref strID, "内蒙单项备案", "", ds, out strErrMsg), strErrMsg);
+            // Nothing answers at the platform's address, so its duplicate check cannot be asked.
+            userInfo.NeiMengServerIP = "http://127.0.0.1:1/EIReceiveService.asmx";
+            QEIDownLoadDataState state = Session.NewState();
+            Assert.False(new AptitudeManagerClass().ReadNeiMengDanXiangDataSetForUpload(1, "", strID, state));
+            Assert.EndsWith("无法连接到远程服务器！", state.UpdateRichTextBox.Text);
+        }
+
+        [Fact]
+        public void NeiMengImageSavedForOneRecordKeepsTheSameImageOfAnotherRecord()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            AptitudeManagerClass aptitude = new AptitudeManagerClass();
+            DataTable images = aptitude.ReadAttachFileDataSet_NeiMeng("-1", out strErrMsg).Tables["tbNeiMengImageInfo"];
+            // The same person's ID card, the first image of its type, in two filings.
+            foreach (int nRecordNum in new[] { 1, 2 })
+            {
+                DataRow dr = images.NewRow();
+                dr["ImageNum"] = Guid.NewGuid().ToString();
+                dr["RecordNum"] = nRecordNum;
+                dr["FileName"] = "身份证.jpg";
+                dr["UserNum"] = 1;
+                dr["UserName"] = "李工";
+                dr["AttachBigType"] = "1";
+                dr["ImageType"] = "1";
+                dr["ImgIndex"] = "1";
+                dr["ImageContent"] = new byte[] { 1, 2, 3 };
+                dr["CreateDate"] = DateTime.Today;
+                images.Rows.Add(dr);
+                Assert.True(aptitude.SaveFileInfo(dr, out strErrMsg), strErrMsg);
+            }
+            Assert.Single(aptitude.ReadAttachFileDataSet_NeiMeng("1", out strErrMsg).Tables["tbNeiMengImageInfo"].Rows);
+            Assert.Single(aptitude.ReadAttachFileDataSet_NeiMeng("2", out strErrMsg).Tables["tbNeiMengImageInfo"].Rows);
+        }
+
+        [Fact]
         public void OutOfBeiJingApplicationIsSentOnceAndItsApprovalRead()
         {
             UserInfo userInfo = Session.Fresh();
