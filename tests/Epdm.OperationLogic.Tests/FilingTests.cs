@@ -34,6 +34,30 @@ namespace Epdm.OperationLogic.Tests
         }
 
         [Fact]
+        public void AnHuiSingleFilingSavedAgainAfterAFailedSaveIsListed()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            OutProRecordManagerClass outPro = new OutProRecordManagerClass();
+            DataSet ds = outPro.ReadAnHuiDanXiangRecordDataSet("-1", out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            DataRow corp = ds.Tables["AH_SingleCorpBasicInfo"].NewRow();
+            corp["CorpName"] = "示例勘察设计院";
+            ds.Tables["AH_SingleCorpBasicInfo"].Rows.Add(corp);
+            // Saved before its project is entered: the save fails and is rolled back.
+            string strID = "";
+            Assert.False(outPro.SaveAnHuiDanXiangRecordData(ref strID, "安徽单项备案", "合肥市", ds, out strErrMsg));
+            Assert.Equal("", strID);
+            DataRow project = ds.Tables["AH_SingleBranchProject"].NewRow();
+            project["OpName"] = "合肥示例住宅勘察";
+            ds.Tables["AH_SingleBranchProject"].Rows.Add(project);
+            Assert.True(outPro.SaveAnHuiDanXiangRecordData(ref strID, "安徽单项备案", "合肥市", ds, out strErrMsg), strErrMsg);
+            DataSet listed = new DataSet();
+            Session.Fill(listed, "tbUpFile", "select UpFileName from tbUpFile where UpFileNum=" + long.Parse(strID));
+            Assert.Equal(1, listed.Tables["tbUpFile"].Rows.Count);
+        }
+
+        [Fact]
         public void HeNanSingleProjectIsSavedAndSentToItsPlatform()
         {
             UserInfo userInfo = Session.Fresh();
@@ -53,6 +77,21 @@ namespace Epdm.OperationLogic.Tests
             Assert.True(henan.SaveHNSingleData(userInfo.FullCorpCode, "", strOpName, buf, out strRegNumber, out strErrMsg), strErrMsg);
             Assert.NotEqual("", strRegNumber);
             Assert.True(henan.UpdateSingleProjectUploadStatus(strID, strRegNumber, out strErrMsg), strErrMsg);
+        }
+
+        [Fact]
+        public void HeNanDeclarationOfTypeFourIsSaved()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            string strUserNum = Session.AddStaff("郑工", "410102198003030015", "1");
+            DataSet staff = new DataSet();
+            Session.Fill(staff, "tbUserInfo", "select UserNum,UserName,IdTypeNum,IDCard,DepartNum from tbUserInfo where UserNum=" + long.Parse(strUserNum));
+            OutProRecordManagerClass_HeNan henan = OutProRecordManagerClass_HeNan.CreateInstance();
+            Assert.True(henan.SaveDeclareUserInfo(4, 1, staff.Tables["tbUserInfo"].Select(), out strErrMsg), strErrMsg);
+            DataSet declared = new DataSet();
+            Session.Fill(declared, "HN_DeclareTechUser", "select UserName from HN_DeclareTechUser where DeclareType='4'");
+            Assert.Equal("郑工", declared.Tables["HN_DeclareTechUser"].Rows[0]["UserName"]);
         }
 
         [Fact]
@@ -76,6 +115,46 @@ namespace Epdm.OperationLogic.Tests
             Assert.True(ganSu.SaveGanSuDanXiangRecordData(ref strID, "甘肃单项备案", "兰州市", ds, out strErrMsg), strErrMsg);
             Session.SendBoth((iSendType, strDir, state) => new AptitudeManagerClass().ReadGanSuDanXiangDataSetForUpload(iSendType, strDir, strID, state));
             Assert.Equal("网络发送", Session.SendType(strID));
+        }
+
+        [Fact]
+        public void GanSuSingleCorpInfoChangedAfterSendingKeepsItsNewBarCode()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            OutProRecordManagerClass_GanSu ganSu = new OutProRecordManagerClass_GanSu();
+            DataSet ds = ganSu.ReadGanSuDanXiangRecordDataSet("-1", out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            DataRow corp = ds.Tables["GS_SingleCorpBasicInfo"].NewRow();
+            corp["CorpName"] = "示例勘察设计院";
+            ds.Tables["GS_SingleCorpBasicInfo"].Rows.Add(corp);
+            DataRow project = ds.Tables["GS_SingleBranchProject"].NewRow();
+            project["OpName"] = "兰州示例住宅勘察";
+            ds.Tables["GS_SingleBranchProject"].Rows.Add(project);
+            string strID = "";
+            Assert.True(ganSu.SaveGanSuDanXiangRecordData(ref strID, "甘肃单项备案", "兰州市", ds, out strErrMsg), strErrMsg);
+            Assert.True(new AptitudeManagerClass().SaveAptitudeDataSetForUploadStatus(strID, "网络发送", out strErrMsg), strErrMsg);
+            DataTable dt = ganSu.ReadGanSuDanXiangRecordDataSet(strID, out strErrMsg).Tables["GS_SingleCorpBasicInfo"];
+            dt.Rows[0]["LinkMan"] = "王工";
+            // The filing was sent: the user answers Yes to saving the change, which needs a new send.
+            string strBarCode;
+            int nSaved;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms)
+                        if (form.Modal && form.Visible && form.GetType().Name == "MessageBoxForm")
+                            form.BeginInvoke((MethodInvoker)delegate { form.DialogResult = DialogResult.Yes; });
+                };
+                timer.Start();
+                nSaved = ganSu.SaveDanXiang_GS_SingleCorpBasicInfo(strID, dt, out strBarCode);
+            }
+            Assert.Equal(1, nSaved);
+            Assert.NotEqual("", strBarCode);
+            DataRow saved = ganSu.ReadGanSuDanXiangRecordDataSet(strID, out strErrMsg).Tables["GS_SingleCorpBasicInfo"].Rows[0];
+            Assert.Equal("王工", saved["LinkMan"]);
+            Assert.Equal(strBarCode, saved["BarCode"]);
         }
 
         [Fact]
