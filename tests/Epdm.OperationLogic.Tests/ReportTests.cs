@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
 using Epdm.OperationLogic;
 using NPOI.HSSF.UserModel;
@@ -94,6 +95,57 @@ namespace Epdm.OperationLogic.Tests
             finally
             {
                 File.Delete(strFile);
+            }
+        }
+
+        [Fact]
+        public void StaffOfTheSameNameAreExportedOnTheirOwnRows()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            Session.AddStaff("李工", "330102198005010011", "1");
+            Session.AddStaff("李工", "330102198206060027", "1");
+            string strDir = AppDomain.CurrentDomain.BaseDirectory;
+            string strFile = Path.Combine(Path.GetTempPath(), "epdm-export-" + Guid.NewGuid().ToString("N") + ".xls");
+            try
+            {
+                UploadFileInfoClass_New report = new UploadFileInfoClass_New();
+                Assert.True(report.ExportCorpUserDetail2013(Path.Combine(strDir, "Template", "ExportCorpUserDetail2013.xls"), strFile, "2025-12-31", out strErrMsg), strErrMsg);
+                using (FileStream fs = File.OpenRead(strFile))
+                {
+                    ISheet sheet = new HSSFWorkbook(fs).GetSheetAt(0);
+                    Assert.Equal(2, sheet.GetRow(4).GetCell(2).NumericCellValue);
+                    Assert.Equal("李工", sheet.GetRow(6).GetCell(1).StringCellValue);
+                    Assert.Equal("李工", sheet.GetRow(7).GetCell(1).StringCellValue);
+                }
+            }
+            finally
+            {
+                File.Delete(strFile);
+            }
+        }
+
+        [Fact]
+        public void AnExportLeavesTheUsersOwnExcelRunning()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            // A process named EXCEL, started outside the export, stands for the user's own Excel.
+            string strDir = Path.Combine(Path.GetTempPath(), "epdm-excel-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(strDir);
+            File.Copy("/bin/sleep", Path.Combine(strDir, "EXCEL"));
+            Process excel = Process.Start(Path.Combine(strDir, "EXCEL"), "60");
+            string strFile = Path.Combine(strDir, "export.xls");
+            try
+            {
+                UploadFileInfoClass report = new UploadFileInfoClass();
+                Assert.True(report.ExportSROperationDetail_Quarter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Template", "ExportSROperationDetail_Quarter.xls"), strFile, "2025-06-30", 1, out strErrMsg), strErrMsg);
+                Assert.False(excel.WaitForExit(2000));
+            }
+            finally
+            {
+                if (!excel.HasExited) excel.Kill();
+                Directory.Delete(strDir, true);
             }
         }
     }
