@@ -89,5 +89,38 @@ namespace Epdm.OperationLogic.Tests
             Assert.Equal("TechTitleNum='001'", dt.Select("Name='在职高工'")[0]["filter"]);
             Assert.Empty(condition.SetConditions(1, 5, out strErrMsg).Select("Name='在职高工'"));
         }
+
+        [Fact]
+        public void ASavedConditionIsRenamed()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            ConditionClass condition = new ConditionClass();
+            Assert.True(condition.Save("", "在职高工", 1, "<c/>", "TechTitleNum='001'", -1, out strErrMsg), strErrMsg);
+            Assert.True(condition.Insert("在职高工", "高级工程师", 1, "<c/>", "TechTitleNum='002'", -1, out strErrMsg), strErrMsg);
+            DataTable dt = condition.SetConditions(1, -1, out strErrMsg);
+            Assert.Empty(dt.Select("Name='在职高工'"));
+            Assert.Equal("TechTitleNum='002'", dt.Select("Name='高级工程师'")[0]["filter"]);
+        }
+
+        [Fact]
+        public void ADatabaseNotYetRegisteredLogsIn()
+        {
+            UserInfo userInfo = Session.Fresh();
+            string strErrMsg;
+            Assert.True(userInfo.InitConnection(out strErrMsg), strErrMsg);
+            try
+            {
+                BelralinCommand cmd = userInfo.CreateCommand();
+                cmd.CommandText = "update tbCorpBasicInfo set FullCorpCode=''";
+                cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                userInfo.CloseConnection();
+            }
+            Session.Login("admin", "admin");
+            Assert.Equal("", userInfo.FullCorpCode);
+        }
     }
 }

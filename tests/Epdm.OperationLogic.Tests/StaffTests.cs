@@ -38,6 +38,53 @@ namespace Epdm.OperationLogic.Tests
         }
 
         [Fact]
+        public void EachRegistrationKeepsItsExpiryReminder()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            DataTable settings = new DataTable();
+            foreach (string strColumn in new[] { "ID", "Name", "BeforeDay", "SysAlert", "ShortAlert" })
+                settings.Columns.Add(strColumn);
+            settings.Rows.Add("103", "注册人员到期", "30", "1", "0");
+            DataSet messages;
+            Assert.True(new SystemManagerClass().UpdateSetupDataInfo(settings, "", "", out messages, out strErrMsg), strErrMsg);
+            string strUserNum = Session.AddStaff("吴工", "330102198505050057", "1");
+            UserBasicInfoClass staff = new UserBasicInfoClass();
+            DataSet ds = staff.ReadUserInfoDetails(strUserNum, out strErrMsg);
+            foreach (string strType in new[] { "011", "021" })
+            {
+                DataRow reg = ds.Tables["tbRegThing"].NewRow();
+                reg["RegEngineerTypeNum"] = strType;
+                reg["AvailabilityDate"] = DateTime.Today.AddYears(1);
+                ds.Tables["tbRegThing"].Rows.Add(reg);
+            }
+            Assert.True(staff.SaveUserInfo(ds.Tables["tbUserInfo"].Rows[0], ds, out strErrMsg), strErrMsg);
+            DataSet alerts = new DataSet();
+            Session.Fill(alerts, "tbSysAlertManage", "select OutKey2 from tbSysAlertManage where AlertType=103 order by OutKey2");
+            DataRowCollection rows = alerts.Tables["tbSysAlertManage"].Rows;
+            Assert.Equal(2, rows.Count);
+            Assert.Equal("011", rows[0]["OutKey2"].ToString());
+            Assert.Equal("021", rows[1]["OutKey2"].ToString());
+        }
+
+        [Fact]
+        public void AnIDCardReadUpdatesThePerson()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            string strUserNum = Session.AddStaff("郑工", "330102198606060063", "1");
+            DataTable card = new DataTable();
+            foreach (string strColumn in new[] { "UserNum", "UserName", "IDCard", "Sex", "Nation", "HomeAddr" })
+                card.Columns.Add(strColumn);
+            card.Columns.Add("Birthday", typeof(DateTime));
+            DataRow dr = card.Rows.Add(strUserNum, "郑工", "330102198606060063", "男", "汉族", "杭州市西湖路1号", new DateTime(1986, 6, 6));
+            Assert.True(new UserBasicInfoClass().SaveUserIDCardInfo_NeiMeng(dr, false, out strErrMsg), strErrMsg);
+            DataSet ds = new DataSet();
+            Session.Fill(ds, "tbUserInfo", "select ADDRESS from tbUserInfo where UserNum=" + strUserNum);
+            Assert.Equal("杭州市西湖路1号", ds.Tables["tbUserInfo"].Rows[0]["ADDRESS"]);
+        }
+
+        [Fact]
         public void AnIDCardHeldByAnotherPersonIsRefused()
         {
             Session.Fresh();
