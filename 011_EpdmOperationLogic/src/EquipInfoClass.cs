@@ -151,6 +151,8 @@ namespace Epdm.OperationLogic
             {
                 if (dcTrans != null)
                     dcTrans.Rollback();
+                if (IsNew)
+                    dr["EQUIPNUM"] = System.DBNull.Value;
                 strErrMsg = e.Message;
                 return false;
             }
