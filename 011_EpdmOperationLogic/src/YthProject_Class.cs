@@ -262,6 +262,7 @@ namespace Epdm.OperationLogic
             catch (Exception ex)
             {
                 if (dbTransacion != null) dbTransacion.Rollback();
+                if (isNew) dr["ProjectNum"] = DBNull.Value;
                 strErrMsg = ex.Message;
                 return false;
             }
