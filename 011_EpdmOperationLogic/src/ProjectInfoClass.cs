@@ -493,6 +493,8 @@ namespace Epdm.OperationLogic
                         continue;
                     else if (string.Compare(dc.ColumnName, "CityName", true) == 0)
                         continue;
+                    else if (string.Compare(dc.ColumnName, "OpNum", true) == 0)
+                        continue;
                     else if (string.Compare(dc.ColumnName, "Memo", true) == 0)
                         strColumnName = strColumnName + ",[" + dc.ColumnName.ToUpper() + "]";
                     else strColumnName = strColumnName + "," + dc.ColumnName.ToUpper();
@@ -660,6 +662,8 @@ namespace Epdm.OperationLogic
                         continue;
                     else if (string.Compare(dc.ColumnName, "CityName", true) == 0)
                         continue;
+                    else if (blAddData && string.Compare(dc.ColumnName, "OpNum", true) == 0)
+                        continue;
                     if (dc.DataType == typeof(byte[]))
                      {
                          myCommand.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(),
@@ -778,6 +782,8 @@ namespace Epdm.OperationLogic
                     else if (string.Compare(dc.ColumnName, "BEDate", true) == 0)
                         continue;
                     else if (string.Compare(dc.ColumnName, "JOBALWAYSTIME1", true) == 0)
+                        continue;
+                    else if (string.Compare(dc.ColumnName, "OpNum", true) == 0)
                         continue;
 
                     else if (string.Compare(dc.ColumnName, "Memo", true) == 0)
@@ -987,6 +993,8 @@ namespace Epdm.OperationLogic
                         continue;
                     else if (string.Compare(dc.ColumnName, "JOBALWAYSTIME1", true) == 0)
                         continue;
+                    else if (blAddData && string.Compare(dc.ColumnName, "OpNum", true) == 0)
+                        continue;
                     
                     if (dc.DataType == typeof(byte[]))
                     {
@@ -1086,6 +1094,8 @@ namespace Epdm.OperationLogic
                     else if (string.Compare(dc.ColumnName, "StateName", true) == 0)
                         continue;
                     else if (string.Compare(dc.ColumnName, "CityName", true) == 0)
+                        continue;
+                    else if (string.Compare(dc.ColumnName, "OpNum", true) == 0)
                         continue;
                     else if (string.Compare(dc.ColumnName, "Memo", true) == 0)
                         strColumnName = strColumnName + ",[" + dc.ColumnName.ToUpper() + "]";
@@ -1248,6 +1258,8 @@ namespace Epdm.OperationLogic
                     else if (string.Compare(dc.ColumnName, "StateName", true) == 0)
                         continue;
                     else if (string.Compare(dc.ColumnName, "CityName", true) == 0)
+                        continue;
+                    else if (blAddData && string.Compare(dc.ColumnName, "OpNum", true) == 0)
                         continue;
                     if (dc.DataType == typeof(byte[]))
                     {
