@@ -118,6 +118,46 @@ namespace PlanUploadSdk.Tests
         }
 
         [Fact]
+        public void P21_EditSubUnitWithADisciplineSelected_StoresNoSubUnit()
+        {
+            string answered = null;
+            PlanCensorPrjForm list = new PlanCensorPrjForm();
+            using (Form host = Ui.Host(list))
+            using (Ui ui = new Ui())
+            {
+                ui.Then<PlanCensorPrjInfoForm>(info =>
+                {
+                    PlanCensorAddDraw draw = (PlanCensorAddDraw)info.Controls[0];
+                    TreeView tree = F<TreeView>(draw, "treeViewSubInfo");
+                    F<ToolStripMenuItem>(draw, "btnAddSub").PerformClick();
+                    tree.SelectedNode = tree.Nodes[tree.Nodes.Count - 1];
+                    F<ToolStripMenuItem>(draw, "btnAddSpec").PerformClick();
+                    tree.SelectedNode = tree.SelectedNode.Nodes[0];
+                    Ui.Click(draw, "btnEditSub");
+                    info.DialogResult = DialogResult.Cancel;
+                }).Then<PlanCensorAddSubForm>(s => { s.SubName = "C座"; s.DialogResult = DialogResult.OK; })
+                  .Then<PlanCensorAddSpecForm>(s => { F<ComboBox>(s, "comboBox1").SelectedItem = "结构"; Ui.Click(s, "btnSure"); })
+                  .Then<Form>(f =>
+                  {
+                      // The message box, or (the fault) the rename dialog, which is confirmed.
+                      PlanCensorAddSubForm rename = f as PlanCensorAddSubForm;
+                      if (rename != null)
+                          rename.SubName = "C座结构";
+                      answered = rename != null ? rename.GetType().Name : (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                      f.DialogResult = DialogResult.OK;
+                  });
+                OpenProject(list, "dataGridViewonlineprjinfo", "dataGridViewonlineprjinfo_CellContentClick", WaitingPrj);
+                ui.Wait();
+            }
+            Assert.Equal("请选择一个单体。", answered);
+
+            string err = string.Empty;
+            DataSet catalog = new PlanCensorService { Url = Url("PLANCENSORURL") }.GetPlanCensorPrjCatalogInfo("", ClientEnv.CorpCode, WaitingPrj, ref err);
+            Assert.Single(catalog.Tables[0].Select("subprjname = 'C座'"));
+            Assert.Empty(catalog.Tables[0].Select("subprjname = 'C座结构'"));
+        }
+
+        [Fact]
         public void P22_PlanReviewOpinions_ReadAndReplied()
         {
             string prjName = null;
