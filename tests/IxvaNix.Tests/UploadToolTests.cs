@@ -147,6 +147,19 @@ namespace IxvaNix.Tests
             Assert.Equal("王建国", catalog.Tables[1].Rows[0]["SpecManager"].ToString());
         }
 
+        [Fact]
+        public void P25_CopyWithoutSubProjects_DoesNotFail()
+        {
+            string prj;
+            EcaUpForm eca = env.Open(out prj);
+            using (Form host = Ui.Host(eca.GetBuildCatalogForm()))
+            {
+                BuildCatalog page = (BuildCatalog)host.Controls[0];
+                Assert.Empty(SubPrjNames(F<ECADataGridView>(page, "dgvSubPrj")));
+                F<ToolStripMenuItem>(page, "tsmiCopy").PerformClick();
+            }
+        }
+
         private static void Fill(Form f, string field, string text)
         {
             f.Controls["txt" + field].Text = text;
