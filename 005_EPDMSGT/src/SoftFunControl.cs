@@ -105,8 +105,10 @@ namespace EPDMSGT
 
             try
             {
-                // The host is cleared first, so if the load fails the host stays empty.
-                m_panel.Controls.Clear();
+                // The host is cleared first, so if the load fails the host stays empty. The page
+                // taken out is disposed, which also removes it from the host.
+                while (m_panel.Controls.Count > 0)
+                    m_panel.Controls[0].Dispose();
                 string strPath = AppDomain.CurrentDomain.BaseDirectory + "PlanUploadSdk.dll";
                 Assembly assembly = Assembly.LoadFile(strPath);
                 // Type lookup ignores case and uses the parameterless constructor; an unknown type
@@ -159,7 +161,8 @@ namespace EPDMSGT
 
             try
             {
-                m_panel.Controls.Clear();
+                while (m_panel.Controls.Count > 0)
+                    m_panel.Controls[0].Dispose();
                 string strPath = AppDomain.CurrentDomain.BaseDirectory + "ElecTuShenCilent.dll";
                 Assembly assembly = Assembly.LoadFile(strPath);
                 object obj = assembly.CreateInstance(btn.Name, true, BindingFlags.Default, null, null, null, null);
