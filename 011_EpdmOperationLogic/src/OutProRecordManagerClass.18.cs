@@ -188,6 +188,7 @@ namespace Epdm.OperationLogic
             // Saves one whole declaration in a single transaction. Any failure rolls back all of
             // it, including the tbUpfile changes.
             strErrMsg = "";
+            string strOldID = strID;
             BelralinTransaction DbTransac = null;
             BelralinCommand DbComm = null;
             object obj = null;
@@ -403,6 +404,7 @@ namespace Epdm.OperationLogic
             catch (Exception ex)
             {
                 if (DbTransac != null) DbTransac.Rollback();
+                strID = strOldID;
                 strErrMsg = ex.Message;
                 return false;
             }
@@ -479,8 +481,8 @@ namespace Epdm.OperationLogic
                         }
                         
                         strBarCode += strValue;
-                        // The barcode update runs before the delete and insert below, so it only
-                        // matters for rows that survive. The new barcode is also passed back
+                        // The barcode update runs before the delete and insert below, and the
+                        // insert writes the new barcode too. The new barcode is also passed back
                         // through strBarCode.
                         DbComm.CommandText = "Update BJ_SingleCorpBasicInfo set BarCode=@BarCode where RecordNum=@RecordNum";
                         DbComm.Parameters.Clear();
@@ -527,7 +529,7 @@ namespace Epdm.OperationLogic
                 {
                     if (dc.ColumnName.ToLower() == "econtypename" || dc.ColumnName.ToLower() == "principalunitname")
                         continue;
-                    DbComm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], -1));
+                    DbComm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), (strBarCode != "" && dc.ColumnName.ToLower() == "barcode") ? (object)strBarCode : dt.Rows[0][dc.ColumnName], -1));
                 }
                 DbComm.ExecuteNonQuery();
                 DbTransac.Commit();

@@ -189,9 +189,9 @@ namespace Epdm.OperationLogic
                 adapter.SelectCommand.CommandText = strSql9;
                 m_UserInfo.DataAdapterFill(adapter, ds, "tbRegThing");
 
-                // Rows[0] assumes that tbCorpBasicInfo holds at least one row. If the table is
-                // empty, an exception is thrown and the method returns null with its message.
-                if (ds.Tables["tbCorpBasicInfo"].Rows[0]["TechManUserNum"] != DBNull.Value)
+                // Rows[0] is read only when tbCorpBasicInfo holds at least one row. If the table
+                // is empty, this step is skipped and the other tables are still loaded.
+                if (ds.Tables["tbCorpBasicInfo"].Rows.Count > 0 && ds.Tables["tbCorpBasicInfo"].Rows[0]["TechManUserNum"] != DBNull.Value)
                 {
                     // ChiefQualification is loaded as an empty string and filled here with the
                     // short name of the first still-valid registration of the technical lead, if
@@ -436,8 +436,8 @@ namespace Epdm.OperationLogic
                 }
 
                 // The row is deleted and then inserted again from dt in the same transaction. The
-                // insert uses the column values in dt, so the barcode set just above is kept only
-                // if dt does not bring its own BarCode column.
+                // insert uses the column values in dt, except that a barcode issued just above
+                // takes the place of any BarCode value that dt brings.
                 comm.CommandText = "delete from BJ_RCSHZ_CorpBasicInfo where CaseNum=" + strID;
                 comm.ExecuteNonQuery();
 
@@ -462,7 +462,7 @@ namespace Epdm.OperationLogic
                     else if (dc.ColumnName.ToLower() == "corpintro" || dc.ColumnName.ToLower() == "corpfeature")
                         comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], 1));
                     else
-                        comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], -1));
+                        comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), (dc.ColumnName.ToLower() == "barcode" && strBarCode != "") ? (object)strBarCode : dt.Rows[0][dc.ColumnName], -1));
                 }
 
                 comm.ExecuteNonQuery();

@@ -19,6 +19,7 @@ namespace Epdm.OperationLogic
         public bool SaveGanSuBranchRecordData(ref string strID,string strCaseYear,string strUpFileName,string strOwnerCity,DataSet ds,out string strErrMsg)
         {
             strErrMsg = "";
+            string strOldID = strID;
             BelralinTransaction objTransaction=null;
             BelralinCommand objCommand=null;
             BelralinDataReader objReader=null;
@@ -138,7 +139,7 @@ namespace Epdm.OperationLogic
                 }
 
                 objCommand.Parameters.Clear();
-                // One @RecordNum parameter serves all five delete statements that follow. They
+                // One @RecordNum parameter serves all six delete statements that follow. They
                 // clear every detail table for this record, so the inserts below replace earlier
                 // data instead of adding to it.
                 objCommand.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID));
@@ -156,6 +157,9 @@ namespace Epdm.OperationLogic
                 objCommand.ExecuteNonQuery();
 
                 objCommand.CommandText = "delete from GS_DQCorpBranchBasicInfo where RecordNum=@RecordNum";
+                objCommand.ExecuteNonQuery();
+
+                objCommand.CommandText = "delete from GS_DQBranchScan where RecordNum=@RecordNum";
                 objCommand.ExecuteNonQuery();
 
                 // Parameters are cleared here so that the @RecordNum from the deletes is not
@@ -501,6 +505,7 @@ namespace Epdm.OperationLogic
 
                 // Only the exception message reaches the caller, and the method returns false
                 // instead of throwing.
+                strID = strOldID;
                 strErrMsg = ex.Message;
                 return false;
             }

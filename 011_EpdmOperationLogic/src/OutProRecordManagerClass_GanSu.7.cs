@@ -37,6 +37,7 @@ namespace Epdm.OperationLogic
             int nSortNum;
             bool bSetTime = true;
 
+            string strOldID = strID;
             BelralinTransaction trans = null;
             BelralinCommand cmm = null;
             object obj;
@@ -98,6 +99,8 @@ namespace Epdm.OperationLogic
                 cmm.CommandText = "delete from GS_SingleCorpBasicInfo where RecordNum=@RecordNum";
                 cmm.ExecuteNonQuery();
                 cmm.CommandText = "delete from GS_SingleBranchProject where RecordNum=@RecordNum";
+                cmm.ExecuteNonQuery();
+                cmm.CommandText = "delete from GS_SingleBranchScan where RecordNum=@RecordNum";
                 cmm.ExecuteNonQuery();
                 // bSetTime stays true only when the caller passed an existing id. The old tbUpFile
                 // row is then refreshed, its SENDSUCCESSTIME is cleared, and it is renumbered to
@@ -261,6 +264,7 @@ namespace Epdm.OperationLogic
             {
                 if (trans != null)
                     trans.Rollback();
+                strID = strOldID;
                 strErrMsg = er.Message;
                 return false;
             }

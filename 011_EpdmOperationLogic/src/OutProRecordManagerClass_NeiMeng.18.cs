@@ -162,6 +162,7 @@ namespace Epdm.OperationLogic
         public bool SaveBeiJingSingleRecordData(ref string strID, string strUpFileName, DataSet ds, out string strErrMsg)
         {
             strErrMsg = "";
+            string strOldID = strID;
             BelralinTransaction dbTrans = null;
             BelralinCommand db_Command = null;
             object pi_Tmp = null;
@@ -405,9 +406,10 @@ namespace Epdm.OperationLogic
             catch (Exception exp)
             {
                 // Undoes the deletes, the tbUpFile changes and any inserts, so an existing filing
-                // keeps its old rows. strID may already have been changed, though.
+                // keeps its old rows. strID is set back to the value the caller passed in.
                 if (dbTrans != null) dbTrans.Rollback(); //撤消事务
 
+                strID = strOldID;
                 strErrMsg = exp.Message;
                 return false;
             }
@@ -495,8 +497,8 @@ namespace Epdm.OperationLogic
                     }
                     strBarCode = strBarCode + strTmp;
 
-                    // This update runs before the delete below, so the new barcode reaches only
-                    // the old row. The new row takes its BarCode from dt, if dt has that column.
+                    // This update runs before the delete below, so it reaches only the old row.
+                    // The new row takes the new barcode in place of the BarCode value in dt.
                     objCommand.CommandText = "Update BJ_SingleCorpBasicInfo set BarCode=@BarCode where RecordNum=@RecordNum";
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@BarCode", strBarCode, -1));
                     objCommand.Parameters.Add(m_UserInfo.CreateParamter("@RecordNum", strID, -1));
@@ -547,7 +549,7 @@ namespace Epdm.OperationLogic
                 {
                     if (dc.ColumnName.ToLower() == "econtypename" || dc.ColumnName.ToLower() == "principalunitname") continue; 
                     // Only dt.Rows[0] is saved; an empty table fails here and returns 0.
-                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], -1));
+                    objCommand.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), (strBarCode != "" && dc.ColumnName.ToLower() == "barcode") ? (object)strBarCode : dt.Rows[0][dc.ColumnName], -1));
                 }
 
                 //执行SQL语句

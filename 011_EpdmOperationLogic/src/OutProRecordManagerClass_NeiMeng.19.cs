@@ -477,15 +477,16 @@ namespace Epdm.OperationLogic
                     + " left join tbRegEngineerTypeDic"
                     + " on tbRegThing.RegEngineerTypeNum = tbRegEngineerTypeDic .RegEngineerTypeNum"
                     + " left join tbuserinfo"
+                    + " on tbRegThing.UserNum = tbuserinfo.UserNum"
                     + " where tbuserinfo.usernum=@UserNum";
                 adp.SelectCommand.Parameters.Add(m_UserInfo.CreateParamter("@UserNum", UserNum, -1));
               
                 m_UserInfo.DataAdapterFill(adp, ds, "tbRegThing");
-                // The names from the first column are joined with "、", and the trailing separator
+                // The engineer type names are joined with "、", and the trailing separator
                 // is removed; with no rows the result is an empty string.
                 foreach (DataRow da in ds.Tables[0].Rows)
                 {
-                    regtype = regtype + da[0].ToString() +"、";
+                    regtype = regtype + da["RegEngineerTypeName"].ToString() +"、";
                 }
                 if (regtype != "")
                 {
@@ -535,8 +536,9 @@ namespace Epdm.OperationLogic
                 adp.SelectCommand.CommandText = "SELECT * FROM TBCITYDIC ORDER BY CITYNUM";
                 m_UserInfo.DataAdapterFill(adp, ds, "tbCityDic");
                 // Only leaf economic types are kept: any type that appears as a parent of another
-                // is excluded.
-                adp.SelectCommand.CommandText = "select * from TBECONTYPEDIC where EconTypeNum not in (SELECT distinct ParentEconNum FROM TBECONTYPEDIC)";
+                // is excluded. Null parent codes are left out of the subquery so that NOT IN can
+                // still match rows.
+                adp.SelectCommand.CommandText = "select * from TBECONTYPEDIC where EconTypeNum not in (SELECT distinct ParentEconNum FROM TBECONTYPEDIC where ParentEconNum is not null)";
                 m_UserInfo.DataAdapterFill(adp, ds, "tbEconTypeDic");
                 adp.SelectCommand.CommandText = "SELECT * FROM TBPRINCIPALUNITDIC ORDER BY PRINCIPALUNITNUM";
                 m_UserInfo.DataAdapterFill(adp, ds, "tbPrincipalUnitDic");

@@ -16,6 +16,7 @@ namespace Epdm.OperationLogic
 			strErrMsg = string.Empty;
 
 			Excel.Application oXL = null;
+			int iExcelPid = 0;
 			object oMissiong = System.Reflection.Missing.Value;
 
 			BelralinCommand oCommand = null;
@@ -26,6 +27,7 @@ namespace Epdm.OperationLogic
 			{
 				//Start Excel and get Application object.
 				oXL = new Excel.Application();
+				iExcelPid = GetProcessId(oXL.Hwnd);
 				// Excel runs hidden, and the template is only read. The result is written with
 				// SaveAs to FileName.
 				oXL.Visible = false;
@@ -60,9 +62,8 @@ namespace Epdm.OperationLogic
 					oXL.Cells[1, 1] = "军队" + ((Excel.Range)oXL.Cells[1, 1]).Value2;
 				}
 
-				// The period label always reads January to December of the statement year, even
-				// though the queries stop at the statement month.
-				oXL.Cells[2, 1] = iCurYear.ToString()+"年1月－12月";
+				// The period label reads January to the statement month, where the queries stop.
+				oXL.Cells[2, 1] = iCurYear.ToString()+"年1月－"+iCurMonth.ToString()+"月";
 
 				oXL.Cells[5,3] = "总计";
 				int iRow = 6;
@@ -84,6 +85,7 @@ namespace Epdm.OperationLogic
 				// finally block.
 				if (!m_UserInfo.InitConnection(out strErrMsg))
 				{
+					oXL.ActiveWorkbook.Saved = true;
 					return false;
 				}
 			
@@ -744,8 +746,8 @@ namespace Epdm.OperationLogic
 				}
 				GC.Collect();
 				GC.WaitForPendingFinalizers();
-				// Any Excel process still running afterwards is ended by name.
-				KillProcess("EXCEL");
+				// The Excel process started here is ended if it still runs afterwards.
+				KillProcess("EXCEL", iExcelPid);
 			}
 		}
 		#endregion

@@ -17,7 +17,7 @@ namespace Epdm.OperationLogic
         /// <summary>
         /// Fills the report template for the year of strStatDate, from January up to that date's
         /// month, and saves it as FileName. It returns false with strErrMsg set on any failure.
-        /// Excel is always quit and released in the finally block, and KillProcess("EXCEL") runs
+        /// Excel is always quit and released in the finally block, and KillProcess ends its process
         /// even on success. When isArmy is true, the title gets a prefix and only rows with
         /// ARMYINNEROP=1 feed the "completed" sections. The "new contract" sections read tbBargain
         /// and take no army filter.
@@ -26,6 +26,7 @@ namespace Epdm.OperationLogic
         {
             strErrMsg = string.Empty;
             Excel.Application pExcel = null;
+            int iExcelPid = 0;
             object missing = System.Reflection.Missing.Value;
 
             BelralinCommand pCommand = null;
@@ -35,6 +36,7 @@ namespace Epdm.OperationLogic
             try
             {
                 pExcel = new Excel.ApplicationClass();
+                iExcelPid = GetProcessId(pExcel.Hwnd);
                 pExcel.Visible = false;
 
                 pExcel.Workbooks.Open(TemplateFileName, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing);
@@ -75,7 +77,7 @@ namespace Epdm.OperationLogic
                 if (isArmy)
                     pExcel.Cells[1, 1] = "军队" + (pExcel.Cells[1, 1] as Excel.Range).Value2;
                 //sheet1第2行
-                pExcel.Cells[2, 1] = year.ToString() + "年1月－12月";
+                pExcel.Cells[2, 1] = year.ToString() + "年1月－" + month.ToString() + "月";
                 //sheet1第5行
                 pExcel.Cells[5, 3] = "总计";
 
@@ -88,7 +90,10 @@ namespace Epdm.OperationLogic
                 // A failed connection returns here with the message InitConnection wrote. The
                 // finally block still quits the Excel instance opened above.
                 if (!m_UserInfo.InitConnection(out strErrMsg))
+                {
+                    (pExcel.ActiveWorkbook as Excel._Workbook).Saved = true;
                     return false;
+                }
                 // One command, adapter and DataSet serve every section. Each Fill uses its own
                 // table name ("tbBargain1", "tbOp", "tbOp2"…), so rows from one query never mix
                 // into another section's loop. Reusing a name would let the next Fill add rows to
@@ -474,14 +479,12 @@ namespace Epdm.OperationLogic
                 }
                 else
                 {
-                    // The army variant also takes code 100, which the non-army variant does not
-                    // include.
                     strSQL = "select t1.BARGAINCODE,t3.BARGAINNAME,OPNAME,t2.DWORKPHASENUM,DWORKPHASENAME,t1.BDATE,t1.EDATE,FinishBargainAmount,SpecDesignCharge,FinishInvest,BUILDAREA from tbOp t1 inner join tbOpInfoDetail t2 on t1.OpNum=t2.OpNum inner join tbBargain t3 on t1.BargainNum=t3.BargainNum left join TBDESIGNWORKPHASEDIC t4 on t2.DWORKPHASENUM=t4.DWORKPHASENUM "
-                            + "Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='100' or t2.DWORKPHASENUM='312') and Year(t1.EDate)=" + year + " and Month(t1.EDate)<=" + month + " order by t1.BARGAINCODE,OPNAME,DWORKPHASENAME";
+                            + "Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='312') and Year(t1.EDate)=" + year + " and Month(t1.EDate)<=" + month + " order by t1.BARGAINCODE,OPNAME,DWORKPHASENAME";
                     if (m_UserInfo.DataType == DatabaseType.SQLite)
                     {
                         strSQL = "select t1.BARGAINCODE,t3.BARGAINNAME,OPNAME,t2.DWORKPHASENUM,DWORKPHASENAME,t1.BDATE,t1.EDATE,FinishBargainAmount,SpecDesignCharge,FinishInvest,BUILDAREA from tbOp t1 left join tbOpInfoDetail t2 on t1.OpNum=t2.OpNum left join tbBargain t3 on t1.BargainNum=t3.BargainNum left join TBDESIGNWORKPHASEDIC t4 on t2.DWORKPHASENUM=t4.DWORKPHASENUM "
-                            + "Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='100' or t2.DWORKPHASENUM='312') and strftime('%Y',t1.EDate)='" + year + "' and strftime('%m',t1.EDate)<='" + String.Format("{0:D2}", month) + "' order by t1.BARGAINCODE,OPNAME,DWORKPHASENAME";
+                            + "Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='312') and strftime('%Y',t1.EDate)='" + year + "' and strftime('%m',t1.EDate)<='" + String.Format("{0:D2}", month) + "' order by t1.BARGAINCODE,OPNAME,DWORKPHASENAME";
                     }
                 }
                 pAdapter.SelectCommand.CommandText = strSQL;
@@ -559,11 +562,11 @@ namespace Epdm.OperationLogic
                 else
                 {
                     strSQL = "select t1.BARGAINCODE,t3.BARGAINNAME,OPNAME,t2.DWORKPHASENUM,DWORKPHASENAME,t1.BDATE,t1.EDATE,FinishBargainAmount,SpecDesignCharge,FinishInvest,BUILDAREA from tbOp t1 inner join tbOpInfoDetail t2 on t1.OpNum=t2.OpNum inner join tbBargain t3 on t1.BargainNum=t3.BargainNum left join TBDESIGNWORKPHASEDIC t4 on t2.DWORKPHASENUM=t4.DWORKPHASENUM "
-                            + "Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='100' or t2.DWORKPHASENUM='313') and Year(t1.EDate)=" + year + " and Month(t1.EDate)<=" + month + " order by t1.BARGAINCODE,OPNAME,DWORKPHASENAME";
+                            + "Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='313') and Year(t1.EDate)=" + year + " and Month(t1.EDate)<=" + month + " order by t1.BARGAINCODE,OPNAME,DWORKPHASENAME";
                     if (m_UserInfo.DataType == DatabaseType.SQLite)
                     {
                         strSQL = "select t1.BARGAINCODE,t3.BARGAINNAME,OPNAME,t2.DWORKPHASENUM,DWORKPHASENAME,t1.BDATE,t1.EDATE,FinishBargainAmount,SpecDesignCharge,FinishInvest,BUILDAREA from tbOp t1 left join tbOpInfoDetail t2 on t1.OpNum=t2.OpNum left join tbBargain t3 on t1.BargainNum=t3.BargainNum left join TBDESIGNWORKPHASEDIC t4 on t2.DWORKPHASENUM=t4.DWORKPHASENUM "
-                            + "Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='100' or t2.DWORKPHASENUM='313') and strftime('%Y',t1.EDate)='" + year + "' and strftime('%m',t1.EDate)<='" + String.Format("{0:D2}", month) + "' order by t1.BARGAINCODE,OPNAME,DWORKPHASENAME";
+                            + "Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='313') and strftime('%Y',t1.EDate)='" + year + "' and strftime('%m',t1.EDate)<='" + String.Format("{0:D2}", month) + "' order by t1.BARGAINCODE,OPNAME,DWORKPHASENAME";
                     }
                 }
                 //生成查看SQL字符串
@@ -1075,12 +1078,11 @@ namespace Epdm.OperationLogic
                 }
 
                 // The collect and finalizer wait release any leftover COM wrappers before the
-                // process sweep. KillProcess("EXCEL") follows as a last step. Judging by its
-                // argument, it targets Excel processes, which would include instances this method
-                // did not start.
+                // process sweep. KillProcess follows as a last step; it ends only the Excel process
+                // this method started.
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
-                KillProcess("EXCEL");
+                KillProcess("EXCEL", iExcelPid);
             }
         }
 

@@ -115,20 +115,20 @@ namespace Epdm.OperationLogic
             if (m_UserInfo.DataType == DatabaseType.Access)
             {
                 strSQLSRBasicInfo = "select tbSRBasicInfo.*,"
-                + "convert(varchar(10),ReportDate,120) as Report_Date,"
-                + "(cast(year(ReportDate) as varchar)+'年'+cast(month(ReportDate) as varchar)+'月'+cast(day(ReportDate) as varchar)+'日') as RR_Date ,"
+                + "Format(ReportDate,'yyyy-mm-dd') as Report_Date,"
+                + "(Year(ReportDate) & '年' & Month(ReportDate) & '月' & Day(ReportDate) & '日') as RR_Date ,"
                 + "TBADMINSUBJECTIONDIC.AdminSubjectionName,"
                 + "TBECONTYPEDIC.EconTypeName,"
                 + "TBPRINCIPALUNITDIC.PrincipalUnitName,"
                 + "tbCertTypeDic.CertTypeName,"
                 + "tbCertTitleLevelDic.TitleLevelName,"
                 + "tbTradeTypeDic.TradeTypeName"
-                + " from tbSRBasicInfo tbSRBasicInfo"
-                + " left join TBADMINSUBJECTIONDIC   on TBADMINSUBJECTIONDIC.AdminSubjectionNum = tbSRBasicInfo.AdminSubjectionNum"
-                + " left join TBPRINCIPALUNITDIC     on TBPRINCIPALUNITDIC.PrincipalUnitNum     = tbSRBasicInfo.PrincipalUnitNum"
-                + " left join TBECONTYPEDIC          on TBECONTYPEDIC.EconTypeNum               = tbSRBasicInfo.EconTypeNum"
-                + " left join tbCertTypeDic       on tbCertTypeDic.CertTypeNum            = tbSRBasicInfo.CertTypeNum"
-                + " left join tbCertTitleLevelDic on tbCertTitleLevelDic.TitleLevel       = tbSRBasicInfo.TitleLevel"
+                + " from (((((tbSRBasicInfo"
+                + " left join TBADMINSUBJECTIONDIC   on TBADMINSUBJECTIONDIC.AdminSubjectionNum = tbSRBasicInfo.AdminSubjectionNum)"
+                + " left join TBPRINCIPALUNITDIC     on TBPRINCIPALUNITDIC.PrincipalUnitNum     = tbSRBasicInfo.PrincipalUnitNum)"
+                + " left join TBECONTYPEDIC          on TBECONTYPEDIC.EconTypeNum               = tbSRBasicInfo.EconTypeNum)"
+                + " left join tbCertTypeDic       on tbCertTypeDic.CertTypeNum            = tbSRBasicInfo.CertTypeNum)"
+                + " left join tbCertTitleLevelDic on tbCertTitleLevelDic.TitleLevel       = tbSRBasicInfo.TitleLevel)"
                 + " left join tbTradeTypeDic      on tbTradeTypeDic.TradeTypeNum          = tbSRBasicInfo.TradeTypeNum where tbSRBasicInfo.ReportNum=" + strUpFileNum;
             }
             ///[初始化数据库连接]
@@ -268,7 +268,8 @@ namespace Epdm.OperationLogic
 
                         // This sets the figure for SRRecTypeNum=1. If the stored value is DBNull,
                         // ToString gives an empty string.
-                        dsDataSet.Tables["Tbl_tbSRPeople"].Rows[intk]["Tbl_Count"] = objResult.ToString();
+                        if (objResult != null)
+                            dsDataSet.Tables["Tbl_tbSRPeople"].Rows[intk]["Tbl_Count"] = objResult.ToString();
 
                         string __LeftSpaceCount = dsDataSet.Tables["Tbl_tbSRPeople"].Rows[intk]["LEFTSPACECOUNT"].ToString();
                         // A DBNull LEFTSPACECOUNT turns into an empty string through ToString, so
@@ -308,7 +309,8 @@ namespace Epdm.OperationLogic
                         ccmd.CommandText = __sql;
                         objResult = ccmd.ExecuteScalar();
 
-                        dsDataSet.Tables["Tbl_tbSROperation"].Rows[intk]["Tbl_Count"] = objResult.ToString();
+                        if (objResult != null)
+                            dsDataSet.Tables["Tbl_tbSROperation"].Rows[intk]["Tbl_Count"] = objResult.ToString();
 
                         string __LeftSpaceCount = dsDataSet.Tables["Tbl_tbSROperation"].Rows[intk]["LEFTSPACECOUNT"].ToString();
                         if (dsDataSet.Tables["Tbl_tbSROperation"].Rows[intk]["LEFTSPACECOUNT"].ToString() != null
@@ -340,7 +342,8 @@ namespace Epdm.OperationLogic
                                 + " from   tbSRFinance  where    SRRecTypeNum=1 and ReportNum=" + strUpFileNum;
                         ccmd.CommandText = __sql;
                         objResult = ccmd.ExecuteScalar();
-                        dsDataSet.Tables["Tbl_tbSRFinance"].Rows[intk]["Tbl_Count"] = objResult.ToString();
+                        if (objResult != null)
+                            dsDataSet.Tables["Tbl_tbSRFinance"].Rows[intk]["Tbl_Count"] = objResult.ToString();
 
                         string __LeftSpaceCount = dsDataSet.Tables["Tbl_tbSRFinance"].Rows[intk]["LEFTSPACECOUNT"].ToString();
                         if (dsDataSet.Tables["Tbl_tbSRFinance"].Rows[intk]["LEFTSPACECOUNT"].ToString() != null

@@ -18,6 +18,7 @@ namespace Epdm.OperationLogic
             strErrMsg = string.Empty;
 
             Excel.Application xlApp = null;
+            int iExcelPid = 0;
 
             object missing = System.Reflection.Missing.Value;
 
@@ -28,6 +29,7 @@ namespace Epdm.OperationLogic
             try
             {
                 xlApp = new Excel.ApplicationClass();
+                iExcelPid = GetProcessId(xlApp.Hwnd);
                 xlApp.Visible = false;
 
 
@@ -39,6 +41,7 @@ namespace Epdm.OperationLogic
 
                 string strDepartName = "";
                 string strUserName = "";
+                string strUserNum = "";
 
                 int iCorpUserCount1 = 0;
                 int iUserCount1 = 0;
@@ -82,7 +85,7 @@ namespace Epdm.OperationLogic
                 xlApp.Cells[2, 1] = "制表日期:"+DateTime.Today.ToString("yyyy-MM-dd");
                 xlApp.Cells[5, 2] = "总计";
 
-                if (!m_UserInfo.InitConnection(out strErrMsg)) return false;
+                if (!m_UserInfo.InitConnection(out strErrMsg)) { xlApp.ActiveWorkbook.Saved = true; return false; }
 
                 objCommand = m_UserInfo.CreateCommand(); ;
 
@@ -93,7 +96,7 @@ namespace Epdm.OperationLogic
                 // strStatDate becomes an empty literal.
                 string strSqlStatDate = (strStatDate ?? "").Replace("'", "''");
 
-                sda.SelectCommand.CommandText = "select DepartName,UserName,workthingname,NowEngageEDate,NOWENGAGEDATE,TechTitleNum,RegEngineerTypeNum,AvailabilityDate "
+                sda.SelectCommand.CommandText = "select DepartName,UserName,t1.UserNum,workthingname,NowEngageEDate,NOWENGAGEDATE,TechTitleNum,RegEngineerTypeNum,AvailabilityDate "
                                         + "from tbuserinfo t1 " 
                                         + " inner join tbdepart t2 on t1.DepartNum=t2.DepartNum "
                                         + " left join tbWorkThingDic t3 on t1.workthingnum=t3.workthingnum "
@@ -101,7 +104,7 @@ namespace Epdm.OperationLogic
                                         + " where  t1.WORKTHINGNUM in ('001','002','003') "
                                         + " and (NowEngageDate is not null ) and NowEngageDate<='" + strSqlStatDate + "'"
                                         + " and ((NowEngageEDate is null ) or (NowEngageEDate>='" + strSqlStatDate + "')) "
-                                        + " order by DepartName,username";
+                                        + " order by DepartName,username,t1.UserNum";
 
                 m_UserInfo.DataAdapterFill(sda, ds, "tbUserInfo");
 
@@ -196,9 +199,10 @@ namespace Epdm.OperationLogic
                     else
                     {
 
-                        if (strUserName != row["UserName"].ToString())
+                        if (strUserNum != row["UserNum"].ToString())
                         {
 
+                            strUserNum = row["UserNum"].ToString();
                             strUserName = row["UserName"].ToString();
 
                             xlApp.Cells[iRow, 2] = strUserName;
@@ -465,7 +469,7 @@ namespace Epdm.OperationLogic
                 GC.WaitForPendingFinalizers();
 
                 // KillProcess is the last step of cleanup, run after Excel has been told to quit.
-                KillProcess("EXCEL");
+                KillProcess("EXCEL", iExcelPid);
             }
         }
         #endregion

@@ -17,6 +17,7 @@ namespace Epdm.OperationLogic
             strErrMsg = string.Empty;
 
             Excel.Application excelApp = null;
+            int iExcelPid = 0;
             object missing = System.Reflection.Missing.Value;
             BelralinCommand objCommand = null; 
             BelralinDataAdapter adapter = null;
@@ -25,12 +26,14 @@ namespace Epdm.OperationLogic
             try
             {
                 excelApp = new Excel.ApplicationClass();
+                iExcelPid = GetProcessId(excelApp.Hwnd);
                 excelApp.Visible = false;
                 excelApp.Workbooks.Open( TemplateFileName, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing);//打开excel模板文件 
 
                 ((excelApp.Worksheets)[1] as Excel.Worksheet).Activate(); 
                 string strDep = "";
                 string strUser = "";
+                string strUserNum = "";
                 int intUserRow_L = 0;
                 
                 int intUserCount_gc = 0;
@@ -85,7 +88,10 @@ namespace Epdm.OperationLogic
                 excelApp.Cells[2, 1] = "制表日期:" + DateTime.Today.ToString("yyyy-MM-dd");
                 excelApp.Cells[5, 2] = "总计";
                 if ( !m_UserInfo.InitConnection(out strErrMsg))
+                {
+                    (excelApp.ActiveWorkbook as Excel.Workbook).Saved = true;
                     return false ;
+                }
 
                 objCommand = m_UserInfo.CreateCommand() ;
                 objDataset = new DataSet();
@@ -99,8 +105,8 @@ namespace Epdm.OperationLogic
                 // Sorting by department and then user name keeps each department's rows together
                 // and a person's joined rows next to each other, which the change checks in the
                 // loop depend on. The left join to tbRegThing returns one row per registration.
-                objSelCommand.CommandText = "select DepartName,UserName,workthingname,NowEngageEDate,NOWENGAGEDATE,TechTitleNum,RegEngineerTypeNum,AvailabilityDate from tbuserinfo t1  inner join tbdepart t2 on t1.DepartNum=t2.DepartNum left join tbWorkThingDic t3 on t1.workthingnum=t3.workthingnum left join tbRegThing t4 on t1.UserNum=t4.UserNum where  t1.WORKTHINGNUM in ('001','002','003')  and (NowEngageDate is not null ) and NowEngageDate<='"+strSqlStatDate
-                    +"' and ((NowEngageEDate is null ) or (NowEngageEDate>='" + strSqlStatDate + "')) order by DepartName,username";
+                objSelCommand.CommandText = "select DepartName,UserName,t1.UserNum,workthingname,NowEngageEDate,NOWENGAGEDATE,TechTitleNum,RegEngineerTypeNum,AvailabilityDate from tbuserinfo t1  inner join tbdepart t2 on t1.DepartNum=t2.DepartNum left join tbWorkThingDic t3 on t1.workthingnum=t3.workthingnum left join tbRegThing t4 on t1.UserNum=t4.UserNum where  t1.WORKTHINGNUM in ('001','002','003')  and (NowEngageDate is not null ) and NowEngageDate<='"+strSqlStatDate
+                    +"' and ((NowEngageEDate is null ) or (NowEngageEDate>='" + strSqlStatDate + "')) order by DepartName,username,t1.UserNum";
                 m_UserInfo.DataAdapterFill(adapter, objDataset, "tbUserInfo"); 
 
                 // Person rows start at row 6, under the header and the grand total row 5.
@@ -209,8 +215,9 @@ namespace Epdm.OperationLogic
                         // Name, work type, contract flag and title level are filled in only on a
                         // person's first row, so people with several registrations are counted
                         // once in columns 3 to 8.
-                        if( strUser !=dr["UserName"].ToString())
+                        if( strUserNum !=dr["UserNum"].ToString())
                         {
+                            strUserNum = dr["UserNum"].ToString();
                             strUser = dr["UserName"].ToString();
                             excelApp.Cells[intUserRow, 2] = strUser;
                             excelApp.Cells[intUserRow, 3] = (dr["workthingname"].ToString());
@@ -480,7 +487,7 @@ namespace Epdm.OperationLogic
                 objDataset = null;
                 adapter = null;
                 // Quit, release and the forced garbage collection run in this order so the COM
-                // references are freed before any leftover Excel processes are ended.
+                // references are freed before a leftover Excel process is ended.
                 if (excelApp != null)
                 {
                     excelApp.Quit();
@@ -490,9 +497,9 @@ namespace Epdm.OperationLogic
 
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
-                // Ends remaining processes by this name, which can include Excel instances that
-                // were already open on the machine.
-                KillProcess("EXCEL"); 
+                // Ends the Excel process started here if it still runs; other Excel instances on the
+                // machine are left alone.
+                KillProcess("EXCEL", iExcelPid); 
             } 
         }
     }

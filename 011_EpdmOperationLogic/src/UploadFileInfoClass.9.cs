@@ -21,6 +21,7 @@ namespace Epdm.OperationLogic
         {
             strErrMsg = string.Empty;
             Excel.Application excelApp = null;
+            int iExcelPid = 0;
             object missing = Missing.Value;
             BelralinCommand cmd = null;
             BelralinDataAdapter adapter = null;
@@ -29,6 +30,7 @@ namespace Epdm.OperationLogic
             try
             {
                 excelApp = new Excel.ApplicationClass();
+                iExcelPid = GetProcessId(excelApp.Hwnd);
                 excelApp.Visible = false;
                 // The template is only read. The result goes to FileName through SaveAs, so the
                 // template file stays as it was.
@@ -36,6 +38,7 @@ namespace Epdm.OperationLogic
                 (excelApp.Worksheets[1] as Excel.Worksheet).Activate();
                 string strLastDepartName = "";
                 string strLastUserName = "";
+                string strLastUserNum = "";
                 int rowLastDepart = 0;
                 int seniorLastDepart = 0;
                 int middleLastDepart = 0;
@@ -87,15 +90,18 @@ namespace Epdm.OperationLogic
                 // Returning from inside try still runs finally, so Excel is closed even when the
                 // connection fails.
                 if (!m_UserInfo.InitConnection(out strErrMsg))
+                {
+                    ((Excel.Workbook)excelApp.ActiveWorkbook).Saved = true;
                     return false;
+                }
                 oDataSet = new DataSet();
                 cmd = m_UserInfo.CreateCommand();
                 adapter = m_UserInfo.CreateDataAdapter(cmd);
                 // Single quotes are doubled because the date is placed inside a SQL string
                 // literal. A null stat date becomes an empty literal.
                 string strSqlDate = (strStatDate ?? "").Replace("'", "''");
-                adapter.SelectCommand.CommandText = "select DepartName,UserName,workthingname,NowEngageEDate,NOWENGAGEDATE,TechTitleNum,RegEngineerTypeNum,AvailabilityDate,Birthday from tbuserinfo t1  left join tbdepart t2 on t1.DepartNum=t2.DepartNum left join tbWorkThingDic t3 on t1.workthingnum=t3.workthingnum left join tbRegThing t4 on t1.UserNum=t4.UserNum where  t1.WORKTHINGNUM in ('001','002','003')  and (NowEngageDate is not null ) and NowEngageDate<='" + strSqlDate
-                    + "' and ((NowEngageEDate is null ) or (NowEngageEDate>='" + strSqlDate + "')) order by DepartName,username";
+                adapter.SelectCommand.CommandText = "select DepartName,UserName,t1.UserNum,workthingname,NowEngageEDate,NOWENGAGEDATE,TechTitleNum,RegEngineerTypeNum,AvailabilityDate,Birthday from tbuserinfo t1  left join tbdepart t2 on t1.DepartNum=t2.DepartNum left join tbWorkThingDic t3 on t1.workthingnum=t3.workthingnum left join tbRegThing t4 on t1.UserNum=t4.UserNum where  t1.WORKTHINGNUM in ('001','002','003')  and (NowEngageDate is not null ) and NowEngageDate<='" + strSqlDate
+                    + "' and ((NowEngageEDate is null ) or (NowEngageEDate>='" + strSqlDate + "')) order by DepartName,username,t1.UserNum";
                 m_UserInfo.DataAdapterFill(adapter, oDataSet, "tbUserInfo");
                 foreach (System.Data.DataRow dr in oDataSet.Tables[0].Rows)
                 {
@@ -207,8 +213,9 @@ namespace Epdm.OperationLogic
                         // This branch runs only for the first row of each person. The name, work
                         // type, title and age columns, and the head and title counts, are filled
                         // once per person, even when the join repeats the person.
-                        if (strLastUserName != oRow["UserName"].ToString())
+                        if (strLastUserNum != oRow["UserNum"].ToString())
                         {
+                            strLastUserNum = oRow["UserNum"].ToString();
                             strLastUserName = oRow["UserName"].ToString();
                             (excelApp.Cells[i, 2] as Excel.Range).set_Value(Excel.XlRangeValueDataType.xlRangeValueDefault, strLastUserName);
                             (excelApp.Cells[i, 3] as Excel.Range).set_Value(Excel.XlRangeValueDataType.xlRangeValueDefault, oRow["workthingname"].ToString());
@@ -508,9 +515,8 @@ namespace Epdm.OperationLogic
                 //这儿作用是回收耗费的内存
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
-                // The process is killed by name, so any Excel process that KillProcess matches is
-                // affected, not only the one this method started.
-                KillProcess("EXCEL");
+                // Only the Excel process this method started is killed.
+                KillProcess("EXCEL", iExcelPid);
             }
 
         }
@@ -523,6 +529,7 @@ namespace Epdm.OperationLogic
         {
             strErrMsg = string.Empty;
             Excel.Application excelApp = null;
+            int iExcelPid = 0;
             object missing = Missing.Value;
             BelralinCommand cmd = null;
             BelralinDataAdapter adapter = null;
@@ -531,6 +538,7 @@ namespace Epdm.OperationLogic
             try
             {
                 excelApp = new Excel.ApplicationClass();
+                iExcelPid = GetProcessId(excelApp.Hwnd);
                 excelApp.Visible = false;
                 excelApp.Workbooks.Open(TemplateFileName, missing, missing,
                         missing, missing, missing, missing,
@@ -546,7 +554,10 @@ namespace Epdm.OperationLogic
                 (excelApp.Cells[5, 2] as Excel.Range).set_Value(Excel.XlRangeValueDataType.xlRangeValueDefault, "总计");
 
                 if (!m_UserInfo.InitConnection(out strErrMsg))
+                {
+                    ((Excel.Workbook)excelApp.ActiveWorkbook).Saved = true;
                     return false;
+                }
                 oDataSet = new DataSet();
                 cmd = m_UserInfo.CreateCommand();
                 adapter = m_UserInfo.CreateDataAdapter(cmd);
@@ -643,9 +654,9 @@ namespace Epdm.OperationLogic
                 //这儿作用是回收耗费的内存
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
-                // This runs after Quit and the COM release, and forcibly ends any Excel process
-                // that KillProcess matches by name.
-                KillProcess("EXCEL");
+                // This runs after Quit and the COM release, and forcibly ends the Excel process
+                // this method started if it still runs.
+                KillProcess("EXCEL", iExcelPid);
             }
 
         }

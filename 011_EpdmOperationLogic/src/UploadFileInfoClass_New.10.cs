@@ -22,11 +22,13 @@ namespace Epdm.OperationLogic
             BelralinDataAdapter AdpView1 = null;
             DataSet GetDataSet = null;
             string strSqlString = string.Empty;
+            int excelPid = 0;
             //戳生成Excel
             try
             {
                 xlApp = new Excel.Application();
                 xlApp.Visible = false;
+                excelPid = GetProcessId(xlApp.Hwnd);
                 // The template is opened, and the result is written through SaveAs under FileName.
                 // The template file itself is never saved over.
                 xlApp.Workbooks.Open(TemplateFileName, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing);
@@ -50,16 +52,18 @@ namespace Epdm.OperationLogic
                 // Running the export again on a saved output would add the prefix a second time.
                 if (isArmy)
                     xlApp.Cells[1, 1] = "军队" + ((Excel.Range)xlApp.Cells[1, 1]).Value2;
-                // The period label always reads January to December of the statistics year. The
-                // queries themselves stop at the chosen month.
-                xlApp.Cells[2, 1] = startyear.ToString() + "年1月－12月";
+                // The period label reads January to the chosen month, where the queries stop.
+                xlApp.Cells[2, 1] = startyear.ToString() + "年1月－" + startmonth.ToString() + "月";
                 xlApp.Cells[5, 3] = "总计";
                 j = 6;
                 int[] task = new int[12];
                 // On a connection failure InitConnection supplies the message. The method returns
                 // false, and the finally block still closes Excel.
                 if (!m_UserInfo.InitConnection(out strErrMsg))
+                {
+                    ((Excel.Workbook)xlApp.ActiveWorkbook).Saved = true;
                     return false;
+                }
                 xCmd = m_UserInfo.CreateCommand();
                 GetDataSet = new DataSet();
                 AdpView1 = m_UserInfo.CreateDataAdapter(xCmd);
@@ -459,7 +463,7 @@ namespace Epdm.OperationLogic
                     "BUILDAREA from tbOp t1 inner join tbOpInfoDetail t2 on t1.OpNum=t2.OpNum inner join " +
                     "tbBargain t3 on t1.BargainNum=t3.BargainNum left join TBDESIGNWORKPHASEDIC t4 on " +
                     "t2.DWORKPHASENUM=t4.DWORKPHASENUM " +
-                    " Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='100' or t2.DWORKPHASENUM='312') and Year(t1.EDate)=" + startyear +
+                    " Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='312') and Year(t1.EDate)=" + startyear +
                     " and Month(t1.EDate)<=" + startmonth
                     + " order by t1.BARGAINCODE,OPNAME,DWORKPHASENAME";
                     if (m_UserInfo.DataType == DatabaseType.SQLite)
@@ -468,7 +472,7 @@ namespace Epdm.OperationLogic
                         "BUILDAREA from tbOp t1 left join tbOpInfoDetail t2 on t1.OpNum=t2.OpNum left join " +
                         "tbBargain t3 on t1.BargainNum=t3.BargainNum left join TBDESIGNWORKPHASEDIC t4 on " +
                         "t2.DWORKPHASENUM=t4.DWORKPHASENUM " +
-                        " Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='100' or t2.DWORKPHASENUM='312') and strftime('%Y',t1.EDate)='" + startyear + "' and strftime('%m',t1.EDate)<='" + string.Format("{0:D2}", startmonth) + "'"
+                        " Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='312') and strftime('%Y',t1.EDate)='" + startyear + "' and strftime('%m',t1.EDate)<='" + string.Format("{0:D2}", startmonth) + "'"
                         + " order by t1.BARGAINCODE,OPNAME,DWORKPHASENAME";
                     }
                 }
@@ -551,7 +555,7 @@ namespace Epdm.OperationLogic
                     "BUILDAREA from tbOp t1 inner join tbOpInfoDetail t2 on t1.OpNum=t2.OpNum inner join " +
                     "tbBargain t3 on t1.BargainNum=t3.BargainNum left join TBDESIGNWORKPHASEDIC t4 on " +
                     "t2.DWORKPHASENUM=t4.DWORKPHASENUM " +
-                    " Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='100' or t2.DWORKPHASENUM='313') and Year(t1.EDate)=" + startyear +
+                    " Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='313') and Year(t1.EDate)=" + startyear +
                     " and Month(t1.EDate)<=" + startmonth
                     + " order by t1.BARGAINCODE,OPNAME,DWORKPHASENAME";
                     if (m_UserInfo.DataType == DatabaseType.SQLite)
@@ -560,7 +564,7 @@ namespace Epdm.OperationLogic
                         "BUILDAREA from tbOp t1 left join tbOpInfoDetail t2 on t1.OpNum=t2.OpNum left join " +
                         "tbBargain t3 on t1.BargainNum=t3.BargainNum left join TBDESIGNWORKPHASEDIC t4 on " +
                         "t2.DWORKPHASENUM=t4.DWORKPHASENUM " +
-                        " Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='100' or t2.DWORKPHASENUM='313') and strftime('%Y',t1.EDate)='" + startyear + "' and strftime('%m',t1.EDate)<='" + string.Format("{0:D2}", startmonth) + "'"
+                        " Where t1.EDate is NOT NULL and ARMYINNEROP=1 and (t2.DWORKPHASENUM='313') and strftime('%Y',t1.EDate)='" + startyear + "' and strftime('%m',t1.EDate)<='" + string.Format("{0:D2}", startmonth) + "'"
                         + " order by t1.BARGAINCODE,OPNAME,DWORKPHASENAME";
                     }
                 }
@@ -1100,9 +1104,9 @@ namespace Epdm.OperationLogic
                 // explicitly.
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
-                // This runs after every return path. It is called with the process name EXCEL,
-                // which is not tied to the instance started in this method.
-                KillProcess("EXCEL");
+                // This runs after every return path. It ends only the process of the instance
+                // started in this method.
+                KillProcess("EXCEL", excelPid);
             }
         }
         #endregion

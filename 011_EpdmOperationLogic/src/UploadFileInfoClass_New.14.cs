@@ -119,7 +119,7 @@ namespace Epdm.OperationLogic
             // without the _New suffix. It also builds RR_Date inside SQL from year, month and day.
             if (m_UserInfo.DataType == DatabaseType.Access)
             {
-                strSql = @"select tbSRBasicInfo.*,convert(varchar(10),ReportDate,120) as Report_Date,(cast(year(ReportDate) as varchar)+'年'+cast(month(ReportDate) as varchar)+'月'+cast(day(ReportDate) as varchar)+'日') as RR_Date ,TBADMINSUBJECTIONDIC.AdminSubjectionName,TBECONTYPEDIC.EconTypeName,TBPRINCIPALUNITDIC.PrincipalUnitName,tbCertTypeDic.CertTypeName,tbCertTitleLevelDic.TitleLevelName,tbTradeTypeDic.TradeTypeName from tbSRBasicInfo tbSRBasicInfo left join TBADMINSUBJECTIONDIC   on TBADMINSUBJECTIONDIC.AdminSubjectionNum = tbSRBasicInfo.AdminSubjectionNum left join TBPRINCIPALUNITDIC     on TBPRINCIPALUNITDIC.PrincipalUnitNum     = tbSRBasicInfo.PrincipalUnitNum left join TBECONTYPEDIC          on TBECONTYPEDIC.EconTypeNum               = tbSRBasicInfo.EconTypeNum left join tbCertTypeDic       on tbCertTypeDic.CertTypeNum            = tbSRBasicInfo.CertTypeNum left join tbCertTitleLevelDic on tbCertTitleLevelDic.TitleLevel       = tbSRBasicInfo.TitleLevel left join tbTradeTypeDic      on tbTradeTypeDic.TradeTypeNum          = tbSRBasicInfo.TradeTypeNum where tbSRBasicInfo.ReportNum=" + strUpFileNum;
+                strSql = @"select tbSRBasicInfo.*,Format(ReportDate,'yyyy-mm-dd') as Report_Date,(Year(ReportDate) & '年' & Month(ReportDate) & '月' & Day(ReportDate) & '日') as RR_Date ,'' as CL_Date ,TBADMINSUBJECTIONDIC.AdminSubjectionName,TBECONTYPEDIC.EconTypeName,TBPRINCIPALUNITDIC.PrincipalUnitName,tbCertTypeDic.CertTypeName,tbCertTitleLevelDic.TitleLevelName,tbTradeTypeDic.TradeTypeName from (((((tbSRBasicInfo left join TBADMINSUBJECTIONDIC   on TBADMINSUBJECTIONDIC.AdminSubjectionNum = tbSRBasicInfo.AdminSubjectionNum) left join TBPRINCIPALUNITDIC     on TBPRINCIPALUNITDIC.PrincipalUnitNum     = tbSRBasicInfo.PrincipalUnitNum) left join TBECONTYPEDIC          on TBECONTYPEDIC.EconTypeNum               = tbSRBasicInfo.EconTypeNum) left join tbCertTypeDic       on tbCertTypeDic.CertTypeNum            = tbSRBasicInfo.CertTypeNum) left join tbCertTitleLevelDic on tbCertTitleLevelDic.TitleLevel       = tbSRBasicInfo.TitleLevel) left join tbTradeTypeDic      on tbTradeTypeDic.TradeTypeNum          = tbSRBasicInfo.TradeTypeNum where tbSRBasicInfo.ReportNum=" + strUpFileNum;
             }
 
             #endregion
@@ -313,7 +313,8 @@ namespace Epdm.OperationLogic
                         strSql_MaxValue = "select " + m_DataSet.Tables["Tbl_tbSRPeople"].Rows[i]["STATSFIELDENAME"] + " from   tbSRPeople  where    SRRecTypeNum=1 and ReportNum=" + strUpFileNum;
                         m_DbCmd.CommandText = strSql_MaxValue;
                         objValue = m_DbCmd.ExecuteScalar();
-                        m_DataSet.Tables["Tbl_tbSRPeople"].Rows[i]["Tbl_Count"] = objValue.ToString();
+                        if (objValue != null)
+                            m_DataSet.Tables["Tbl_tbSRPeople"].Rows[i]["Tbl_Count"] = objValue.ToString();
 
                         string dd = m_DataSet.Tables["Tbl_tbSRPeople"].Rows[i]["LEFTSPACECOUNT"].ToString();
                         // LEFTSPACECOUNT sets the display indent. DBNull turns into "" through
@@ -357,7 +358,8 @@ namespace Epdm.OperationLogic
                         strSql_MaxValue = "select " + m_DataSet.Tables["Tbl_tbSROperation"].Rows[i]["STATSFIELDENAME"] + " from   tbSROperation  where    SRRecTypeNum=1 and ReportNum=" + strUpFileNum;
                         m_DbCmd.CommandText = strSql_MaxValue;
                         objValue = m_DbCmd.ExecuteScalar();
-                        m_DataSet.Tables["Tbl_tbSROperation"].Rows[i]["Tbl_Count"] = objValue.ToString();
+                        if (objValue != null)
+                            m_DataSet.Tables["Tbl_tbSROperation"].Rows[i]["Tbl_Count"] = objValue.ToString();
 
                         string dd = m_DataSet.Tables["Tbl_tbSROperation"].Rows[i]["LEFTSPACECOUNT"].ToString();
                         if (m_DataSet.Tables["Tbl_tbSROperation"].Rows[i]["LEFTSPACECOUNT"].ToString() != null
@@ -391,7 +393,8 @@ namespace Epdm.OperationLogic
                         strSql_MaxValue = "select " + m_DataSet.Tables["Tbl_tbSROperation2"].Rows[i]["STATSFIELDENAME"] + " from   tbSROperation  where    SRRecTypeNum=1 and ReportNum=" + strUpFileNum;
                         m_DbCmd.CommandText = strSql_MaxValue;
                         objValue = m_DbCmd.ExecuteScalar();
-                        m_DataSet.Tables["Tbl_tbSROperation2"].Rows[i]["Tbl_Count"] = objValue.ToString();
+                        if (objValue != null)
+                            m_DataSet.Tables["Tbl_tbSROperation2"].Rows[i]["Tbl_Count"] = objValue.ToString();
 
                         string dd = m_DataSet.Tables["Tbl_tbSROperation2"].Rows[i]["LEFTSPACECOUNT"].ToString();
                         if (m_DataSet.Tables["Tbl_tbSROperation2"].Rows[i]["LEFTSPACECOUNT"].ToString() != null
@@ -422,7 +425,8 @@ namespace Epdm.OperationLogic
                         strSql_MaxValue = "select " + m_DataSet.Tables["Tbl_tbSRFinance"].Rows[i]["STATSFIELDENAME"] + " from   tbSRFinance  where    SRRecTypeNum=1 and ReportNum=" + strUpFileNum;
                         m_DbCmd.CommandText = strSql_MaxValue;
                         objValue = m_DbCmd.ExecuteScalar();
-                        m_DataSet.Tables["Tbl_tbSRFinance"].Rows[i]["Tbl_Count"] = objValue.ToString();
+                        if (objValue != null)
+                            m_DataSet.Tables["Tbl_tbSRFinance"].Rows[i]["Tbl_Count"] = objValue.ToString();
 
                         string dd = m_DataSet.Tables["Tbl_tbSRFinance"].Rows[i]["LEFTSPACECOUNT"].ToString();
                         if (m_DataSet.Tables["Tbl_tbSRFinance"].Rows[i]["LEFTSPACECOUNT"].ToString() != null
@@ -453,7 +457,8 @@ namespace Epdm.OperationLogic
                         strSql_MaxValue = "select " + m_DataSet.Tables["Tbl_tbSRFinance2"].Rows[i]["STATSFIELDENAME"] + " from   tbSRFinance  where    SRRecTypeNum=1 and ReportNum=" + strUpFileNum;
                         m_DbCmd.CommandText = strSql_MaxValue;
                         objValue = m_DbCmd.ExecuteScalar();
-                        m_DataSet.Tables["Tbl_tbSRFinance2"].Rows[i]["Tbl_Count"] = objValue.ToString();
+                        if (objValue != null)
+                            m_DataSet.Tables["Tbl_tbSRFinance2"].Rows[i]["Tbl_Count"] = objValue.ToString();
 
                         string dd = m_DataSet.Tables["Tbl_tbSRFinance2"].Rows[i]["LEFTSPACECOUNT"].ToString();
                         if (m_DataSet.Tables["Tbl_tbSRFinance2"].Rows[i]["LEFTSPACECOUNT"].ToString() != null

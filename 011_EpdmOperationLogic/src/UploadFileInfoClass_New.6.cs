@@ -16,6 +16,7 @@ namespace Epdm.OperationLogic
             //操作Execl对象 
             Excel.Application m_xlApp = null;
             object m_objOpt = System.Reflection.Missing.Value;
+            int xlPid = 0;
             BelralinCommand cmd = null;
             BelralinDataAdapter da = null;
             DataSet ds = null;
@@ -23,6 +24,7 @@ namespace Epdm.OperationLogic
             {
                 m_xlApp = new Excel.ApplicationClass();
                 m_xlApp.Visible = false;
+                xlPid = GetProcessId(m_xlApp.Hwnd);
                 // The template is only opened, never saved back. Output goes to FileName through
                 // SaveAs.
                 m_xlApp.Workbooks.Open(TemplateFileName, m_objOpt, m_objOpt, m_objOpt, m_objOpt, m_objOpt, m_objOpt, m_objOpt, m_objOpt, m_objOpt, m_objOpt, m_objOpt, m_objOpt);
@@ -30,6 +32,7 @@ namespace Epdm.OperationLogic
                 (m_xlApp.Worksheets[1] as Excel.Worksheet).Activate();
                 string strDepart = "";
                 string strUser = "";
+                string strUserNum = "";
                 int rowSubTotal1 = 0;
                 int Sub1JSJ = 0;
                 int Sub1Total = 0;
@@ -72,6 +75,7 @@ namespace Epdm.OperationLogic
                 // closed.
                 if (!m_UserInfo.InitConnection(out strErrMsg))
                 {
+                    (m_xlApp.ActiveWorkbook as Excel._Workbook).Saved = true;
                     return false;
                 }
                 cmd = m_UserInfo.CreateCommand();
@@ -86,14 +90,14 @@ namespace Epdm.OperationLogic
                 // The order by DepartName is required, because the subtotal logic starts a new
                 // department every time the name changes. Rows that are not grouped by department
                 // would produce several subtotal blocks for the same department.
-                da.SelectCommand.CommandText = @"select DepartName,UserName,workthingname,NowEngageEDate,NOWENGAGEDATE,TechTitleNum,RegEngineerTypeNum,AvailabilityDate from tbuserinfo t1
+                da.SelectCommand.CommandText = @"select DepartName,UserName,t1.UserNum,workthingname,NowEngageEDate,NOWENGAGEDATE,TechTitleNum,RegEngineerTypeNum,AvailabilityDate from tbuserinfo t1
  inner join tbdepart t2 on t1.DepartNum=t2.DepartNum
  left join tbWorkThingDic t3 on t1.workthingnum=t3.workthingnum
  left join tbRegThing t4 on t1.UserNum=t4.UserNum
  where  t1.WORKTHINGNUM in ('001','002','003') 
  and (NowEngageDate is not null ) and NowEngageDate<='" + strSqlStatDate +
  @"' and ((NowEngageEDate is null ) or (NowEngageEDate>='" + strSqlStatDate + @"'))
- order by DepartName,username";
+ order by DepartName,username,t1.UserNum";
                 m_UserInfo.DataAdapterFill(da, ds, "tbUserInfo");
                 int i, rowindex = 6;
 
@@ -178,8 +182,9 @@ namespace Epdm.OperationLogic
                     }
                     else
                     {
-                        if (strUser != dr["UserName"].ToString())
+                        if (strUserNum != dr["UserNum"].ToString())
                         {
+                            strUserNum = dr["UserNum"].ToString();
                             strUser = dr["UserName"].ToString();
                             (m_xlApp.Cells[rowindex, 2] as Excel.Range).Value2 = strUser;
                             (m_xlApp.Cells[rowindex, 3] as Excel.Range).Value2 = dr["workthingname"].ToString();
@@ -249,7 +254,7 @@ namespace Epdm.OperationLogic
                         }
                         else
                         {
-                            // A repeated user name usually comes from the left join to tbRegThing,
+                            // A repeated user number comes from the left join to tbRegThing,
                             // one row per registration. Stepping back one row makes the increment
                             // at the end of the loop cancel out. The registration columns are then
                             // added to the same person's row, and the one inserted blank row stays
@@ -444,9 +449,9 @@ namespace Epdm.OperationLogic
                 }
                 GC.Collect();
                 System.GC.WaitForPendingFinalizers();
-                // This runs even after a successful export and matches processes by name, so it
-                // can also affect other EXCEL processes on the machine.
-                KillProcess("EXCEL");
+                // This runs even after a successful export and only targets the process that
+                // hosted this hidden instance.
+                KillProcess("EXCEL", xlPid);
             }
         }
         #endregion

@@ -16,6 +16,7 @@ namespace Epdm.OperationLogic
         {
             strErrMsg = string.Empty;
             Excel.Application m_xlApplication = null;
+            int iExcelPid = 0;
             object m_objOpt = System.Reflection.Missing.Value;
             BelralinCommand objCommand = null;
             BelralinDataAdapter objDataAdapter = null;
@@ -24,6 +25,7 @@ namespace Epdm.OperationLogic
             try
             {
                 m_xlApplication = new Excel.ApplicationClass();
+                iExcelPid = GetProcessId(m_xlApplication.Hwnd);
 
                 //Excel程序不可见            
                 m_xlApplication.Visible = false;
@@ -38,6 +40,7 @@ namespace Epdm.OperationLogic
 
                 string strDepartName="";
                 string strUserName = "";
+                string strUserNum = "";
                 int intPreRow = 0;
                 int intSHigh = 0;
                 int intMidMid = 0;
@@ -89,6 +92,7 @@ namespace Epdm.OperationLogic
                 //调用程序 从数据库读数据
                 if (!m_UserInfo.InitConnection(out strErrMsg))
                 {
+                    (m_xlApplication.ActiveWorkbook as Excel._Workbook).Saved = true;
                     return false;
                 }
 
@@ -100,7 +104,7 @@ namespace Epdm.OperationLogic
                 // string literal.
                 string strSqlStatDate = strStatDate == null ? null : strStatDate.Replace("'", "''");
 
-                objDataAdapter.SelectCommand.CommandText = @"select DepartName,UserName,workthingname,NowEngageEDate,NOWENGAGEDATE,TechTitleNum,RegEngineerTypeNum,AvailabilityDate from tbuserinfo t1 " +
+                objDataAdapter.SelectCommand.CommandText = @"select DepartName,UserName,t1.UserNum,workthingname,NowEngageEDate,NOWENGAGEDATE,TechTitleNum,RegEngineerTypeNum,AvailabilityDate from tbuserinfo t1 " +
                     " inner join tbdepart t2 on t1.DepartNum=t2.DepartNum left join tbWorkThingDic t3 on t1.workthingnum=t3.workthingnum left join tbRegThing t4 on t1.UserNum=t4.UserNum where " +
                     "t1.WORKTHINGNUM in ('001','002','003') " +
                     /// 入职日期不为空
@@ -111,7 +115,7 @@ namespace Epdm.OperationLogic
                     " and ((NowEngageEDate is null ) " +
                     " or (NowEngageEDate>='" + strSqlStatDate + "')) " +
                     
-                    " order by DepartName,username";
+                    " order by DepartName,username,t1.UserNum";
                 
                 m_UserInfo.DataAdapterFill(objDataAdapter, objDataSet, "tbUserInfo");
 
@@ -223,10 +227,11 @@ namespace Epdm.OperationLogic
                     else
                     {
 
-                        if (strUserName != objRow["UserName"].ToString())
+                        if (strUserNum != objRow["UserNum"].ToString())
                         {
                             
                             //统计单位内总人数                                                 //在职          
+                            strUserNum = objRow["UserNum"].ToString();
                             strUserName = objRow["UserName"].ToString();
 
                             m_xlApplication.Cells[intFirstRow, 2] = strUserName;
@@ -516,9 +521,9 @@ namespace Epdm.OperationLogic
 
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
-                // This runs on success, on error and on the early return. KillProcess is called
-                // with the name "EXCEL".
-                KillProcess("EXCEL");
+                // This runs on success, on error and on the early return. KillProcess ends only
+                // the Excel process started here.
+                KillProcess("EXCEL", iExcelPid);
             }
         }   
     }

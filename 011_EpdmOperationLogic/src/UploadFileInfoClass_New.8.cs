@@ -26,6 +26,7 @@ namespace Epdm.OperationLogic
             // is shut down in either case.
             strErrMsg = string.Empty;
             Excel.Application xlApp = null;
+            int iExcelPid = 0;
             object missing = System.Reflection.Missing.Value;
             BelralinCommand objCmd = null;
             BelralinDataAdapter objDataAdapter = null;
@@ -33,6 +34,7 @@ namespace Epdm.OperationLogic
             try
             {
                 xlApp = new Excel.ApplicationClass();
+                iExcelPid = GetProcessId(xlApp.Hwnd);
                 xlApp.Visible = false;
                 // Every Missing argument keeps Excel's default for that Open parameter. Only the
                 // path is supplied.
@@ -40,6 +42,7 @@ namespace Epdm.OperationLogic
                 (xlApp.Worksheets[1] as Excel._Worksheet).Activate();
                 string curDepartName = "";
                 string curUserName = "";
+                string curUserNum = "";
                 int subTotalRowIndex = 0;//小计行
                 //部门小计
                 int Engineer_ZJEx = 0;//在职人数
@@ -93,7 +96,10 @@ namespace Epdm.OperationLogic
                 xlApp.Cells[5, 2] = "总计";
 
                 if (!m_UserInfo.InitConnection(out strErrMsg))
+                {
+                    (xlApp.ActiveWorkbook as Excel._Workbook).Saved = true;
                     return false;
+                }
                 objCmd = m_UserInfo.CreateCommand();
                 objDS = new DataSet();
                 objDataAdapter = m_UserInfo.CreateDataAdapter(objCmd);
@@ -103,10 +109,10 @@ namespace Epdm.OperationLogic
                 // The join to tbRegThing gives one row per certificate, so a person can appear on
                 // several consecutive rows. The per-person logic below relies on the sort by
                 // DepartName and then username to keep those rows together.
-                objDataAdapter.SelectCommand.CommandText = "select DepartName,UserName,workthingname,NowEngageEDate,NOWENGAGEDATE,TechTitleNum,RegEngineerTypeNum,AvailabilityDate,Birthday " +
+                objDataAdapter.SelectCommand.CommandText = "select DepartName,UserName,t1.UserNum,workthingname,NowEngageEDate,NOWENGAGEDATE,TechTitleNum,RegEngineerTypeNum,AvailabilityDate,Birthday " +
                                                             "from tbuserinfo t1  left join tbdepart t2 on t1.DepartNum=t2.DepartNum left join tbWorkThingDic t3 on t1.workthingnum=t3.workthingnum " +
                                                             "left join tbRegThing t4 on t1.UserNum=t4.UserNum " +
-                                                            "where  t1.WORKTHINGNUM in ('001','002','003')  and (NowEngageDate is not null ) and NowEngageDate<='" + statDate + "' and ((NowEngageEDate is null ) or (NowEngageEDate>='" + statDate + "')) order by DepartName,username";//NowEngageEDate为空是为在职人员
+                                                            "where  t1.WORKTHINGNUM in ('001','002','003')  and (NowEngageDate is not null ) and NowEngageDate<='" + statDate + "' and ((NowEngageEDate is null ) or (NowEngageEDate>='" + statDate + "')) order by DepartName,username,t1.UserNum";//NowEngageEDate为空是为在职人员
                 // The loop below reads the table both as Tables[0] and as Tables["tbUserInfo"], so
                 // this must be the first table filled into objDS.
                 m_UserInfo.DataAdapterFill(objDataAdapter, objDS, "tbUserInfo");
@@ -218,8 +224,9 @@ namespace Epdm.OperationLogic
                         // Only the first row for a person writes the name and the title-level
                         // columns. The person's further certificate rows fall to the else branch
                         // below.
-                        if (curUserName != objRow["UserName"].ToString())//同一部门出现新人员时
+                        if (curUserNum != objRow["UserNum"].ToString())//同一部门出现新人员时
                         {
+                            curUserNum = objRow["UserNum"].ToString();
                             curUserName = objRow["UserName"].ToString();
                             xlApp.Cells[curRow, 2] = curUserName;     //人员姓名
                             xlApp.Cells[curRow, 3] = objRow["workthingname"].ToString();//工作类别
@@ -525,7 +532,7 @@ namespace Epdm.OperationLogic
                 }
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
-                KillProcess("EXCEL");//删除EXCEL进程
+                KillProcess("EXCEL", iExcelPid);//删除EXCEL进程
             }
         }
         #endregion
@@ -542,6 +549,7 @@ namespace Epdm.OperationLogic
             // the grand total.
             strErrMsg = string.Empty;
             Excel.Application xlApp = null;
+            int iExcelPid = 0;
             object missing = System.Reflection.Missing.Value;
             BelralinCommand objCmd = null;
             BelralinDataAdapter objDataAdapter = null;
@@ -550,6 +558,7 @@ namespace Epdm.OperationLogic
             {
 
                 xlApp = new Excel.ApplicationClass();
+                iExcelPid = GetProcessId(xlApp.Hwnd);
                 xlApp.Visible = false;
                 xlApp.Workbooks.Open(TemplateFileName, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing);
                 (xlApp.Worksheets[1] as Excel._Worksheet).Activate();
@@ -561,7 +570,10 @@ namespace Epdm.OperationLogic
                 xlApp.Cells[2, 1] = "制表日期:" + DateTime.Today.ToString("yyyy-MM-dd");//制表日期
                 xlApp.Cells[5, 2] = "总计";
                 if (!m_UserInfo.InitConnection(out strErrMsg))
+                {
+                    (xlApp.ActiveWorkbook as Excel._Workbook).Saved = true;
                     return false;
+                }
                 objCmd = m_UserInfo.CreateCommand();
                 objDS = new DataSet();
                 objDataAdapter = m_UserInfo.CreateDataAdapter(objCmd);
@@ -661,7 +673,7 @@ namespace Epdm.OperationLogic
                 }
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
-                KillProcess("EXCEL");//删除EXCEL进程
+                KillProcess("EXCEL", iExcelPid);//删除EXCEL进程
             }
         }
         #endregion

@@ -19,6 +19,7 @@ namespace Epdm.OperationLogic
 		{        
             strErrMsg = string.Empty;
             Excel.Application xlsApp = null;
+            int iExcelPid = 0;
             object Nothing = System.Reflection.Missing.Value;
             BelralinCommand cmd = null;
             BelralinDataAdapter da = null;
@@ -28,6 +29,7 @@ namespace Epdm.OperationLogic
             {
                 //START TO EXCEL OUTPUT
                 xlsApp = new Excel.Application();
+                iExcelPid = GetProcessId(xlsApp.Hwnd);
                 xlsApp.Visible = false;
                 xlsApp.Workbooks.Open(TemplateFileName, Nothing, Nothing, Nothing, Nothing, Nothing , Nothing, Nothing, Nothing, Nothing, Nothing, Nothing, Nothing);
                 (xlsApp.Worksheets[1] as Excel.Worksheet).Activate();
@@ -42,9 +44,8 @@ namespace Epdm.OperationLogic
                 // template title must already be in that cell.
                 if(isArmy)
                     xlsApp.Cells[1,1]="军队"+(xlsApp.Cells[1,1] as Excel.Range).Text;
-                // The heading always shows January to December of the chosen year, even though the
-                // queries stop at the month of strStatDate.
-                xlsApp.Cells[2,1]=iYear.ToString()+"年1月－12月";
+                // The heading shows January to the month of strStatDate, where the queries stop.
+                xlsApp.Cells[2,1]=iYear.ToString()+"年1月－"+iMonth.ToString()+"月";
 
                 //200
                 xlsApp.Cells[5,3]="总计";
@@ -59,7 +60,7 @@ namespace Epdm.OperationLogic
                 (((xlsApp.ActiveSheet as Excel.Worksheet).Rows[iRow,System.Reflection.Missing.Value] as Excel.Range)).Insert(System.Reflection.Missing.Value);
                 // If the connection cannot be opened, the method returns false. The finally block
                 // still quits the Excel instance that was already started.
-                if (!m_UserInfo.InitConnection(out strErrMsg)) return false;
+                if (!m_UserInfo.InitConnection(out strErrMsg)) { ((Excel.Workbook)xlsApp.ActiveWorkbook).Saved = true; return false; }
                 cmd = m_UserInfo.CreateCommand();
                 ds = new DataSet();
                 da = m_UserInfo.CreateDataAdapter(cmd);
@@ -383,8 +384,8 @@ namespace Epdm.OperationLogic
                 da = null;
 
 				// Quit and ReleaseComObject are followed by a forced collection, so that remaining
-				// interop references are finalized before KillProcess ends any leftover EXCEL
-				// process.
+				// interop references are finalized before KillProcess ends the EXCEL process
+				// started here if it is left over.
 				if(xlsApp != null)
 				{
 					xlsApp.Quit();
@@ -393,7 +394,7 @@ namespace Epdm.OperationLogic
 				}
 				GC.Collect();
 				GC.WaitForPendingFinalizers();
-				KillProcess("EXCEL");
+				KillProcess("EXCEL", iExcelPid);
 			}
 		}
 	}
