@@ -333,7 +333,7 @@ namespace Epdm.OperationLogic
 
        /// <summary>
        /// Turns 1–99 into Chinese numerals. For example, 10 becomes 十, 23 becomes 二十三, and 15
-       /// becomes 十五, because a leading 一 is dropped. 20 becomes 二十, because hhhh(0) is empty. Any
+       /// becomes 十五, because a leading 一 is dropped. 20 becomes 二十, because ChinaDigit(0) is empty. Any
        /// value outside 1–99 gives an empty string.
        /// </summary>
        private string ChinaNumber(int nIndex)
@@ -361,7 +361,7 @@ namespace Epdm.OperationLogic
            else if (nIndex > 10 && nIndex < 100)
            {
                string StrTmp = "";
-               StrTmp = hhhh(int.Parse(nIndex.ToString().Substring(0, 1)))+ "十" + hhhh(int.Parse(nIndex.ToString().Substring(1, 1)));
+               StrTmp = ChinaDigit(int.Parse(nIndex.ToString().Substring(0, 1)))+ "十" + ChinaDigit(int.Parse(nIndex.ToString().Substring(1, 1)));
 
                if (StrTmp.Substring(0, 1) == "一")
                    StrTmp = StrTmp.Substring(1);
@@ -378,7 +378,7 @@ namespace Epdm.OperationLogic
        /// Covers single digits 1–9 only. Zero and any other value give an empty string, which
        /// ChinaNumber relies on for multiples of ten.
        /// </summary>
-       private string hhhh(int nIndex)
+       private string ChinaDigit(int nIndex)
        {
            if (nIndex == 1)
                return "一";

@@ -800,7 +800,7 @@ namespace Epdm.OperationLogic
 			else if (nIndex > 10 && nIndex < 100)
 			{
 				string str="";
-				str = hhhh(int.Parse(nIndex.ToString()[0].ToString())) + "十" + hhhh(int.Parse(nIndex.ToString()[1].ToString()));
+				str = ChinaDigit(int.Parse(nIndex.ToString()[0].ToString())) + "十" + ChinaDigit(int.Parse(nIndex.ToString()[1].ToString()));
 				if (str[0].ToString() == "一")
 					str = str.Substring(1);
 				return str;
@@ -812,7 +812,7 @@ namespace Epdm.OperationLogic
 			/// This maps one digit from 1 to 9 to its numeral. Any other value, including 0, gives
 			/// an empty string.
 			/// </summary>
-			private string hhhh(int nIndex)
+			private string ChinaDigit(int nIndex)
 			{
 				if (nIndex == 1)
 					return "一";

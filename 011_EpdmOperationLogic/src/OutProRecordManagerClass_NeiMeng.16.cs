@@ -811,7 +811,7 @@ namespace Epdm.OperationLogic
             {
                 string strReturn = "";
 
-                strReturn = hhhh(int.Parse(nIndex.ToString().Substring(0, 1))) + "十" + hhhh(int.Parse(nIndex.ToString().Substring(1, 1)));
+                strReturn = ChinaDigit(int.Parse(nIndex.ToString().Substring(0, 1))) + "十" + ChinaDigit(int.Parse(nIndex.ToString().Substring(1, 1)));
 
                 if (strReturn.Substring(0, 1) == "一")
                     strReturn = strReturn.Substring(1);
@@ -820,7 +820,7 @@ namespace Epdm.OperationLogic
             return "";
         }
 
-        private string hhhh(int nIndex)
+        private string ChinaDigit(int nIndex)
         {
             if (nIndex == 1) return "一";
             if (nIndex == 2) return "二";
