@@ -60,11 +60,11 @@ namespace Epdm.OperationLogic
 			this.BringToFront();
 			timer1.Enabled = true;
 			timer1.Start();
-			System.Threading.Thread docExportThread = new System.Threading.Thread(dddd);
+			System.Threading.Thread docExportThread = new System.Threading.Thread(ExportFile);
 			docExportThread.IsBackground = true;
 			docExportThread.Start();
 		}
-		void dddd()
+		void ExportFile()
 		{
 			if (m_ExportFileDelegate != null)
 				m_ExportFileDelegate.Invoke(m_strOutFileName);
