@@ -129,8 +129,8 @@ namespace Epdm.OperationLogic
                 dsRead.Tables["YueBao"].Rows.Add(newRow1_new);
 
 
-                DataRow newRow_Newee = dsRead.Tables["YueBao"].NewRow();
-                dsRead.Tables["YueBao"].Rows.Add(newRow_Newee);
+                DataRow newRow1_blank = dsRead.Tables["YueBao"].NewRow();
+                dsRead.Tables["YueBao"].Rows.Add(newRow1_blank);
 
 
                 DataRow newRow2_new = dsRead.Tables["YueBao"].NewRow();
@@ -143,8 +143,8 @@ namespace Epdm.OperationLogic
 
 
 
-                DataRow newRow_Newsme = dsRead.Tables["YueBao"].NewRow();
-                dsRead.Tables["YueBao"].Rows.Add(newRow_Newsme);
+                DataRow newRow2_blank = dsRead.Tables["YueBao"].NewRow();
+                dsRead.Tables["YueBao"].Rows.Add(newRow2_blank);
 
 
                 DataRow newRow3_New = dsRead.Tables["YueBao"].NewRow();
@@ -156,8 +156,8 @@ namespace Epdm.OperationLogic
                 dsRead.Tables["YueBao"].Rows.Add(newRow3_New);
 
 
-                DataRow newRow_Newme = dsRead.Tables["YueBao"].NewRow();
-                dsRead.Tables["YueBao"].Rows.Add(newRow_Newme);
+                DataRow newRow3_blank = dsRead.Tables["YueBao"].NewRow();
+                dsRead.Tables["YueBao"].Rows.Add(newRow3_blank);
 
 
                 DataRow newRow4_New = dsRead.Tables["YueBao"].NewRow();
@@ -168,8 +168,8 @@ namespace Epdm.OperationLogic
                 newRow4_New["SumDataCount"] = dsRead.Tables["tbSRChongQingMonth"].Rows[0]["ProjectAmount"].ToString();
                 dsRead.Tables["YueBao"].Rows.Add(newRow4_New);
 
-                DataRow newRow_Newsme2 = dsRead.Tables["YueBao"].NewRow();
-                dsRead.Tables["YueBao"].Rows.Add(newRow_Newsme2);
+                DataRow newRow4_blank = dsRead.Tables["YueBao"].NewRow();
+                dsRead.Tables["YueBao"].Rows.Add(newRow4_blank);
 
                 DataRow newRow5_Net = dsRead.Tables["YueBao"].NewRow();
                 newRow5_Net["StatsFieldCName"] = "  其中：市外工程完成合同额";
@@ -181,8 +181,8 @@ namespace Epdm.OperationLogic
 
 
 
-                DataRow newRow_Newsmewe = dsRead.Tables["YueBao"].NewRow();
-                dsRead.Tables["YueBao"].Rows.Add(newRow_Newsmewe);
+                DataRow newRow5_blank = dsRead.Tables["YueBao"].NewRow();
+                dsRead.Tables["YueBao"].Rows.Add(newRow5_blank);
 
 
 
@@ -197,8 +197,8 @@ namespace Epdm.OperationLogic
                 dsRead.Tables["YueBao"].Rows.Add(newRow6_New);
 
 
-                DataRow newRow_Newsmewe_22 = dsRead.Tables["YueBao"].NewRow();
-                dsRead.Tables["YueBao"].Rows.Add(newRow_Newsmewe_22);
+                DataRow newRow6_blank = dsRead.Tables["YueBao"].NewRow();
+                dsRead.Tables["YueBao"].Rows.Add(newRow6_blank);
 
 
 
@@ -211,8 +211,8 @@ namespace Epdm.OperationLogic
                 dsRead.Tables["YueBao"].Rows.Add(newRow7_New);
 
 
-                DataRow newRow_Newsmewe_222 = dsRead.Tables["YueBao"].NewRow();
-                dsRead.Tables["YueBao"].Rows.Add(newRow_Newsmewe_222);
+                DataRow newRow7_blank = dsRead.Tables["YueBao"].NewRow();
+                dsRead.Tables["YueBao"].Rows.Add(newRow7_blank);
 
 
 
@@ -225,8 +225,8 @@ namespace Epdm.OperationLogic
                 dsRead.Tables["YueBao"].Rows.Add(newRow8_New);
 
 
-                DataRow newRow_Newsmewe_232 = dsRead.Tables["YueBao"].NewRow();
-                dsRead.Tables["YueBao"].Rows.Add(newRow_Newsmewe_232);
+                DataRow newRow8_blank = dsRead.Tables["YueBao"].NewRow();
+                dsRead.Tables["YueBao"].Rows.Add(newRow8_blank);
 
 
                 DataRow newRow43_New = dsRead.Tables["YueBao"].NewRow();
@@ -239,8 +239,8 @@ namespace Epdm.OperationLogic
                 newRow43_New["SumDataCount"] = "-";
                 dsRead.Tables["YueBao"].Rows.Add(newRow43_New);
 
-                DataRow newRow_Newsmexwe_232 = dsRead.Tables["YueBao"].NewRow();
-                dsRead.Tables["YueBao"].Rows.Add(newRow_Newsmexwe_232);
+                DataRow newRow43_blank = dsRead.Tables["YueBao"].NewRow();
+                dsRead.Tables["YueBao"].Rows.Add(newRow43_blank);
 
 
 
@@ -254,8 +254,8 @@ namespace Epdm.OperationLogic
                 newRow44_New["DataCount"] = dsRead.Tables["tbSRChongQingMonth"].Rows[0]["TechPeopleCount"].ToString();
                 newRow44_New["SumDataCount"] = "-";
                 dsRead.Tables["YueBao"].Rows.Add(newRow44_New);
-                DataRow newRow_Newsmex222 = dsRead.Tables["YueBao"].NewRow();
-                dsRead.Tables["YueBao"].Rows.Add(newRow_Newsmex222);
+                DataRow newRow44_blank = dsRead.Tables["YueBao"].NewRow();
+                dsRead.Tables["YueBao"].Rows.Add(newRow44_blank);
 
 
 
@@ -269,8 +269,8 @@ namespace Epdm.OperationLogic
                 newRow45_New["SumDataCount"] = "-";
                 dsRead.Tables["YueBao"].Rows.Add(newRow45_New);
 
-                DataRow newRow_Newsmewe_23222 = dsRead.Tables["YueBao"].NewRow();
-                dsRead.Tables["YueBao"].Rows.Add(newRow_Newsmewe_23222);
+                DataRow newRow45_blank = dsRead.Tables["YueBao"].NewRow();
+                dsRead.Tables["YueBao"].Rows.Add(newRow45_blank);
 
                 return dsRead;
 
