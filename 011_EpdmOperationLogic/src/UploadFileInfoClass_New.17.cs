@@ -391,7 +391,6 @@ namespace Epdm.OperationLogic
 
                     // 年报财务--9，增补财务--11
                     bool b = myService.GetNianBaoStatus(strUserName, strPwd, m_UserInfo.FullCorpCode, m_UserInfo.CorpName, m_UserInfo.CorpCode, strDate, "11", out strErrMsg);
-                    strErrMsg = strErrMsg;
                     return b;
                 }
                 catch (Exception ex)
