@@ -54,25 +54,25 @@ namespace IxvaNix
             // An empty folder keeps its closed icon even when expanded.
             if (e.Node.Nodes.Count > 0)
             {
-                e.Node.ImageIndex = (int)IconIndexes.FolderOpened;
+                e.Node.ImageIndex = IconIndexes.FolderOpened;
                 e.Node.SelectedImageIndex = e.Node.ImageIndex;
             }
         }
         private void treeView1_AfterCollapse(object sender, TreeViewEventArgs e)
         {
-            e.Node.ImageIndex = (int)IconIndexes.FolderClosed;
+            e.Node.ImageIndex = IconIndexes.FolderClosed;
             e.Node.SelectedImageIndex = e.Node.ImageIndex;
         }
         private bool JudgeSystemCatalog(RENTEVIATreeNode node)
         {
-            DataRowView rView = (DataRowView)node.DataBoundItem;
+            DataRowView rView = node.DataBoundItem;
             if (rView["SystemCatalog"].ToString() == "1")
                 return true;
             return false;
         }
         private bool JudgeFile(RENTEVIATreeNode node)
         {
-            DataRowView rView = (DataRowView)node.DataBoundItem;
+            DataRowView rView = node.DataBoundItem;
             if (rView["CatalogType"].ToString() == "1")
                 return true;
             return false;
@@ -88,7 +88,7 @@ namespace IxvaNix
         {
             try
             {
-                DataRowView rView = (DataRowView)node.DataBoundItem;
+                DataRowView rView = node.DataBoundItem;
                 // A blank CensorPhaseID also passes, so rows with no phase can be deleted in any
                 // phase; a missing column or null bound item returns false.
                 return Project.Instance.CurrPrjDesc.strCensorPhaseID.Equals(rView["CensorPhaseID"].ToString()) || rView["CensorPhaseID"].ToString().Equals(string.Empty);
@@ -175,26 +175,26 @@ namespace IxvaNix
                 string extension = Path.GetExtension(fileName);
                 if (extension.Equals(".pdf", StringComparison.OrdinalIgnoreCase))
                 {
-                    return (int)IconIndexes.Pdf;
+                    return IconIndexes.Pdf;
                 }
                 if (extension.Equals(".Zip", StringComparison.OrdinalIgnoreCase))
                 {
-                    return (int)IconIndexes.Zip;
+                    return IconIndexes.Zip;
                 }
                 if (extension.Equals(".Rar", StringComparison.OrdinalIgnoreCase))
                 {
-                    return (int)IconIndexes.Rar;
+                    return IconIndexes.Rar;
                 }
                 if (extension.Equals(".7z", StringComparison.OrdinalIgnoreCase))
                 {
-                    return (int)IconIndexes._7z;
+                    return IconIndexes._7z;
                 }
             }
             if (node.IsExpanded)
             {
-                return (int)IconIndexes.FolderOpened;
+                return IconIndexes.FolderOpened;
             }
-            return (int)IconIndexes.FolderClosed;
+            return IconIndexes.FolderClosed;
         }
 
         /// <summary>
@@ -206,12 +206,12 @@ namespace IxvaNix
             /// These values are positions in imageList1 and must match the order fillImageList adds
             /// images.
             /// </summary>
-            public const int FolderClosed = (int)0;
-            public const int FolderOpened = (int)1;
-            public const int Pdf = (int)2;
-            public const int Zip = (int)3;
-            public const int Rar = (int)4;
-            public const int _7z = (int)5;
+            public const int FolderClosed = 0;
+            public const int FolderOpened = 1;
+            public const int Pdf = 2;
+            public const int Zip = 3;
+            public const int Rar = 4;
+            public const int _7z = 5;
         }
 
         /// <summary>

@@ -36,7 +36,7 @@ namespace IxvaNix
             {
                 if (isDeleteDataBoundItem)
                 {
-                    DataRowView drv = DataBoundItem as DataRowView;
+                    DataRowView drv = DataBoundItem;
                     if (drv == null)
                         throw new Exception("不支持的数据绑定项类型："+DataBoundItem.GetType().ToString());
                     drv.Row.Delete();

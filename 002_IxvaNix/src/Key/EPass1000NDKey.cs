@@ -46,7 +46,7 @@ namespace IxvaNix.Key
                 // Clears the buffer so bytes the device does not fill read as zero.
                 for (UInt32 i = 0; i < 32; i++)
                 {
-                    byBuffer[i] = (byte)0;
+                    byBuffer[i] = 0;
                 }
 
                 // Only the first 8 bytes are requested; the rest of the 32-byte buffer stays
