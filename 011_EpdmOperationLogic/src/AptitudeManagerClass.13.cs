@@ -88,7 +88,7 @@ namespace Epdm.OperationLogic
                 DataRow drTemp1, drTemp2;
                 foreach (DataRow drTemp in dsEnd.Tables["TechPeopleInfo2"].Rows)
                 {
-                    drTemp1 = (DataRow)drTemp;
+                    drTemp1 = drTemp;
                     // Single quotes are doubled because the name goes into a DataTable.Select
                     // filter, where a lone quote would end the string literal.
                     drFinds = dsEnd.Tables["TechPeopleInfo"].Select("SpecialityName='" + drTemp1["SpecialityName"].ToString().Replace("'", "''") + "'");
@@ -113,7 +113,7 @@ namespace Epdm.OperationLogic
                 int iTemp = 1;
                 foreach (DataRow drTemp in dsEnd.Tables["CorpCertInfo"].Rows)
                 {
-                    drTemp1 = (DataRow)drTemp;
+                    drTemp1 = drTemp;
                     drTemp1["SortNum"] = iTemp;
                     iTemp++;
                 }

@@ -250,7 +250,7 @@ namespace Epdm.OperationLogic
                     // queued; the outcome is reported through
                     // tempEIReceiveService_ReceiveEIDataCompleted2, which gets
                     // tempQEIDownLoadDataState as its user state.
-                    tempEIReceiveService.ReceiveEIDataAsync(strKeyString, strOwnerGroup, strSendFileName, System.DateTime.Now.ToString("yyMMdd"), tempBytes, (object)tempQEIDownLoadDataState);
+                    tempEIReceiveService.ReceiveEIDataAsync(strKeyString, strOwnerGroup, strSendFileName, System.DateTime.Now.ToString("yyMMdd"), tempBytes, tempQEIDownLoadDataState);
                     return true;
                 }
                 catch (Exception)

@@ -274,7 +274,7 @@ namespace Epdm.OperationLogic
                                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@Id", dr["ImageType"].ToString(), -1));
                                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@UserName", dr["UserName"].ToString(), -1));
                                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@idCard", dr["IdCard"].ToString(), -1));
-                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@IsNeedAdd", (object)1, -1));
+                                cmd.Parameters.Add(m_UserInfo.CreateParamter("@IsNeedAdd", 1, -1));
                                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@ImgIndex", dr["ImgIndex"], -1));
                                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strAptitudeNum, -1));
                                 cmd.Parameters.Add(m_UserInfo.CreateParamter("@RowGuid", Guid.NewGuid().ToString(), -1));

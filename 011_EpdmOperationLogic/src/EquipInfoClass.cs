@@ -71,7 +71,7 @@ namespace Epdm.OperationLogic
                 strSql = "insert into tbEquipInfo({0}) values({1})";
                 foreach (DataColumn dc1 in dr.Table.Columns)
                 {
-                    dcol = (DataColumn)dc1;
+                    dcol = dc1;
                     if ((string.Compare(dcol.ColumnName, "Memo", true) == 0))
                         strCol = strCol + ",[" + dcol.ColumnName.ToUpper() + "]";
                     else
@@ -88,7 +88,7 @@ namespace Epdm.OperationLogic
                 strSql = "UPDATE tbEquipInfo SET {0} WHERE EquipNum=@EquipNum";
                 foreach (DataColumn dc1 in dr.Table.Columns)
                 {
-                    dcol = (DataColumn)dc1;
+                    dcol = dc1;
                     if (dcol.ColumnName.ToUpper() == "EQUIPNUM")
                         continue;
                     if ((string.Compare(dcol.ColumnName, "Memo", true) == 0))
@@ -120,7 +120,7 @@ namespace Epdm.OperationLogic
                 dc.CommandText = strSql;
                 foreach (DataColumn dc1 in dr.Table.Columns)
                 {
-                    dcol = (DataColumn)dc1;
+                    dcol = dc1;
                     if ((!IsNew) && (string.Compare(dcol.ColumnName, "EQUIPNUM", true) == 0))
                         continue;
                     if (dcol.DataType == typeof(System.Byte[]))
@@ -198,7 +198,7 @@ namespace Epdm.OperationLogic
                 DataColumn dcol;
                 foreach (DataColumn dc1 in dtTBA.Columns)
                 {
-                    dcol = (DataColumn)dc1;
+                    dcol = dc1;
                     if (!dt.Columns.Contains(dcol.ColumnName))
                         continue;
                     if ((string.Compare(dcol.ColumnName, "Memo", true) == 0))
@@ -232,7 +232,7 @@ namespace Epdm.OperationLogic
                         dc.CommandText = strSqlIn;
                         foreach (DataColumn dc1 in dtTBA.Columns)
                         {
-                            dcol = (DataColumn)dc1;
+                            dcol = dc1;
                             if (!dt.Columns.Contains(dcol.ColumnName))
                                 continue;
                             if (dcol.DataType == typeof(System.Byte[]))

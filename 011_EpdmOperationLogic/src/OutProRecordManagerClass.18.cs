@@ -529,7 +529,7 @@ namespace Epdm.OperationLogic
                 {
                     if (dc.ColumnName.ToLower() == "econtypename" || dc.ColumnName.ToLower() == "principalunitname")
                         continue;
-                    DbComm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), (strBarCode != "" && dc.ColumnName.ToLower() == "barcode") ? (object)strBarCode : dt.Rows[0][dc.ColumnName], -1));
+                    DbComm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), (strBarCode != "" && dc.ColumnName.ToLower() == "barcode") ? strBarCode : dt.Rows[0][dc.ColumnName], -1));
                 }
                 DbComm.ExecuteNonQuery();
                 DbTransac.Commit();

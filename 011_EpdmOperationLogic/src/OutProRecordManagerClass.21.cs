@@ -629,7 +629,7 @@ CaseNum
                 intN = 0;
                 foreach (DataRowView drv in dv)
                 {
-                    DataRowView dr = (DataRowView)drv;
+                    DataRowView dr = drv;
                     
                     intN++;
                     // Writes the sequence back into the caller's DataSet row as well as the
@@ -678,7 +678,7 @@ CaseNum
                 intN = 0;
                 foreach (DataRowView drv in dv)
                 {
-                    DataRowView dr = (DataRowView)drv;
+                    DataRowView dr = drv;
                     
                     intN++;
                     dr["SortNum"] = intN;
@@ -725,7 +725,7 @@ CaseNum
                 intN = 0;
                 foreach (DataRowView drv in dv)
                 {
-                    DataRowView dr = (DataRowView)drv;
+                    DataRowView dr = drv;
                     
                     intN++;
                     dr["SortNum"] = intN;

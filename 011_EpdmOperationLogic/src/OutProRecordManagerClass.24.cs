@@ -462,7 +462,7 @@ namespace Epdm.OperationLogic
                     else if (dc.ColumnName.ToLower() == "corpintro" || dc.ColumnName.ToLower() == "corpfeature")
                         comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), dt.Rows[0][dc.ColumnName], 1));
                     else
-                        comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), (dc.ColumnName.ToLower() == "barcode" && strBarCode != "") ? (object)strBarCode : dt.Rows[0][dc.ColumnName], -1));
+                        comm.Parameters.Add(m_UserInfo.CreateParamter("@" + dc.ColumnName.ToUpper(), (dc.ColumnName.ToLower() == "barcode" && strBarCode != "") ? strBarCode : dt.Rows[0][dc.ColumnName], -1));
                 }
 
                 comm.ExecuteNonQuery();

@@ -729,7 +729,7 @@ WHERE (1=1) {0} order by tbOp.GanSuIsBackUp desc";
             string strSQL = "update tbUserInfo set GanSuIsBackUp =1 where UserNum=@UserNum";
             System.Data.SqlClient.SqlParameter[] par = new System.Data.SqlClient.SqlParameter[]
             {
-                new System.Data.SqlClient.SqlParameter("@UserNum",(object)strUserNum)
+                new System.Data.SqlClient.SqlParameter("@UserNum",strUserNum)
             };
             ExcuteNoQ(strSQL, par, out strErrMsg);
         }

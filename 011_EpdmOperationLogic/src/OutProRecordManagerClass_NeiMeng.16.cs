@@ -571,7 +571,7 @@ namespace Epdm.OperationLogic
                 // message in strErrMsg. A database error also returns false, so check strErrMsg to
                 // tell the two cases apart.
                 dbComm.CommandText = "select count(*) from tbCorpCertInfo tbCorpCertInfo inner join tbCertListInfo on tbCorpCertInfo.CertNum = tbCertListInfo.CertNum where tbCorpCertInfo.CertTypeNum<>'901' and tbCertListInfo.TradeTypeNum in ('330','334','359','800','934','949')";
-                object l = (object)dbComm.ExecuteScalar();
+                object l = dbComm.ExecuteScalar();
 				int k = int.Parse(l.ToString());
 				if (k > 0)
 				{

@@ -293,7 +293,7 @@ namespace Epdm.OperationLogic
                 //插入申报单位基本信息
                 foreach (DataRow dr_Tmp in ds.Tables["BJ_SingleCorpBasicInfo"].Rows)
                 {
-                    dr = (DataRow)dr_Tmp;
+                    dr = dr_Tmp;
                     db_Command.Parameters.Clear();
                     db_Command.CommandText = strInsterCorpBasicInfo;
                     // "B" format gives a GUID in braces, e.g. {xxxxxxxx-...}.
@@ -341,7 +341,7 @@ namespace Epdm.OperationLogic
                 //插入参评人员项目条件
                 foreach (DataRow dr_Tmp in ds.Tables["BJ_SingleProjectInfo"].Rows)
                 {
-                    dr = (DataRow)dr_Tmp;
+                    dr = dr_Tmp;
                     db_Command.Parameters.Clear();
                     db_Command.CommandText = strInsterProjectInfo;
                     db_Command.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", Guid.NewGuid().ToString("B"), -1));

@@ -239,7 +239,7 @@ namespace Epdm.OperationLogic
                 DataRow[] arrrow = tempAllCertDataSet.Tables["tbCorpCertInfo"].Select("CertTypeNum='200'");
                 foreach (DataRow row in arrrow)
                 {
-                    DataRow tempdrow = (DataRow)row;
+                    DataRow tempdrow = row;
                     // Each certificate shows as "（code）description", with the description built
                     // from the list rows of that CertNum.
                     tempdecription = "（" + tempdrow["CertCode"].ToString() + "）" + ReadCertPrintDescriptionForShow(tempdrow["CertTypeNum"].ToString(), tempdrow["CertNum"].ToString(), tempAllCertDataSet.Tables["tbCertListInfo"]);
@@ -260,7 +260,7 @@ namespace Epdm.OperationLogic
                     arrrow = tempAllCertDataSet.Tables["tbCorpCertInfo"].Select("CertTypeNum='300'");
                 foreach (DataRow row in arrrow)
                 {
-                    DataRow tempdrow = (DataRow)row;
+                    DataRow tempdrow = row;
                     tempdecription = "（" + tempdrow["CertCode"].ToString() + "）" + ReadCertPrintDescriptionForShow(tempdrow["CertTypeNum"].ToString(), tempdrow["CertNum"].ToString(), tempAllCertDataSet.Tables["tbCertListInfo"]);
                     if (!(tempdrow["CertEffectDate"] is System.DBNull))
                         tempdecription = tempdecription + "（有效期至" + ((DateTime)tempdrow["CertEffectDate"]).ToString("yyyy-MM-dd") + "）";
@@ -274,7 +274,7 @@ namespace Epdm.OperationLogic
                     arrrow = tempAllCertDataSet.Tables["tbCorpCertInfo"].Select("CertTypeNum='300' and CertNum in " + strvalue);
                     foreach (DataRow row in arrrow)
                     {
-                        DataRow tempdrow = (DataRow)row;
+                        DataRow tempdrow = row;
                         tempdecription = "（" + tempdrow["CertCode"].ToString() + "）" + ReadCertPrintDescriptionForShow(tempdrow["CertTypeNum"].ToString(), tempdrow["CertNum"].ToString(), tempAllCertDataSet.Tables["tbCertListInfo"]);
                         if (!(tempdrow["CertEffectDate"] is System.DBNull))
                             tempdecription = tempdecription + "（有效期至" + ((DateTime)tempdrow["CertEffectDate"]).ToString("yyyy-MM-dd") + "）";
@@ -290,7 +290,7 @@ namespace Epdm.OperationLogic
                 arrrow = tempAllCertDataSet.Tables["tbCorpCertInfo"].Select("CertTypeNum<>'200' and CertTypeNum<>'300'");
                 foreach (DataRow row in arrrow)
                 {
-                    DataRow tempdrow = (DataRow)row;
+                    DataRow tempdrow = row;
                     tempdecription = "（" + tempdrow["CertCode"].ToString() + "）" + ReadCertPrintDescriptionForShow(tempdrow["CertTypeNum"].ToString(), tempdrow["CertNum"].ToString(), tempAllCertDataSet.Tables["tbCertListInfo"]);
                     if (!(tempdrow["CertEffectDate"] is System.DBNull))
                         tempdecription = tempdecription + "（有效期至" + ((DateTime)tempdrow["CertEffectDate"]).ToString("yyyy-MM-dd") + "）";

@@ -296,7 +296,7 @@ namespace Epdm.OperationLogic
 						{
 							if (drNew[drCurrent.ColumnName] == System.DBNull.Value)
 							{
-								drNew[drCurrent.ColumnName] = (int)0;
+								drNew[drCurrent.ColumnName] = 0;
 							}
 						}
 					}
@@ -411,7 +411,7 @@ namespace Epdm.OperationLogic
 						{
 							if (drNew[drCurrent.ColumnName] == System.DBNull.Value)
 							{
-								drNew[drCurrent.ColumnName] = (int)0;
+								drNew[drCurrent.ColumnName] = 0;
 							}
 						}
 					}
@@ -747,7 +747,7 @@ namespace Epdm.OperationLogic
 						{
 							if (drNew[drCurrent.ColumnName] == System.DBNull.Value)
 							{
-								drNew[drCurrent.ColumnName] = (int)0;
+								drNew[drCurrent.ColumnName] = 0;
 							}
 						}
 					}
@@ -1017,7 +1017,7 @@ namespace Epdm.OperationLogic
 					{
 						if (drNew[drCurrent.ColumnName] == System.DBNull.Value)
 						{
-							drNew[drCurrent.ColumnName] = (int)0;
+							drNew[drCurrent.ColumnName] = 0;
 						}
 					}
 				}
@@ -1105,7 +1105,7 @@ namespace Epdm.OperationLogic
 						{
 							if (drNew[drCurrent.ColumnName] == System.DBNull.Value)
 							{
-								drNew[drCurrent.ColumnName] = (int)0;
+								drNew[drCurrent.ColumnName] = 0;
 							}
 						}
 					}
@@ -1406,7 +1406,7 @@ namespace Epdm.OperationLogic
 						{
 							if (drNew[drCurrent.ColumnName] == System.DBNull.Value)
 							{
-								drNew[drCurrent.ColumnName] = (int)0;
+								drNew[drCurrent.ColumnName] = 0;
 							}
 						}
 					}
@@ -1577,7 +1577,7 @@ namespace Epdm.OperationLogic
 						{
 							if (drNew[drCurrent.ColumnName] == System.DBNull.Value)
 							{
-								drNew[drCurrent.ColumnName] = (int)0;
+								drNew[drCurrent.ColumnName] = 0;
 							}
 						}
 					}

@@ -81,7 +81,7 @@ namespace Epdm.OperationLogic
                 cmd.CommandText = "Select ECONTYPENUM from tbCorpBasicInfo where EconTypeNum not in (Select ParentEconNum from tbEconTypeDic where ParentEconNum is not null) or EconTypeNum=150";
                 // No row, or a NULL value, means no usable registration type was chosen.
                 obj = cmd.ExecuteScalar();
-                if (obj == null || obj == (object)DBNull.Value)
+                if (obj == null || obj == DBNull.Value)
                 {
                     strErrMsg = "无法建立统计报表，请到企业基本信息中重新选择登记注册类型！";
                     return false;
@@ -117,7 +117,7 @@ namespace Epdm.OperationLogic
                 reader.Close();
                 cmd.CommandText = "select CertTypeNum from TBCORPCERTINFO t1,tbcertlistinfo t2 where t1.CertNum=t2.CertNum and t2.IsPriTrade=1";
                 obj = cmd.ExecuteScalar();
-                if (obj == null || obj == (object)DBNull.Value)
+                if (obj == null || obj == DBNull.Value)
                 {
                     strErrMsg = "没有主行业证书信息，不能生成。请到“资质证书”模块填写对应信息！";
                     return false;

@@ -152,7 +152,7 @@ namespace Epdm.OperationLogic.CallService
         /// </summary>
         private String GetWebServicesUrl()
           {
-           return ((Epdm.OperationLogic.ZJCaseWebService.ZJCaseWebService)(ws)).Url;
+           return ws.Url;
               
           }
 
