@@ -925,13 +925,13 @@ namespace IxvaNix
 
 		private void treeView1_AfterExpand(object sender, TreeViewEventArgs e)
 		{
-			e.Node.ImageIndex = 1;
+			e.Node.ImageIndex = IconIndexes.FolderOpened;
 			e.Node.SelectedImageIndex = e.Node.ImageIndex;
 		}
 
 		private void treeView1_AfterCollapse(object sender, TreeViewEventArgs e)
 		{
-			e.Node.ImageIndex = 0;
+			e.Node.ImageIndex = IconIndexes.FolderClosed;
 			e.Node.SelectedImageIndex = e.Node.ImageIndex;
 		}
 
