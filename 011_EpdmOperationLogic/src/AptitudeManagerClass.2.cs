@@ -28,7 +28,7 @@ namespace Epdm.OperationLogic
             tempAptitudeGSGGService.Url = m_strQmsdServerIP + "AptitudeGSGGService.asmx";
             // 1800000 ms is 30 minutes, which allows large application uploads to finish before
             // the client gives up.
-            tempAptitudeGSGGService.Timeout = 1800000;
+            tempAptitudeGSGGService.Timeout = Common.Services.CommonValues.WEBSERVICE_TIMEOUT;
 
             // A proxy is set only when a proxy URL is configured; the second argument of WebProxy
             // bypasses the proxy for local addresses.
@@ -100,7 +100,7 @@ namespace Epdm.OperationLogic
         {
             tempEIReceiveService = new EIReceiveService.EIReceiveService();
             tempEIReceiveService.Url = strServerIP;
-            tempEIReceiveService.Timeout = 1800000;
+            tempEIReceiveService.Timeout = Common.Services.CommonValues.WEBSERVICE_TIMEOUT;
 
             if (m_UserInfo.ProxyUrl != "")
             {

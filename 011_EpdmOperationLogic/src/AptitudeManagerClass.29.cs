@@ -751,7 +751,7 @@ namespace Epdm.OperationLogic
                 tempProveSearch.Url = strOutBJIP;
                 // The timeout is in milliseconds: 1,800,000 ms is 30 minutes, which allows for
                 // slow searches.
-                tempProveSearch.Timeout = 1800000;
+                tempProveSearch.Timeout = Common.Services.CommonValues.WEBSERVICE_TIMEOUT;
                 if (m_UserInfo.ProxyUrl != "")
                 {
                     tempProveSearch.Proxy = new WebProxy(m_UserInfo.ProxyUrl, true);

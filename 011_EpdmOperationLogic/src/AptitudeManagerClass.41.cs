@@ -121,7 +121,7 @@ namespace Epdm.OperationLogic
 			tempManageService.Url = m_UserInfo.ImageServerIP;
 			// The timeout is given in milliseconds: 1800000 ms is 30 minutes, which leaves room
 			// for large image uploads.
-			tempManageService.Timeout = 1800000;
+			tempManageService.Timeout = Common.Services.CommonValues.WEBSERVICE_TIMEOUT;
 			if (m_UserInfo.ProxyUrl != "")
 			{
 				// The proxy is set only when a proxy URL is configured. The second argument is

@@ -615,7 +615,7 @@ namespace Epdm.OperationLogic
             // checked here.
             tempManageService = new AptitudeAttachManageService.AptitudeAttachManageService();
             tempManageService.Url = m_UserInfo.ImageServerIP;
-            tempManageService.Timeout = 1800000;//默认超时时间为100秒，改为30分钟
+            tempManageService.Timeout = Common.Services.CommonValues.WEBSERVICE_TIMEOUT;//默认超时时间为100秒，改为30分钟
             // A proxy is used only when ProxyUrl is non-empty. Credentials are attached only when
             // a proxy user name is also given. The true argument bypasses the proxy for local
             // addresses.

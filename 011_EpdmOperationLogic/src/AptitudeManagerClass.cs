@@ -996,7 +996,7 @@ namespace Epdm.OperationLogic
             tempCertRegCheckService = new Epdm.OperationLogic.CertRegCheckService.CertRegCheckService();
             tempCertRegCheckService.Url = strServerIP;
             // A 1,800,000 ms timeout is 30 minutes, which leaves time for large uploads.
-            tempCertRegCheckService.Timeout = 1800000;
+            tempCertRegCheckService.Timeout = Common.Services.CommonValues.WEBSERVICE_TIMEOUT;
             if (m_UserInfo.ProxyUrl != "")
             {
                 // The second argument, true, makes local addresses bypass the proxy. Credentials
@@ -1017,7 +1017,7 @@ namespace Epdm.OperationLogic
             // CreditAlterIP is used as the full URL, unlike the ZJCase client, which adds a page
             // name.
             tempCreditAlterService.Url = m_UserInfo.CreditAlterIP;
-            tempCreditAlterService.Timeout = 1800000;
+            tempCreditAlterService.Timeout = Common.Services.CommonValues.WEBSERVICE_TIMEOUT;
             if (m_UserInfo.ProxyUrl != "")
             {
                 tempCreditAlterService.Proxy = new System.Net.WebProxy(m_UserInfo.ProxyUrl, true);
@@ -1040,7 +1040,7 @@ namespace Epdm.OperationLogic
 
             tempZJCaseWebService = new Epdm.OperationLogic.ZJCaseWebService.ZJCaseWebService();
             tempZJCaseWebService.Url = strServerIP + "ZJCaseWebService.asmx";
-            tempZJCaseWebService.Timeout = 1800000;
+            tempZJCaseWebService.Timeout = Common.Services.CommonValues.WEBSERVICE_TIMEOUT;
             if (m_UserInfo.ProxyUrl != "")
             {
                 tempZJCaseWebService.Proxy = new System.Net.WebProxy(m_UserInfo.ProxyUrl, true);

@@ -162,7 +162,7 @@ namespace Epdm.OperationLogic
             tempManageService = new CsFileManagerService.CsFileManagerService();
             tempManageService.Url = m_UserInfo.CsFileServerIP;
             // 1800000 ms is 30 minutes, which leaves room for large scanned uploads.
-            tempManageService.Timeout = 1800000;
+            tempManageService.Timeout = Common.Services.CommonValues.WEBSERVICE_TIMEOUT;
             if (m_UserInfo.ProxyUrl != "")
             {
                 // Passing true as the second argument makes the proxy bypass local addresses.

@@ -31,7 +31,7 @@ namespace Epdm.OperationLogic
 
                 proxy.Url = Properties.Settings.Default.PropLogWebService_Url;
 
-                proxy.Timeout = 1800000;
+                proxy.Timeout = Common.Services.CommonValues.WEBSERVICE_TIMEOUT;
                 if (m_UserInfo.ProxyUrl != "")
                 {
                     proxy.Proxy = new System.Net.WebProxy(m_UserInfo.ProxyUrl, true);

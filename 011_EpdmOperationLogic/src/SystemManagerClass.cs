@@ -531,7 +531,7 @@ namespace Epdm.OperationLogic
         {
             tempEIReceiveService = new EIReceiveService.EIReceiveService();
             tempEIReceiveService.Url = m_UserInfo.ReportServerIP;
-            tempEIReceiveService.Timeout = 1800000;
+            tempEIReceiveService.Timeout = Common.Services.CommonValues.WEBSERVICE_TIMEOUT;
             if (m_UserInfo.ProxyUrl != "")
             {
                 tempEIReceiveService.Proxy = new WebProxy(m_UserInfo.ProxyUrl, true);
