@@ -424,8 +424,7 @@ namespace Epdm.OperationLogic
             service = m_UserInfo.GetGanSuOutProRecordService();
             try
             {
-                DateTime dt = service.GetServerTime();
-                return dt;
+                return service.GetServerTime();
             }
             catch (Exception)
             {

@@ -25,8 +25,7 @@ namespace Epdm.OperationLogic
             DataSet resultDs = ExcuteSql(strSql, new IDataParameter[] { new SqlParameter("@BargainNum", strID) }, out strErrMsg);
             if (resultDs != null)
             {
-                DataTable resultDt = resultDs.Tables[0];
-                return resultDt;
+                return resultDs.Tables[0];
             }
             else
                 return null;
@@ -205,8 +204,7 @@ namespace Epdm.OperationLogic
             DataSet resultDs = ExcuteSql(strSql, null, out strErrMsg);
             if (resultDs != null)
             {
-                DataTable resultDt = resultDs.Tables[0];
-                return resultDt;
+                return resultDs.Tables[0];
             }
             else
                 return null;

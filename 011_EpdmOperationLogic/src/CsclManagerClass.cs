@@ -510,8 +510,7 @@ namespace Epdm.OperationLogic
             try
             {
                 strSql = "select * from PublicityResult";
-                DataTable dataTable = executeForTable(strSql, out strErrMsg);
-                return dataTable;
+                return executeForTable(strSql, out strErrMsg);
             }
             catch (System.Exception err)
             {
@@ -737,8 +736,7 @@ namespace Epdm.OperationLogic
             {
                 command.CommandText = strSql;
 
-                object result = command.ExecuteScalar();
-                return result;
+                return command.ExecuteScalar();
             }
             catch (System.Exception ex)
             {

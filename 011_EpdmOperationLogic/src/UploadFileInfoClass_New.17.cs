@@ -291,8 +291,7 @@ namespace Epdm.OperationLogic
             StaticalReportsService.StaticalReportsService myGetData = new StaticalReportsService.StaticalReportsService();
             myGetData.Url = Properties.Settings.Default.StaticalReportsService_Url;
             bytes = myGetData.GetCorpBasicCertInfo(NMGCoopId, CoopPwd, m_UserInfo.CorpName, m_UserInfo.CorpCode, out strErrMsg);
-            DataSet dsMessage = this.RetrieveDataSet(bytes, out strErrMsg);
-            return dsMessage;
+            return this.RetrieveDataSet(bytes, out strErrMsg);
         }
         private DataSet RetrieveDataSet(Byte[] binaryData, out string strErrMsg)
         {
@@ -659,8 +658,7 @@ namespace Epdm.OperationLogic
                 {
                     myService.Url = Properties.Settings.Default.EIReceiveService_ReportUrl;
                 }
-                DataTable dt = myService.GetBuChongState(strUserName, strPwd, reportNum, out strErrMsg);
-                return dt;
+                return myService.GetBuChongState(strUserName, strPwd, reportNum, out strErrMsg);
 
             }
             catch (Exception ex)
@@ -854,8 +852,7 @@ namespace Epdm.OperationLogic
             //上报数据
             try
             {
-                bool ret = UploadData(ds, out strErrMsg);
-                return ret;
+                return UploadData(ds, out strErrMsg);
             }
             catch (Exception ex)
             {

@@ -456,8 +456,7 @@ namespace Epdm.OperationLogic
                 }
                 // The boolean and message come straight from the remote service; any exception is
                 // reported as a connection failure.
-                bool yes = m_Service.GetNianBaoIsTuihui(strAsmxUserName, strAsmxPassword, strCorpCode, strCorpName, year, out strErrMsg);
-                return yes;
+                return m_Service.GetNianBaoIsTuihui(strAsmxUserName, strAsmxPassword, strCorpCode, strCorpName, year, out strErrMsg);
             }
             catch (Exception)
             {
@@ -493,8 +492,7 @@ namespace Epdm.OperationLogic
                 m_UserInfo.GetEIReceiveService(m_UserInfo.ReportServerIP, out m_Service);
                 // Unlike the other service calls, this uses the address returned by
                 // GetEIReceiveService without remapping the URL.
-                DataSet ds = m_Service.GetNianBaoAllStatusInfo(strAsmxUserName, strAsmxPassword, strCorpName, out strErrMsg);
-                return ds;
+                return m_Service.GetNianBaoAllStatusInfo(strAsmxUserName, strAsmxPassword, strCorpName, out strErrMsg);
             }
             catch (Exception)
             {
