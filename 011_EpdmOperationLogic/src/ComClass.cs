@@ -37,8 +37,7 @@ namespace Epdm.OperationLogic
             DataSet resultDs = ExcuteSql(@"SELECT * FROM TBBARGAINTYPEDIC  order by BargainTypeNum", null, out strErrMsg);
             if (resultDs != null)
             {
-                DataTable resultDt = resultDs.Tables[0];
-                return resultDt;
+                return resultDs.Tables[0];
             }
             else
                 return null;
@@ -402,8 +401,7 @@ order by tbWorkDeed.ItemNum";
             DataSet resultDs = ExcuteSql(strSql, pars, out strErrMsg);
             if (resultDs != null)
             {
-                DataTable resultDt = resultDs.Tables[0];
-                return resultDt;
+                return resultDs.Tables[0];
             }
             else
                 return null;
