@@ -11,7 +11,7 @@ using Xunit;
 namespace EPDMSGT.Tests
 {
     /// <summary>
-    /// The program's start as a user meets it (jobs P1–P7, K1): the real UpGrader, FormLoad, RegisterForm
+    /// The program's start as a user meets it: the real UpGrader, FormLoad, RegisterForm
     /// and MainForm against the stand-in services. Seed accounts: stubs/Services/services.sql.
     /// </summary>
     /// <summary>The stand-in services for the tests of one class.</summary>
@@ -100,7 +100,7 @@ namespace EPDMSGT.Tests
         }
 
         [Fact]
-        public void P1_a_newer_server_version_starts_ConsoleUpdate_whose_files_are_copied_at_the_next_start()
+        public void A_newer_server_version_starts_ConsoleUpdate_whose_files_are_copied_at_the_next_start()
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             File.Copy(bin + "ConsoleUpdate.exe", Path.Combine(workFolder, "ConsoleUpdate.exe"));
@@ -133,7 +133,7 @@ namespace EPDMSGT.Tests
         }
 
         [Fact]
-        public void P2_a_password_city_logs_in_and_hands_its_service_to_the_business_forms()
+        public void A_password_city_logs_in_and_hands_its_service_to_the_business_forms()
         {
             FormLoad login = OpenLogin("500000", "500100");
             Assert.Equal("重庆示例建筑设计有限公司", LoginToMain(login, PasswordCorp, Password));
@@ -161,7 +161,7 @@ namespace EPDMSGT.Tests
         }
 
         [Fact]
-        public void P3_an_18_character_ID_number_logs_in_as_a_person()
+        public void An_18_character_ID_number_logs_in_as_a_person()
         {
             FormLoad login = OpenLogin("500000", "500100");
             Assert.Equal("陈晓", LoginToMain(login, "500103199001011234", Password));
@@ -171,7 +171,7 @@ namespace EPDMSGT.Tests
         }
 
         [Fact]
-        public void P4_a_key_city_logs_in_with_the_key_number_in_lock_bat()
+        public void A_key_city_logs_in_with_the_key_number_in_lock_bat()
         {
             File.WriteAllText(Path.Combine(workFolder, "lock.bat"), "2015000001\r\n");
             FormLoad login = OpenLogin("370000", "370100");
@@ -199,7 +199,7 @@ namespace EPDMSGT.Tests
         }
 
         [Fact]
-        public void K1_the_key_number_is_read_from_the_key_devices_in_their_order()
+        public void The_key_number_is_read_from_the_key_devices_in_their_order()
         {
             // ePass ND is asked before ePass1000: its unknown key wins and is refused by the lock service.
             Environment.SetEnvironmentVariable("EPASSND_KEY", "0000000000");
@@ -225,7 +225,7 @@ namespace EPDMSGT.Tests
         }
 
         [Fact]
-        public void P5_a_remembered_account_fills_the_login_window_at_the_next_start()
+        public void A_remembered_account_fills_the_login_window_at_the_next_start()
         {
             FormLoad login = OpenLogin("500000", "500100");
             Assert.NotNull(LoginToMain(login, PasswordCorp, Password, true));
@@ -238,7 +238,7 @@ namespace EPDMSGT.Tests
         }
 
         [Fact]
-        public void P6_a_registered_company_can_log_in()
+        public void A_registered_company_can_log_in()
         {
             FormLoad login = OpenLogin("500000", "500100");
             ui.On("RegisterForm", delegate(Form register)
@@ -256,7 +256,7 @@ namespace EPDMSGT.Tests
         }
 
         [Fact]
-        public void P7_the_main_window_opens_each_command_in_its_content_panel()
+        public void The_main_window_opens_each_command_in_its_content_panel()
         {
             FormLoad login = OpenLogin("500000", "500100");
             System.Collections.Generic.List<string> commands = new System.Collections.Generic.List<string>(), shown = new System.Collections.Generic.List<string>();

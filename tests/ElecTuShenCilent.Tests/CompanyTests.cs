@@ -6,7 +6,7 @@ using Xunit;
 
 namespace ElecTuShenCilent.Tests
 {
-    /// <summary>企业基本信息维护 (CorpBasicInfoForm): profile, staff, certificate files (P8–P10).</summary>
+    /// <summary>企业基本信息维护 (CorpBasicInfoForm): profile, staff, certificate files.</summary>
     public class CompanyTests : FormTest
     {
         public CompanyTests(Services services) : base(services)
@@ -14,7 +14,7 @@ namespace ElecTuShenCilent.Tests
         }
 
         [Fact]
-        public void P8_ProfileIsSavedThenSentForReviewAndItsStateRead()
+        public void ProfileIsSavedThenSentForReviewAndItsStateRead()
         {
             string corp = RegisterAndLogin();
             Form form = Open("ElecTuShenCilent.CorpBasicInfoForm");
@@ -48,7 +48,7 @@ namespace ElecTuShenCilent.Tests
         }
 
         [Fact]
-        public void P9_StaffMemberIsAddedThenDeleted()
+        public void StaffMemberIsAddedThenDeleted()
         {
             string corp = RegisterAndLogin();
             Form form = Open("ElecTuShenCilent.CorpBasicInfoForm");
@@ -73,7 +73,7 @@ namespace ElecTuShenCilent.Tests
         }
 
         [Fact]
-        public void P10_CertificateFileIsUploadedAndDeleted()
+        public void CertificateFileIsUploadedAndDeleted()
         {
             string corp = RegisterAndLogin();
             Form form = Open("ElecTuShenCilent.CorpBasicInfoForm");
@@ -96,7 +96,7 @@ namespace ElecTuShenCilent.Tests
         }
 
         [Fact]
-        public void P10_CertificateFileWithoutExtension_IsUploaded()
+        public void CertificateFileWithoutExtension_IsUploaded()
         {
             string corp = RegisterAndLogin();
             Form form = Open("ElecTuShenCilent.CorpBasicInfoForm");

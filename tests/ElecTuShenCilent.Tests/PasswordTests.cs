@@ -5,7 +5,7 @@ using Xunit;
 
 namespace ElecTuShenCilent.Tests
 {
-    /// <summary>密码及联系方式维护 (AmendUserPasswordForm, P20).</summary>
+    /// <summary>密码及联系方式维护 (AmendUserPasswordForm).</summary>
     public class PasswordTests : FormTest
     {
         public PasswordTests(Services services) : base(services)
@@ -13,7 +13,7 @@ namespace ElecTuShenCilent.Tests
         }
 
         [Fact]
-        public void P20_PasswordAndContactAreChanged()
+        public void PasswordAndContactAreChanged()
         {
             string corp = RegisterAndLogin();
             Form form = Open("ElecTuShenCilent.AmendUserPasswordForm");

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace ElecTuShenCilent.Tests
 {
-    /// <summary>审查意见管理 (CensorOptionsForm → CensorIdeaReplyForm): replies, opinion sheet, files (P11–P13).</summary>
+    /// <summary>审查意见管理 (CensorOptionsForm → CensorIdeaReplyForm): replies, opinion sheet, files.</summary>
     public abstract class ReplyTest : FormTest
     {
         protected ReplyTest(Services services) : base(services)
@@ -36,7 +36,7 @@ namespace ElecTuShenCilent.Tests
         }
 
         [Fact]
-        public void P12_OpinionSheetIsWrittenFromTheTemplate()
+        public void OpinionSheetIsWrittenFromTheTemplate()
         {
             string doc = Path.Combine(Path.GetTempPath(), "opinion-" + System.Guid.NewGuid().ToString("N") + ".doc");
             dialogs.FileName = doc;
@@ -54,7 +54,7 @@ namespace ElecTuShenCilent.Tests
         }
 
         [Fact]
-        public void P13_ProblemDrawingsAndReplyAttachmentsAreExchanged()
+        public void ProblemDrawingsAndReplyAttachmentsAreExchanged()
         {
             string folder = Path.Combine(Path.GetTempPath(), "down-" + System.Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -86,7 +86,7 @@ namespace ElecTuShenCilent.Tests
         }
 
         [Fact]
-        public void P11_RepliesAreSavedAndSubmitted()
+        public void RepliesAreSavedAndSubmitted()
         {
             bool closed = false;
             OpenReply(reply =>

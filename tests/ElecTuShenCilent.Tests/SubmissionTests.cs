@@ -7,7 +7,7 @@ using Xunit;
 
 namespace ElecTuShenCilent.Tests
 {
-    /// <summary>设计/勘察单位项目送审 → CensorPrjInfoForm: confirm and report, base info per type, single buildings; 项目进度查询 (P14–P16, P19).</summary>
+    /// <summary>设计/勘察单位项目送审 → CensorPrjInfoForm: confirm and report, base info per type, single buildings; 项目进度查询.</summary>
     public class SubmissionTests : FormTest
     {
         /// <summary>The seeded 济南 company (key login), survey unit of NewPrj.</summary>
@@ -44,7 +44,7 @@ namespace ElecTuShenCilent.Tests
         }
 
         [Fact]
-        public void P14_ThePersonConfirmsThenTheCompanySavesAndReportsTheProject()
+        public void ThePersonConfirmsThenTheCompanySavesAndReportsTheProject()
         {
             LoginAsPerson("500103199001011234", "test1234", "500000", "500100");
             OpenProject(prj =>
@@ -90,7 +90,7 @@ namespace ElecTuShenCilent.Tests
         }
 
         [Fact]
-        public void P15_BaseInfoIsSavedForTwoEngineeringTypes()
+        public void BaseInfoIsSavedForTwoEngineeringTypes()
         {
             Login(ChongqingCorp, "500000", "500100");
             foreach (baseForm.EngineeringType type in new[] { baseForm.EngineeringType.AE, baseForm.EngineeringType.FOE })
@@ -121,7 +121,7 @@ namespace ElecTuShenCilent.Tests
         }
 
         [Fact]
-        public void P16_TwoSingleBuildingsAreAddedOneAfterTheOther()
+        public void TwoSingleBuildingsAreAddedOneAfterTheOther()
         {
             Login(ChongqingCorp, "500000", "500100");
             DataGridView grid = null;
@@ -155,7 +155,7 @@ namespace ElecTuShenCilent.Tests
         }
 
         [Fact]
-        public void P16_PastedFloorCountThatIsNoNumber_IsResetToZero()
+        public void PastedFloorCountThatIsNoNumber_IsResetToZero()
         {
             Login(ChongqingCorp, "500000", "500100");
             dialogs.Start();
@@ -178,7 +178,7 @@ namespace ElecTuShenCilent.Tests
         }
 
         [Fact]
-        public void P19_ProgressShowsEachProjectsState()
+        public void ProgressShowsEachProjectsState()
         {
             Login(ChongqingCorp, "500000", "500100");
             Form form = Open("ElecTuShenCilent.CensorPrjProgressForm");

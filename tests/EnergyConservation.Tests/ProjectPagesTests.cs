@@ -10,7 +10,7 @@ using Xunit;
 namespace EnergyConservation.Tests
 {
     /// <summary>
-    /// Jobs P17 and P18: 003's project page (CensorPrjInfoForm, 重庆) opens the 消防防雷人防 and 节能设计信息 pages,
+    /// 003's project page (CensorPrjInfoForm, 重庆) opens the 消防防雷人防 and 节能设计信息 pages,
     /// whose lists open 004's forms; records are saved to and read back from the stand-in EI-client service.
     /// </summary>
     public class ProjectPagesTests : IClassFixture<ClientEnv>
@@ -82,7 +82,7 @@ namespace EnergyConservation.Tests
         }
 
         [Fact]
-        public void P17_FireAirDefenceLightning_SavedAndReopened_ProtectionUnitAddedViewedDeleted()
+        public void FireAirDefenceLightning_SavedAndReopened_ProtectionUnitAddedViewedDeleted()
         {
             Form host;
             Form page = OpenPage(out host, "btnProtection");
@@ -139,7 +139,7 @@ namespace EnergyConservation.Tests
         }
 
         [Fact]
-        public void P18_ResidentialEnergyTable_SavedForASubProjectAndReopened()
+        public void ResidentialEnergyTable_SavedForASubProjectAndReopened()
         {
             Form host;
             Form page = OpenPage(out host, "btnECDesignInfo");

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Epdm.OperationLogic.Tests
 {
-    /// <summary>L8 qualification applications, L9 their attachments and statement materials.</summary>
+    /// <summary>Qualification applications, their attachments and statement materials.</summary>
     [Collection("epdmdb")]
     public class AptitudeTests
     {
@@ -227,7 +227,7 @@ namespace Epdm.OperationLogic.Tests
         }
     }
 
-    /// <summary>L10 company and staff filed with the provincial platform and downloaded from it.</summary>
+    /// <summary>Company and staff filed with the provincial platform and downloaded from it.</summary>
     [Collection("platform")]
     public class DownloadTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Epdm.OperationLogic.Tests
 {
-    /// <summary>L3 company info and certificates; L16 credit-code change, kept here and sent to the authority.</summary>
+    /// <summary>Company info and certificates; credit-code change, kept here and sent to the authority.</summary>
     [Collection("epdmdb")]
     public class CorpTests
     {

@@ -8,8 +8,8 @@ namespace Epdm.OperationLogic.Tests
 {
     /// <summary>
     /// Records saved and sent to the authority, behind the licence check (the Read…ForUpload
-    /// methods are called directly): L11 out-of-province filing (NeiMeng's duplicate check too, the
-    /// out-of-BeiJing application) and certificate, L12 data backup, L14 dynamic check, L15 supervise
+    /// methods are called directly): out-of-province filing (NeiMeng's duplicate check too, the
+    /// out-of-BeiJing application) and certificate, data backup, dynamic check, supervise
     /// check (and its GH variant, read and saved).
     /// </summary>
     [Collection("epdmdb")]

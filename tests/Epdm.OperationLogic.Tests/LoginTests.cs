@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Epdm.OperationLogic.Tests
 {
-    /// <summary>L1: login, users and rights, departments, report reminders.</summary>
+    /// <summary>Login, users and rights, departments, report reminders.</summary>
     [Collection("epdmdb")]
     public class LoginTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Epdm.OperationLogic.Tests
 {
-    /// <summary>L6 projects and contracts with fees and attachments, monthly statistics; L18 the print data of fees; L7 blueprints, supplement files and policy files.</summary>
+    /// <summary>Projects and contracts with fees and attachments, monthly statistics; the print data of fees; blueprints, supplement files and policy files.</summary>
     [Collection("epdmdb")]
     public class ProjectTests
     {
@@ -73,7 +73,7 @@ namespace Epdm.OperationLogic.Tests
             Assert.True(bargain.UpdateBargainAffixInfo(strBargainNum, "合同.pdf", file, out strErrMsg), strErrMsg);
             Assert.Equal(file, bargain.DownloadBargainAffixInfo(strBargainNum, out strErrMsg));
 
-            // L18: the print data of contracts and the fees received.
+            // The print data of contracts and the fees received.
             DataTable print = bargain.ReadBargainMoneyInfoForPrintDataTable(out strErrMsg);
             Assert.True(print != null, strErrMsg);
             DataRow row = print.Rows[0];

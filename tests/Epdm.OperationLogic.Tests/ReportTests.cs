@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Epdm.OperationLogic.Tests
 {
-    /// <summary>L13 statistical and annual reports: creation (with the subsidiaries, L3), print data, sending, the report services, the Excel exports.</summary>
+    /// <summary>Statistical and annual reports: creation (with the subsidiaries), print data, sending, the report services, the Excel exports.</summary>
     [Collection("epdmdb")]
     public class ReportTests
     {

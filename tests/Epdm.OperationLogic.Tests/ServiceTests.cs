@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Epdm.OperationLogic.Tests
 {
-    /// <summary>L2 service addresses, L5 registered personnel, L17 module licence and usage log.</summary>
+    /// <summary>Service addresses, registered personnel, module licence and usage log.</summary>
     [Collection("epdmdb")]
     public class ServiceTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Epdm.OperationLogic.Tests
 {
-    /// <summary>L4: staff records.</summary>
+    /// <summary>Staff records.</summary>
     [Collection("epdmdb")]
     public class StaffTests
     {

@@ -10,7 +10,7 @@ using Xunit;
 namespace IxvaNix.Tests
 {
     /// <summary>
-    /// Jobs P24–P30 of the upload tool through its real pages (as 003's project page and the tool's main window
+    /// The upload tool through its real pages (as 003's project page and the tool's main window
     /// show them) against the stand-in services.
     /// </summary>
     public class UploadToolTests : IClassFixture<ToolEnv>
@@ -28,7 +28,7 @@ namespace IxvaNix.Tests
         }
 
         [Fact]
-        public void P24_SearchAndConfirmProject_WritesHistoryAndOpensCatalog()
+        public void SearchAndConfirmProject_WritesHistoryAndOpensCatalog()
         {
             AppInfo.InitAppConfig(env.Config());
             Project.Instance.Reset();
@@ -98,7 +98,7 @@ namespace IxvaNix.Tests
         }
 
         [Fact]
-        public void P25_BuildCatalog_TwoSpecsTwoSubProjectsReordered()
+        public void BuildCatalog_TwoSpecsTwoSubProjectsReordered()
         {
             string prj;
             EcaUpForm eca = env.Open(out prj);
@@ -148,7 +148,7 @@ namespace IxvaNix.Tests
         }
 
         [Fact]
-        public void P25_CopyWithoutSubProjects_DoesNotFail()
+        public void CopyWithoutSubProjects_DoesNotFail()
         {
             string prj;
             EcaUpForm eca = env.Open(out prj);
@@ -171,7 +171,7 @@ namespace IxvaNix.Tests
         }
 
         [Fact]
-        public void P26_AddDrawing_SingleAndBatch_UploadsFilesAndRows()
+        public void AddDrawing_SingleAndBatch_UploadsFilesAndRows()
         {
             string prj;
             EcaUpForm eca = env.Open(out prj);
@@ -201,7 +201,7 @@ namespace IxvaNix.Tests
         }
 
         [Fact]
-        public void P27_AddMaterial_FolderFileAndMove()
+        public void AddMaterial_FolderFileAndMove()
         {
             string prj;
             EcaUpForm eca = env.Open(out prj);
@@ -255,7 +255,7 @@ namespace IxvaNix.Tests
         }
 
         [Fact]
-        public void P27_AddMaterial_FileOverSizeLimit_IsRefused()
+        public void AddMaterial_FileOverSizeLimit_IsRefused()
         {
             string prj = Guid.NewGuid().ToString();
             Dictionary<string, string> config = env.Config();
@@ -294,7 +294,7 @@ namespace IxvaNix.Tests
         }
 
         [Fact]
-        public void P28_P29_SubmitForReviewAndDrawingQuery_InTheToolWindow()
+        public void SubmitForReviewAndDrawingQuery_InTheToolWindow()
         {
             string prj;
             EcaUpForm eca = env.Open(out prj);
@@ -367,7 +367,7 @@ namespace IxvaNix.Tests
         }
 
         [Fact]
-        public void P30_ImportEcaPacket_CreatesCatalogAndUploadsDrawings()
+        public void ImportEcaPacket_CreatesCatalogAndUploadsDrawings()
         {
             string prj;
             EcaUpForm eca = env.Open(out prj);
@@ -398,7 +398,7 @@ namespace IxvaNix.Tests
         }
 
         [Fact]
-        public void P30_ImportEcaPacket_OfAnotherDesignUnit_IsRefused()
+        public void ImportEcaPacket_OfAnotherDesignUnit_IsRefused()
         {
             string prj;
             EcaUpForm eca = env.Open(out prj);

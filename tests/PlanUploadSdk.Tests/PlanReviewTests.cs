@@ -15,8 +15,8 @@ using Xunit;
 namespace PlanUploadSdk.Tests
 {
     /// <summary>
-    /// Jobs P21–P23 through the main window's plan-review forms (PlanUploadSdk.dll) and the problem-drawing download
-    /// of P13 through 003's review-reply form, against the stand-in services.
+    /// The main window's plan-review forms (PlanUploadSdk.dll) and the problem-drawing download
+    /// of a review through 003's review-reply form, against the stand-in services.
     /// </summary>
     public class PlanReviewTests : IClassFixture<ClientEnv>
     {
@@ -66,7 +66,7 @@ namespace PlanUploadSdk.Tests
         }
 
         [Fact]
-        public void P21_SubmitDesignScheme_SubProjectsSpecAndDrawingsStoredUnderTheirNodes()
+        public void SubmitDesignScheme_SubProjectsSpecAndDrawingsStoredUnderTheirNodes()
         {
             string dwg = File("建施-01_总平面图.dwg", 3000), pdf = File("建施-02_立面图.pdf", 2000);
             bool subToolbarShown = false, drawPageEnabled = false;
@@ -118,7 +118,7 @@ namespace PlanUploadSdk.Tests
         }
 
         [Fact]
-        public void P21_EditSubUnitWithADisciplineSelected_StoresNoSubUnit()
+        public void EditSubUnitWithADisciplineSelected_StoresNoSubUnit()
         {
             string answered = null;
             PlanCensorPrjForm list = new PlanCensorPrjForm();
@@ -158,7 +158,7 @@ namespace PlanUploadSdk.Tests
         }
 
         [Fact]
-        public void P22_PlanReviewOpinions_ReadAndReplied()
+        public void PlanReviewOpinions_ReadAndReplied()
         {
             string prjName = null;
             PlanCensorOptionsForm list = new PlanCensorOptionsForm();
@@ -183,7 +183,7 @@ namespace PlanUploadSdk.Tests
         }
 
         [Fact]
-        public void P23_QualifiedDrawingsDownloaded_NothingPickedGivesTheCodesMessage()
+        public void QualifiedDrawingsDownloaded_NothingPickedGivesTheCodesMessage()
         {
             string folder = Path.Combine(env.Folder, "qualified");
             Directory.CreateDirectory(folder);
@@ -209,7 +209,7 @@ namespace PlanUploadSdk.Tests
         }
 
         [Fact]
-        public void P13_ProblemDrawingsOfTheReviewDownloadedFromTheReplyForm()
+        public void ProblemDrawingsOfTheReviewDownloadedFromTheReplyForm()
         {
             const string prjGuid = "6b1f0c52-3a1e-4d7b-9c1a-000000000003";
             string folder = Path.Combine(env.Folder, "wrong");
