@@ -22,7 +22,7 @@ namespace EnergyConservation.Tests
         {
         }
 
-        private static T F<T>(object owner, string name)
+        private static T Field<T>(object owner, string name)
         {
             return Ui.Field<T>(owner, name);
         }
@@ -31,7 +31,7 @@ namespace EnergyConservation.Tests
         /// the project page's panel reports its controls as not visible, and PerformClick then does nothing.</summary>
         private static void Press(Control owner, string button)
         {
-            typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(F<Button>(owner, button), new object[] { EventArgs.Empty });
+            typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<Button>(owner, button), new object[] { EventArgs.Empty });
         }
 
         /// <summary>Opens the project page and shows the page behind the given button; returns that page.</summary>
@@ -41,13 +41,13 @@ namespace EnergyConservation.Tests
             host = Ui.Host(prjPage);
             Ui.Click(prjPage, button);
             Ui.Pump();
-            return (Form)F<Panel>(prjPage, "panelPrjInfo").Controls[0];
+            return (Form)Field<Panel>(prjPage, "panelPrjInfo").Controls[0];
         }
 
         /// <summary>Answers SelectSubPrjForm with the project's first sub-project.</summary>
         private static void PickFirstSubPrj(Form select)
         {
-            DataGridView dgv = F<DataGridView>(select, "dgvSubPrj");
+            DataGridView dgv = Field<DataGridView>(select, "dgvSubPrj");
             dgv.CurrentCell = dgv.Rows[0].Cells[0];
             Ui.Click(select, "btnok");
         }
@@ -57,12 +57,12 @@ namespace EnergyConservation.Tests
         private static string AddAndReopen(Control list, string textBox, string value)
         {
             string shown = null;
-            DataGridView dgv = F<DataGridView>(list, "dgvInfo");
+            DataGridView dgv = Field<DataGridView>(list, "dgvInfo");
             using (Ui ui = new Ui())
             {
                 ui.Then<Form>(f =>
                 {
-                    F<TextBox>(f, textBox).Text = value;
+                    Field<TextBox>(f, textBox).Text = value;
                     Ui.Click(f, "btnSelectSubPrj");
                     Ui.Click(f, "btnok");
                 }).Then<Form>(PickFirstSubPrj);
@@ -72,7 +72,7 @@ namespace EnergyConservation.Tests
                 dgv.CurrentCell = dgv.Rows[dgv.Rows.Count - 1].Cells[0];
                 ui.Then<Form>(f =>
                 {
-                    shown = F<TextBox>(f, textBox).Text + "|" + F<TextBox>(f, "tbsubprjname").Text;
+                    shown = Field<TextBox>(f, textBox).Text + "|" + Field<TextBox>(f, "tbsubprjname").Text;
                     f.DialogResult = DialogResult.Cancel;
                 });
                 Press(list, "btnModify");
@@ -109,10 +109,10 @@ namespace EnergyConservation.Tests
                 {
                     ui.Then<Form>(rf =>
                     {
-                        F<TextBox>(rf, "tbjbtwz").Text = "地下一层";
+                        Field<TextBox>(rf, "tbjbtwz").Text = "地下一层";
                         Ui.Click(rf, "btnSelectSubPrj");
                         Ui.Click(rf, "toolStripBtnAdd");
-                        DataGridView units = F<DataGridView>(rf, "dgvRFSubInfo");
+                        DataGridView units = Field<DataGridView>(rf, "dgvRFSubInfo");
                         unitsAdded = units.Rows.Count;
                         units.Rows[0].Selected = true;
                         Ui.Click(rf, "tsBtnCheck");
@@ -121,11 +121,11 @@ namespace EnergyConservation.Tests
                         Ui.Click(rf, "btnok");
                     }).Then<Form>(PickFirstSubPrj).Then<Form>(unit =>
                     {
-                        F<TextBox>(unit, "tbFHNumber").Text = "FH-01";
+                        Field<TextBox>(unit, "tbFHNumber").Text = "FH-01";
                         Ui.Click(unit, "btnok");
                     }).Then<Form>(view =>
                     {
-                        viewed = view.GetType().Name + "|" + F<TextBox>(view, "tbFHNumber").Text + "|" + F<Button>(view, "btnok").Visible;
+                        viewed = view.GetType().Name + "|" + Field<TextBox>(view, "tbFHNumber").Text + "|" + Field<Button>(view, "btnok").Visible;
                         view.DialogResult = DialogResult.Cancel;
                     });
                     Press(list, "btnAdd");
@@ -134,7 +134,7 @@ namespace EnergyConservation.Tests
                 Assert.Equal(1, unitsAdded);
                 Assert.Equal("RFSubInfoForm|FH-01|False", viewed);
                 Assert.Equal(0, unitsLeft);
-                Assert.Equal(1, F<DataGridView>(list, "dgvInfo").Rows.Count);
+                Assert.Equal(1, Field<DataGridView>(list, "dgvInfo").Rows.Count);
             }
         }
 
@@ -152,21 +152,21 @@ namespace EnergyConservation.Tests
                 {
                     ui.Then<Form>(f =>
                     {
-                        ((RadioButton)F<GroupBox>(f, "gbh217jdtccs").Controls[1]).Checked = true;
-                        F<TextBox>(f, "tbkextiaow").Text = "0.45";
+                        ((RadioButton)Field<GroupBox>(f, "gbh217jdtccs").Controls[1]).Checked = true;
+                        Field<TextBox>(f, "tbkextiaow").Text = "0.45";
                         Ui.Click(f, "btnSelectSubPrj");
                         Ui.Click(f, "btnok");
                     }).Then<Form>(PickFirstSubPrj);
                     Press(list, "btnAdd");
                     ui.Wait();
-                    DataGridView dgv = F<DataGridView>(list, "dgvInfo");
+                    DataGridView dgv = Field<DataGridView>(list, "dgvInfo");
                     Assert.Equal("1号楼", dgv.Rows[0].Cells[0].Value);
                     dgv.CurrentCell = dgv.Rows[0].Cells[0];
                     ui.Then<Form>(f =>
                     {
-                        GroupBox gb = F<GroupBox>(f, "gbh217jdtccs");
+                        GroupBox gb = Field<GroupBox>(f, "gbh217jdtccs");
                         shown = ((RadioButton)gb.Controls[1]).Checked + "|" + ((RadioButton)gb.Controls[0]).Checked + "|"
-                            + F<TextBox>(f, "tbkextiaow").Text + "|" + F<TextBox>(f, "tbSubPrjName").Text;
+                            + Field<TextBox>(f, "tbkextiaow").Text + "|" + Field<TextBox>(f, "tbSubPrjName").Text;
                         f.DialogResult = DialogResult.Cancel;
                     });
                     Press(list, "btnModify");
@@ -192,19 +192,19 @@ namespace EnergyConservation.Tests
                 {
                     ui.Then<Form>(f =>
                     {
-                        F<TextBox>(f, "tbgcxz").Text = "一类";
+                        Field<TextBox>(f, "tbgcxz").Text = "一类";
                         Ui.Click(f, "btnSelectSubPrj");
                         Ui.Click(f, "btnSaveAndEditNext");
                     }).Then<Form>(PickFirstSubPrj).Then<Form>(f =>
                     {
-                        nextForm = f.GetType().Name + "|" + F<TextBox>(f, "tbgcxz").Text;
+                        nextForm = f.GetType().Name + "|" + Field<TextBox>(f, "tbgcxz").Text;
                         f.DialogResult = DialogResult.Cancel;
                     });
                     Press(list, "btnAdd");
                     ui.Wait();
                 }
                 Assert.Equal("FLInfoForm|", nextForm);
-                Assert.Single(((DataTable)F<DataGridView>(list, "dgvInfo").DataSource).Select("gcxz = '一类'"));
+                Assert.Single(((DataTable)Field<DataGridView>(list, "dgvInfo").DataSource).Select("gcxz = '一类'"));
             }
         }
     }

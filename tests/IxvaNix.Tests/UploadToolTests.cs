@@ -22,7 +22,7 @@ namespace IxvaNix.Tests
             this.env = env;
         }
 
-        private static T F<T>(object owner, string name)
+        private static T Field<T>(object owner, string name)
         {
             return Ui.Field<T>(owner, name);
         }
@@ -42,10 +42,10 @@ namespace IxvaNix.Tests
                     main.Show();
                     Ui.Pump();
                     SearchProject search = (SearchProject)UpToolMainForm.panel.Controls[0];
-                    F<ECATextBox>(search, "txtQueryKeyWord").Text = "江北";
+                    Field<ECATextBox>(search, "txtQueryKeyWord").Text = "江北";
                     ui.Then<PrjList>(f => Ui.Click(f, "btnOK"));
                     Ui.Click(search, "btnSearchPrj");
-                    Assert.Equal("江北区示例办公楼", F<ECATextBox>(search, "txtPrjName").Text);
+                    Assert.Equal("江北区示例办公楼", Field<ECATextBox>(search, "txtPrjName").Text);
                     Ui.Click(search, "btnEnterPrj");
 
                     Assert.Equal("1002", Project.Instance.CurrPrjDesc.strPrjID);
@@ -59,8 +59,8 @@ namespace IxvaNix.Tests
                     Ui.Click(main, "tsbFindProject");
                     Ui.Pump();
                     SearchProject again = (SearchProject)UpToolMainForm.panel.Controls[0];
-                    Assert.Equal("江北区示例办公楼", F<ECATextBox>(again, "txtPrjName").Text);
-                    Assert.Equal(1, F<ECAListView>(again, "lvHistroyPrj").Items.Count);
+                    Assert.Equal("江北区示例办公楼", Field<ECATextBox>(again, "txtPrjName").Text);
+                    Assert.Equal(1, Field<ECAListView>(again, "lvHistroyPrj").Items.Count);
                 }
             }
             finally
@@ -71,11 +71,11 @@ namespace IxvaNix.Tests
 
         private static void FillSpec(AddSingleSpecForm f, string name)
         {
-            F<ECATextBox>(f, "txtSpecName").Text = name;
-            F<ECATextBox>(f, "txtSpecManager").Text = "王建国";
-            F<ECATextBox>(f, "txtSpecManagerIDCode").Text = "500103199001011234";
-            F<ECATextBox>(f, "txtSJR").Text = "李红";
-            F<ECATextBox>(f, "txtSJRIDCode").Text = "500103199205052345";
+            Field<ECATextBox>(f, "txtSpecName").Text = name;
+            Field<ECATextBox>(f, "txtSpecManager").Text = "王建国";
+            Field<ECATextBox>(f, "txtSpecManagerIDCode").Text = "500103199001011234";
+            Field<ECATextBox>(f, "txtSJR").Text = "李红";
+            Field<ECATextBox>(f, "txtSJRIDCode").Text = "500103199205052345";
             Ui.Click(f, "btnOK");
         }
 
@@ -111,25 +111,25 @@ namespace IxvaNix.Tests
                 ui.Then<AddSingleSpecForm>(f => FillSpec(f, "结构"));
                 Ui.Click(page, "tsbAddSpec");
                 ui.Wait();
-                ECADataGridView specs = F<ECADataGridView>(page, "dgvSpec");
+                ECADataGridView specs = Field<ECADataGridView>(page, "dgvSpec");
                 Select(specs, 0);
                 foreach (string name in new[] { "1#楼", "2#楼" })
                 {
-                    ui.Then<AddSingleSubPrjForm>(f => { F<ECATextBox>(f, "txtSubPrjName").Text = name; Ui.Click(f, "btnOK"); });
+                    ui.Then<AddSingleSubPrjForm>(f => { Field<ECATextBox>(f, "txtSubPrjName").Text = name; Ui.Click(f, "btnOK"); });
                     Ui.Click(page, "tsbAddSubPrj");
                 }
                 ui.Wait();
-                ECADataGridView subPrjs = F<ECADataGridView>(page, "dgvSubPrj");
+                ECADataGridView subPrjs = Field<ECADataGridView>(page, "dgvSubPrj");
                 Assert.Equal(new[] { "1#楼", "2#楼" }, SubPrjNames(subPrjs));
                 Select(subPrjs, 1);
-                ClickMove(F<MoveDgvr>(page, "moveSubPrj"), "上移");
+                ClickMove(Field<MoveDgvr>(page, "moveSubPrj"), "上移");
                 ui.Message(DialogResult.OK);
                 Ui.Click(page, "tsbSaveSubPrjSort");
                 ui.Wait();
                 Assert.Equal("保存成功！", ui.Messages[0]);
                 // From the last sub-project of 建筑 to 结构, which has fewer, and back.
                 Select(specs, 1);
-                ui.Then<AddSingleSubPrjForm>(f => { F<ECATextBox>(f, "txtSubPrjName").Text = "3#楼"; Ui.Click(f, "btnOK"); });
+                ui.Then<AddSingleSubPrjForm>(f => { Field<ECATextBox>(f, "txtSubPrjName").Text = "3#楼"; Ui.Click(f, "btnOK"); });
                 Ui.Click(page, "tsbAddSubPrj");
                 ui.Wait();
                 Select(specs, 0);
@@ -155,8 +155,8 @@ namespace IxvaNix.Tests
             using (Form host = Ui.Host(eca.GetBuildCatalogForm()))
             {
                 BuildCatalog page = (BuildCatalog)host.Controls[0];
-                Assert.Empty(SubPrjNames(F<ECADataGridView>(page, "dgvSubPrj")));
-                F<ToolStripMenuItem>(page, "tsmiCopy").PerformClick();
+                Assert.Empty(SubPrjNames(Field<ECADataGridView>(page, "dgvSubPrj")));
+                Field<ToolStripMenuItem>(page, "tsmiCopy").PerformClick();
             }
         }
 
@@ -181,7 +181,7 @@ namespace IxvaNix.Tests
             using (Form host = Ui.Host(eca.GetAddDrawingForm()))
             {
                 AddDrawing page = (AddDrawing)host.Controls[0];
-                RENTEVIATreeView tree = F<RENTEVIATreeView>(page, "treeView1");
+                RENTEVIATreeView tree = Field<RENTEVIATreeView>(page, "treeView1");
                 tree.SelectedNode = tree.Nodes[0].Nodes[0];
                 ui.Then<AddDrawingForm>(f => { Fill(f, "FileName", "首层平面图"); Fill(f, "FileCode", "JS-01"); Fill(f, "FilePath", single); Ui.Click(f, "btnOK"); });
                 Ui.Click(page, "tslAddDrawing");
@@ -190,7 +190,7 @@ namespace IxvaNix.Tests
                 Ui.Click(page, "tsbBatchUpload");
                 ui.Wait();
                 Assert.Contains("成功上传所有文件，共 2 个", ui.Messages[0]);
-                Assert.Equal(3, F<ECADataGridView>(page, "dgvDrawing").Rows.Count);
+                Assert.Equal(3, Field<ECADataGridView>(page, "dgvDrawing").Rows.Count);
             }
             DataTable drawings = ToolEnv.Drawings(prj);
             Assert.Equal(new[] { "JS-01 首层平面图 .pdf 0", "JS-02 二层平面图 .pdf 0", "JS-03 三层平面图 .dwf 1" },
@@ -210,7 +210,7 @@ namespace IxvaNix.Tests
             using (Form host = Ui.Host(eca.GetAddMaterialForm()))
             {
                 AddMaterial page = (AddMaterial)host.Controls[0];
-                RENTEVIATreeView tree = F<RENTEVIATreeView>(page, "treeView1");
+                RENTEVIATreeView tree = Field<RENTEVIATreeView>(page, "treeView1");
                 Assert.Equal(4, tree.Nodes.Count);
                 tree.SelectedNode = tree.Nodes[0];
                 ui.Then<AddMaterialCatalogForm>(f => { Fill(f, "catalogName", "设计说明"); Ui.Click(f, "btnOK"); });
@@ -238,7 +238,7 @@ namespace IxvaNix.Tests
             Project.Instance.Reset();
             using (Form host = Ui.Host(eca.GetAddMaterialForm()))
             {
-                RENTEVIATreeView tree = F<RENTEVIATreeView>(host.Controls[0], "treeView1");
+                RENTEVIATreeView tree = Field<RENTEVIATreeView>(host.Controls[0], "treeView1");
                 Assert.Equal("设计说明书", tree.Nodes[0].Nodes[0].Text);
                 Assert.Equal("说明.pdf", tree.Nodes[1].Nodes[0].Text);
             }
@@ -266,7 +266,7 @@ namespace IxvaNix.Tests
             using (Form host = Ui.Host(eca.GetAddMaterialForm()))
             {
                 AddMaterial page = (AddMaterial)host.Controls[0];
-                RENTEVIATreeView tree = F<RENTEVIATreeView>(page, "treeView1");
+                RENTEVIATreeView tree = Field<RENTEVIATreeView>(page, "treeView1");
                 tree.SelectedNode = tree.Nodes[0];
                 ui.Files(big).Message(DialogResult.OK);
                 Ui.Click(page, "tsbAddFile");
@@ -306,12 +306,12 @@ namespace IxvaNix.Tests
                 main.Show();
                 Ui.Pump();
                 UploadData page = (UploadData)UpToolMainForm.panel.Controls[0];
-                ECAListView drawings = F<ECAListView>(page, "listView1");
+                ECAListView drawings = Field<ECAListView>(page, "listView1");
                 Assert.Equal("0", drawings.Items[0].SubItems["isSubmit"].Text);
-                Assert.Equal(1, F<ECAListView>(page, "listView2").Items.Count);
+                Assert.Equal(1, Field<ECAListView>(page, "listView2").Items.Count);
                 Ui.Click(page, "button1");
                 Assert.Equal("已提交", drawings.Items[0].SubItems["isSubmit"].Text);
-                Assert.Contains("已提交：1，未提交：0", F<Label>(page, "label2").Text);
+                Assert.Contains("已提交：1，未提交：0", Field<Label>(page, "label2").Text);
 
                 Ui.Click(main, "tsbDrawingList");
                 DrawingList list = (DrawingList)UpToolMainForm.panel.Controls[0];
@@ -409,7 +409,7 @@ namespace IxvaNix.Tests
                 ui.Then<ImportForm>(f =>
                 {
                     Ui.Click(f, "btnSelectPacket");
-                    Assert.Equal(0, F<ListBox>(f, "listBox1").Items.Count);
+                    Assert.Equal(0, Field<ListBox>(f, "listBox1").Items.Count);
                     f.Close();
                 }).Files(packet).Message(DialogResult.OK);
                 Ui.Click(host.Controls[0], "toolStripButton1");
@@ -430,7 +430,7 @@ namespace IxvaNix.Tests
             using (Form host = Ui.Host(eca.GetAddDrawingForm()))
             {
                 AddDrawing page = (AddDrawing)host.Controls[0];
-                RENTEVIATreeView tree = F<RENTEVIATreeView>(page, "treeView1");
+                RENTEVIATreeView tree = Field<RENTEVIATreeView>(page, "treeView1");
                 tree.SelectedNode = tree.Nodes[0].Nodes[0];
                 ui.Files(good, bad).Message(DialogResult.OK);
                 Ui.Click(page, "tsbBatchUpload");
@@ -451,7 +451,7 @@ namespace IxvaNix.Tests
             using (Form host = Ui.Host(eca.GetBuildCatalogForm()))
             {
                 BuildCatalog page = (BuildCatalog)host.Controls[0];
-                Select(F<ECADataGridView>(page, "dgvSpec"), 0);
+                Select(Field<ECADataGridView>(page, "dgvSpec"), 0);
                 ui.Message(DialogResult.Yes);
                 Ui.Click(page, "tsbDeleteSpec");
                 ui.Wait();
@@ -492,7 +492,7 @@ namespace IxvaNix.Tests
             {
                 using (Form host = Ui.Host(eca.GetBuildCatalogForm()))
                 {
-                    Assert.False(F<ToolStripButton>(host.Controls[0], "tsbAddSpec").Visible);
+                    Assert.False(Field<ToolStripButton>(host.Controls[0], "tsbAddSpec").Visible);
                 }
             }
             string err = string.Empty;

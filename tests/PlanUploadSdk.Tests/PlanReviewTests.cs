@@ -31,7 +31,7 @@ namespace PlanUploadSdk.Tests
             this.env = env;
         }
 
-        private static T F<T>(object owner, string name)
+        private static T Field<T>(object owner, string name)
         {
             return Ui.Field<T>(owner, name);
         }
@@ -44,16 +44,16 @@ namespace PlanUploadSdk.Tests
         /// <summary>Picks 重庆 in a project list form, then clicks the 操作 cell of the project's row (the form's own handler).</summary>
         private static void OpenProject(Form list, string gridName, string handler, string prjGuid)
         {
-            F<ComboBox>(list, "cmbboxcity").SelectedItem = "重庆";
+            Field<ComboBox>(list, "cmbboxcity").SelectedItem = "重庆";
             Ui.Pump();
-            DataGridView dgv = F<DataGridView>(list, gridName);
-            int columnGuid = F<DataGridViewColumn>(list, "Columnprjguid").Index;
+            DataGridView dgv = Field<DataGridView>(list, gridName);
+            int columnGuid = Field<DataGridViewColumn>(list, "Columnprjguid").Index;
             int row = -1;
             for (int i = 0; i < dgv.Rows.Count; i++)
                 if (Convert.ToString(dgv.Rows[i].Cells[columnGuid].Value) == prjGuid) row = i;
             Assert.True(row >= 0, "the project is not listed");
             list.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(list, new object[] { dgv, new DataGridViewCellEventArgs(F<DataGridViewColumn>(list, "Columnopterate").Index, row) });
+                .Invoke(list, new object[] { dgv, new DataGridViewCellEventArgs(Field<DataGridViewColumn>(list, "Columnopterate").Index, row) });
         }
 
         private string File(string name, int size)
@@ -77,23 +77,23 @@ namespace PlanUploadSdk.Tests
                 ui.Then<PlanCensorPrjInfoForm>(info =>
                 {
                     PlanCensorAddDraw draw = (PlanCensorAddDraw)info.Controls[0];
-                    subToolbarShown = F<ToolStrip>(draw, "toolStrip2").Visible;
+                    subToolbarShown = Field<ToolStrip>(draw, "toolStrip2").Visible;
                     drawPageEnabled = draw.Enabled;
-                    TreeView tree = F<TreeView>(draw, "treeViewSubInfo");
-                    F<ToolStripMenuItem>(draw, "btnAddSub").PerformClick();
-                    F<ToolStripMenuItem>(draw, "btnAddSub").PerformClick();
+                    TreeView tree = Field<TreeView>(draw, "treeViewSubInfo");
+                    Field<ToolStripMenuItem>(draw, "btnAddSub").PerformClick();
+                    Field<ToolStripMenuItem>(draw, "btnAddSub").PerformClick();
                     tree.SelectedNode = tree.Nodes[0];
-                    F<ToolStripMenuItem>(draw, "btnAddSpec").PerformClick();
+                    Field<ToolStripMenuItem>(draw, "btnAddSpec").PerformClick();
                     tree.SelectedNode = tree.Nodes[0].Nodes[0];
                     Ui.Click(draw, "btnAddDraw");
-                    DataGridView drawings = F<DataGridView>(draw, "dgvDrawInfo");
+                    DataGridView drawings = Field<DataGridView>(draw, "dgvDrawInfo");
                     drawings.ClearSelection();
                     drawings.Rows[1].Selected = true;
                     Ui.Click(draw, "btnDelDraw");
                     info.DialogResult = DialogResult.Cancel;
                 }).Then<PlanCensorAddSubForm>(s => { s.SubName = "A座"; s.DialogResult = DialogResult.OK; })
                   .Then<PlanCensorAddSubForm>(s => { s.SubName = "B座"; s.DialogResult = DialogResult.OK; })
-                  .Then<PlanCensorAddSpecForm>(s => { F<ComboBox>(s, "comboBox1").SelectedItem = "结构"; Ui.Click(s, "btnSure"); })
+                  .Then<PlanCensorAddSpecForm>(s => { Field<ComboBox>(s, "comboBox1").SelectedItem = "结构"; Ui.Click(s, "btnSure"); })
                   .Files(dwg, pdf).Message(DialogResult.OK).Message(DialogResult.OK);
                 OpenProject(list, "dataGridViewonlineprjinfo", "dataGridViewonlineprjinfo_CellContentClick", WaitingPrj);
                 ui.Wait();
@@ -128,15 +128,15 @@ namespace PlanUploadSdk.Tests
                 ui.Then<PlanCensorPrjInfoForm>(info =>
                 {
                     PlanCensorAddDraw draw = (PlanCensorAddDraw)info.Controls[0];
-                    TreeView tree = F<TreeView>(draw, "treeViewSubInfo");
-                    F<ToolStripMenuItem>(draw, "btnAddSub").PerformClick();
+                    TreeView tree = Field<TreeView>(draw, "treeViewSubInfo");
+                    Field<ToolStripMenuItem>(draw, "btnAddSub").PerformClick();
                     tree.SelectedNode = tree.Nodes[tree.Nodes.Count - 1];
-                    F<ToolStripMenuItem>(draw, "btnAddSpec").PerformClick();
+                    Field<ToolStripMenuItem>(draw, "btnAddSpec").PerformClick();
                     tree.SelectedNode = tree.SelectedNode.Nodes[0];
                     Ui.Click(draw, "btnEditSub");
                     info.DialogResult = DialogResult.Cancel;
                 }).Then<PlanCensorAddSubForm>(s => { s.SubName = "C座"; s.DialogResult = DialogResult.OK; })
-                  .Then<PlanCensorAddSpecForm>(s => { F<ComboBox>(s, "comboBox1").SelectedItem = "结构"; Ui.Click(s, "btnSure"); })
+                  .Then<PlanCensorAddSpecForm>(s => { Field<ComboBox>(s, "comboBox1").SelectedItem = "结构"; Ui.Click(s, "btnSure"); })
                   .Then<Form>(f =>
                   {
                       // The message box, or (the fault) the rename dialog, which is confirmed.
@@ -167,8 +167,8 @@ namespace PlanUploadSdk.Tests
             {
                 ui.Then<PlanCensorIdeaForm>(f =>
                 {
-                    prjName = F<Label>(f, "labelprjname").Text;
-                    F<DataGridView>(f, "dgvCensoridea").Rows[0].Cells["ColumnReply"].Value = "已调整总平面，退让满足要求。";
+                    prjName = Field<Label>(f, "labelprjname").Text;
+                    Field<DataGridView>(f, "dgvCensoridea").Rows[0].Cells["ColumnReply"].Value = "已调整总平面，退让满足要求。";
                     Ui.Click(f, "btnreply");
                     f.DialogResult = DialogResult.Cancel;
                 }).Message(DialogResult.OK);
@@ -193,9 +193,9 @@ namespace PlanUploadSdk.Tests
             {
                 ui.Then<QualifiedDrawingFilterForm>(f =>
                 {
-                    F<TextBox>(f, "tbSavePath").Text = folder;
+                    Field<TextBox>(f, "tbSavePath").Text = folder;
                     Ui.Click(f, "btnDownload");
-                    F<DataGridView>(f, "dgvDrawInfo").Rows[0].Cells[0].Value = true;
+                    Field<DataGridView>(f, "dgvDrawInfo").Rows[0].Cells[0].Value = true;
                     Ui.Click(f, "btnDownload");
                     f.DialogResult = DialogResult.Cancel;
                 }).Message(DialogResult.OK).Message(DialogResult.OK).Then<ExportBarForm>(f => f.Close());
@@ -223,7 +223,7 @@ namespace PlanUploadSdk.Tests
                     ((FolderBrowserDialog)Ui.Field<object>(f, "owner")).SelectedPath = folder;
                     f.DialogResult = DialogResult.OK;
                 }).Message(DialogResult.OK).Then<ExportBarForm>(f => f.Close());
-                F<ComboBox>(reply, "cbCensorState").Text = "一审";
+                Field<ComboBox>(reply, "cbCensorState").Text = "一审";
                 Ui.Click(reply, "btnExportWrongPlt");
                 ui.Wait();
                 Assert.Equal("共导出1张，其中1张导出成功，0张导出失败。", ui.Messages[0]);
