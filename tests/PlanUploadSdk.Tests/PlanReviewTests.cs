@@ -155,6 +155,13 @@ namespace PlanUploadSdk.Tests
             DataSet catalog = new PlanCensorService { Url = Url("PLANCENSORURL") }.GetPlanCensorPrjCatalogInfo("", ClientEnv.CorpCode, WaitingPrj, ref err);
             Assert.Single(catalog.Tables[0].Select("subprjname = 'C座'"));
             Assert.Empty(catalog.Tables[0].Select("subprjname = 'C座结构'"));
+
+            // Leaves the waiting project as seeded: the other tests of the class open it too, in an order xunit takes from their names.
+            PlanCensorService service = new PlanCensorService { Url = Url("PLANCENSORURL") };
+            string subGuid = Convert.ToString(catalog.Tables[0].Select("subprjname = 'C座'")[0]["subprjguid"]);
+            foreach (DataRow spec in catalog.Tables[2].Select("subprjguid = '" + subGuid + "'"))
+                Assert.True(service.DelPlanCensorSpecInfo("", ClientEnv.CorpCode, Convert.ToString(spec["specguid"]), ref err), err);
+            Assert.True(service.DelPlanCensorSubPrjInfo("", ClientEnv.CorpCode, subGuid, ref err), err);
         }
 
         [Fact]
