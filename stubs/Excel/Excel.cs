@@ -1,7 +1,8 @@
 // Stand-in for Excel's COM interop (outside code: Excel cannot run here and no interop package is
-// served), with only the types and members 011's report exports call (UploadFileInfoClass.7-.12,
-// UploadFileInfoClass_New.6-.11). It hands the work on to NPOI: Workbooks.Open reads the template,
-// cells and rows are written into NPOI's workbook, SaveAs writes a real .xls/.xlsx file.
+// served), with only the types and members 011's report exports call (the Export… pieces of
+// UploadFileInfoClass and UploadFileInfoClass_New). It hands the work on to NPOI: Workbooks.Open
+// reads the template, cells and rows are written into NPOI's workbook, SaveAs writes a real
+// .xls/.xlsx file.
 // Built twice from this one file: as Interop.Excel (namespace Excel) and, with INTEROP defined, as
 // Microsoft.Office.Interop.Excel (namespace Microsoft.Office.Interop.Excel).
 using System;
