@@ -1,5 +1,5 @@
 // Stand-ins for the authority's qualification services (outside the repository), proxies in
-// 011_EpdmOperationLogic/src/: wsSLBReceiveData (the acceptance office: bar codes, receiving applications),
+// Epdm.OperationLogic/src/: wsSLBReceiveData (the acceptance office: bar codes, receiving applications),
 // CertRegCheckService (certificate-registration check against the standards table), AptitudeGSGGService
 // (publicity results) and DynamicCheckService (the censor state of a dynamic check). They keep what they
 // receive in the store (Epdm) and answer from it.

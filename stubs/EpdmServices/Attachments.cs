@@ -1,10 +1,10 @@
 // Stand-ins for the attachment services (outside the repository). AptitudeAttachManageService.asmx (proxy:
-// 011_EpdmOperationLogic/src/AptitudeAttachManageService) keeps the attachments a company uploads for a
+// Epdm.OperationLogic/src/AptitudeAttachManageService) keeps the attachments a company uploads for a
 // qualification application (table attach: the attachment row's fields and the file), their check and
 // censor findings, and the staff images (table image), and answers from them; DataSets travel in the
 // packing of Common.Belralin. CsFileManagerService.asmx is the statement-material scan service that
 // CsclManagerClass.GetCsFileService hands out at the name server's address (code 2610); its proxy has no
-// operation and 011 calls none, so it answers its description only.
+// operation and Epdm.OperationLogic calls none, so it answers its description only.
 using System;
 using System.Data;
 using System.Web.Services;

@@ -1,5 +1,5 @@
 // Stand-in for the authority's credit-code alteration service CreditAlterService.asmx (outside the repository);
-// proxy: 011_EpdmOperationLogic/src/CreditAlterService (handed out by AptitudeManagerClass.GetCreditAlterService
+// proxy: Epdm.OperationLogic/src/CreditAlterService (handed out by AptitudeManagerClass.GetCreditAlterService
 // at tbFtp.CreditAlterWsUrl). ChangCorpCode_Belralin records a company's new credit code: the authority's register
 // (tbCaseCorpBasicInfo) takes it, and what the services hold for the company under the old code (holding, seed)
 // is held under the new code as well, so the company's downloads answer to either.

@@ -1,5 +1,5 @@
 // Stand-in for the authority's receiving service EIReceiveService.asmx (outside the repository; it is
-// served at many addresses, one stand-in serves them all); proxy: 011_EpdmOperationLogic/src/EIReceiveService.
+// served at many addresses, one stand-in serves them all); proxy: Epdm.OperationLogic/src/EIReceiveService.
 // It keeps every package it receives (ReceiveEIData and the other uploads, Epdm.Keep), holds the tables of
 // those packages per company, and answers the download, query and status operations from what it holds
 // (the seed of epdm.sql and the packages received). Statuses: 1 = done/found, 0 = not (yet), -1 = refused.

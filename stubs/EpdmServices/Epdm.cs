@@ -1,9 +1,9 @@
-// The store of 011's stand-in services (outside code: the real servers keep their own databases).
+// The store of Epdm.OperationLogic's stand-in services (outside code: the real servers keep their own databases).
 // <dataFolder>/epdm.db (SQLite, through stubs/Services' Store), created from epdm.sql: the name server's
 // table, every package the services receive (table package), and the data they hold and answer from
 // (table holding: DataSets as XML, per kind and key). A received package that holds a DataSet (a filing,
 // a backup, a report) is unpacked, and its tables are what the download and status operations answer.
-// The packing is 011's own (Common.Belralin: GZip over a binary-serialized DataSet; packages sent through
+// The packing is Epdm.OperationLogic's own (Common.Belralin: GZip over a binary-serialized DataSet; packages sent through
 // EncryptSymmetricDS: GZip over the AES-encrypted DataSet, EncryptCore's key).
 using System;
 using System.Collections.Generic;

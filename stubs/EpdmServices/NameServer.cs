@@ -1,5 +1,5 @@
 // Stand-in for the service-address name server (outside the repository); proxy:
-// 011_EpdmOperationLogic/src/BelralinService/NameServer.cs. getConfigUrl answers from its own table
+// Epdm.OperationLogic/src/BelralinService/NameServer.cs. getConfigUrl answers from its own table
 // (epdm.sql, table nameserver): the addresses of the stand-ins on this host.
 using System.Data;
 using System.Web.Services;

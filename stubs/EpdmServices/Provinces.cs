@@ -1,5 +1,5 @@
 // Stand-ins for the other provinces' filing services (outside the repository), proxies in
-// 011_EpdmOperationLogic/src/: GanSuOutProRecordService, NeiMengOutProRecordService, HeNanCaseWebService,
+// Epdm.OperationLogic/src/: GanSuOutProRecordService, NeiMengOutProRecordService, HeNanCaseWebService,
 // and the registered-people duplicate check CCServer. They keep the filings they receive (Epdm.Keep,
 // gs_single, NeiMeng's NM_Single* tables) and answer from what they hold.
 using System;

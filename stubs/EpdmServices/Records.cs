@@ -1,4 +1,4 @@
-// Stand-ins for the Beijing filing services (outside the repository), proxies in 011_EpdmOperationLogic/src/:
+// Stand-ins for the Beijing filing services (outside the repository), proxies in Epdm.OperationLogic/src/:
 // KCSJCCService (duplicate check of the people in a filing against the people filed with other companies),
 // OutBJProveSearchService (the approval of an out-of-Beijing proof sent through UploadOutBJData; a WCF
 // service's contract, kept here with its SOAP action and data-contract namespace) and NewManageService

@@ -1,5 +1,5 @@
 // Stand-ins for the statistics, usage-log, policy-file and certificate services (outside the repository),
-// proxies in 011_EpdmOperationLogic/src/: StaticalReportsService (its register of the company, as a plain
+// proxies in Epdm.OperationLogic/src/: StaticalReportsService (its register of the company, as a plain
 // binary-serialized DataSet, the packing its caller reads), PropLogWebService (keeps each usage log it
 // gets), wsPolicyFile (the policy files published, table policyfile) and CertificateService.PublicService
 // (the company's certificates held).

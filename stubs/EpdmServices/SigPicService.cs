@@ -1,5 +1,5 @@
 // Stand-in for the registered-personnel centre SigPicService.asmx (outside the repository); proxy:
-// 011_EpdmOperationLogic/src/SigPicService. It holds the signatures and seals of registered people (table
+// Epdm.OperationLogic/src/SigPicService. It holds the signatures and seals of registered people (table
 // sigpic), the declarations companies send (SendPersonDeclareBuBaoInfo, held per present company name), the
 // declared images (declareimage; AddDeclareImage and UpdateIsBuZheng run the SQL the client sends on
 // them) and the authority's opinions (opinion), and answers the queries from them.

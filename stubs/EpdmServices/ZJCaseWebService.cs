@@ -1,5 +1,5 @@
 // Stand-in for the ZheJiang platform's ZJCaseWebService.asmx (outside the repository); proxy:
-// 011_EpdmOperationLogic/src/ZJCaseWebService. It answers from the platform's records it holds (epdm.sql,
+// Epdm.OperationLogic/src/ZJCaseWebService. It answers from the platform's records it holds (epdm.sql,
 // tables zj_*): DataSets written with the XML serializer (DownLoadZJCaseData reads them back that way);
 // GetZjRegUserImg in the packing of Common.Belralin.
 using System;

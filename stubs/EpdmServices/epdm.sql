@@ -1,4 +1,4 @@
--- Store of 011's stand-in services (stubs/EpdmServices): schema and seed rows, loaded into <dataFolder>/epdm.db
+-- Store of Epdm.OperationLogic's stand-in services (stubs/EpdmServices): schema and seed rows, loaded into <dataFolder>/epdm.db
 -- when that file is missing.
 
 -- The name server's table (NameServer.getConfigUrl): code, type, key ('*' = any key) -> the address, a path
@@ -32,7 +32,7 @@ CREATE TABLE holding (kind TEXT COLLATE NOCASE, key TEXT, xml TEXT);
 CREATE INDEX holding_kind_key ON holding (kind, key);
 
 -- Seed records of what the provincial platforms hold (one element's attributes each, per kind = table name
--- and key = company code): the company of 011's seed (epdmdb.sql: 120001, CorpCode 12345678-9) with one engineer and
+-- and key = company code): the company of Epdm.OperationLogic's seed (epdmdb.sql: 120001, CorpCode 12345678-9) with one engineer and
 -- one registration (the register of registered people: tbRegUserInfo, tbRegUserDetail).
 CREATE TABLE seed (kind TEXT COLLATE NOCASE, key TEXT, attrs TEXT);
 INSERT INTO seed VALUES

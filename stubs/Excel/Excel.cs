@@ -1,5 +1,5 @@
 // Stand-in for Excel's COM interop (outside code: Excel cannot run here and no interop package is
-// served), with only the types and members 011's report exports call (the Export… pieces of
+// served), with only the types and members Epdm.OperationLogic's report exports call (the Export… pieces of
 // UploadFileInfoClass and UploadFileInfoClass_New). It hands the work on to NPOI: Workbooks.Open
 // reads the template, cells and rows are written into NPOI's workbook, SaveAs writes a real
 // .xls/.xlsx file.

@@ -127,7 +127,7 @@ namespace Stubs.ServiceHost
         private readonly byte[] body;
         private readonly MemoryStream output = new MemoryStream();
 
-        // 011's certificate download appends "/" to the address the name server gives, so the real server answers
+        // Epdm.OperationLogic's certificate download appends "/" to the address the name server gives, so the real server answers
         // there: an .asmx address with a trailing "/" reaches the .asmx itself (ASP.NET alone answers it with a 500).
         public Request(HttpListenerContext context, int port)
             : base(context.Request.Url.AbsolutePath.EndsWith(".asmx/") ? context.Request.Url.AbsolutePath.Trim('/') : context.Request.Url.AbsolutePath.TrimStart('/'), context.Request.Url.Query.TrimStart('?'), null)

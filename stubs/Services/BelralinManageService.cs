@@ -1,5 +1,5 @@
 // Stand-in for the lock (USB key) and module-licence web service (BelralinManageService.asmx), outside the
-// repository; proxies: 005_EPDMSGT/src/EILockService/Reference.cs (GetLockOutNum) and 011's
+// repository; proxies: EPDMSGT/src/EILockService/Reference.cs (GetLockOutNum) and Epdm.OperationLogic's
 // BelralinManageService proxy (SearchUserModel, SearchUserModelDetail).
 // GetLockOutNum looks the key number up in the table lockinfo of services.db (services.sql).
 // The module licence (SearchUserModel, SearchUserModelDetail) always refuses: no licence is granted here.

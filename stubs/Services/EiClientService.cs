@@ -1,5 +1,5 @@
 // Stand-in for the EI-client web service (EiClientService.asmx), outside the repository; proxy:
-// 013_UploadOperationLogic/src/EiClient/EiClientService.cs. Companies and their logins, persons, certificate
+// UploadOperationLogic/src/EiClient/EiClientService.cs. Companies and their logins, persons, certificate
 // files, projects with their sub-projects, fire / civil-air-defence / lightning / energy data, review ideas and
 // replies are records of services.db (Store.Put/Get; seed in services.sql); dictionaries and cities are tables
 // there; certificate files are kept under <dataFolder>/files/CorpCertificateFiles. Review ideas, department

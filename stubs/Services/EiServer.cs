@@ -1,5 +1,5 @@
 // Stand-in for the upload tool's EI server (wsEiServer.asmx), outside the repository; proxy:
-// 002_IxvaNix/src/WebService/wsEiServer.cs. People come from the table eiperson of report.db (per design
+// IxvaNix/src/WebService/wsEiServer.cs. People come from the table eiperson of report.db (per design
 // unit), sub-projects from eisubprj (per project GUID); seed in report.sql.
 using System.Data;
 using System.Web.Services;

@@ -1,5 +1,5 @@
 // Stand-in for the plan-review web service (PlanCensorService.asmx), outside the repository; proxy:
-// 013_UploadOperationLogic/src/PlanCensor/PlanCensorService.cs. Plan projects (kind planprj, seeded in services.sql:
+// UploadOperationLogic/src/PlanCensor/PlanCensorService.cs. Plan projects (kind planprj, seeded in services.sql:
 // the review authority registers them), their sub-projects, specialities and drawings are records of services.db;
 // a drawing is registered only when its file is already stored by UploadFileService under <prjGuid>/.
 using System;

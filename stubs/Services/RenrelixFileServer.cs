@@ -1,5 +1,5 @@
 // Stand-in for the upload tool's file server (FileServer.asmx, SOAP namespace http://www.renrelix.cn), outside
-// the repository; proxy: 002_IxvaNix/src/FileService/FileServer.cs. It stores and serves files as the file web
+// the repository; proxy: IxvaNix/src/FileService/FileServer.cs. It stores and serves files as the file web
 // service UploadFileService does, under <dataFolder>/files/<virtualPath>/, and deletes them.
 using System.IO;
 using System.Web.Services;

@@ -1,5 +1,5 @@
 // Stand-in for the upload tool's report service (wsReportService.asmx), outside the repository; proxy:
-// 002_IxvaNix/src/WebService/wsReportService.cs. Keeps dictionaries, projects, each project's catalogue
+// IxvaNix/src/WebService/wsReportService.cs. Keeps dictionaries, projects, each project's catalogue
 // (disciplines, sub-projects), drawings, materials and review state in report.db (schema and seed: report.sql).
 // Catalogue, drawings and materials are kept per unit: the design or survey unit's code (designCode) each
 // operation is given is stored with the rows and selects them.

@@ -1,5 +1,5 @@
 // Stand-in for the update / city-configuration web service (UpGradeService.asmx), which is outside the
-// repository; proxy: 005_EPDMSGT/src/UpdateService/Reference.cs.
+// repository; proxy: EPDMSGT/src/UpdateService/Reference.cs.
 // Its store: <dataFolder>/upgrade/<softName>/version.xml (the server's version, "<root>1.0.0.0</root>")
 // and <dataFolder>/upgrade/<softName>/files/* (the files of that version; seeded from upgrade/ here
 // when missing); cities in the table city of services.db (services.sql). URL columns of a city hold a path

@@ -1,6 +1,6 @@
 // Stand-in for the file web service (UploadFileService.asmx) behind baseForm.m_planFIleService, m_pltServer and
-// m_affixFileServiceDownload and 013's SignDownFile, outside the repository; proxy:
-// 013_UploadOperationLogic/src/FileService/UploadFileService.cs. Files live under <dataFolder>/files/<virtualPath>/
+// m_affixFileServiceDownload and UploadOperationLogic's SignDownFile, outside the repository; proxy:
+// UploadOperationLogic/src/FileService/UploadFileService.cs. Files live under <dataFolder>/files/<virtualPath>/
 // and are served back byte for byte; the seed folder files/ here holds the reviewers' problem drawings
 // (WrongPltDir), listed by GetWrongPltInfo from the records of kind wrongplt in services.sql.
 using System.Data;

@@ -1,6 +1,6 @@
 // Stand-in for UtilityLibrary.Combos.TreeCombo, an outside WinForms control: a text box with a
 // drop-down button that opens a tree view; picking a node puts its text in the box. Only the
-// members 003's sub-project forms call are here (Text, TreeDropDown, TreeImageList, DropDownHeigth).
+// members ElecTuShenCilent's sub-project forms call are here (Text, TreeDropDown, TreeImageList, DropDownHeigth).
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -10,8 +10,8 @@ using Xunit;
 namespace EnergyConservation.Tests
 {
     /// <summary>
-    /// 003's project page (CensorPrjInfoForm, 重庆) opens the 消防防雷人防 and 节能设计信息 pages,
-    /// whose lists open 004's forms; records are saved to and read back from the stand-in EI-client service.
+    /// ElecTuShenCilent's project page (CensorPrjInfoForm, 重庆) opens the 消防防雷人防 and 节能设计信息 pages,
+    /// whose lists open EnergyConservation's forms; records are saved to and read back from the stand-in EI-client service.
     /// </summary>
     public class ProjectPagesTests : IClassFixture<ClientEnv>
     {

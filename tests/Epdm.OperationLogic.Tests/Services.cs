@@ -8,7 +8,7 @@ using Xunit;
 namespace Epdm.OperationLogic.Tests
 {
     /// <summary>
-    /// The tests share one epdmdb.db and one session, so they run one after another, with 011's
+    /// The tests share one epdmdb.db and one session, so they run one after another, with Epdm.OperationLogic's
     /// service stand-ins (stubs/EpdmServices) on port 8765, as the example's config expects.
     /// </summary>
     [CollectionDefinition("epdmdb")]

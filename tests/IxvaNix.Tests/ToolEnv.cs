@@ -26,7 +26,7 @@ namespace IxvaNix.Tests
             TuShenClient.g_UserInfo.UserName = "王建国";
         }
 
-        /// <summary>The tool's configuration as 003's project page builds it: the city's service addresses plus Key, DesignCode, PrjState.</summary>
+        /// <summary>The tool's configuration as ElecTuShenCilent's project page builds it: the city's service addresses plus Key, DesignCode, PrjState.</summary>
         public Dictionary<string, string> Config()
         {
             Dictionary<string, string> config = belralinConfig.BELRALIN_WebServiceUrl(TuShenClient.g_UserInfo.CityName);
@@ -36,7 +36,7 @@ namespace IxvaNix.Tests
             return config;
         }
 
-        /// <summary>A new project opened from the project page (003's path), first review.</summary>
+        /// <summary>A new project opened from the project page (ElecTuShenCilent's path), first review.</summary>
         public EcaUpForm Open(out string prjGuid)
         {
             prjGuid = Guid.NewGuid().ToString();

@@ -10,7 +10,7 @@ using Xunit;
 namespace IxvaNix.Tests
 {
     /// <summary>
-    /// The upload tool through its real pages (as 003's project page and the tool's main window
+    /// The upload tool through its real pages (as ElecTuShenCilent's project page and the tool's main window
     /// show them) against the stand-in services.
     /// </summary>
     public class UploadToolTests : IClassFixture<ToolEnv>

@@ -16,7 +16,7 @@ namespace PlanUploadSdk.Tests
 {
     /// <summary>
     /// The main window's plan-review forms (PlanUploadSdk.dll) and the problem-drawing download
-    /// of a review through 003's review-reply form, against the stand-in services.
+    /// of a review through ElecTuShenCilent's review-reply form, against the stand-in services.
     /// </summary>
     public class PlanReviewTests : IClassFixture<ClientEnv>
     {
