@@ -307,9 +307,9 @@ namespace ElecTuShenCilent
             m_ecaUpForm = new IxvaNix.EcaUpForm(dicBasicInfo, prjGuid, censorStageName);
             // Approve users upload as ZhuGai; every other user type uploads as SheJi.
             m_ecaUpForm.PrjType = (userType == UserTypeStatus.Approve) ? IxvaNix.ProjectType.SurveyProject : IxvaNix.ProjectType.RoomProject;
-            // The sub-project page is built only for new projects or, further down, for Chongqing.
-            // Load hides its button for Approve users.
-            if (m_CurrentForAttributes.UserType == UserTypeStatus.New)
+            // The sub-project page is built for every user type whose button Load leaves shown
+            // (all but Approve) and, further down, for Chongqing.
+            if (m_CurrentForAttributes.UserType != UserTypeStatus.Approve)
             {
                 m_subprjform = SubPrjForm.CreateInstance(enginerringType);
                 

@@ -178,6 +178,19 @@ namespace ElecTuShenCilent.Tests
         }
 
         [Fact]
+        public void AReviewOrganisationOutsideChongqingOpensTheSingleBuildingPage()
+        {
+            Login(ChongqingCorp, "370000", "370181");
+            dialogs.Start();
+            CensorPrjInfoForm prj = new CensorPrjInfoForm(NewPrj, "0", "一审", baseForm.UserTypeStatus.CensorOrg, false, baseForm.EngineeringType.AE);
+            prj.Show();
+            Application.DoEvents();
+            Dialogs.Click(prj, "btnsubprjinfo");
+            Assert.Equal("SubPrjForm", Page(prj).GetType().Name);
+            prj.Close();
+        }
+
+        [Fact]
         public void ProgressShowsEachProjectsState()
         {
             Login(ChongqingCorp, "500000", "500100");
