@@ -758,10 +758,10 @@ namespace Epdm.OperationLogic
                 }
 
                 //添加tbAptitudeProject
-                newFirYearCheckNum++;
                 foreach (object objTemp in ds.Tables["tbAptitudeProject"].Rows)
                 {
                     System.Data.DataRow drTemp = (System.Data.DataRow)objTemp;
+                    newFirYearCheckNum++;
                     cmd.Parameters.Clear();
 
                     cmd.CommandText = strProSql;

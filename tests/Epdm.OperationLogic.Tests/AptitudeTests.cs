@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using Epdm.OperationLogic;
 using Xunit;
@@ -13,7 +14,7 @@ namespace Epdm.OperationLogic.Tests
     [Collection("epdmdb")]
     public class AptitudeTests
     {
-        private static string SaveApplication()
+        private static string SaveApplication(params string[] projects)
         {
             string strErrMsg;
             AptitudeManagerClass aptitude = new AptitudeManagerClass();
@@ -30,6 +31,12 @@ namespace Epdm.OperationLogic.Tests
             DataRow basic = ds.Tables["TBAPTITUDEBASICINFO"].NewRow();
             basic["APTITUDEKINDNUM"] = "001";
             ds.Tables["TBAPTITUDEBASICINFO"].Rows.Add(basic);
+            foreach (string strProject in projects)
+            {
+                DataRow project = ds.Tables["tbAptitudeProject"].NewRow();
+                project["opName"] = strProject;
+                ds.Tables["tbAptitudeProject"].Rows.Add(project);
+            }
             string strID = "";
             Assert.True(aptitude.SaveAptitudeUpload(ref strID, "资质首次申请", "", ds, out strErrMsg), strErrMsg);
             return strID;
@@ -73,6 +80,16 @@ namespace Epdm.OperationLogic.Tests
             Assert.True(slb.SaveAptitudeUpload_CheckAptitude(strID, strID, "001", ds, dsApplication, out strErrMsg), strErrMsg);
             Session.SendBoth((iSendType, strDir, sendState) => aptitude.ReadAptitudeDataSetForUpload(iSendType, strDir, strID, "0", 0, 0, "", sendState));
             Assert.Equal("网络发送", Session.SendType(strID));
+        }
+
+        [Fact]
+        public void ProjectsOfAnApplicationAreNumberedInTheirOrder()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            string strID = SaveApplication("市民中心", "体育馆", "图书馆");
+            DataTable projects = new AptitudeManagerClass().ReadAptitudeDataSet(strID, out strErrMsg).Tables["tbAptitudeProject"];
+            Assert.Equal(new[] { "1", "2", "3" }, new[] { "市民中心", "体育馆", "图书馆" }.Select(strName => projects.Select("opName='" + strName + "'")[0]["SortNum"].ToString()));
         }
 
         [Fact]
