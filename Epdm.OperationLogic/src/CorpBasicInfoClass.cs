@@ -183,7 +183,7 @@ namespace Epdm.OperationLogic
 					{
 						// The value is formatted into the filter unquoted, so CertTypeNum has to
 						// be numeric text or Select throws and the method returns null.
-						DataRow[] drs = ds.Tables[0].Select(string.Format("CertTypeNum={0}", strCertNum));
+						DataRow[] drs = ds.Tables["tbCorpCertInfo"].Select(string.Format("CertTypeNum={0}", strCertNum));
 
 						if (drs != null && drs.Length > 0)
 							strTitleLevel = drs[0]["TitleLevel"].ToString();

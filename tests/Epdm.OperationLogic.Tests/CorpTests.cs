@@ -60,6 +60,30 @@ namespace Epdm.OperationLogic.Tests
         }
 
         [Fact]
+        public void ProfileForExchangeTakesTheTitleLevelOfTheCompanysCertificate()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            CorpBasicInfoClass corp = new CorpBasicInfoClass();
+            DataSet ds = corp.ReadCorpBasicInfoDataSet(out strErrMsg);
+            ds.Tables["tbCorpBasicInfo"].Rows[0]["CertTypeNum"] = "300";
+            ds.Tables["tbCorpBasicInfo"].Rows[0]["TitleLevel"] = "002";
+            Assert.True(corp.UpdateCorpBasicInfo(ds, out strErrMsg), strErrMsg);
+            // The company's design certificate is of the first level.
+            CorpCertInfoClass cert = new CorpCertInfoClass();
+            DataRow dr = cert.ReadCorpCertInfoDataSet("", out strErrMsg).NewRow();
+            dr["CertNum"] = -1;
+            dr["CertTypeNum"] = "300";
+            dr["CertCode"] = "A133000001";
+            dr["TitleLevel"] = "001";
+            Assert.True(cert.SaveCorpCertInfo(dr, cert.ReadCorpCertListInfoDataSet("-1", out strErrMsg), out strErrMsg), strErrMsg);
+
+            DataSet profile = corp.ReadCorpBasicInfoDataSetForP2p(out strErrMsg);
+            Assert.True(profile != null, strErrMsg);
+            Assert.Equal("001", profile.Tables["tbP2pCorpBasicInfo"].Rows[0]["TitleLevelNum"]);
+        }
+
+        [Fact]
         public void CreditCodeChangeKeepsTheOldCode()
         {
             UserInfo userInfo = Session.Fresh();
