@@ -215,8 +215,8 @@ namespace Epdm.OperationLogic
             }
             else
             {
-                strHtml.AppendLine(string.Format("<td>{0}</td>", dr["BargainNum"].ToString()));
-                strHtml.AppendLine(string.Format("<td>{0}</td>", dr["BargainNum"].ToString()));
+                strHtml.AppendLine(string.Format("<td>{0}</td>", dr["GetTime"].ToString()));
+                strHtml.AppendLine(string.Format("<td>{0}</td>", dr["GetMoney"].ToString()));
                 strHtml.AppendLine(string.Format("<td>{0}</td>", dr["BargainNum"].ToString()));
                 strHtml.AppendLine(string.Format("<td>{0}</td>", dr["BargainNum"].ToString()));
             }

@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using System.IO;
+using System.Text;
 using Epdm.OperationLogic;
 using Xunit;
 
@@ -91,6 +93,36 @@ namespace Epdm.OperationLogic.Tests
             Assert.True(stats != null, strErrMsg);
             Assert.Equal("0", stats.Rows[3]["s1"]);
             Assert.Equal(12000m, Convert.ToDecimal(stats.Rows[4]["s1"]));
+        }
+
+        [Fact]
+        public void FeeLedgerShowsEachFeesDateAndAmount()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            string strBargainNum = AddContract("HT-003", "图书馆设计合同");
+            BargainInfoClass bargain = new BargainInfoClass();
+            DataRow fee = bargain.ReadBargainMoneyInfoDetailData("-1", out strErrMsg).NewRow();
+            fee["BargainMoneyNum"] = -1;
+            fee["BargainNum"] = strBargainNum;
+            fee["GetorName"] = "财务部";
+            fee["GetTime"] = new DateTime(2024, 7, 1);
+            fee["GetMoney"] = "200000";
+            Assert.True(bargain.SaveBargainMoneyInfo(fee, out strErrMsg), strErrMsg);
+
+            // The ledger is written, then handed to the program that opens .xls files (none here).
+            string strDir = Path.Combine(Path.GetTempPath(), "epdm-ledger-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                Record.Exception(() => new ExcelClass().Excel(strDir, "台账"));
+                string strLedger = File.ReadAllText(Path.Combine(strDir, "台账.xls"), Encoding.GetEncoding("GB2312"));
+                Assert.Contains("<td>" + new DateTime(2024, 7, 1) + "</td>", strLedger);
+                Assert.Contains("<td>200000</td>", strLedger);
+            }
+            finally
+            {
+                if (Directory.Exists(strDir)) Directory.Delete(strDir, true);
+            }
         }
 
         [Fact]
