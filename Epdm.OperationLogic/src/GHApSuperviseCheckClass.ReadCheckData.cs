@@ -26,34 +26,35 @@ namespace Epdm.OperationLogic
               " left join tbTradeTypeDic      on tbTradeTypeDic.TradeTypeNum          = TBAPTITUDE.Trade"+
               " left join tbTradeTypeBoundDic on (tbTradeTypeDic.TradeTypeNum = tbTradeTypeBoundDic.TradeTypeNum and tbTradeTypeBoundDic.TradeBoundNum    = TBAPTITUDE.TradeBoundNum)"+
               " left join tbCertTitleLevelDic on tbCertTitleLevelDic.TitleLevel       = TBAPTITUDE.AppLevel"+
-              " where TBAPTITUDE.AptitudeNum=" + strUpFileNum;
+              " where TBAPTITUDE.AptitudeNum=@AptitudeNum";
               string strTradeSQL = "select * from tbTradeComp " +
-                        " where AptitudeNum=" + strUpFileNum;
+                        " where AptitudeNum=@AptitudeNum";
               string strUserOwnerSQL = "select * from tbUserOwner " +
-                        "         where AptitudeNum=" + strUpFileNum;
+                        "         where AptitudeNum=@AptitudeNum";
 
               string strAptitudeTechSql = "select t.*,tbsexdic.sexName,tbTechTitleDic.TechTitleName " +
                   " from tbAptitudeTech  t " +
                   "   left join tbsexdic       tbsexdic       on t.sex         = tbsexdic.sexNum " +
                     " left join tbTechTitleDic tbTechTitleDic on t.TechTitleNum= tbTechTitleDic.TechTitleNum " +
-                  "    where AptitudeNum=" + strUpFileNum;
+                  "    where AptitudeNum=@AptitudeNum";
 
               string strAptitudeRegPeopleSQL = "select * from tbAptitudeRegPeople " +
-                  "  where AptitudeNum= " + strUpFileNum;
+                  "  where AptitudeNum= @AptitudeNum";
 
               string  strAptitudeProjectSQL = "select * from tbAptitudeProject   " +
-                        "   where AptitudeNum=" + strUpFileNum;
+                        "   where AptitudeNum=@AptitudeNum";
               string  strAptitudeEquipSQL = "select * from tbAptitudeEquip     " +
-                        "     where AptitudeNum=" + strUpFileNum;
+                        "     where AptitudeNum=@AptitudeNum";
               string strAptitudeSuperviseCheckSql = "select * from tbAptitudeSuperviseCheck    " +
-                 "     where AptitudeNum=" + strUpFileNum;
+                 "     where AptitudeNum=@AptitudeNum";
               string strAptitudeBasicInfo = "select * from tbAptitudeBasicInfo " +
-                        "where AptitudeNum=" + strUpFileNum;
+                        "where AptitudeNum=@AptitudeNum";
 
             if (!m_UserInfo.InitConnection(out strErrMsg)) return null;
             try {
                 dcmd = m_UserInfo.CreateCommand();
                 dcmd.CommandText = strSQL;
+                dcmd.Parameters.Add(m_UserInfo.CreateParamter("@AptitudeNum", strUpFileNum));
                 dda = m_UserInfo.CreateDataAdapter(dcmd);
                 ds = new DataSet();
                 m_UserInfo.DataAdapterFill(dda, ds, "TBAPTITUDE");
@@ -74,6 +75,7 @@ namespace Epdm.OperationLogic
                 m_UserInfo.DataAdapterFill(dda, ds, "tbAptitudeSuperviseCheck");
                 dda.SelectCommand.CommandText = strAptitudeBasicInfo;
                 m_UserInfo.DataAdapterFill(dda, ds, "tbAptitudeBasicInfo");
+                dcmd.Parameters.Clear();
 
                 if (!m_UserInfo.DidscDS.Tables.Contains("TBPRINCIPALUNITDIC"))
                 {

@@ -388,5 +388,16 @@ namespace Epdm.OperationLogic.Tests
             Assert.True(files != null, strErrMsg);
             Assert.Equal("GH监督检查", files.Rows[0]["UPFILENAME"]);
         }
+
+        [Fact]
+        public void GHSuperviseCheckNotYetNumberedReadsAsEmptyTables()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            // A check not saved yet has an empty number, as its save takes it for a new one.
+            DataSet ds = new GHApSuperviseCheckClass().ReadApSuperviceCheckDataSet("", out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            Assert.Empty(ds.Tables["tbAptitudeSuperviseCheck"].Rows);
+        }
     }
 }
