@@ -569,24 +569,29 @@ TitleLevel=@TitleLevel,OutCompanyArea=@OutCompanyArea,CertCode=@CertCode,UpCorpN
 
             #region  ִҵԱSQL
             string sgetUserInfoDataSql = @"Select tbRegThing.RegEngineerTypeNum,tbUserInfo.NowEngageDate,tbUserInfo.NowEngageEDate,tbUserInfo.TechTitleNum, (select TechTitleLevel from tbTechTitleDic where TechTitleNum=tbUserInfo.TechTitleNum) as TechTitleLevel " +
-                                          "From tbUserInfo tbUserInfo left join tbRegThing on (tbRegThing.UserNum=tbUserInfo.UserNum and (AvailabilityDate  is NULL or  AvailabilityDate >={0})) " +
-                                          "Where tbUserInfo.NowEngageDate is NOT NULL and tbUserInfo.NowEngageDate<={0} " +
-                                          "AND (tbUserInfo.NowEngageEDate is NULL or tbUserInfo.NowEngageEDate>={0}) and tbUserInfo.WorkThingNum in ('001','002','003')";
+                                          "From tbUserInfo tbUserInfo left join tbRegThing on (tbRegThing.UserNum=tbUserInfo.UserNum and (AvailabilityDate  is NULL or  AvailabilityDate >=@StatDate1)) " +
+                                          "Where tbUserInfo.NowEngageDate is NOT NULL and tbUserInfo.NowEngageDate<=@StatDate2 " +
+                                          "AND (tbUserInfo.NowEngageEDate is NULL or tbUserInfo.NowEngageEDate>=@StatDate3) and tbUserInfo.WorkThingNum in ('001','002','003')";
             #endregion
             #region SQL
             string sDepartSql = "select * from tbdepart order by PreDepartNum,SortNum";
             #endregion
 
-            sgetUserInfoDataSql = string.Format(sgetUserInfoDataSql, strStateDate);
+            // A date passed already quoted for inline SQL, such as "'2011-12-31'", is bound as 2011-12-31.
+            string strStatDateValue = strStateDate == null ? null : strStateDate.Trim().Trim('\'');
             if (!m_UserInfo.InitConnection(out strErrMsg))
                 return null;
             try
             {
                 comm = m_UserInfo.CreateCommand();
                 comm.CommandText = sgetUserInfoDataSql;
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@StatDate1", strStatDateValue, -1));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@StatDate2", strStatDateValue, -1));
+                comm.Parameters.Add(m_UserInfo.CreateParamter("@StatDate3", strStatDateValue, -1));
                 da = m_UserInfo.CreateDataAdapter(comm);
                 eds = new DataSet();
                 m_UserInfo.DataAdapterFill(da, eds, "tbUserInfo");
+                comm.Parameters.Clear();
                 da.SelectCommand.CommandText = sDepartSql;
                 m_UserInfo.DataAdapterFill(da, eds, "tbdepart");
                 return eds;

@@ -126,6 +126,17 @@ namespace Epdm.OperationLogic.Tests
         }
 
         [Fact]
+        public void StaffDetailDataListsTheStaffEmployedOnTheDate()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            Session.AddStaff("李工", "330102198005010011", "1");
+            DataSet ds = new UploadFileInfoClass_New().ExportCorpUserDetailDataSet("2025-12-31", out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            Assert.Single(ds.Tables["tbUserInfo"].Rows);
+        }
+
+        [Fact]
         public void AnExportLeavesTheUsersOwnExcelRunning()
         {
             Session.Fresh();
