@@ -267,10 +267,10 @@ namespace Epdm.OperationLogic
             }
 
 			if(strTradeBoundNum==null)
-				strType	= string.Format("tbOp.OpTypeNum={0}", strTradeTypeNum);
+				strType	= "tbOp.OpTypeNum=@OpTypeNum";
 			else
-			    strType	= string.Format("tbOp.OpTypeNum={0} and tbOp.TradeBoundNum='{1}'"
-										, strTradeTypeNum, EscapeSqlLiteral(strTradeBoundNum));
+			    strType	= string.Format("tbOp.OpTypeNum=@OpTypeNum and tbOp.TradeBoundNum='{0}'"
+										, EscapeSqlLiteral(strTradeBoundNum));
             if (strOrder == "") strOrder = "tbOp.OpNum desc";
         
 			sqlStr		= string.Format(sqlStr, strType, strFilter, strOrder);
@@ -280,6 +280,7 @@ namespace Epdm.OperationLogic
 			{
 				cmd						= m_UserInfo.CreateCommand();
 				cmd.CommandText			= sqlStr;
+				cmd.Parameters.Add(m_UserInfo.CreateParamter("@OpTypeNum", strTradeTypeNum));
 				dt						= new DataTable();
 				dbda					= m_UserInfo.CreateDataAdapter(cmd);
 				m_UserInfo.DataAdapterFill(dbda, dt);

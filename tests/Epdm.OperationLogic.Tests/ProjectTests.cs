@@ -153,6 +153,23 @@ namespace Epdm.OperationLogic.Tests
         }
 
         [Fact]
+        public void ProjectsAreListedByTheirTradeTypeNumber()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            ProjectInfoClass project = new ProjectInfoClass();
+            DataRow dr = project.ReadProjectInfoDataTable("", out strErrMsg).NewRow();
+            dr["OpCode"] = "P2024-01";
+            dr["OpName"] = "市民中心";
+            dr["OpTypeNum"] = "001";
+            Assert.True(project.SaveProjectInfoNew(dr, "", "", out strErrMsg), strErrMsg);
+            DataTable dt = new ProjectUserAttachClass().ReadProjectInfoDataTable("001", null, "", "", out strErrMsg);
+            Assert.True(dt != null, strErrMsg);
+            Assert.Single(dt.Rows);
+            Assert.Equal("市民中心", dt.Rows[0]["OpName"]);
+        }
+
+        [Fact]
         public void AContractCodeIsUsedOnce()
         {
             Session.Fresh();
