@@ -317,13 +317,17 @@ namespace Epdm.OperationLogic
         /// </summary>
         private sealed class DataSetBinder : System.Runtime.Serialization.SerializationBinder
         {
+            // The types a DataSet stream names: DataSet and Version (Xml remoting format); the Binary
+            // remoting format adds its format, extended properties, lists, bit arrays, hash tables and
+            // Guid or DateTimeOffset values of columns (strings, numbers, dates and their arrays need no
+            // binding). The Binary format's table schemas are byte arrays that DataSet reads itself.
+            private static readonly Type[] m_AllowedTypes = { typeof(DataSet), typeof(Version), typeof(SerializationFormat), typeof(PropertyCollection), typeof(System.Collections.ArrayList), typeof(System.Collections.BitArray), typeof(System.Collections.Hashtable), typeof(Guid), typeof(DateTimeOffset) };
             public override Type BindToType(string assemblyName, string typeName)
             {
                 string asmName = new System.Reflection.AssemblyName(assemblyName).Name;
-                if ((asmName != "mscorlib" && asmName != "System" && asmName != "System.Data" && asmName != "System.Xml")
-                    || typeName.Contains("Delegate") || typeName.Contains("Principal") || typeName.Contains("Identity") || typeName.Contains("SortedSet"))
-                    throw new System.Runtime.Serialization.SerializationException("不允许的数据类型：" + typeName);
-                return Type.GetType(typeName + ", " + assemblyName);
+                foreach (Type type in m_AllowedTypes)
+                    if (type.FullName == typeName && type.Assembly.GetName().Name == asmName) return type;
+                throw new System.Runtime.Serialization.SerializationException("不允许的数据类型：" + typeName);
             }
         }
         #region  修改统计报表上报状态 -- 成功上报后，如果退回。  增报审批 已完成
