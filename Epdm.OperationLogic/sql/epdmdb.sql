@@ -2161,8 +2161,10 @@ CREATE TABLE slb_tb_appitem (
   [Send_SLB] varchar(255)
 );
 CREATE TABLE slb_tb_areadept (
+  [areadeptname] varchar(255),
   [areaid] varchar(255),
-  [EI_StateDic] varchar(255)
+  [EI_StateDic] varchar(255),
+  [id] varchar(255)
 );
 CREATE TABLE slb_tb_certcontent (
   [CertContent] text,
@@ -2211,7 +2213,10 @@ CREATE TABLE slb_tb_corpsqinfo (
   [Zzlx] varchar(255)
 );
 CREATE TABLE slb_tb_orgdic (
-  [areanum] varchar(255)
+  [areaname] varchar(255),
+  [areanum] varchar(255),
+  [areatype] int,
+  [IsDisplay] int
 );
 CREATE TABLE slb_tb_sbcorpbaseinfo (
   [corpaddr] varchar(255),
