@@ -53,7 +53,8 @@ left join tbTradeTypeBoundDic on (tbTradeTypeDic.TradeTypeNum         = tbTradeT
 and tbTradeTypeBoundDic.TradeBoundNum = TBAPTITUDE.TradeBoundNum)
 left join tbCertTitleLevelDic on tbCertTitleLevelDic.TitleLevel       = TBAPTITUDE.AppLevel ";
             string sql2 = @"select * from tbUpfile left join tbAptitudeBasicInfo  on tbUpfile.upfilenum=tbAptitudeBasicInfo.aptitudenum  where  1=1  and upfiletypenum=0  ";
-            // Kinds 34, 35 and 36 narrow the uploads. Any other kind keeps every upload of type 0.
+            // Kinds 34 and 35 narrow the uploads of type 0, and kind 36 (integrated) takes the
+            // uploads of type 12 in their place. Any other kind keeps every upload of type 0.
             if (strAptitudeKindNum == "34")
             {
                 sql2 += " and AptitudeKindNum='001' ";
@@ -64,7 +65,7 @@ left join tbCertTitleLevelDic on tbCertTitleLevelDic.TitleLevel       = TBAPTITU
             }
             else if (strAptitudeKindNum == "36")
             {
-                sql2 += " and upfiletypenum=12 ";
+                sql2 = sql2.Replace("upfiletypenum=0", "upfiletypenum=12");
 
             }
 

@@ -129,6 +129,32 @@ namespace Epdm.OperationLogic.Tests
         }
 
         [Fact]
+        public void IntegratedCertificateAlterationListsTheIntegratedApplications()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            AptitudeManagerClass aptitude = new AptitudeManagerClass();
+            DataSet ds = aptitude.ReadYTHAptitudeDataSet("-1", out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            DataRow dr = ds.Tables["YTH_Aptitude"].NewRow();
+            dr["ATypeNum"] = "001";
+            dr["TradeTypeNum"] = "001";
+            dr["ApplyLevelNum"] = "001";
+            ds.Tables["YTH_Aptitude"].Rows.Add(dr);
+            string strID = "";
+            Assert.True(aptitude.SaveYTHAptitudeUpload(ref strID, "一体化资质申请", "", ds, out strErrMsg), strErrMsg);
+
+            // The change form of kind 36 (integrated) offers the integrated application. Its area
+            // dictionaries come from this database, not from an earlier run's cache.
+            foreach (string strName in new[] { "TB_AREADEPT", "TB_ORGDIC" })
+                File.Delete(Path.Combine(System.Windows.Forms.Application.StartupPath, "Report", strName + ".xml"));
+            DataSet alteration = new SLB_CertBianGeng().SLB_CertBianGeng_ReadAptitudeDataSet("36", out strErrMsg);
+            Assert.True(alteration != null, strErrMsg);
+            Assert.Single(alteration.Tables["tbUpfile"].Rows);
+            Assert.Equal(strID, alteration.Tables["tbUpfile"].Rows[0]["UpFileNum"].ToString());
+        }
+
+        [Fact]
         public void CertificateAlterationSavedAgainOrDeletedKeepsTheOtherApplicationsContent()
         {
             Session.Fresh();
