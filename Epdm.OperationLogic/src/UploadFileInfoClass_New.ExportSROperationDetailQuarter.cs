@@ -551,7 +551,8 @@ namespace Epdm.OperationLogic
                 // Saved is set to true so that Quit in the finally block closes the workbook
                 // without a save prompt. A prompt would leave the hidden Excel instance waiting.
                 strErrMsg = w.Message;
-                ((Excel._Workbook)ExcelOp.ActiveWorkbook).Saved = true;
+                if (ExcelOp != null && ExcelOp.ActiveWorkbook != null)
+                    ((Excel._Workbook)ExcelOp.ActiveWorkbook).Saved = true;
 
                 return false;
             }

@@ -137,6 +137,18 @@ namespace Epdm.OperationLogic.Tests
         }
 
         [Fact]
+        public void OperationExportWithoutItsTemplateReportsTheFailure()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            string strFile = Path.Combine(Path.GetTempPath(), "epdm-export-" + Guid.NewGuid().ToString("N") + ".xls");
+            UploadFileInfoClass_New report = new UploadFileInfoClass_New();
+            Assert.False(report.ExportSROperationDetail_Quarter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Template", "NoSuchTemplate.xls"), strFile, "2025-06-30", 1, out strErrMsg));
+            Assert.NotEqual("", strErrMsg);
+            Assert.False(File.Exists(strFile));
+        }
+
+        [Fact]
         public void AnExportLeavesTheUsersOwnExcelRunning()
         {
             Session.Fresh();
