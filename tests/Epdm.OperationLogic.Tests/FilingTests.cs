@@ -158,6 +158,43 @@ namespace Epdm.OperationLogic.Tests
         }
 
         [Fact]
+        public void BeiJingSingleCorpInfoChangedAfterSendingKeepsItsNewBarCode()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            OutProRecordManagerClass_NeiMeng neiMeng = new OutProRecordManagerClass_NeiMeng();
+            DataSet ds = neiMeng.ReadBeiJingSingleRecordDataSet("-1", out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            DataRow corp = ds.Tables["BJ_SingleCorpBasicInfo"].NewRow();
+            corp["CorpName"] = "示例勘察设计院";
+            ds.Tables["BJ_SingleCorpBasicInfo"].Rows.Add(corp);
+            string strID = "";
+            Assert.True(neiMeng.SaveBeiJingSingleRecordData(ref strID, "北京单项备案", ds, out strErrMsg), strErrMsg);
+            Assert.True(new AptitudeManagerClass().SaveAptitudeDataSetForUploadStatus(strID, "网络发送", out strErrMsg), strErrMsg);
+            DataTable dt = neiMeng.ReadBeiJingSingleRecordDataSet(strID, out strErrMsg).Tables["BJ_SingleCorpBasicInfo"];
+            dt.Rows[0]["LinkMan"] = "王工";
+            // The filing was sent: the user answers Yes to saving the change, which needs a new send.
+            string strBarCode;
+            int nSaved;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms)
+                        if (form.Modal && form.Visible && form.GetType().Name == "MessageBoxForm")
+                            form.BeginInvoke((MethodInvoker)delegate { form.DialogResult = DialogResult.Yes; });
+                };
+                timer.Start();
+                nSaved = neiMeng.Save_BJ_SingleCorpBasicInfo(strID, dt, out strBarCode);
+            }
+            Assert.Equal(1, nSaved);
+            Assert.NotEqual("", strBarCode);
+            DataRow saved = neiMeng.ReadBeiJingSingleRecordDataSet(strID, out strErrMsg).Tables["BJ_SingleCorpBasicInfo"].Rows[0];
+            Assert.Equal("王工", saved["LinkMan"]);
+            Assert.Equal(strBarCode, saved["BarCode"]);
+        }
+
+        [Fact]
         public void NeiMengSingleProjectSentAgainOverwritesTheCopyAwaitingReview()
         {
             Session.Fresh();
