@@ -118,6 +118,29 @@ namespace Epdm.OperationLogic.Tests
         }
 
         [Fact]
+        public void GanSuPeriodicFilingSavedAgainKeepsOneCopyOfItsScans()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            OutProRecordManagerClass_GanSu ganSu = new OutProRecordManagerClass_GanSu();
+            DataSet ds = ganSu.ReadGanSuDingQiRecordDataSet("-1", out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            DataRow corp = ds.Tables["GS_DQCorpBasicInfo"].NewRow();
+            corp["CorpName"] = "示例勘察设计院";
+            ds.Tables["GS_DQCorpBasicInfo"].Rows.Add(corp);
+            DataRow scan = ds.Tables["GS_DQBranchScan"].NewRow();
+            scan["ScanTypeNum"] = "1";
+            ds.Tables["GS_DQBranchScan"].Rows.Add(scan);
+            string strID = "";
+            Assert.True(ganSu.SaveGanSuDingQiRecordData(ref strID, "2025", "甘肃定期备案", "兰州市", ds, out strErrMsg), strErrMsg);
+            Assert.True(ganSu.SaveGanSuDingQiRecordData(ref strID, "2025", "甘肃定期备案", "兰州市", ganSu.ReadGanSuDingQiRecordDataSet(strID, out strErrMsg), out strErrMsg), strErrMsg);
+            DataSet saved = new DataSet();
+            Session.Fill(saved, "GS_DQBranchScan", "select RecordNum from GS_DQBranchScan");
+            Assert.Single(saved.Tables["GS_DQBranchScan"].Rows);
+            Assert.Equal(strID, saved.Tables["GS_DQBranchScan"].Rows[0]["RecordNum"].ToString());
+        }
+
+        [Fact]
         public void GanSuSingleCorpInfoChangedAfterSendingKeepsItsNewBarCode()
         {
             Session.Fresh();
