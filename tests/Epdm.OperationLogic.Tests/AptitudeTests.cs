@@ -42,6 +42,22 @@ namespace Epdm.OperationLogic.Tests
             return strID;
         }
 
+        private static string SaveIntegratedApplication()
+        {
+            string strErrMsg;
+            AptitudeManagerClass aptitude = new AptitudeManagerClass();
+            DataSet ds = aptitude.ReadYTHAptitudeDataSet("-1", out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            DataRow dr = ds.Tables["YTH_Aptitude"].NewRow();
+            dr["ATypeNum"] = "001";
+            dr["TradeTypeNum"] = "001";
+            dr["ApplyLevelNum"] = "001";
+            ds.Tables["YTH_Aptitude"].Rows.Add(dr);
+            string strID = "";
+            Assert.True(aptitude.SaveYTHAptitudeUpload(ref strID, "一体化资质申请", "", ds, out strErrMsg), strErrMsg);
+            return strID;
+        }
+
         [Fact]
         public void ApplicationIsSavedAndSentBehindTheRegistrationCheck()
         {
@@ -99,15 +115,7 @@ namespace Epdm.OperationLogic.Tests
             string strErrMsg, strBarCode;
             bool isSend;
             AptitudeManagerClass aptitude = new AptitudeManagerClass();
-            DataSet ds = aptitude.ReadYTHAptitudeDataSet("-1", out strErrMsg);
-            Assert.True(ds != null, strErrMsg);
-            DataRow dr = ds.Tables["YTH_Aptitude"].NewRow();
-            dr["ATypeNum"] = "001";
-            dr["TradeTypeNum"] = "001";
-            dr["ApplyLevelNum"] = "001";
-            ds.Tables["YTH_Aptitude"].Rows.Add(dr);
-            string strID = "";
-            Assert.True(aptitude.SaveYTHAptitudeUpload(ref strID, "一体化资质申请", "", ds, out strErrMsg), strErrMsg);
+            string strID = SaveIntegratedApplication();
             DataTable finance = new DataTable();
             finance.Columns.Add("AptitudeNum");
             finance.Columns.Add("RegPrin");
@@ -133,16 +141,7 @@ namespace Epdm.OperationLogic.Tests
         {
             Session.Fresh();
             string strErrMsg;
-            AptitudeManagerClass aptitude = new AptitudeManagerClass();
-            DataSet ds = aptitude.ReadYTHAptitudeDataSet("-1", out strErrMsg);
-            Assert.True(ds != null, strErrMsg);
-            DataRow dr = ds.Tables["YTH_Aptitude"].NewRow();
-            dr["ATypeNum"] = "001";
-            dr["TradeTypeNum"] = "001";
-            dr["ApplyLevelNum"] = "001";
-            ds.Tables["YTH_Aptitude"].Rows.Add(dr);
-            string strID = "";
-            Assert.True(aptitude.SaveYTHAptitudeUpload(ref strID, "一体化资质申请", "", ds, out strErrMsg), strErrMsg);
+            string strID = SaveIntegratedApplication();
 
             // The change form of kind 36 (integrated) offers the integrated application. Its area
             // dictionaries come from this database, not from an earlier run's cache.

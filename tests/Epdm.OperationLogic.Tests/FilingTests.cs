@@ -117,6 +117,22 @@ namespace Epdm.OperationLogic.Tests
             Assert.Equal("网络发送", Session.SendType(strID));
         }
 
+        /// <summary>Runs a save that asks Yes/No, answering Yes as the user does.</summary>
+        private static int AnsweringYes(Func<int> save)
+        {
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms)
+                        if (form.Modal && form.Visible && form.GetType().Name == "MessageBoxForm")
+                            form.BeginInvoke((MethodInvoker)delegate { form.DialogResult = DialogResult.Yes; });
+                };
+                timer.Start();
+                return save();
+            }
+        }
+
         [Fact]
         public void GanSuPeriodicFilingSavedAgainKeepsOneCopyOfItsScans()
         {
@@ -160,19 +176,8 @@ namespace Epdm.OperationLogic.Tests
             DataTable dt = ganSu.ReadGanSuDanXiangRecordDataSet(strID, out strErrMsg).Tables["GS_SingleCorpBasicInfo"];
             dt.Rows[0]["LinkMan"] = "王工";
             // The filing was sent: the user answers Yes to saving the change, which needs a new send.
-            string strBarCode;
-            int nSaved;
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += delegate
-                {
-                    foreach (Form form in Application.OpenForms)
-                        if (form.Modal && form.Visible && form.GetType().Name == "MessageBoxForm")
-                            form.BeginInvoke((MethodInvoker)delegate { form.DialogResult = DialogResult.Yes; });
-                };
-                timer.Start();
-                nSaved = ganSu.SaveDanXiang_GS_SingleCorpBasicInfo(strID, dt, out strBarCode);
-            }
+            string strBarCode = "";
+            int nSaved = AnsweringYes(() => ganSu.SaveDanXiang_GS_SingleCorpBasicInfo(strID, dt, out strBarCode));
             Assert.Equal(1, nSaved);
             Assert.NotEqual("", strBarCode);
             DataRow saved = ganSu.ReadGanSuDanXiangRecordDataSet(strID, out strErrMsg).Tables["GS_SingleCorpBasicInfo"].Rows[0];
@@ -197,19 +202,8 @@ namespace Epdm.OperationLogic.Tests
             DataTable dt = neiMeng.ReadBeiJingSingleRecordDataSet(strID, out strErrMsg).Tables["BJ_SingleCorpBasicInfo"];
             dt.Rows[0]["LinkMan"] = "王工";
             // The filing was sent: the user answers Yes to saving the change, which needs a new send.
-            string strBarCode;
-            int nSaved;
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += delegate
-                {
-                    foreach (Form form in Application.OpenForms)
-                        if (form.Modal && form.Visible && form.GetType().Name == "MessageBoxForm")
-                            form.BeginInvoke((MethodInvoker)delegate { form.DialogResult = DialogResult.Yes; });
-                };
-                timer.Start();
-                nSaved = neiMeng.Save_BJ_SingleCorpBasicInfo(strID, dt, out strBarCode);
-            }
+            string strBarCode = "";
+            int nSaved = AnsweringYes(() => neiMeng.Save_BJ_SingleCorpBasicInfo(strID, dt, out strBarCode));
             Assert.Equal(1, nSaved);
             Assert.NotEqual("", strBarCode);
             DataRow saved = neiMeng.ReadBeiJingSingleRecordDataSet(strID, out strErrMsg).Tables["BJ_SingleCorpBasicInfo"].Rows[0];
