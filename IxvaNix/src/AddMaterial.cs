@@ -261,8 +261,9 @@ namespace IxvaNix
         }
         private void RemoveNode(RENTEVIATreeNode pNode)
         {
-            // Children are removed depth first so each bound row is removed before its parent.
-            foreach (RENTEVIATreeNode node in pNode.Nodes)
+            // Children are removed depth first so each bound row is removed before its parent; a
+            // copy of the child list is walked, as each removal shortens the list itself.
+            foreach (RENTEVIATreeNode node in new ArrayList(pNode.Nodes))
             {
                 RemoveNode(node);
             }

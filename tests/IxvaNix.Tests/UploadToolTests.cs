@@ -278,6 +278,37 @@ namespace IxvaNix.Tests
             Assert.Empty(WebService.wsReportService.GetMaterialInfo(prj, "1", ToolEnv.DesignCode, ref err).Tables[0].Select("catalogName = 'big.pdf'"));
         }
 
+        [Fact]
+        public void AddMaterial_DeleteFolderWithTwoFiles_RemovesBothFiles()
+        {
+            string prj;
+            EcaUpForm eca = env.Open(out prj);
+            string first = env.File("目录.pdf", 3000), second = env.File("计算书.pdf", 4000);
+            using (Ui ui = new Ui())
+            using (Form host = Ui.Host(eca.GetAddMaterialForm()))
+            {
+                AddMaterial page = (AddMaterial)host.Controls[0];
+                RENTEVIATreeView tree = Field<RENTEVIATreeView>(page, "treeView1");
+                tree.SelectedNode = tree.Nodes[0];
+                ui.Then<AddMaterialCatalogForm>(f => { Fill(f, "catalogName", "设计文件"); Ui.Click(f, "btnOK"); });
+                Ui.Click(page, "tsbAddCatalog");
+                ui.Wait();
+                TreeNode folderNode = tree.SelectedNode;
+                ui.Files(first, second).Message(DialogResult.OK);
+                Ui.Click(page, "tsbAddFile");
+                ui.Wait();
+                Assert.Equal(2, folderNode.Nodes.Count);
+                tree.SelectedNode = folderNode;
+                ui.Message(DialogResult.Yes);
+                Ui.Click(page, "tsbDelete");
+                ui.Wait();
+                Assert.Equal(0, tree.Nodes[0].Nodes.Count);
+            }
+            string err = string.Empty;
+            DataTable material = WebService.wsReportService.GetMaterialInfo(prj, "1", ToolEnv.DesignCode, ref err).Tables[0];
+            Assert.Empty(material.Select("prow_guid <> '-1'").Select(r => r["catalogName"].ToString()));
+        }
+
         /// <summary>A drawing of the first review and a material file, put into the project through the report service.</summary>
         private static void SeedDrawingAndMaterial(string prj, string subPrjGuid)
         {
