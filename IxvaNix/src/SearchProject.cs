@@ -145,14 +145,6 @@ namespace IxvaNix
 				Project.Instance.PrjConfirmState = ConfirmState.NeedConfirm;
 				dataRow = CurrPrjList.dr;
 
-				//判断是否已经添加至最近打开记录 
-				DataRow[] drs = ECAUtility.dtblHistoryPrj.Select("PrjID =" + dataRow["PrjID"].ToString());
-				// A project already in the history is deleted here, so confirming it adds the
-				// fresh server row instead of keeping the old copy.
-				if (drs.Length > 0)
-				{
-					drs[0].Delete();
-				}
 				this.SetPrjInfo(dataRow);
 			}
 		}
@@ -193,8 +185,15 @@ namespace IxvaNix
 			// Row may come from the search dialog rather than the history table; only such rows
 			// are copied into the history, as strings, so later edits touch the history row.
 			DataRow[] drs = ECAUtility.dtblHistoryPrj.Select("prjid = " + dataRow["prjID"].ToString());
-			if (drs.Length == 0)
+			if (dataRow.Table != ECAUtility.dtblHistoryPrj)
 			{
+				//判断是否已经添加至最近打开记录
+				// A project already in the history is deleted here, when it is confirmed, so the
+				// fresh server row is added instead of keeping the old copy.
+				if (drs.Length > 0)
+				{
+					drs[0].Delete();
+				}
 				//替换掉影响上报项目的字段
 				DataRow newdr = ECAUtility.dtblHistoryPrj.NewRow();
 				foreach (DataColumn dc in dataRow.Table.Columns)
@@ -216,8 +215,8 @@ namespace IxvaNix
 			dataRow["LastAccessTime"] = DateTime.Now;
 			dataRow["CensorPhase"] = cbCensorPhase.Text;
 
-			// Changes are accepted before writing, so the search handler's deleted duplicate is
-			// dropped from the saved file.
+			// Changes are accepted before writing, so the old copy deleted above is dropped from
+			// the saved file.
 			ECAUtility.dtblHistoryPrj.AcceptChanges();
 			ECAUtility.dtblHistoryPrj.WriteXml(AppInfo.strPrjInfoPath, XmlWriteMode.WriteSchema);
 		    UpToolMainForm.Bottomlabel.Text = "项目名称："+ Project.Instance.CurrPrjDesc.strPrjName +"\r\n审查阶段："+ Project.Instance.CurrPrjDesc.strCensorPhase ;

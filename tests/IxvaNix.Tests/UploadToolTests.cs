@@ -69,6 +69,58 @@ namespace IxvaNix.Tests
             }
         }
 
+        [Fact]
+        public void ConfirmHistoryProject_AfterSearchingAnotherProjectOfTheHistory_KeepsBothInHistory()
+        {
+            AppInfo.InitAppConfig(env.Config());
+            Project.Instance.Reset();
+            File.Delete(AppInfo.strPrjInfoPath);
+            FieldInfo history = typeof(ECAUtility).GetField("_dtblHistoryPrj", BindingFlags.NonPublic | BindingFlags.Static);
+            history.SetValue(null, null);
+            // Both projects were confirmed before (the history as the search page writes it).
+            foreach (string[] prj in new[] { new[] { "1001", "SC2026-0001", "渝中区示例住宅小区" }, new[] { "1002", "SC2026-0002", "江北区示例办公楼" } })
+            {
+                DataRow row = ECAUtility.dtblHistoryPrj.NewRow();
+                row["PrjID"] = prj[0];
+                row["CensorPrjCode"] = prj[1];
+                row["PrjName"] = prj[2];
+                row["isLastPrj"] = prj[0] == "1002" ? 1 : 0;
+                row["LastAccessTime"] = DateTime.Now;
+                row["CensorPhase"] = "一审";
+                ECAUtility.dtblHistoryPrj.Rows.Add(row);
+            }
+            ECAUtility.dtblHistoryPrj.AcceptChanges();
+            ECAUtility.dtblHistoryPrj.WriteXml(AppInfo.strPrjInfoPath, XmlWriteMode.WriteSchema);
+            try
+            {
+                using (Ui ui = new Ui())
+                using (UpToolMainForm main = new UpToolMainForm(RequiredFunc.FindProject | RequiredFunc.BuildCatalog))
+                {
+                    main.Show();
+                    Ui.Pump();
+                    SearchProject search = (SearchProject)UpToolMainForm.panel.Controls[0];
+                    ECAListView list = Field<ECAListView>(search, "lvHistroyPrj");
+                    Assert.Equal(2, list.Items.Count);
+                    // The search finds 1001 again, but the user takes 1002 from the history instead.
+                    Field<ECATextBox>(search, "txtQueryKeyWord").Text = "SC2026-0001";
+                    ui.Then<PrjList>(f => Ui.Click(f, "btnOK"));
+                    Ui.Click(search, "btnSearchPrj");
+                    Assert.Equal("渝中区示例住宅小区", Field<ECATextBox>(search, "txtPrjName").Text);
+                    foreach (ECAListViewItem item in list.Items)
+                        item.Selected = item.DataBoundItem["PrjID"].ToString() == "1002";
+                    Assert.Equal("江北区示例办公楼", Field<ECATextBox>(search, "txtPrjName").Text);
+                    Ui.Click(search, "btnEnterPrj");
+                    Assert.Equal("1002", Project.Instance.CurrPrjDesc.strPrjID);
+                }
+                history.SetValue(null, null);
+                Assert.Equal(new[] { "1001", "1002" }, ECAUtility.dtblHistoryPrj.Rows.Cast<DataRow>().Select(r => r["PrjID"].ToString()).OrderBy(x => x));
+            }
+            finally
+            {
+                File.Delete(AppInfo.strPrjInfoPath);
+            }
+        }
+
         private static void FillSpec(AddSingleSpecForm f, string name)
         {
             Field<ECATextBox>(f, "txtSpecName").Text = name;
