@@ -272,36 +272,35 @@ namespace IxvaNix
         /// </summary>
         private void SupplementIDCode()
         {
-            // When nothing is missing, isValid is never set here and keeps whatever the packet
-            // supplied.
-            if (isNeedSupplementUserInfo)
+            // Every row takes its people's ID codes, whether or not any had to be supplied by hand;
+            // a person has a row per discipline, sub-project and role, so distinct name and ID
+            // pairs are matched.
+            DataTable users = dtblUserInfo.DefaultView.ToTable(true, "UserName", "IDCode");
+            foreach (DataGridViewRow dgvr in dgvPacketContent.Rows)
             {
-                foreach (DataGridViewRow dgvr in dgvPacketContent.Rows)
+                var drv = dgvr.DataBoundItem as DataRowView;
+                var usernam1 = drv["SpecManager"].ToString();
+                // Several people can share a name, so this only fills the ID when exactly one
+                // ID goes with the name; two different IDs leave the cell as it was.
+                var drresult1 = users.Select("UserName = '" + usernam1 + "' and IDCode is not null");
+                if (drresult1.Length == 1)
                 {
-                    var drv = dgvr.DataBoundItem as DataRowView;
-                    var usernam1 = drv["SpecManager"].ToString();
-                    // Several person rows can share a name, so this only fills the ID when exactly
-                    // one row with an ID matches; more than one match leaves the cell as it was.
-                    var drresult1 = dtblUserInfo.Select("UserName = '" + usernam1 + "' and IDCode is not null");
-                    if (drresult1.Length == 1)
-                    {
-                        drv["SpecManagerIDCode"] = drresult1[0]["IDCode"];
-                        // Only the designer lookup can clear isValid, so a row whose manager
-                        // matched but whose designer did not ends up invalid, and a designer match
-                        // marks it valid whatever the manager lookup found.
-                        drv["isValid"] = 1;
-                    }
-                    var usernam2 = drv["SJR"].ToString();
-                    var drresult2 = dtblUserInfo.Select("UserName = '" + usernam2 + "'  and IDCode is not null");
-                    if (drresult2.Length == 1)
-                    {
-                        drv["SJRIDCode"] = drresult2[0]["IDCode"];
-                        drv["isValid"] = 1;
-                    }
-                    else
-                    {
-                        drv["isValid"] = 0;
-                    }
+                    drv["SpecManagerIDCode"] = drresult1[0]["IDCode"];
+                    // Only the designer lookup can clear isValid, so a row whose manager
+                    // matched but whose designer did not ends up invalid, and a designer match
+                    // marks it valid whatever the manager lookup found.
+                    drv["isValid"] = 1;
+                }
+                var usernam2 = drv["SJR"].ToString();
+                var drresult2 = users.Select("UserName = '" + usernam2 + "'  and IDCode is not null");
+                if (drresult2.Length == 1)
+                {
+                    drv["SJRIDCode"] = drresult2[0]["IDCode"];
+                    drv["isValid"] = 1;
+                }
+                else
+                {
+                    drv["isValid"] = 0;
                 }
             }
         }

@@ -429,7 +429,9 @@ namespace IxvaNix.Tests
                 {
                     string guid = Guid.NewGuid().ToString();
                     File.WriteAllText(Path.Combine(dir, "files", guid + ".pdf"), d[2]);
-                    cmd = new System.Data.SQLite.SQLiteCommand("INSERT INTO PlotInfo VALUES (@a, @b, '王建国', '500103199001011234', '李红', '500103199205052345', @c, @e, '.pdf', 'files', @g)", db);
+                    cmd = new System.Data.SQLite.SQLiteCommand("INSERT INTO PlotInfo VALUES (@a, @b, '王建国', @m, '李红', @s, @c, @e, '.pdf', 'files', @g)", db);
+                    cmd.Parameters.AddWithValue("@m", d.Length > 4 ? d[4] : "500103199001011234");
+                    cmd.Parameters.AddWithValue("@s", d.Length > 4 ? d[5] : "500103199205052345");
                     cmd.Parameters.AddWithValue("@a", d[0]);
                     cmd.Parameters.AddWithValue("@b", d[1]);
                     cmd.Parameters.AddWithValue("@c", d[2]);
@@ -478,6 +480,30 @@ namespace IxvaNix.Tests
             DataRow first = drawings.Select("FileCode = 'JS-01'")[0];
             Assert.Equal("首层平面图", System.Text.Encoding.UTF8.GetString(Stored(prj, first)));
             Assert.Equal("500103199205052345", first["SJRIDCode"].ToString());
+        }
+
+        [Fact]
+        public void ImportEcaPacket_WithoutIDCodes_TakesThemFromTheUnitsPeople()
+        {
+            string prj;
+            EcaUpForm eca = env.Open(out prj);
+            string packet = Packet(ToolEnv.DesignCode, new[] { "建筑", "1#楼", "首层平面图", "JS-01", "", "" }, new[] { "结构", "1#楼", "基础平面图", "JG-01", "", "" });
+            using (Ui ui = new Ui())
+            using (Form host = Ui.Host(eca.GetBuildCatalogForm()))
+            {
+                ui.Then<ImportForm>(f =>
+                {
+                    Ui.Click(f, "btnSelectPacket");
+                    Ui.Click(f, "btnReadData");
+                    Ui.Click(f, "btnImport");
+                    f.Close();
+                }).Files(packet).Message(DialogResult.OK);
+                Ui.Click(host.Controls[0], "toolStripButton1");
+                ui.Wait();
+                Assert.Contains("数据包导入完成！成功处理文件：2 个", ui.Messages[0]);
+            }
+            Assert.Equal(new[] { "500103199001011234 500103199205052345", "500103199001011234 500103199205052345" },
+                ToolEnv.Drawings(prj).Rows.Cast<DataRow>().Select(r => r["SpecManagerIDCode"] + " " + r["SJRIDCode"]));
         }
 
         [Fact]
