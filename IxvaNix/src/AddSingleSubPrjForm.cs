@@ -48,13 +48,17 @@ namespace IxvaNix
                     {
                         MessageBox.Show("当前专业下已经存在名为《" + SubPrjName + "》的单体，请修改后再保存！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         // Cancelling the close keeps the dialog open so the name can be changed.
-                        // The shared name map is cleared, so a later OK does not check the same
-                        // stale selection again.
+                        // The picked names stay in the map, so a later OK checks them again.
                         e.Cancel = true;
-                        GlobalValue.MultipleSubPrjNameAndGuid.Clear();
                         break;
                     }
                 }
+            }
+            else
+            {
+                // A cancelled dialog clears the shared name map, so none of its picked names is
+                // added afterwards.
+                GlobalValue.MultipleSubPrjNameAndGuid.Clear();
             }
         }
 

@@ -200,6 +200,38 @@ namespace IxvaNix.Tests
         }
 
         [Fact]
+        public void AddSubProject_PickedNameAlreadyInTheDiscipline_IsRefusedEachTimeOkIsPressed()
+        {
+            // Project 1001 has the sub-projects 1#楼 and 2#楼 to pick from; 1#楼 is already in its discipline 建筑.
+            env.SeedCatalog("1001", "建筑", "1#楼");
+            EcaUpForm eca = new EcaUpForm(env.Config(), "1001", "一审") { PrjType = ProjectType.RoomProject };
+            using (Ui ui = new Ui())
+            using (Form host = Ui.Host(eca.GetBuildCatalogForm()))
+            {
+                BuildCatalog page = (BuildCatalog)host.Controls[0];
+                Select(Field<ECADataGridView>(page, "dgvSpec"), 0);
+                ui.Then<AddSingleSubPrjForm>(f =>
+                {
+                    typeof(AddSingleSubPrjForm).GetMethod("btnSubPrjName_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+                    Ui.Click(f, "btnOK");
+                    Ui.Click(f, "btnOK");
+                    f.Close();
+                }).Then<SelectDataForm>(f =>
+                {
+                    DataGridView grid = Field<DataGridView>(f, "grid");
+                    grid.ClearSelection();
+                    grid.Rows[0].Selected = true;
+                    Ui.Click(f, "btnOK");
+                }).Message(DialogResult.OK).Message(DialogResult.OK);
+                Ui.Click(page, "tsbAddSubPrj");
+                ui.Wait();
+                Assert.Equal(new[] { "当前专业下已经存在名为《1#楼》的单体，请修改后再保存！", "当前专业下已经存在名为《1#楼》的单体，请修改后再保存！" }, ui.Messages);
+            }
+            string err = string.Empty;
+            Assert.Equal(new[] { "1#楼" }, WebService.wsReportService.GetPrjSpecCatalog("1001", "1", ToolEnv.DesignCode, ref err).Tables[1].Rows.Cast<DataRow>().Select(r => r["SubPrjName"].ToString()));
+        }
+
+        [Fact]
         public void CopyWithoutSubProjects_DoesNotFail()
         {
             string prj;
