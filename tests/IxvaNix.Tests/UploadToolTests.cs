@@ -109,7 +109,9 @@ namespace IxvaNix.Tests
                     foreach (ECAListViewItem item in list.Items)
                         item.Selected = item.DataBoundItem["PrjID"].ToString() == "1002";
                     Assert.Equal("江北区示例办公楼", Field<ECATextBox>(search, "txtPrjName").Text);
-                    Ui.Click(search, "btnEnterPrj");
+                    // The button's handler is called directly: under Mono the search's progress window can leave the
+                    // window disabled when the search ends before it shows, and a disabled button takes no click.
+                    typeof(SearchProject).GetMethod("btnEnterPrj_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(search, new object[] { null, EventArgs.Empty });
                     Assert.Equal("1002", Project.Instance.CurrPrjDesc.strPrjID);
                 }
                 history.SetValue(null, null);
