@@ -202,7 +202,7 @@ namespace IxvaNix.Tests
         }
 
         [Fact]
-        public void AddSubProject_PickedNameAlreadyInTheDiscipline_IsRefusedEachTimeOkIsPressed()
+        public void AddSubProject_DuplicatePickedName_IsRefusedAgainWhenOkIsPressedAgain()
         {
             // Project 1001 has the sub-projects 1#楼 and 2#楼 to pick from; 1#楼 is already in its discipline 建筑.
             env.SeedCatalog("1001", "建筑", "1#楼");
