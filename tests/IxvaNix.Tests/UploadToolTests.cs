@@ -447,7 +447,8 @@ namespace IxvaNix.Tests
 
         /// <summary>
         /// Writes an .eca packet in the format ECAUtility reads (plotInfo.db and the drawing files, zipped, DES with
-        /// the key of this test's config) for the given design unit.
+        /// the key of this test's config) for the given design unit. A drawing is discipline, sub-project, name and code,
+        /// then optionally the manager's and designer's ID codes.
         /// </summary>
         private string Packet(string designCode, params string[][] drawings)
         {
