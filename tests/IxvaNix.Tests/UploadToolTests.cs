@@ -486,12 +486,9 @@ namespace IxvaNix.Tests
             return eca;
         }
 
-        [Fact]
-        public void ImportEcaPacket_CreatesCatalogAndUploadsDrawings()
+        /// <summary>Imports the packet through the catalogue page's import window (select, read, import); returns the message shown.</summary>
+        private static string Import(EcaUpForm eca, string packet)
         {
-            string prj;
-            EcaUpForm eca = env.Open(out prj);
-            string packet = Packet(ToolEnv.DesignCode, new[] { "建筑", "1#楼", "首层平面图", "JS-01" }, new[] { "结构", "1#楼", "基础平面图", "JG-01" });
             using (Ui ui = new Ui())
             using (Form host = Ui.Host(eca.GetBuildCatalogForm()))
             {
@@ -504,8 +501,17 @@ namespace IxvaNix.Tests
                 }).Files(packet).Message(DialogResult.OK);
                 Ui.Click(host.Controls[0], "toolStripButton1");
                 ui.Wait();
-                Assert.Contains("数据包导入完成！成功处理文件：2 个", ui.Messages[0]);
+                return ui.Messages[0];
             }
+        }
+
+        [Fact]
+        public void ImportEcaPacket_CreatesCatalogAndUploadsDrawings()
+        {
+            string prj;
+            EcaUpForm eca = env.Open(out prj);
+            string packet = Packet(ToolEnv.DesignCode, new[] { "建筑", "1#楼", "首层平面图", "JS-01" }, new[] { "结构", "1#楼", "基础平面图", "JG-01" });
+            Assert.Contains("数据包导入完成！成功处理文件：2 个", Import(eca, packet));
             string err = string.Empty;
             DataSet catalog = WebService.wsReportService.GetPrjSpecCatalog(prj, "1", ToolEnv.DesignCode, ref err);
             Assert.Equal(new[] { "建筑", "结构" }, catalog.Tables[0].Rows.Cast<DataRow>().Select(r => r["SpecName"].ToString()).OrderBy(x => x));
@@ -523,20 +529,7 @@ namespace IxvaNix.Tests
             string prj;
             EcaUpForm eca = env.Open(out prj);
             string packet = Packet(ToolEnv.DesignCode, new[] { "建筑", "1#楼", "首层平面图", "JS-01", "", "" }, new[] { "结构", "1#楼", "基础平面图", "JG-01", "", "" });
-            using (Ui ui = new Ui())
-            using (Form host = Ui.Host(eca.GetBuildCatalogForm()))
-            {
-                ui.Then<ImportForm>(f =>
-                {
-                    Ui.Click(f, "btnSelectPacket");
-                    Ui.Click(f, "btnReadData");
-                    Ui.Click(f, "btnImport");
-                    f.Close();
-                }).Files(packet).Message(DialogResult.OK);
-                Ui.Click(host.Controls[0], "toolStripButton1");
-                ui.Wait();
-                Assert.Contains("数据包导入完成！成功处理文件：2 个", ui.Messages[0]);
-            }
+            Assert.Contains("数据包导入完成！成功处理文件：2 个", Import(eca, packet));
             Assert.Equal(new[] { "500103199001011234 500103199205052345", "500103199001011234 500103199205052345" },
                 ToolEnv.Drawings(prj).Rows.Cast<DataRow>().Select(r => r["SpecManagerIDCode"] + " " + r["SJRIDCode"]));
         }
