@@ -206,7 +206,7 @@ namespace IxvaNix
                 }));
                 // The caller's next dialog must not open before this window has closed: opened
                 // first, it disables this window, which then ignores the close.
-                while (_ProgressThread.IsAlive) Application.DoEvents();
+                while (!_ProgressThread.Join(10)) Application.DoEvents();
             }
         }
     }
