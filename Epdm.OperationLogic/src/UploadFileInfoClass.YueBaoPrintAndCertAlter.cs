@@ -315,7 +315,7 @@ namespace Epdm.OperationLogic
                     DataRow row = rows[0];
                     // Each row is label, current value, and an empty new value for the user to
                     // fill in. SaveFMAptitudeCertAlter reads these columns by the names
-                    // AlterContext and Alter.
+                    // AlterAgo and Alter.
                     dtbcbi.Rows.Add(new object[] { "组织机构代码", row["CorpCode"].ToString(), "" });
                     dtbcbi.Rows.Add(new object[] { "企业名称", row["CorpName"].ToString(), "" });
                     dtbcbi.Rows.Add(new object[] { "邮政编码", row["Postalcode"].ToString(), "" });
@@ -486,7 +486,7 @@ namespace Epdm.OperationLogic
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@AlterNUm", iAlterNum, -1));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@UpFileNum", iFormat, -1));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@AlterItemNum", _alterItemNum, -1));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AlterPrevious", _dr["AlterContext"].ToString(), -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AlterPrevious", _dr["AlterAgo"].ToString(), -1));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@AlterAfter", _dr["Alter"].ToString(), -1));
 
                     cmd.ExecuteNonQuery();
@@ -505,7 +505,7 @@ namespace Epdm.OperationLogic
                     // basic-info item. With 15 basic items, all certificate rows get 16. Each
                     // certificate row still gets its own AlterNum.
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@AlterItemNum", _alterItemNum + 1, -1));
-                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AlterPrevious", _dr["AlterContext"].ToString(), -1));
+                    cmd.Parameters.Add(m_UserInfo.CreateParamter("@AlterPrevious", _dr["AlterAgo"].ToString(), -1));
                     cmd.Parameters.Add(m_UserInfo.CreateParamter("@AlterAfter", _dr["Alter"].ToString(), -1));
 
                     cmd.ExecuteNonQuery();
