@@ -568,9 +568,9 @@ namespace Epdm.OperationLogic
                     // tbcbi rows are numbered 1 to n in table order. Every certificate row below
                     // shares item number n+1.
                     cmdMNT.Parameters.Add(m_UserInfo.CreateParamter("@AlterItemNum", colCount));
-                    // AlterPrevious receives the field label from AlterContext. AlterAfter
-                    // receives the value the user entered.
-                    cmdMNT.Parameters.Add(m_UserInfo.CreateParamter("@AlterPrevious", dataRow["AlterContext"].ToString()));
+                    // AlterPrevious receives the value before the change from AlterAgo.
+                    // AlterAfter receives the value the user entered.
+                    cmdMNT.Parameters.Add(m_UserInfo.CreateParamter("@AlterPrevious", dataRow["AlterAgo"].ToString()));
                     cmdMNT.Parameters.Add(m_UserInfo.CreateParamter("@AlterAfter", dataRow["Alter"].ToString()));
                     cmdMNT.ExecuteNonQuery();
                 }
@@ -584,7 +584,7 @@ namespace Epdm.OperationLogic
                     cmdMNT.Parameters.Add(m_UserInfo.CreateParamter("@AlterNUm", aid));
                     cmdMNT.Parameters.Add(m_UserInfo.CreateParamter("@UpFileNum", pid));
                     cmdMNT.Parameters.Add(m_UserInfo.CreateParamter("@AlterItemNum", colCount + 1));
-                    cmdMNT.Parameters.Add(m_UserInfo.CreateParamter("@AlterPrevious", dataRow["AlterContext"].ToString()));
+                    cmdMNT.Parameters.Add(m_UserInfo.CreateParamter("@AlterPrevious", dataRow["AlterAgo"].ToString()));
                     cmdMNT.Parameters.Add(m_UserInfo.CreateParamter("@AlterAfter", dataRow["Alter"].ToString()));
                     cmdMNT.ExecuteNonQuery();
                 }

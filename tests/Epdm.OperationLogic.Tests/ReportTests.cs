@@ -153,6 +153,22 @@ namespace Epdm.OperationLogic.Tests
         }
 
         [Fact]
+        public void NewReportClassCertificateChangeKeepsTheValueBeforeTheChange()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            UploadFileInfoClass_New report = new UploadFileInfoClass_New();
+            DataSet ds = report.ExportFMAptitudeCertAlterDataSet(out strErrMsg);
+            Assert.True(ds != null, strErrMsg);
+            ds.Tables["tbcbi"].Rows[1]["Alter"] = "示例勘察设计研究院";
+            Assert.True(report.SaveFMAptitudeCertAlter(ds, "王五", "0571-88888888", new DateTime(2025, 12, 15), "更名", out strErrMsg), strErrMsg);
+            DataSet saved = new DataSet();
+            Session.Fill(saved, "tbAptitudeCertAlter", "select AlterPrevious,AlterAfter from tbAptitudeCertAlter where AlterItemNum='2'");
+            Assert.Equal("示例勘察设计院", saved.Tables["tbAptitudeCertAlter"].Rows[0]["AlterPrevious"]);
+            Assert.Equal("示例勘察设计研究院", saved.Tables["tbAptitudeCertAlter"].Rows[0]["AlterAfter"]);
+        }
+
+        [Fact]
         public void OperationExportWithoutItsTemplateReportsTheFailure()
         {
             Session.Fresh();
