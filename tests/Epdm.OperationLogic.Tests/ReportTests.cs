@@ -57,6 +57,33 @@ namespace Epdm.OperationLogic.Tests
         }
 
         [Fact]
+        public void ReportPrintByLayoutListsItsRowsWhenTheReportHoldsNoUnitFigures()
+        {
+            UserInfo userInfo = Session.Fresh();
+            string strErrMsg;
+            // A layout of one people, one operation and one finance row, and a report number
+            // under which no figures of the unit (record kind 1) are stored.
+            Assert.True(userInfo.InitConnection(out strErrMsg), strErrMsg);
+            try
+            {
+                BelralinCommand cmd = userInfo.CreateCommand();
+                cmd.CommandText = "create table tbStatFieldLayout (sortnum int, tablesrcname varchar(255), STATSFIELDENAME varchar(255), STATSFIELDCNAME varchar(255), LEFTSPACECOUNT int)";
+                cmd.ExecuteNonQuery();
+                cmd.CommandText = "insert into tbStatFieldLayout values (1, 'tbSRPeople', 'BUILDINGENGINEERCOUNT', '建筑工程师', 2), (2, 'tbSROperation', 'ContractDesign', '设计合同额', 0), (3, 'tbSRFinance', 'ASSETTOTAL', '资产总计', 0)";
+                cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                userInfo.CloseConnection();
+            }
+            DataSet print = new UploadFileInfoClass_New().ReadStateDataDataSet_Print(2025, "tbStatFieldLayout", "99", 2, out strErrMsg);
+            Assert.True(print != null, strErrMsg);
+            Assert.Equal("  建筑工程师", print.Tables["Tbl_tbSRPeople"].Rows[0]["STATSFIELDCNAME"]);
+            Assert.Equal(DBNull.Value, print.Tables["Tbl_tbSROperation"].Rows[0]["Tbl_Count"]);
+            Assert.Equal(DBNull.Value, print.Tables["Tbl_tbSRFinance"].Rows[0]["Tbl_Count"]);
+        }
+
+        [Fact]
         public void ReportServicesAnswerAtTheirSettings()
         {
             Session.Fresh();
