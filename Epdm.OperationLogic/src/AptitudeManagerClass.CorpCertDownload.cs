@@ -426,7 +426,10 @@ namespace Epdm.OperationLogic
             byte[] oContent = null;
             try
             {
-                tempEIReceiveService.GetCorpCertInfo(username, password, m_UserInfo.FullCorpCode, m_UserInfo.CorpName, m_UserInfo.CorpCode, out oContent, out strErrMsg);
+                // Only a result of 1 counts as success. Any other value returns false with the
+                // message the service set.
+                int nResult = tempEIReceiveService.GetCorpCertInfo(username, password, m_UserInfo.FullCorpCode, m_UserInfo.CorpName, m_UserInfo.CorpCode, out oContent, out strErrMsg);
+                if (nResult != 1) return false;
                 DataSet ds = m_UserInfo.DecompressDataSet(oContent, out strErrMsg);
 
                 // Returns true even when there is nothing to store, with a message in strErrMsg,

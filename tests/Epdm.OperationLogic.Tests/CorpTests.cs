@@ -60,6 +60,19 @@ namespace Epdm.OperationLogic.Tests
         }
 
         [Fact]
+        public void CertificateDownloadOfACompanyThePlatformHasNoCertificatesOfReportsTheServicesAnswer()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            AptitudeManagerClass aptitude = new AptitudeManagerClass();
+            Assert.True(aptitude.DownLoadCorpCertInfo(out strErrMsg), strErrMsg);
+            // A company registered online under a code the platform has not filed.
+            Assert.True(new UserLoginClass().SaveRegInfo("120002", "87654321-0", "R120002", out strErrMsg), strErrMsg);
+            Assert.False(aptitude.DownLoadCorpCertInfo(out strErrMsg));
+            Assert.Equal("服务器上没有相关数据！", strErrMsg);
+        }
+
+        [Fact]
         public void ProfileForExchangeTakesTheTitleLevelOfTheCompanysCertificate()
         {
             Session.Fresh();
