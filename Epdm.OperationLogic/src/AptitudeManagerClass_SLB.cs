@@ -1727,14 +1727,13 @@ t1.ZZLX,
             try
             {
                 Command = m_UserInfo.CreateCommand();
-                // This clears AcceptDate on every row of SLB_TB_CORPSQINFO, not just the
-                // application being sent. It runs before the lookup, so it happens even when no
-                // application matches strUpFileNum and the method returns false.
-                Command.CommandText = "update SLB_TB_CORPSQINFO set AcceptDate=null";
+                // This clears AcceptDate of the application being sent only; a new bar code below
+                // sets it again.
+                Command.CommandText = "update SLB_TB_CORPSQINFO set AcceptDate=null where UpFileNum=@UpFileNum";
+                Command.Parameters.Add(m_UserInfo.CreateParamter("@UpFileNum", strUpFileNum));
                 Command.ExecuteNonQuery();
 
                 Command.CommandText = "select Row_GUID from SLB_TB_CORPSQINFO where UpFileNum=@UpFileNum";
-                Command.Parameters.Add(m_UserInfo.CreateParamter("@UpFileNum", strUpFileNum));
                 obj = Command.ExecuteScalar();
                 Command.Parameters.Clear();
 

@@ -58,23 +58,10 @@ namespace Epdm.OperationLogic.Tests
             return strID;
         }
 
-        [Fact]
-        public void ApplicationIsSavedAndSentBehindTheRegistrationCheck()
+        /// <summary>The application's collection table for the acceptance office, as its form fills it.</summary>
+        private static void SaveCollectionTable(string strID)
         {
-            Session.Fresh();
             string strErrMsg;
-            string strID = SaveApplication();
-            AptitudeManagerClass aptitude = new AptitudeManagerClass();
-            Assert.Single(aptitude.ReadAptitudeDataSet(strID, out strErrMsg).Tables["tbAptitude"].Rows);
-            // The registration-code check refuses (its algorithm is not here): a real run stops.
-            Assert.False(aptitude.TestAptitudeIsUpload(strID, "0", DateTime.Now.ToString("yyyy-MM-dd"), 0, out strErrMsg));
-            Assert.Equal("请确认企业组织机构代码、注册号、全国唯一编码输入正确！", strErrMsg);
-            // The network send goes to the acceptance office first: not without its collection table.
-            QEIDownLoadDataState state = Session.NewState();
-            Assert.False(aptitude.ReadAptitudeDataSetForUpload(1, Path.GetTempPath(), strID, "0", 0, 0, "", state));
-            Assert.EndsWith("暂无资质证书申报数据，请重新生成！\r\n发送采集表到受理办失败！\r\n", state.UpdateRichTextBox.Text);
-
-            // The collection table, as its form fills it.
             AptitudeManagerClass_SLB slb = new AptitudeManagerClass_SLB();
             DataSet ds = slb.SLB_CertShenQing_Read("-1", out strErrMsg);
             Assert.True(ds != null, strErrMsg);
@@ -91,11 +78,44 @@ namespace Epdm.OperationLogic.Tests
             dr = ds.Tables["SLB_TB_SQFIRSTMANORG"].NewRow();
             dr["ManOrgName"] = "浙江省住房和城乡建设厅";
             ds.Tables["SLB_TB_SQFIRSTMANORG"].Rows.Add(dr);
-            DataSet dsApplication = aptitude.ReadAptitudeDataSet(strID, out strErrMsg);
+            DataSet dsApplication = new AptitudeManagerClass().ReadAptitudeDataSet(strID, out strErrMsg);
             dsApplication.Tables.Add("YTH_aptitude");
             Assert.True(slb.SaveAptitudeUpload_CheckAptitude(strID, strID, "001", ds, dsApplication, out strErrMsg), strErrMsg);
+        }
+
+        [Fact]
+        public void ApplicationIsSavedAndSentBehindTheRegistrationCheck()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            string strID = SaveApplication();
+            AptitudeManagerClass aptitude = new AptitudeManagerClass();
+            Assert.Single(aptitude.ReadAptitudeDataSet(strID, out strErrMsg).Tables["tbAptitude"].Rows);
+            // The registration-code check refuses (its algorithm is not here): a real run stops.
+            Assert.False(aptitude.TestAptitudeIsUpload(strID, "0", DateTime.Now.ToString("yyyy-MM-dd"), 0, out strErrMsg));
+            Assert.Equal("请确认企业组织机构代码、注册号、全国唯一编码输入正确！", strErrMsg);
+            // The network send goes to the acceptance office first: not without its collection table.
+            QEIDownLoadDataState state = Session.NewState();
+            Assert.False(aptitude.ReadAptitudeDataSetForUpload(1, Path.GetTempPath(), strID, "0", 0, 0, "", state));
+            Assert.EndsWith("暂无资质证书申报数据，请重新生成！\r\n发送采集表到受理办失败！\r\n", state.UpdateRichTextBox.Text);
+
+            SaveCollectionTable(strID);
             Session.SendBoth((iSendType, strDir, sendState) => aptitude.ReadAptitudeDataSetForUpload(iSendType, strDir, strID, "0", 0, 0, "", sendState));
             Assert.Equal("网络发送", Session.SendType(strID));
+        }
+
+        [Fact]
+        public void SendingOneCollectionTableKeepsTheOtherApplicationsAcceptDate()
+        {
+            Session.Fresh();
+            string strFirst = SaveApplication(), strSecond = SaveApplication();
+            SaveCollectionTable(strFirst);
+            SaveCollectionTable(strSecond);
+            QEIDownLoadDataState state = Session.NewState();
+            Assert.True(new AptitudeManagerClass_SLB().ReadAptitudeDataSetFor_Upload(1, Path.GetTempPath(), strFirst, "0", 1, null, state), state.UpdateRichTextBox.Text);
+            DataSet ds = new DataSet();
+            Session.Fill(ds, "SLB_TB_CORPSQINFO", "select AcceptDate from SLB_TB_CORPSQINFO where UpFileNum=" + long.Parse(strSecond));
+            Assert.Equal(DateTime.Today, Convert.ToDateTime(ds.Tables["SLB_TB_CORPSQINFO"].Rows[0]["AcceptDate"]));
         }
 
         [Fact]
