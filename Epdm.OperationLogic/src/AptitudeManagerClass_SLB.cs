@@ -2025,10 +2025,8 @@ t1.ZZLX,
                 {
                     tempQEIDownLoadDataState.SetDUpdateText("已经成功将数据发送到主管部门服务器！\r\n");
                 }
-                // This returns true even when UpLoad failed. The failure only reaches the user
-                // through the progress text above, so callers cannot use the return value to tell
-                // a successful upload from a failed one.
-                return true;
+                // A failed UpLoad returns false after the progress text above.
+                return retbool;
             }
             catch (Exception err)
             {
