@@ -246,8 +246,8 @@ namespace Epdm.OperationLogic
                 sb.AppendLine(string.Format("<td>{0}</td>", dr["DWorkPhaseName"].ToString()));
                 sb.AppendLine(string.Format("<td>{0}</td>", dr["DWorkPhaseName"].ToString()));
                 sb.AppendLine(string.Format("<td>{0}</td>", dr["DWorkPhaseName"].ToString()));
-                sb.AppendLine(string.Format("<td>{0}</td>", dr["DWorkPhaseName"].ToString()));
-                sb.AppendLine(string.Format("<td>{0}</td>", dr["DWorkPhaseName"].ToString()));
+                sb.AppendLine(string.Format("<td>{0}</td>", dr["FinishInvest"].ToString()));
+                sb.AppendLine(string.Format("<td>{0}</td>", dr["FinishBargainAmount"].ToString()));
             }
         }
 

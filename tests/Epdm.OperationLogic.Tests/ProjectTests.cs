@@ -126,6 +126,44 @@ namespace Epdm.OperationLogic.Tests
         }
 
         [Fact]
+        public void LedgerShowsEachPhasesInvestmentAndCompletedAmount()
+        {
+            UserInfo userInfo = Session.Fresh();
+            string strErrMsg;
+            string strBargainNum = AddContract("HT-004", "体育馆设计合同");
+            ProjectInfoClass project = new ProjectInfoClass();
+            DataRow dr = project.ReadProjectInfoDataTable("", out strErrMsg).NewRow();
+            dr["OpCode"] = "P2024-04";
+            dr["OpName"] = "体育馆";
+            dr["OpTypeNum"] = "001";
+            dr["BargainNum"] = strBargainNum;
+            Assert.True(project.SaveProjectInfoNew(dr, "", "", out strErrMsg), strErrMsg);
+            Assert.True(project.ReadProjectInfoDiscDataSet(out strErrMsg), strErrMsg);
+            DataRow phase = project.ReadOpInfoDetailData("P2024-04", "体育馆", out strErrMsg).NewRow();
+            phase["DWorkPhaseNum"] = userInfo.DidscDS.Tables["TBDESIGNWORKPHASEDIC"].Select("DWorkPhaseName='初步设计'")[0]["DWorkPhaseNum"];
+            phase["BDate"] = new DateTime(2024, 1, 2);
+            phase["EDate"] = new DateTime(2024, 5, 1);
+            phase["BUILDAREA"] = "8000";
+            phase["FinishInvest"] = "3600";
+            phase["FinishBargainAmount"] = "45";
+            Assert.True(project.UpdateProjectOpInfoDetail(phase, "P2024-04", "体育馆", "", "", "", out strErrMsg), strErrMsg);
+
+            string strDir = Path.Combine(Path.GetTempPath(), "epdm-ledger-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                Record.Exception(() => new ExcelClass().Excel(strDir, "台账"));
+                string strLedger = File.ReadAllText(Path.Combine(strDir, "台账.xls"), Encoding.GetEncoding("GB2312"));
+                Assert.Contains("<td>初步设计</td>", strLedger);
+                Assert.Contains("<td>3600</td>", strLedger);
+                Assert.Contains("<td>45</td>", strLedger);
+            }
+            finally
+            {
+                if (Directory.Exists(strDir)) Directory.Delete(strDir, true);
+            }
+        }
+
+        [Fact]
         public void ProjectPlansArePagedInOrder()
         {
             Session.Fresh();
