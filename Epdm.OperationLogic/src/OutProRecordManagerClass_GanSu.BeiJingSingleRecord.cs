@@ -50,7 +50,7 @@ namespace Epdm.OperationLogic
 				" where (tbUserInfo.IsTechUser=1 or " +
 				" ((tbUserInfo.WorkThingNum in ('001','002','003') and tbUserInfo.NowEngageDate is NOT NULL and tbUserInfo.NowEngageDate<='{0}' and (tbUserInfo.NowEngageEDate is NULL or tbUserInfo.NowEngageEDate>='{0}') "+ 
 				" and (({1}-tbUserInfo.NOWSPECIALITYBDATE>=10 and substring(tbUserInfo.techtitlenum,3,3)='3') "+//专业年限
-				"  or tbUserInfo.UserNum in (select UserNum from tbregthing where substring(REGENGINEERTYPENUM,3,3)='1') "+//注册工程师
+				"  or tbUserInfo.UserNum in (select UserNum from tbregthing where substring(REGENGINEERTYPENUM,3,3)='1' {2}) "+//注册工程师
 				" or substring(tbUserInfo.TechtitleNum,3,3) in ('1','2')" + //中级、高级
 				"))))"+//(技术人员
 				"  and tbUserInfo.WorkThingNum<>'008' and tbUserInfo.NOWSPECIALITYBDATE is NOT NULL "+
@@ -80,7 +80,7 @@ namespace Epdm.OperationLogic
 					" where (tbUserInfo.IsTechUser=1 or " +
 					" ((tbUserInfo.WorkThingNum in ('001','002','003') and tbUserInfo.NowEngageDate is NOT NULL and tbUserInfo.NowEngageDate<='{0}' and (tbUserInfo.NowEngageEDate is NULL or tbUserInfo.NowEngageEDate>='{0}') "+ 
 					" and (({1}-tbUserInfo.NOWSPECIALITYBDATE>=10 and substr(tbUserInfo.techtitlenum,3,1)='3') "+//专业年限
-					"  or tbUserInfo.UserNum in (select UserNum from tbregthing where substr(REGENGINEERTYPENUM,3,1)='1') "+//注册工程师
+					"  or tbUserInfo.UserNum in (select UserNum from tbregthing where substr(REGENGINEERTYPENUM,3,1)='1' {2}) "+//注册工程师
 					" or substr(tbUserInfo.TechtitleNum,3,1) in ('1','2')" + //中级、高级
 					"))))"+//(技术人员
 					"  and tbUserInfo.WorkThingNum<>'008' and tbUserInfo.NOWSPECIALITYBDATE is NOT NULL "+
@@ -110,7 +110,7 @@ namespace Epdm.OperationLogic
 					" where (tbUserInfo.IsTechUser=1 or " +
 					" ((tbUserInfo.WorkThingNum in ('001','002','003') and tbUserInfo.NowEngageDate is NOT NULL and tbUserInfo.NowEngageDate<=#{0}# and (tbUserInfo.NowEngageEDate is NULL or tbUserInfo.NowEngageEDate>=#{0}#) "+
 					" and (({1}-tbUserInfo.NOWSPECIALITYBDATE>=10 and mid(tbUserInfo.techtitlenum,3,1)='3') "+//专业年限
-					"  or tbUserInfo.UserNum in (select UserNum from tbregthing where mid(REGENGINEERTYPENUM,3,1)='1') "+//注册工程师
+					"  or tbUserInfo.UserNum in (select UserNum from tbregthing where mid(REGENGINEERTYPENUM,3,1)='1' {2}) "+//注册工程师
 					" or mid(tbUserInfo.TechtitleNum,3,1) in ('1','2')" + //中级、高级
 					"))))"+//(技术人员
 					"  and tbUserInfo.WorkThingNum<>'008' and tbUserInfo.NOWSPECIALITYBDATE is NOT NULL "+
@@ -138,8 +138,9 @@ namespace Epdm.OperationLogic
 				// Placeholder {0} receives today's date as yyyy-MM-dd and {1} the current year as
 				// a plain number, so age and workyear are computed as year differences only. For
 				// example, a birthday in 1970 gives age 2024-1970 = 54 in 2024, whatever the
-				// month.
-				myCommand.SelectCommand.CommandText = string.Format(strSql,DateTime.Now.ToString("yyyy-MM-dd"),DateTime.Now.Year);
+				// month. {2} receives strRegAge, so a registration counts only while it has not
+				// expired.
+				myCommand.SelectCommand.CommandText = string.Format(strSql,DateTime.Now.ToString("yyyy-MM-dd"),DateTime.Now.Year,strRegAge);
 				m_UserInfo.DataAdapterFill(myCommand,ds,"tbUserInfo1");												
 				
 				// These columns are added for the form to fill in. IsSelected starts as DBNull,
