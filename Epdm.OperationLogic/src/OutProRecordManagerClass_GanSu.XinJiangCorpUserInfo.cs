@@ -55,7 +55,7 @@ where (tbUserInfo.IsTechUser=1 or
     (tbUserInfo.WorkThingNum in ('001','002','003') and tbUserInfo.NowEngageDate is NOT NULL 
         and tbUserInfo.NowEngageDate<='{0}' and (tbUserInfo.NowEngageEDate is NULL or tbUserInfo.NowEngageEDate>='{0}') 
         and (({1}-tbUserInfo.NOWSPECIALITYBDATE>=10 and substring(tbUserInfo.techtitlenum,3,3)='3') 
-            or tbUserInfo.UserNum in (select UserNum from tbregthing where substring(REGENGINEERTYPENUM,3,3)='1')
+            or tbUserInfo.UserNum in (select UserNum from tbregthing where substring(REGENGINEERTYPENUM,3,3)='1' {2})
             or substring(tbUserInfo.TechtitleNum,3,3) in ('1','2')))
 ))
  and tbUserInfo.WorkThingNum<>'008' and tbUserInfo.NOWSPECIALITYBDATE is NOT NULL 
@@ -82,7 +82,7 @@ where (tbUserInfo.IsTechUser=1 or
     (tbUserInfo.WorkThingNum in ('001','002','003') and tbUserInfo.NowEngageDate is NOT NULL 
         and tbUserInfo.NowEngageDate<='{0}' and (tbUserInfo.NowEngageEDate is NULL or tbUserInfo.NowEngageEDate>='{0}') 
         and (({1}-tbUserInfo.NOWSPECIALITYBDATE>=10 and substr(tbUserInfo.techtitlenum,3,1)='3') 
-            or tbUserInfo.UserNum in (select UserNum from tbregthing where substr(REGENGINEERTYPENUM,3,1)='1')
+            or tbUserInfo.UserNum in (select UserNum from tbregthing where substr(REGENGINEERTYPENUM,3,1)='1' {2})
             or substr(tbUserInfo.TechtitleNum,3,1) in ('1','2')))
 ))
  and tbUserInfo.WorkThingNum<>'008' and tbUserInfo.NOWSPECIALITYBDATE is NOT NULL 
@@ -105,7 +105,7 @@ from (((((tbUserInfo " +
                 " left join tbdepart       tbdepart       on tbUserInfo.departnum   = tbdepart.departnum) " +
                 " left join TBEDULEVELDIC  TBEDULEVELDIC  on tbUserInfo.EDULEVELNUM = TBEDULEVELDIC.EDULEVELNUM) " +
                 " where (tbUserInfo.IsTechUser=1 or ((tbUserInfo.WorkThingNum in ('001','002','003') and tbUserInfo.NowEngageDate is NOT NULL and tbUserInfo.NowEngageDate<='{0}' and (tbUserInfo.NowEngageEDate is NULL or tbUserInfo.NowEngageEDate>='{0}') "
-                + "  and (({1}-tbUserInfo.NOWSPECIALITYBDATE>=10 and Mid(tbUserInfo.techtitlenum,3,3)='3') " + "  or tbUserInfo.UserNum in (select UserNum from tbregthing where Mid(REGENGINEERTYPENUM,3,3)='1') " + "  or Mid(tbUserInfo.TechtitleNum,3,3) in ('1','2')))))" +
+                + "  and (({1}-tbUserInfo.NOWSPECIALITYBDATE>=10 and Mid(tbUserInfo.techtitlenum,3,3)='3') " + "  or tbUserInfo.UserNum in (select UserNum from tbregthing where Mid(REGENGINEERTYPENUM,3,3)='1' {2}) " + "  or Mid(tbUserInfo.TechtitleNum,3,3) in ('1','2')))))" +
                 " and tbUserInfo.WorkThingNum<>'008' and tbUserInfo.NOWSPECIALITYBDATE is NOT NULL " +
                 " and {1}-year(tbUserInfo.birthday)<=60 " +
                 " order by tbUserInfo.UserName,tbUserInfo.SPECIALITYNAME ";
@@ -137,7 +137,8 @@ from (((((tbUserInfo " +
                 // against. {1} is the current year, used for the age and workyear arithmetic. Age
                 // is a plain difference of years, so someone born exactly 60 calendar years ago
                 // still passes the 60 limit, even if their birthday has not yet come this year.
-                CmdAdapter.SelectCommand.CommandText = string.Format(strSql, DateTime.Now.ToString("yyyy-MM-dd"), DateTime.Now.Year);
+                // {2} is strAge, so a registration counts only while it has not expired.
+                CmdAdapter.SelectCommand.CommandText = string.Format(strSql, DateTime.Now.ToString("yyyy-MM-dd"), DateTime.Now.Year, strAge);
                 m_UserInfo.DataAdapterFill(CmdAdapter, ds, "tbUserInfo1");
                 // IsSelected is added empty, for the form to tick people in. It is not a database
                 // column.

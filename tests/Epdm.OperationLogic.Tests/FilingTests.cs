@@ -259,6 +259,9 @@ namespace Epdm.OperationLogic.Tests
             DataSet listed = new OutProRecordManagerClass_GanSu().ReadBJCorpUserInfoDataSet(out strErrMsg);
             Assert.True(listed != null, strErrMsg);
             Assert.Equal("陈工", Assert.Single(listed.Tables["tbUserInfo1"].Select())["UserName"]);
+            listed = new OutProRecordManagerClass_GanSu().ReadCorpUserInfoDataSet_XinJiang(out strErrMsg);
+            Assert.True(listed != null, strErrMsg);
+            Assert.Equal("陈工", Assert.Single(listed.Tables["tbUserInfo1"].Select())["UserName"]);
         }
 
         [Fact]
