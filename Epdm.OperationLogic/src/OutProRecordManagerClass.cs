@@ -292,12 +292,13 @@ namespace Epdm.OperationLogic
              }
              
 
-            // {0} is today as yyyy-MM-dd and {1} is the current year, filled in at run time. A
-            // person is included if flagged as a technical user, or if all of these hold. Their
-            // work status is 001, 002 or 003. Today falls within their engagement period, where an
-            // open end date counts as ongoing. They also have one of the following. The first is
-            // ten or more years in the current speciality together with title level 3. The second
-            // is a type 1 registration. The third is a title level of 1 or 2. Status 008, a
+            // {0} is today as yyyy-MM-dd, {1} is the current year and {2} is strAvailabilityDate,
+            // filled in at run time. A person is included if flagged as a technical user, or if
+            // all of these hold. Their work status is 001, 002 or 003. Today falls within their
+            // engagement period, where an open end date counts as ongoing. They also have one of
+            // the following. The first is ten or more years in the current speciality together
+            // with title level 3. The second is a type 1 registration that has not expired. The
+            // third is a title level of 1 or 2. Status 008, a
             // missing speciality start year and ages over 60 are always excluded. workyear is the
             // current year minus NOWSPECIALITYBDATE. That means the column holds a year number,
             // not a date.
@@ -319,7 +320,7 @@ namespace Epdm.OperationLogic
                          " and tbUserInfo.NowEngageDate<='{0}' and (tbUserInfo.NowEngageEDate is NULL or tbUserInfo.NowEngageEDate>='{0}') " +
                          " and (({1}-tbUserInfo.NOWSPECIALITYBDATE>=10 and substring(tbUserInfo.techtitlenum,3,3)='3') " +
                          " or tbUserInfo.UserNum in " +
-                         " (select UserNum from tbregthing where substring(REGENGINEERTYPENUM,3,3)='1') " +
+                         " (select UserNum from tbregthing where substring(REGENGINEERTYPENUM,3,3)='1' {2}) " +
                          " or substring(tbUserInfo.TechtitleNum,3,3) in ('1','2'))))) " +
                          " and tbUserInfo.WorkThingNum<>'008' and tbUserInfo.NOWSPECIALITYBDATE is NOT NULL  and {1}-year(tbUserInfo.birthday)<=60 " +
                          " order by tbUserInfo.UserName,tbUserInfo.SPECIALITYNAME ";
@@ -346,7 +347,7 @@ namespace Epdm.OperationLogic
                          " and tbUserInfo.NowEngageDate<='{0}' and (tbUserInfo.NowEngageEDate is NULL or tbUserInfo.NowEngageEDate>='{0}') " +
                          " and (({1}-tbUserInfo.NOWSPECIALITYBDATE>=10 and substr(tbUserInfo.techtitlenum,3,1)='3') " +
                          " or tbUserInfo.UserNum in " +
-                         " (select UserNum from tbregthing where substr(REGENGINEERTYPENUM,3,1)='1') " +
+                         " (select UserNum from tbregthing where substr(REGENGINEERTYPENUM,3,1)='1' {2}) " +
                          " or substr(tbUserInfo.TechtitleNum,3,1) in ('1','2'))))) " +
                          " and tbUserInfo.WorkThingNum<>'008' and tbUserInfo.NOWSPECIALITYBDATE is NOT NULL  and {1}-strftime('%Y',tbUserInfo.birthday)<=60 " +
                          " order by tbUserInfo.UserName,tbUserInfo.SPECIALITYNAME ";
@@ -373,7 +374,7 @@ namespace Epdm.OperationLogic
                         " and tbUserInfo.NowEngageDate<='{0}' and (tbUserInfo.NowEngageEDate is NULL or tbUserInfo.NowEngageEDate>='{0}') " +
                         " and (({1}-tbUserInfo.NOWSPECIALITYBDATE>=10 and Mid(tbUserInfo.techtitlenum,3,3)='3') " +
                         " or tbUserInfo.UserNum in " +
-                        " (select UserNum from tbregthing where Mid(REGENGINEERTYPENUM,3,3)='1') " +
+                        " (select UserNum from tbregthing where Mid(REGENGINEERTYPENUM,3,3)='1' {2}) " +
                         " or Mid(tbUserInfo.TechtitleNum,3,3) in ('1','2'))))) " +
                         " and tbUserInfo.WorkThingNum<>'008' and tbUserInfo.NOWSPECIALITYBDATE is NOT NULL  and {1}-year(tbUserInfo.birthday)<=60 " +
                         " order by tbUserInfo.UserName,tbUserInfo.SPECIALITYNAME ";
@@ -396,7 +397,7 @@ namespace Epdm.OperationLogic
 
                 // The date and year are read from the clock at query time. A run that crosses
                 // midnight or New Year can still disagree with the filter strings built earlier.
-                dbDa.SelectCommand.CommandText = string.Format(strSql, System.DateTime.Now.ToString("yyyy-MM-dd"), System.DateTime.Now.Year);
+                dbDa.SelectCommand.CommandText = string.Format(strSql, System.DateTime.Now.ToString("yyyy-MM-dd"), System.DateTime.Now.Year, strAvailabilityDate);
                 m_UserInfo.DataAdapterFill(dbDa, resultDS, "tbUserInfo1");
                 // IsSelected is not in the database. It is added empty so the caller can mark
                 // which staff to include.

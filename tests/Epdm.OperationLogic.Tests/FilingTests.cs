@@ -238,7 +238,7 @@ namespace Epdm.OperationLogic.Tests
         }
 
         [Fact]
-        public void GanSuStaffListsLeaveOutARegistrantWhoseRegistrationHasExpired()
+        public void GanSuAndDefaultStaffListsLeaveOutARegistrantWhoseRegistrationHasExpired()
         {
             Session.Fresh();
             string strErrMsg;
@@ -260,6 +260,9 @@ namespace Epdm.OperationLogic.Tests
             Assert.True(listed != null, strErrMsg);
             Assert.Equal("陈工", Assert.Single(listed.Tables["tbUserInfo1"].Select())["UserName"]);
             listed = new OutProRecordManagerClass_GanSu().ReadCorpUserInfoDataSet_XinJiang(out strErrMsg);
+            Assert.True(listed != null, strErrMsg);
+            Assert.Equal("陈工", Assert.Single(listed.Tables["tbUserInfo1"].Select())["UserName"]);
+            listed = new OutProRecordManagerClass().ReadCorpUserInfoDataSet(out strErrMsg);
             Assert.True(listed != null, strErrMsg);
             Assert.Equal("陈工", Assert.Single(listed.Tables["tbUserInfo1"].Select())["UserName"]);
         }
