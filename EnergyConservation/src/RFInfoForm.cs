@@ -578,9 +578,7 @@ namespace EnergyConservation
                 return;
             }
 
-            int rowIndex = this.dgvRFSubInfo.SelectedRows[0].Index;
-            DataTable sourceDt = (DataTable)this.dgvRFSubInfo.DataSource;
-            RFSubInfoForm editForm = new RFSubInfoForm(sourceDt.Rows[rowIndex], FormOpenState.EditData);
+            RFSubInfoForm editForm = new RFSubInfoForm(((DataRowView)this.dgvRFSubInfo.SelectedRows[0].DataBoundItem).Row, FormOpenState.EditData);
 
             if (DialogResult.OK == editForm.ShowDialog())
             {
@@ -636,9 +634,7 @@ namespace EnergyConservation
                 return;
             }
 
-            int rowIndex = this.dgvRFSubInfo.SelectedRows[0].Index;
-            DataTable sourceDt = (DataTable)this.dgvRFSubInfo.DataSource;
-            RFSubInfoForm editForm = new RFSubInfoForm(sourceDt.Rows[rowIndex], FormOpenState.Browse);
+            RFSubInfoForm editForm = new RFSubInfoForm(((DataRowView)this.dgvRFSubInfo.SelectedRows[0].DataBoundItem).Row, FormOpenState.Browse);
 
             editForm.ShowDialog();
         }

@@ -22,20 +22,20 @@ namespace EnergyConservation.Tests
         {
         }
 
-        private static T Field<T>(object owner, string name)
+        internal static T Field<T>(object owner, string name)
         {
             return Ui.Field<T>(owner, name);
         }
 
         /// <summary>Clicks a button of a list page through its Click event: in this test window the page shown in
         /// the project page's panel reports its controls as not visible, and PerformClick then does nothing.</summary>
-        private static void Press(Control owner, string button)
+        internal static void Press(Control owner, string button)
         {
             typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<Button>(owner, button), new object[] { EventArgs.Empty });
         }
 
         /// <summary>Opens the project page and shows the page behind the given button; returns that page.</summary>
-        private static Form OpenPage(out Form host, string button)
+        internal static Form OpenPage(out Form host, string button)
         {
             CensorPrjInfoForm prjPage = new CensorPrjInfoForm(PrjGuid, "0", "一审", baseForm.UserTypeStatus.New, false, baseForm.EngineeringType.AE);
             host = Ui.Host(prjPage);
@@ -45,7 +45,7 @@ namespace EnergyConservation.Tests
         }
 
         /// <summary>Answers SelectSubPrjForm with the project's first sub-project.</summary>
-        private static void PickFirstSubPrj(Form select)
+        internal static void PickFirstSubPrj(Form select)
         {
             DataGridView dgv = Field<DataGridView>(select, "dgvSubPrj");
             dgv.CurrentCell = dgv.Rows[0].Cells[0];
@@ -205,6 +205,69 @@ namespace EnergyConservation.Tests
                 }
                 Assert.Equal("FLInfoForm|", nextForm);
                 Assert.Single(((DataTable)Field<DataGridView>(list, "dgvInfo").DataSource).Select("gcxz = '一类'"));
+            }
+        }
+    }
+
+    /// <summary>The protection units' grid sorted by the user; a class of its own, since the record it saves would
+    /// change the count of records ProjectPagesTests checks.</summary>
+    public class ProtectionUnitListTests : IClassFixture<ClientEnv>
+    {
+        public ProtectionUnitListTests(ClientEnv env)
+        {
+        }
+
+        [Fact]
+        public void ProtectionUnits_SortedByTheirNumber_ModifyAndViewOpenTheSelectedUnit()
+        {
+            Form host;
+            Form page = ProjectPagesTests.OpenPage(out host, "btnProtection");
+            using (host)
+            {
+                TabControl tabs = (TabControl)page.Controls["tabInfos"];
+                tabs.SelectedIndex = 1;
+                Ui.Pump();
+                Control list = tabs.TabPages[1].Controls[0];
+                string selected = null, modified = null, viewed = null;
+                using (Ui ui = new Ui())
+                {
+                    ui.Then<Form>(rf =>
+                    {
+                        ProjectPagesTests.Field<TextBox>(rf, "tbjbtwz").Text = "地下二层";
+                        Ui.Click(rf, "btnSelectSubPrj");
+                        Ui.Click(rf, "toolStripBtnAdd");
+                        Ui.Click(rf, "toolStripBtnAdd");
+                        // The user sorts by the 序号 header, newest first, and picks the top row.
+                        DataGridView units = ProjectPagesTests.Field<DataGridView>(rf, "dgvRFSubInfo");
+                        units.Sort(units.Columns["ColumnViewRowNum"], System.ComponentModel.ListSortDirection.Descending);
+                        units.Rows[0].Selected = true;
+                        selected = Convert.ToString(units.Rows[0].Cells["Column2"].Value);
+                        Ui.Click(rf, "toolStripBtnModify");
+                        Ui.Click(rf, "tsBtnCheck");
+                        rf.DialogResult = DialogResult.Cancel;
+                    }).Then<Form>(ProjectPagesTests.PickFirstSubPrj).Then<Form>(unit =>
+                    {
+                        ProjectPagesTests.Field<TextBox>(unit, "tbFHNumber").Text = "FH-11";
+                        Ui.Click(unit, "btnok");
+                    }).Then<Form>(unit =>
+                    {
+                        ProjectPagesTests.Field<TextBox>(unit, "tbFHNumber").Text = "FH-12";
+                        Ui.Click(unit, "btnok");
+                    }).Then<Form>(edit =>
+                    {
+                        modified = ProjectPagesTests.Field<TextBox>(edit, "tbFHNumber").Text;
+                        edit.DialogResult = DialogResult.Cancel;
+                    }).Then<Form>(view =>
+                    {
+                        viewed = ProjectPagesTests.Field<TextBox>(view, "tbFHNumber").Text;
+                        view.DialogResult = DialogResult.Cancel;
+                    });
+                    ProjectPagesTests.Press(list, "btnAdd");
+                    ui.Wait();
+                }
+                Assert.Equal("FH-12", selected);
+                Assert.Equal("FH-12", modified);
+                Assert.Equal("FH-12", viewed);
             }
         }
     }
