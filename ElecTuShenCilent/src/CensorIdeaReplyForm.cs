@@ -1706,7 +1706,7 @@ namespace ElecTuShenCilent
             {
                 return false;
             }
-            System.IO.FileStream fs = new FileStream(fileLocalPath, FileMode.Open);
+            System.IO.FileStream fs = new FileStream(fileLocalPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             try
             {
                 // The whole file is read into one byte array and sent in a single call. Its length

@@ -668,7 +668,7 @@ namespace ElecTuShenCilent
                 return false;
             // The whole file is read into memory before upload, and the stream is closed in
             // finally even when the upload throws.
-            FileStream fsLocal = new FileStream(fileLocalPath, FileMode.Open);
+            FileStream fsLocal = new FileStream(fileLocalPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 
             try
             {
@@ -729,7 +729,7 @@ namespace ElecTuShenCilent
                     return;
                 }
                 string strFileName = Path.GetFileName(fileName);
-                FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
+                FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 byte[] buff = new byte[fs.Length];
                 fs.Read(buff, 0, (int)fs.Length);
                 fs.Close();

@@ -76,6 +76,24 @@ namespace ElecTuShenCilent.Tests
             Assert.Equal("reply attachment", File.ReadAllText(Path.Combine(folder, "回复说明.txt")));
             Assert.Equal(2, Directory.GetFiles(folder).Length);
         }
+
+        [Fact]
+        public void ReplyAttachmentOpenInAnotherProgram_IsUploaded()
+        {
+            string affix = Path.Combine(Path.GetTempPath(), "回复说明-已打开.txt");
+            File.WriteAllText(affix, "reply attachment");
+            dialogs.FileName = affix;
+            // A viewer keeps the file open for reading (sharing it for reading) while it is uploaded.
+            using (new FileStream(affix, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                OpenReply(reply =>
+                {
+                    Dialogs.Click(reply, "btnUploadAffix");
+                    reply.Close();
+                });
+            }
+            Assert.True(dialogs.Saw("上传附件成功"), string.Join("|", dialogs.Messages));
+        }
     }
 
     /// <summary>Submitting the replies changes the project the other reply tests read, so it has its own services.</summary>
