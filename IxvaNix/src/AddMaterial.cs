@@ -470,6 +470,11 @@ namespace IxvaNix
                     // leaves desNode null and the error is shown.
                     if (draggedNode.Parent == desNode)
                         return;
+                    // Dropping onto the node itself or one of its descendants would make the row
+                    // its own ancestor, so such a drop does nothing.
+                    for (TreeNode node = desNode; node != null; node = node.Parent)
+                        if (node == draggedNode)
+                            return;
 
                     // 保存到数据库
                     RENTEVIATreeNode cloneNode = (RENTEVIATreeNode)draggedNode.Clone();

@@ -341,6 +341,38 @@ namespace IxvaNix.Tests
         }
 
         [Fact]
+        public void AddMaterial_FolderDroppedOnItselfOrItsSubfolder_StaysWhereItWas()
+        {
+            string prj;
+            EcaUpForm eca = env.Open(out prj);
+            using (Ui ui = new Ui())
+            using (Form host = Ui.Host(eca.GetAddMaterialForm()))
+            {
+                AddMaterial page = (AddMaterial)host.Controls[0];
+                RENTEVIATreeView tree = Field<RENTEVIATreeView>(page, "treeView1");
+                tree.SelectedNode = tree.Nodes[0];
+                ui.Then<AddMaterialCatalogForm>(f => { Fill(f, "catalogName", "设计文件"); Ui.Click(f, "btnOK"); });
+                Ui.Click(page, "tsbAddCatalog");
+                ui.Wait();
+                TreeNode folderNode = tree.SelectedNode;
+                ui.Then<AddMaterialCatalogForm>(f => { Fill(f, "catalogName", "建筑"); Ui.Click(f, "btnOK"); });
+                Ui.Click(page, "tsbAddCatalog");
+                ui.Wait();
+                folderNode.Expand();
+                foreach (TreeNode target in new[] { folderNode, folderNode.Nodes[0] })
+                {
+                    System.Drawing.Point at = tree.PointToScreen(new System.Drawing.Point(target.Bounds.X + 2, target.Bounds.Y + 2));
+                    DragEventArgs drop = new DragEventArgs(new DataObject(folderNode), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move);
+                    typeof(AddMaterial).GetMethod("treeView1_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { tree, drop });
+                    Assert.Equal(new[] { "设计文件" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                }
+            }
+            string err = string.Empty;
+            DataTable material = WebService.wsReportService.GetMaterialInfo(prj, "1", ToolEnv.DesignCode, ref err).Tables[0];
+            Assert.Equal(material.Select("prow_guid = '-1'", "")[0]["row_guid"], material.Select("catalogName = '设计文件'")[0]["prow_guid"]);
+        }
+
+        [Fact]
         public void AddMaterial_FileOverSizeLimit_IsRefused()
         {
             string prj = Guid.NewGuid().ToString();
