@@ -72,7 +72,7 @@ namespace IxvaNix
             {
                 // The table is rebuilt whenever it is empty, not only when it is null, so reading
                 // data after an earlier empty result still fills it; once it has rows it is kept,
-                // including IDs entered in the confirmation dialog.
+                // including IDs entered in the confirmation dialog, until data is read again.
                 if (_dtblUserInfo == null || _dtblUserInfo.Rows.Count == 0)
                 {
                     _dtblUserInfo = new DataTable();
@@ -171,9 +171,11 @@ namespace IxvaNix
         }
         private void btnReadData_Click(object sender, EventArgs e)
         {
-            // dtblResult is reset so reading again does not append the same packets' rows twice.
+            // dtblResult is reset so reading again does not append the same packets' rows twice,
+            // and the people are gathered anew from the packets read now.
             dgvPacketContent.RemoveAllRows();
             dtblResult = null;
+            _dtblUserInfo = null;
             try
             {
                 foreach (EcaFile item in listBox1.Items)
@@ -205,10 +207,11 @@ namespace IxvaNix
             }
             catch (Exception ex)
             {
-                // Rows imported from packets read before the failure remain in dtblResult even
-                // though the grid is cleared.
+                // Rows of packets read before the failure are dropped with the grid, so none of
+                // them can be imported.
                 ECAUtility.ShowError("出错！原因：\r\n" + ex.Message, this);
                 dgvPacketContent.RemoveAllRows();
+                dtblResult = null;
                 return;
             }
             if (dtblResult == null)

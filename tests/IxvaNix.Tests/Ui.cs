@@ -75,6 +75,10 @@ namespace IxvaNix.Tests
             {
                 if (seen.Contains(form) || !form.Visible || !form.Modal || !form.IsHandleCreated || !answers.Peek().Key(form)) continue;
                 seen.Add(form);
+                // A dialog that was closed can be shown again (Mono keeps one window per file dialog) and is answered anew.
+                EventHandler hidden = null;
+                hidden = delegate { if (!form.Visible) { seen.Remove(form); form.VisibleChanged -= hidden; } };
+                form.VisibleChanged += hidden;
                 Action<Form> answer = answers.Dequeue().Value;
                 form.BeginInvoke((MethodInvoker)delegate { answer(form); });
                 return;

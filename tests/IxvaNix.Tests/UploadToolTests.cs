@@ -480,7 +480,7 @@ namespace IxvaNix.Tests
         /// <summary>
         /// Writes an .eca packet in the format ECAUtility reads (plotInfo.db and the drawing files, zipped, DES with
         /// the key of this test's config) for the given design unit. A drawing is discipline, sub-project, name and code,
-        /// then optionally the manager's and designer's ID codes.
+        /// then optionally the manager's and designer's ID codes and the designer's name.
         /// </summary>
         private string Packet(string designCode, params string[][] drawings)
         {
@@ -496,9 +496,10 @@ namespace IxvaNix.Tests
                 {
                     string guid = Guid.NewGuid().ToString();
                     File.WriteAllText(Path.Combine(dir, "files", guid + ".pdf"), d[2]);
-                    cmd = new System.Data.SQLite.SQLiteCommand("INSERT INTO PlotInfo VALUES (@a, @b, '王建国', @m, '李红', @s, @c, @e, '.pdf', 'files', @g)", db);
+                    cmd = new System.Data.SQLite.SQLiteCommand("INSERT INTO PlotInfo VALUES (@a, @b, '王建国', @m, @n, @s, @c, @e, '.pdf', 'files', @g)", db);
                     cmd.Parameters.AddWithValue("@m", d.Length > 4 ? d[4] : "500103199001011234");
                     cmd.Parameters.AddWithValue("@s", d.Length > 4 ? d[5] : "500103199205052345");
+                    cmd.Parameters.AddWithValue("@n", d.Length > 6 ? d[6] : "李红");
                     cmd.Parameters.AddWithValue("@a", d[0]);
                     cmd.Parameters.AddWithValue("@b", d[1]);
                     cmd.Parameters.AddWithValue("@c", d[2]);
@@ -564,6 +565,61 @@ namespace IxvaNix.Tests
             Assert.Contains("数据包导入完成！成功处理文件：2 个", Import(eca, packet));
             Assert.Equal(new[] { "500103199001011234 500103199205052345", "500103199001011234 500103199205052345" },
                 ToolEnv.Drawings(prj).Rows.Cast<DataRow>().Select(r => r["SpecManagerIDCode"] + " " + r["SJRIDCode"]));
+        }
+
+        [Fact]
+        public void ImportEcaPacket_ReadAgainWithAnotherPacket_TakesTheNewPacketsPeople()
+        {
+            string prj;
+            EcaUpForm eca = env.Open(out prj);
+            string first = Packet(ToolEnv.DesignCode, new[] { "建筑", "1#楼", "首层平面图", "JS-01", "", "" });
+            string second = Packet(ToolEnv.DesignCode, new[] { "结构", "1#楼", "基础平面图", "JG-01", "", "", "陈伟" });
+            using (Ui ui = new Ui())
+            using (Form host = Ui.Host(eca.GetBuildCatalogForm()))
+            {
+                ui.Then<ImportForm>(f =>
+                {
+                    // Mono's file dialog otherwise opens in its last folder, which an earlier run may have removed, and then takes no file.
+                    Field<OpenFileDialog>(f, "openFileDialog1").InitialDirectory = env.Folder;
+                    Ui.Click(f, "btnSelectPacket");
+                    Ui.Click(f, "btnReadData");
+                    Ui.Click(f, "btnSelectPacket");
+                    Ui.Click(f, "btnReadData");
+                    Ui.Click(f, "btnImport");
+                    f.Close();
+                }).Files(first).Files(second).Message(DialogResult.OK);
+                Ui.Click(host.Controls[0], "toolStripButton1");
+                ui.Wait();
+            }
+            Assert.Equal(new[] { "JG-01 500103198807073456" }, ToolEnv.Drawings(prj).Rows.Cast<DataRow>().Select(r => r["FileCode"] + " " + r["SJRIDCode"]));
+        }
+
+        [Fact]
+        public void ImportEcaPacket_AfterAFailedRead_ImportsNothing()
+        {
+            string prj;
+            EcaUpForm eca = env.Open(out prj);
+            string first = Packet(ToolEnv.DesignCode, new[] { "建筑", "1#楼", "首层平面图", "JS-01" });
+            string second = Packet(ToolEnv.DesignCode, new[] { "结构", "1#楼", "基础平面图", "JG-01" });
+            using (Ui ui = new Ui())
+            using (Form host = Ui.Host(eca.GetBuildCatalogForm()))
+            {
+                ui.Then<ImportForm>(f =>
+                {
+                    Field<OpenFileDialog>(f, "openFileDialog1").InitialDirectory = env.Folder;
+                    Ui.Click(f, "btnSelectPacket");
+                    // The second packet is gone (its medium taken out) before the data is read.
+                    File.Delete(second);
+                    Ui.Click(f, "btnReadData");
+                    Ui.Click(f, "btnImport");
+                    f.Close();
+                }).Files(first, second).Message(DialogResult.OK).Message(DialogResult.OK);
+                Ui.Click(host.Controls[0], "toolStripButton1");
+                // Only the read's error is shown; the second answer is for an import's message, which must not come.
+                Assert.Equal(1, ui.Messages.Count);
+                Assert.StartsWith("出错！原因：", ui.Messages[0]);
+            }
+            Assert.Equal(0, ToolEnv.Drawings(prj).Rows.Count);
         }
 
         [Fact]
