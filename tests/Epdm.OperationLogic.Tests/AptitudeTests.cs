@@ -121,22 +121,11 @@ namespace Epdm.OperationLogic.Tests
         [Fact]
         public void CollectionTableWhoseBarCodeTheOfficeDoesNotKnowIsReportedAsNotSent()
         {
-            UserInfo userInfo = Session.Fresh();
-            string strErrMsg;
+            Session.Fresh();
             string strID = SaveApplication();
             SaveCollectionTable(strID);
             // The application holds a bar code that the acceptance office did not issue.
-            Assert.True(userInfo.InitConnection(out strErrMsg), strErrMsg);
-            try
-            {
-                BelralinCommand cmd = userInfo.CreateCommand();
-                cmd.CommandText = "update SLB_TB_CORPSQINFO set SQBarCode='SLB332000010100001' where UpFileNum=" + long.Parse(strID);
-                cmd.ExecuteNonQuery();
-            }
-            finally
-            {
-                userInfo.CloseConnection();
-            }
+            Session.Execute("update SLB_TB_CORPSQINFO set SQBarCode='SLB332000010100001' where UpFileNum=" + long.Parse(strID));
             QEIDownLoadDataState state = Session.NewState();
             Assert.False(new AptitudeManagerClass_SLB().ReadAptitudeDataSetFor_Upload(1, Path.GetTempPath(), strID, "0", 1, null, state));
             Assert.Contains("发送受理办资质证书申报数据报错：条形码不存在！", state.UpdateRichTextBox.Text);

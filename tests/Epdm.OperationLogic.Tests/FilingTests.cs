@@ -211,12 +211,13 @@ namespace Epdm.OperationLogic.Tests
             Assert.Equal(strBarCode, saved["BarCode"]);
         }
 
-        [Fact]
-        public void BeiJingStaffListLeavesOutARegistrantWhoseRegistrationHasExpired()
+        /// <summary>
+        /// Two engineers with no title, each qualified only by a registration: 冯工's expired last year, 陈工's runs a year more.
+        /// </summary>
+        private static void AddTwoRegisteredEngineersOneExpired()
         {
             Session.Fresh();
             string strErrMsg;
-            // Two engineers with no title, each qualified only by a registration: one expired last year.
             foreach (string strName in new[] { "冯工", "陈工" })
             {
                 UserBasicInfoClass staff = new UserBasicInfoClass();
@@ -230,6 +231,13 @@ namespace Epdm.OperationLogic.Tests
                 ds.Tables["tbRegThing"].Rows.Add(reg);
                 Assert.True(staff.SaveUserInfo(dr, ds, out strErrMsg), strErrMsg);
             }
+        }
+
+        [Fact]
+        public void BeiJingStaffListLeavesOutARegistrantWhoseRegistrationHasExpired()
+        {
+            AddTwoRegisteredEngineersOneExpired();
+            string strErrMsg;
             DataSet listed = new OutProRecordManagerClass_NeiMeng().ReadBJCorpUserInfoDataSet(out strErrMsg);
             Assert.True(listed != null, strErrMsg);
             DataRowCollection rows = listed.Tables["tbUserInfo1"].Rows;
@@ -240,22 +248,8 @@ namespace Epdm.OperationLogic.Tests
         [Fact]
         public void GanSuAndDefaultStaffListsLeaveOutARegistrantWhoseRegistrationHasExpired()
         {
-            Session.Fresh();
+            AddTwoRegisteredEngineersOneExpired();
             string strErrMsg;
-            // Two engineers with no title, each qualified only by a registration: one expired last year.
-            foreach (string strName in new[] { "冯工", "陈工" })
-            {
-                UserBasicInfoClass staff = new UserBasicInfoClass();
-                DataSet ds = staff.ReadUserInfoDetails(Session.AddStaff(strName, strName == "冯工" ? "330102198707070079" : "330102198808080085", "1"), out strErrMsg);
-                DataRow dr = ds.Tables["tbUserInfo"].Rows[0];
-                dr["TechTitleNum"] = DBNull.Value;
-                dr["NowSpecialityBDate"] = new DateTime(2020, 1, 1);
-                DataRow reg = ds.Tables["tbRegThing"].NewRow();
-                reg["RegEngineerTypeNum"] = "011";
-                reg["AvailabilityDate"] = strName == "冯工" ? DateTime.Today.AddYears(-1) : DateTime.Today.AddYears(1);
-                ds.Tables["tbRegThing"].Rows.Add(reg);
-                Assert.True(staff.SaveUserInfo(dr, ds, out strErrMsg), strErrMsg);
-            }
             DataSet listed = new OutProRecordManagerClass_GanSu().ReadBJCorpUserInfoDataSet(out strErrMsg);
             Assert.True(listed != null, strErrMsg);
             Assert.Equal("陈工", Assert.Single(listed.Tables["tbUserInfo1"].Select())["UserName"]);

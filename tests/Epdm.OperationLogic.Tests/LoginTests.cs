@@ -107,18 +107,7 @@ namespace Epdm.OperationLogic.Tests
         public void ADatabaseNotYetRegisteredLogsIn()
         {
             UserInfo userInfo = Session.Fresh();
-            string strErrMsg;
-            Assert.True(userInfo.InitConnection(out strErrMsg), strErrMsg);
-            try
-            {
-                BelralinCommand cmd = userInfo.CreateCommand();
-                cmd.CommandText = "update tbCorpBasicInfo set FullCorpCode=''";
-                cmd.ExecuteNonQuery();
-            }
-            finally
-            {
-                userInfo.CloseConnection();
-            }
+            Session.Execute("update tbCorpBasicInfo set FullCorpCode=''");
             Session.Login("admin", "admin");
             Assert.Equal("", userInfo.FullCorpCode);
         }

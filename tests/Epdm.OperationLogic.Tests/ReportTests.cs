@@ -59,23 +59,12 @@ namespace Epdm.OperationLogic.Tests
         [Fact]
         public void ReportPrintByLayoutListsItsRowsWhenTheReportHoldsNoUnitFigures()
         {
-            UserInfo userInfo = Session.Fresh();
+            Session.Fresh();
             string strErrMsg;
             // A layout of one people, one operation and one finance row, and a report number
             // under which no figures of the unit (record kind 1) are stored.
-            Assert.True(userInfo.InitConnection(out strErrMsg), strErrMsg);
-            try
-            {
-                BelralinCommand cmd = userInfo.CreateCommand();
-                cmd.CommandText = "create table tbStatFieldLayout (sortnum int, tablesrcname varchar(255), STATSFIELDENAME varchar(255), STATSFIELDCNAME varchar(255), LEFTSPACECOUNT int)";
-                cmd.ExecuteNonQuery();
-                cmd.CommandText = "insert into tbStatFieldLayout values (1, 'tbSRPeople', 'BUILDINGENGINEERCOUNT', '建筑工程师', 2), (2, 'tbSROperation', 'ContractDesign', '设计合同额', 0), (3, 'tbSRFinance', 'ASSETTOTAL', '资产总计', 0)";
-                cmd.ExecuteNonQuery();
-            }
-            finally
-            {
-                userInfo.CloseConnection();
-            }
+            Session.Execute("create table tbStatFieldLayout (sortnum int, tablesrcname varchar(255), STATSFIELDENAME varchar(255), STATSFIELDCNAME varchar(255), LEFTSPACECOUNT int)",
+                "insert into tbStatFieldLayout values (1, 'tbSRPeople', 'BUILDINGENGINEERCOUNT', '建筑工程师', 2), (2, 'tbSROperation', 'ContractDesign', '设计合同额', 0), (3, 'tbSRFinance', 'ASSETTOTAL', '资产总计', 0)");
             DataSet print = new UploadFileInfoClass_New().ReadStateDataDataSet_Print(2025, "tbStatFieldLayout", "99", 2, out strErrMsg);
             Assert.True(print != null, strErrMsg);
             Assert.Equal("  建筑工程师", print.Tables["Tbl_tbSRPeople"].Rows[0]["STATSFIELDCNAME"]);
@@ -163,16 +152,19 @@ namespace Epdm.OperationLogic.Tests
             Assert.Single(ds.Tables["tbUserInfo"].Rows);
         }
 
-        [Fact]
-        public void CertificateChangeKeepsTheValueBeforeTheChange()
+        private delegate DataSet ExportCertAlter(out string strErrMsg);
+        private delegate bool SaveCertAlter(DataSet ds, string linkMan, string linkPhone, DateTime linkDate, string Memo, out string strErrMsg);
+
+        /// <summary>
+        /// Renames the company in the exported alteration table, saves it, and checks that the change row keeps the old name.
+        /// </summary>
+        private static void AssertChangeKeepsTheValueBeforeTheChange(ExportCertAlter export, SaveCertAlter save)
         {
-            Session.Fresh();
             string strErrMsg;
-            UploadFileInfoClass report = new UploadFileInfoClass();
-            DataSet ds = report.ExportFMAptitudeCertAlterDataSet(out strErrMsg);
+            DataSet ds = export(out strErrMsg);
             Assert.True(ds != null, strErrMsg);
             ds.Tables["tbcbi"].Rows[1]["Alter"] = "示例勘察设计研究院";
-            Assert.True(report.SaveFMAptitudeCertAlter(ds, "王五", "0571-88888888", new DateTime(2025, 12, 15), "更名", out strErrMsg), strErrMsg);
+            Assert.True(save(ds, "王五", "0571-88888888", new DateTime(2025, 12, 15), "更名", out strErrMsg), strErrMsg);
             DataSet saved = new DataSet();
             Session.Fill(saved, "tbAptitudeCertAlter", "select AlterPrevious,AlterAfter from tbAptitudeCertAlter where AlterItemNum='2'");
             Assert.Equal("示例勘察设计院", saved.Tables["tbAptitudeCertAlter"].Rows[0]["AlterPrevious"]);
@@ -180,19 +172,19 @@ namespace Epdm.OperationLogic.Tests
         }
 
         [Fact]
+        public void CertificateChangeKeepsTheValueBeforeTheChange()
+        {
+            Session.Fresh();
+            UploadFileInfoClass report = new UploadFileInfoClass();
+            AssertChangeKeepsTheValueBeforeTheChange(report.ExportFMAptitudeCertAlterDataSet, report.SaveFMAptitudeCertAlter);
+        }
+
+        [Fact]
         public void NewReportClassCertificateChangeKeepsTheValueBeforeTheChange()
         {
             Session.Fresh();
-            string strErrMsg;
             UploadFileInfoClass_New report = new UploadFileInfoClass_New();
-            DataSet ds = report.ExportFMAptitudeCertAlterDataSet(out strErrMsg);
-            Assert.True(ds != null, strErrMsg);
-            ds.Tables["tbcbi"].Rows[1]["Alter"] = "示例勘察设计研究院";
-            Assert.True(report.SaveFMAptitudeCertAlter(ds, "王五", "0571-88888888", new DateTime(2025, 12, 15), "更名", out strErrMsg), strErrMsg);
-            DataSet saved = new DataSet();
-            Session.Fill(saved, "tbAptitudeCertAlter", "select AlterPrevious,AlterAfter from tbAptitudeCertAlter where AlterItemNum='2'");
-            Assert.Equal("示例勘察设计院", saved.Tables["tbAptitudeCertAlter"].Rows[0]["AlterPrevious"]);
-            Assert.Equal("示例勘察设计研究院", saved.Tables["tbAptitudeCertAlter"].Rows[0]["AlterAfter"]);
+            AssertChangeKeepsTheValueBeforeTheChange(report.ExportFMAptitudeCertAlterDataSet, report.SaveFMAptitudeCertAlter);
         }
 
         [Fact]

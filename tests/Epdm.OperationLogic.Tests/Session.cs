@@ -137,6 +137,29 @@ namespace Epdm.OperationLogic.Tests
         }
 
         /// <summary>
+        /// Runs statements on the database, to set up what no step of the program writes.
+        /// </summary>
+        public static void Execute(params string[] strSQL)
+        {
+            UserInfo userInfo = UserInfo.CreateInstance();
+            string strErrMsg;
+            Assert.True(userInfo.InitConnection(out strErrMsg), strErrMsg);
+            try
+            {
+                BelralinCommand cmd = userInfo.CreateCommand();
+                foreach (string strStatement in strSQL)
+                {
+                    cmd.CommandText = strStatement;
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            finally
+            {
+                userInfo.CloseConnection();
+            }
+        }
+
+        /// <summary>
         /// How a record was last sent, as the send's answer recorded it in tbUpFile.
         /// </summary>
         public static string SendType(string strUpFileNum)
