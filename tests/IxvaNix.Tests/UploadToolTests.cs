@@ -251,6 +251,22 @@ namespace IxvaNix.Tests
             f.Controls["txt" + field].Text = text;
         }
 
+        /// <summary>Adds a folder of that name under the selected node, through the page's add-folder dialog.</summary>
+        private static void AddFolder(Ui ui, AddMaterial page, string name)
+        {
+            ui.Then<AddMaterialCatalogForm>(f => { Fill(f, "catalogName", name); Ui.Click(f, "btnOK"); });
+            Ui.Click(page, "tsbAddCatalog");
+            ui.Wait();
+        }
+
+        /// <summary>Drops the dragged node onto the target node of the page's tree, as a mouse drag ends.</summary>
+        private static void Drop(AddMaterial page, RENTEVIATreeView tree, TreeNode dragged, TreeNode target)
+        {
+            System.Drawing.Point at = tree.PointToScreen(new System.Drawing.Point(target.Bounds.X + 2, target.Bounds.Y + 2));
+            DragEventArgs drop = new DragEventArgs(new DataObject(dragged), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move);
+            typeof(AddMaterial).GetMethod("treeView1_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { tree, drop });
+        }
+
         private static byte[] Stored(string prj, DataRow row)
         {
             return WebService.wsFileServer.GetFile(prj, row["row_guid"] + row["FileExtension"].ToString());
@@ -299,9 +315,7 @@ namespace IxvaNix.Tests
                 RENTEVIATreeView tree = Field<RENTEVIATreeView>(page, "treeView1");
                 Assert.Equal(4, tree.Nodes.Count);
                 tree.SelectedNode = tree.Nodes[0];
-                ui.Then<AddMaterialCatalogForm>(f => { Fill(f, "catalogName", "设计说明"); Ui.Click(f, "btnOK"); });
-                Ui.Click(page, "tsbAddCatalog");
-                ui.Wait();
+                AddFolder(ui, page, "设计说明");
                 TreeNode folderNode = tree.SelectedNode;
                 Assert.Equal("设计说明", folderNode.Text);
                 ui.Files(file).Message(DialogResult.OK);
@@ -311,9 +325,7 @@ namespace IxvaNix.Tests
                 TreeNode fileNode = tree.SelectedNode;
                 Assert.Equal("说明.pdf", fileNode.Text);
                 TreeNode target = tree.Nodes[1];
-                System.Drawing.Point at = tree.PointToScreen(new System.Drawing.Point(target.Bounds.X + 2, target.Bounds.Y + 2));
-                DragEventArgs drop = new DragEventArgs(new DataObject(fileNode), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move);
-                typeof(AddMaterial).GetMethod("treeView1_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { tree, drop });
+                Drop(page, tree, fileNode, target);
                 Assert.Equal(target, tree.SelectedNode.Parent);
                 tree.SelectedNode = folderNode;
                 ui.Then<AddMaterialCatalogForm>(f => { Fill(f, "catalogName", "设计说明书"); Ui.Click(f, "btnOK"); });
@@ -351,19 +363,13 @@ namespace IxvaNix.Tests
                 AddMaterial page = (AddMaterial)host.Controls[0];
                 RENTEVIATreeView tree = Field<RENTEVIATreeView>(page, "treeView1");
                 tree.SelectedNode = tree.Nodes[0];
-                ui.Then<AddMaterialCatalogForm>(f => { Fill(f, "catalogName", "设计文件"); Ui.Click(f, "btnOK"); });
-                Ui.Click(page, "tsbAddCatalog");
-                ui.Wait();
+                AddFolder(ui, page, "设计文件");
                 TreeNode folderNode = tree.SelectedNode;
-                ui.Then<AddMaterialCatalogForm>(f => { Fill(f, "catalogName", "建筑"); Ui.Click(f, "btnOK"); });
-                Ui.Click(page, "tsbAddCatalog");
-                ui.Wait();
+                AddFolder(ui, page, "建筑");
                 folderNode.Expand();
                 foreach (TreeNode target in new[] { folderNode, folderNode.Nodes[0] })
                 {
-                    System.Drawing.Point at = tree.PointToScreen(new System.Drawing.Point(target.Bounds.X + 2, target.Bounds.Y + 2));
-                    DragEventArgs drop = new DragEventArgs(new DataObject(folderNode), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move);
-                    typeof(AddMaterial).GetMethod("treeView1_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { tree, drop });
+                    Drop(page, tree, folderNode, target);
                     Assert.Equal(new[] { "设计文件" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
                 }
             }
@@ -408,9 +414,7 @@ namespace IxvaNix.Tests
                 AddMaterial page = (AddMaterial)host.Controls[0];
                 RENTEVIATreeView tree = Field<RENTEVIATreeView>(page, "treeView1");
                 tree.SelectedNode = tree.Nodes[0];
-                ui.Then<AddMaterialCatalogForm>(f => { Fill(f, "catalogName", "设计文件"); Ui.Click(f, "btnOK"); });
-                Ui.Click(page, "tsbAddCatalog");
-                ui.Wait();
+                AddFolder(ui, page, "设计文件");
                 TreeNode folderNode = tree.SelectedNode;
                 ui.Files(first, second).Message(DialogResult.OK);
                 Ui.Click(page, "tsbAddFile");
