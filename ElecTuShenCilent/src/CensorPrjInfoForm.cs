@@ -512,6 +512,7 @@ namespace ElecTuShenCilent
                 else
                 {
                     MessageBox.Show(errMsg);
+                    return;
                 }
                 this.Close();
             }

@@ -43,6 +43,16 @@ namespace ElecTuShenCilent.Tests
             return string.Join(",", Dialogs.Get<DataGridView>(page, "dgvSpec").Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row["SpecName"]));
         }
 
+        /// <summary>Shows a project's window, editable, with the base-info page of the engineering type.</summary>
+        private CensorPrjInfoForm ShowProject(string prjGuid, baseForm.EngineeringType type)
+        {
+            dialogs.Start();
+            CensorPrjInfoForm prj = new CensorPrjInfoForm(prjGuid, "0", "一审", baseForm.UserTypeStatus.New, false, type);
+            prj.Show();
+            Application.DoEvents();
+            return prj;
+        }
+
         [Fact]
         public void ThePersonConfirmsThenTheCompanySavesAndReportsTheProject()
         {
@@ -95,10 +105,7 @@ namespace ElecTuShenCilent.Tests
             Login(ChongqingCorp, "500000", "500100");
             foreach (baseForm.EngineeringType type in new[] { baseForm.EngineeringType.AE, baseForm.EngineeringType.FOE })
             {
-                dialogs.Start();
-                CensorPrjInfoForm prj = new CensorPrjInfoForm(NewPrj, "0", "一审", baseForm.UserTypeStatus.New, false, type);
-                prj.Show();
-                Application.DoEvents();
+                CensorPrjInfoForm prj = ShowProject(NewPrj, type);
                 Form page = Page(prj);
                 Dialogs.Get<TextBox>(page, "tbBargainNum").Text = "HT-" + type;
                 Dialogs.Get<TextBox>(page, "tbAreaOthers").Text = "";
@@ -118,6 +125,18 @@ namespace ElecTuShenCilent.Tests
                 Assert.Equal("0", saved["AreaOthers"]);
                 prj.Close();
             }
+        }
+
+        [Fact]
+        public void SaveAndQuitThatTheServiceRefuses_KeepsTheProjectWindowOpen()
+        {
+            Login(ChongqingCorp, "500000", "500100");
+            // The review centre accepted the project after its window was opened: the service refuses the save.
+            CensorPrjInfoForm prj = ShowProject(ReviewedPrj, baseForm.EngineeringType.AE);
+            Dialogs.Click(prj, "btnsaveandquit");
+            Assert.True(dialogs.Saw("项目已受理，不能修改！"), string.Join("|", dialogs.Messages));
+            Assert.False(prj.IsDisposed);
+            prj.Close();
         }
 
         [Fact]
@@ -158,10 +177,7 @@ namespace ElecTuShenCilent.Tests
         public void PastedFloorCountThatIsNoNumber_IsResetToZero()
         {
             Login(ChongqingCorp, "500000", "500100");
-            dialogs.Start();
-            CensorPrjInfoForm prj = new CensorPrjInfoForm(NewPrj, "0", "一审", baseForm.UserTypeStatus.New, false, baseForm.EngineeringType.FOE);
-            prj.Show();
-            Application.DoEvents();
+            CensorPrjInfoForm prj = ShowProject(NewPrj, baseForm.EngineeringType.FOE);
             Dialogs.Click(prj, "btnsubprjinfo");
             string shown = null;
             dialogs.Then(sub =>
