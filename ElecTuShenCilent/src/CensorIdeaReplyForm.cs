@@ -41,7 +41,7 @@ namespace ElecTuShenCilent
         /// </summary>
         private bool SaveReplyIdeas(object sender, EventArgs e)
         {
-            DataTable dtCensorIdeaSource = (DataTable)dgvCensoridea.DataSource;
+            DataTable dtCensorIdeaSource = (DataTable)dgvCensoridea.DataSource ?? new DataTable();
             DataTable dtDepartmentIdeaSource = (DataTable)dgvDepartmentIdeas.DataSource;
             // The department grid is unbound when that panel is not used. An empty table lets the
             // count checks below run the same way in both cases.
@@ -441,7 +441,7 @@ namespace ElecTuShenCilent
 
         private void btnExportIdea_Click(object sender, EventArgs e)
         {
-            DataTable tempdt = (DataTable)dgvCensoridea.DataSource;
+            DataTable tempdt = (DataTable)dgvCensoridea.DataSource ?? new DataTable();
             if (tempdt.Rows.Count == 0)
             {
                 MessageBox.Show("没有可以导出的意见！");
@@ -479,7 +479,7 @@ namespace ElecTuShenCilent
             {
                 return;
             }
-            var dtCensorIdea = (DataTable)dgvCensoridea.DataSource;
+            var dtCensorIdea = (DataTable)dgvCensoridea.DataSource ?? new DataTable();
             // Every row now bound to the grid must have a non-blank reply. That means only the
             // rows that passed the current name/spec filter. The message names the first offending
             // row by its viewRowNum, which is the number shown in the grid.

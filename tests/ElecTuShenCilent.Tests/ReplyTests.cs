@@ -94,6 +94,23 @@ namespace ElecTuShenCilent.Tests
             }
             Assert.True(dialogs.Saw("上传附件成功"), string.Join("|", dialogs.Messages));
         }
+
+        [Fact]
+        public void OpinionsThatDidNotLoad_SaveSubmitAndExportFindNothing()
+        {
+            dialogs.Start();
+            // A project the platform no longer holds (withdrawn after the list was shown): its opinions don't load.
+            Form reply = new CensorIdeaReplyForm(System.Guid.NewGuid().ToString());
+            reply.Show();
+            Application.DoEvents();
+            Dialogs.Click(reply, "btnreply");
+            Dialogs.Click(reply, "btnTj");
+            Dialogs.Click(reply, "btnExportIdea");
+            reply.Close();
+            Assert.True(dialogs.Saw("未获取到审查意见"), string.Join("|", dialogs.Messages));
+            Assert.Equal(2, dialogs.Messages.FindAll(m => m.StartsWith("没有需要保存的回复")).Count);
+            Assert.True(dialogs.Saw("没有可以导出的意见"), string.Join("|", dialogs.Messages));
+        }
     }
 
     /// <summary>Submitting the replies changes the project the other reply tests read, so it has its own services.</summary>
