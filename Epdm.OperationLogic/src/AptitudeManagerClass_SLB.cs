@@ -751,8 +751,8 @@ namespace Epdm.OperationLogic
                     foreach (DataRow row in ds.Tables["SLB_TB_CORPSQINFO"].Rows)
                     {
                         Command.Parameters.Clear();
-                        Command.CommandText = @"insert into SLB_TB_CORPSQINFO(Row_GUID,SQType,Zzlx,SQTableCount,FuJianCout,ceshu,EtableCout,Remarks,upfilenum,ZiZhiShenQingUpFileNum,areaid,FirstmanOrgName,OrgID,AcceptDate,corpname) 
- values(@Row_GUID,@SQType,@Zzlx,@SQTableCount,@FuJianCout,@ceshu,@EtableCout,@Remarks,@upfilenum,@ZiZhiShenQingUpFileNum,@areaid,@FirstmanOrgName,@OrgID,@AcceptDate,@corpname)";
+                        Command.CommandText = @"insert into SLB_TB_CORPSQINFO(Row_GUID,SQType,Zzlx,corpname,SQTableCount,FuJianCout,ceshu,EtableCout,Remarks,ZiZhiShenQingUpFileNum,areaid,FirstmanOrgName,OrgID,AcceptDate,upfilenum) 
+ values(@Row_GUID,@SQType,@Zzlx,@corpname,@SQTableCount,@FuJianCout,@ceshu,@EtableCout,@Remarks,@ZiZhiShenQingUpFileNum,@areaid,@FirstmanOrgName,@OrgID,@AcceptDate,@upfilenum)";
                         Command.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", strGUID));
                         Command.Parameters.Add(m_UserInfo.CreateParamter("@SQType", row["SQType"]));
                         Command.Parameters.Add(m_UserInfo.CreateParamter("@Zzlx", row["Zzlx"]));
@@ -781,8 +781,8 @@ namespace Epdm.OperationLogic
                     foreach (DataRow row in ds.Tables["SLB_TB_SBCORPBASEINFO"].Rows)
                     {
                         Command.Parameters.Clear();
-                        Command.CommandText = @"insert into SLB_TB_SBCORPBASEINFO(Row_GUID,SQGUID,orgid,WordPhone,Regpostcode,corpaddr,regdate,corptype,corpname,regcapital,regcapitalunit,legalMan,LegalManDuty,Unitman,UnitManDuty,YingYeID,techman,techmanprotitle,LinkMan,LinkTel,LinkPhone,LinkAddr,LinkPostCode,IsPostCert,regprovince,regcity,RegCountry) 
- values(@Row_GUID,@SQGUID,@orgid,@WordPhone,@Regpostcode,@corpaddr,@regdate,@corptype,@corpname,@regcapital,@regcapitalunit,@legalMan,@LegalManDuty,@Unitman,@UnitManDuty,@YingYeID,@techman,@techmanprotitle,@LinkMan,@LinkTel,@LinkPhone,@LinkAddr,@LinkPostCode,@IsPostCert,@regprovince,@regcity,@RegCountry)";
+                        Command.CommandText = @"insert into SLB_TB_SBCORPBASEINFO(Row_GUID,SQGUID,corpname,orgid,WordPhone,Regpostcode,corpaddr,regdate,corptype,regcapital,regcapitalunit,legalMan,LegalManDuty,Unitman,UnitManDuty,YingYeID,techman,techmanprotitle,LinkMan,LinkTel,LinkPhone,LinkAddr,LinkPostCode,IsPostCert,regaddr,regprovince,regcity,RegCountry) 
+ values(@Row_GUID,@SQGUID,@corpname,@orgid,@WordPhone,@Regpostcode,@corpaddr,@regdate,@corptype,@regcapital,@regcapitalunit,@legalMan,@LegalManDuty,@Unitman,@UnitManDuty,@YingYeID,@techman,@techmanprotitle,@LinkMan,@LinkTel,@LinkPhone,@LinkAddr,@LinkPostCode,@IsPostCert,@regaddr,@regprovince,@regcity,@RegCountry)";
                         Command.Parameters.Add(m_UserInfo.CreateParamter("@Row_GUID", System.Guid.NewGuid().ToString()));
                         Command.Parameters.Add(m_UserInfo.CreateParamter("@SQGUID", strGUID));
                         Command.Parameters.Add(m_UserInfo.CreateParamter("@corpname", row["corpname"]));

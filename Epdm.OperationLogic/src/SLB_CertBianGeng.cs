@@ -442,12 +442,12 @@ left join tbCertTitleLevelDic on tbCertTitleLevelDic.TitleLevel       = tbCertLi
 
             string strUpFileSql = "insert into tbUpfile(UpFileNum,UpFileTypeNum,UpFileName,CreateDate,UserNum) values({0},{1},@UpFileName,'{3}',{4})";
 
-            string strsql1 = @"insert into SLB_TB_CORPSQINFO(Row_GUID,SQType,Zzlx,AceeptZBCount,OldFubenCout,ZhengmingCout,Remarks,upfilenum,ZiZhiShenQingUpFileNum,areaid,FirstmanOrgName,OrgID,CorpName) 
-                                                      values(@Row_GUID,@SQType,@Zzlx,@AceeptZBCount,@OldFubenCout,@ZhengmingCout,@Remarks,@upfilenum,@ZiZhiShenQingUpFileNum,@areaid,@FirstmanOrgName,@OrgID,@CorpName)";
+            string strsql1 = @"insert into SLB_TB_CORPSQINFO(Row_GUID,SQType,Zzlx,CorpName,AceeptZBCount,OldFubenCout,ZhengmingCout,Remarks,ZiZhiShenQingUpFileNum,areaid,FirstmanOrgName,OrgID,upfilenum) 
+                                                      values(@Row_GUID,@SQType,@Zzlx,@CorpName,@AceeptZBCount,@OldFubenCout,@ZhengmingCout,@Remarks,@ZiZhiShenQingUpFileNum,@areaid,@FirstmanOrgName,@OrgID,@upfilenum)";
 
 
-            string strCorpBasicInfoSql = @"insert into SLB_TB_SBCORPBASEINFO(Row_GUID,SQGUID,orgid,WordPhone,Regpostcode,corpaddr,regdate,corptype,corpname,regcapital,regcapitalunit,legalMan,LegalManDuty,Unitman,UnitManDuty,YingYeID,techman,techmanprotitle,LinkMan,LinkTel,LinkPhone,LinkAddr,LinkPostCode,IsPostCert,regprovince,regcity,RegCountry) 
-                                                  values(@Row_GUID,@SQGUID,@orgid,@WordPhone,@Regpostcode,@corpaddr,@regdate,@corptype,@corpname,@regcapital,@regcapitalunit,@legalMan,@LegalManDuty,@Unitman,@UnitManDuty,@YingYeID,@techman,@techmanprotitle,@LinkMan,@LinkTel,@LinkPhone,@LinkAddr,@LinkPostCode,@IsPostCert,@regprovince,@regcity,@RegCountry)";
+            string strCorpBasicInfoSql = @"insert into SLB_TB_SBCORPBASEINFO(Row_GUID,SQGUID,corpname,orgid,WordPhone,Regpostcode,corpaddr,regdate,corptype,regcapital,regcapitalunit,legalMan,LegalManDuty,Unitman,UnitManDuty,YingYeID,techman,techmanprotitle,LinkMan,LinkTel,LinkPhone,LinkAddr,LinkPostCode,IsPostCert,regaddr,regprovince,regcity,RegCountry) 
+                                                  values(@Row_GUID,@SQGUID,@corpname,@orgid,@WordPhone,@Regpostcode,@corpaddr,@regdate,@corptype,@regcapital,@regcapitalunit,@legalMan,@LegalManDuty,@Unitman,@UnitManDuty,@YingYeID,@techman,@techmanprotitle,@LinkMan,@LinkTel,@LinkPhone,@LinkAddr,@LinkPostCode,@IsPostCert,@regaddr,@regprovince,@regcity,@RegCountry)";
 
             string strTbCorpAptitudeInfoSql = @"insert into SLB_tbCorpAptitudeInfo(Row_GUID,SQGuid,certFBenCount,certid,Aptitudecontent,FZdate,validitydate,departmentid,zzlx) values(@Row_GUID,@SQGuid,@certFBenCount,@certid,@Aptitudecontent,@FZdate,@validitydate,@departmentid,@zzlx)";
 

@@ -74,6 +74,7 @@ namespace Epdm.OperationLogic.Tests
             dr = ds.Tables["SLB_TB_SBCORPBASEINFO"].NewRow();
             dr["corpname"] = "示例勘察设计院";
             dr["orgid"] = "12345678-9";
+            dr["regaddr"] = "浙江省杭州市示例路1号";
             ds.Tables["SLB_TB_SBCORPBASEINFO"].Rows.Add(dr);
             dr = ds.Tables["SLB_TB_SQFIRSTMANORG"].NewRow();
             dr["ManOrgName"] = "浙江省住房和城乡建设厅";
@@ -100,6 +101,9 @@ namespace Epdm.OperationLogic.Tests
             Assert.EndsWith("暂无资质证书申报数据，请重新生成！\r\n发送采集表到受理办失败！\r\n", state.UpdateRichTextBox.Text);
 
             SaveCollectionTable(strID);
+            DataSet saved = new DataSet();
+            Session.Fill(saved, "SLB_TB_SBCORPBASEINFO", "select regaddr from SLB_TB_SBCORPBASEINFO");
+            Assert.Equal("浙江省杭州市示例路1号", saved.Tables["SLB_TB_SBCORPBASEINFO"].Rows[0]["regaddr"]);
             Session.SendBoth((iSendType, strDir, sendState) => aptitude.ReadAptitudeDataSetForUpload(iSendType, strDir, strID, "0", 0, 0, "", sendState));
             Assert.Equal("网络发送", Session.SendType(strID));
         }
