@@ -1863,7 +1863,7 @@ namespace Epdm.OperationLogic
             DataTable dDataTable = null;
             BelralinCommand dCommand = null;
             BelralinDataAdapter dDataAdapter = null;
-            string strSql = @"select A.OpName,A.OpCode,A.BDate,A.EDate,A.BuildArea,A.Percent, B.*,C.DWorkPhaseName from TBOPCOPY A inner join tbOpInfoDetailCopy B on A.OpNum=B.OpNum left join tbDesignWorkPhaseDic C on B.DWorkPhaseNum=C.DWorkPhaseNum order by A.OpName";
+            string strSql = @"select A.OpName,A.OpCode,A.BDate,A.EDate,A.BuildArea,A.[Percent], B.*,C.DWorkPhaseName from TBOPCOPY A inner join tbOpInfoDetailCopy B on A.OpNum=B.OpNum left join tbDesignWorkPhaseDic C on B.DWorkPhaseNum=C.DWorkPhaseNum order by A.OpName";
             if (!this.m_UserInfo.InitConnection(out strErrMsg)) return null;
             try
             {

@@ -1717,8 +1717,9 @@ namespace Epdm.OperationLogic
                 }
                 myCommand.ExecuteNonQuery();
                 myCommand.Parameters.Clear();
-                myCommand.CommandText = string.Format("update tbOp set Bdate='{0}',edate='{1}',BUILDAREA={2} where OpNum={3}",
-                    ((DateTime)dr["BDate"]).ToString("yyyy-MM-dd"), ((DateTime)dr["EDate"]).ToString("yyyy-MM-dd"), dr["BUILDAREA"], dr["opnum"]);
+                myCommand.CommandText = string.Format("update tbOp set Bdate='{0}',edate='{1}',BUILDAREA=@BUILDAREA where OpNum={2}",
+                    ((DateTime)dr["BDate"]).ToString("yyyy-MM-dd"), ((DateTime)dr["EDate"]).ToString("yyyy-MM-dd"), dr["opnum"]);
+                myCommand.Parameters.Add(m_UserInfo.CreateParamter("@BUILDAREA", dr["BUILDAREA"], -1));
                 myCommand.ExecuteNonQuery();
                 myTrans.Commit();
                 return true;
@@ -2494,7 +2495,7 @@ namespace Epdm.OperationLogic
             DataTable myDataTable = null;
             BelralinCommand myCommand = null;
             BelralinDataAdapter myDataAdapter = null;
-            string strCommand = @"select A.OpName,A.OpCode,A.BDate,A.EDate,A.BuildArea,A.Percent, B.*,C.DWorkPhaseName from tbOp A inner join tbOpInfoDetail B on A.OpNum=B.OpNum left join tbDesignWorkPhaseDic C on B.DWorkPhaseNum=C.DWorkPhaseNum order by A.OpName";
+            string strCommand = @"select A.OpName,A.OpCode,A.BDate,A.EDate,A.BuildArea,A.[Percent], B.*,C.DWorkPhaseName from tbOp A inner join tbOpInfoDetail B on A.OpNum=B.OpNum left join tbDesignWorkPhaseDic C on B.DWorkPhaseNum=C.DWorkPhaseNum order by A.OpName";
             #endregion
             if (!m_UserInfo.InitConnection(out strErrMsg)) return null;
             try

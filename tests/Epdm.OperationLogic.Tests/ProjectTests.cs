@@ -28,6 +28,24 @@ namespace Epdm.OperationLogic.Tests
             return dr["BargainNum"].ToString();
         }
 
+        /// <summary>Saves a new project (of the contract, when one is given) and gives a new row of its preliminary design, 2 January to 1 May 2024.</summary>
+        private static DataRow NewPreliminaryDesign(ProjectInfoClass project, string strOpCode, string strOpName, string strBargainNum)
+        {
+            string strErrMsg;
+            DataRow dr = project.ReadProjectInfoDataTable("", out strErrMsg).NewRow();
+            dr["OpCode"] = strOpCode;
+            dr["OpName"] = strOpName;
+            dr["OpTypeNum"] = "001";
+            if (strBargainNum != null) dr["BargainNum"] = strBargainNum;
+            Assert.True(project.SaveProjectInfoNew(dr, "", "", out strErrMsg), strErrMsg);
+            Assert.True(project.ReadProjectInfoDiscDataSet(out strErrMsg), strErrMsg);
+            DataRow phase = project.ReadOpInfoDetailData(strOpCode, strOpName, out strErrMsg).NewRow();
+            phase["DWorkPhaseNum"] = UserInfo.CreateInstance().DidscDS.Tables["TBDESIGNWORKPHASEDIC"].Select("DWorkPhaseName='初步设计'")[0]["DWorkPhaseNum"];
+            phase["BDate"] = new DateTime(2024, 1, 2);
+            phase["EDate"] = new DateTime(2024, 5, 1);
+            return phase;
+        }
+
         [Fact]
         public void ProjectContractFeeAndAttachment()
         {
@@ -128,21 +146,10 @@ namespace Epdm.OperationLogic.Tests
         [Fact]
         public void LedgerShowsEachPhasesInvestmentAndCompletedAmount()
         {
-            UserInfo userInfo = Session.Fresh();
+            Session.Fresh();
             string strErrMsg;
-            string strBargainNum = AddContract("HT-004", "体育馆设计合同");
             ProjectInfoClass project = new ProjectInfoClass();
-            DataRow dr = project.ReadProjectInfoDataTable("", out strErrMsg).NewRow();
-            dr["OpCode"] = "P2024-04";
-            dr["OpName"] = "体育馆";
-            dr["OpTypeNum"] = "001";
-            dr["BargainNum"] = strBargainNum;
-            Assert.True(project.SaveProjectInfoNew(dr, "", "", out strErrMsg), strErrMsg);
-            Assert.True(project.ReadProjectInfoDiscDataSet(out strErrMsg), strErrMsg);
-            DataRow phase = project.ReadOpInfoDetailData("P2024-04", "体育馆", out strErrMsg).NewRow();
-            phase["DWorkPhaseNum"] = userInfo.DidscDS.Tables["TBDESIGNWORKPHASEDIC"].Select("DWorkPhaseName='初步设计'")[0]["DWorkPhaseNum"];
-            phase["BDate"] = new DateTime(2024, 1, 2);
-            phase["EDate"] = new DateTime(2024, 5, 1);
+            DataRow phase = NewPreliminaryDesign(project, "P2024-04", "体育馆", AddContract("HT-004", "体育馆设计合同"));
             phase["BUILDAREA"] = "8000";
             phase["FinishInvest"] = "3600";
             phase["FinishBargainAmount"] = "45";
@@ -161,6 +168,17 @@ namespace Epdm.OperationLogic.Tests
             {
                 if (Directory.Exists(strDir)) Directory.Delete(strDir, true);
             }
+        }
+
+        [Fact]
+        public void PhaseSavedWithoutABuildArea_IsStored()
+        {
+            Session.Fresh();
+            string strErrMsg;
+            ProjectInfoClass project = new ProjectInfoClass();
+            DataRow phase = NewPreliminaryDesign(project, "P2024-05", "档案馆", null);
+            Assert.True(project.UpdateProjectOpInfoDetail(phase, "P2024-05", "档案馆", "", "", "", out strErrMsg), strErrMsg);
+            Assert.Single(project.ReadOpInfoDetailData("P2024-05", "档案馆", out strErrMsg).Rows);
         }
 
         [Fact]
