@@ -1759,6 +1759,10 @@ namespace Epdm.OperationLogic
             {
                 strSql = @"SELECT tbBargain.BargainNum,tbBargain.BARGAINCODE, tbBargain.BARGAINNAME,tbBargain.BARGAINAMOUNT,tbBargain.PUTONDATE,tbBargainTypeDic.BargainTypeName,(select sum(ifnull(GetMoney,0))/10000.0000                                 from tbBargainMoney where BargainNum=tbBargain.BargainNum) as YiShouMoney  FROM tbBargain tbBargain  left join tbBargainTypeDic  tbBargainTypeDic  on tbBargainTypeDic.BargainTypeNum   = tbBargain.BargainTypeNum  where (1=1) {0}  order by PUTONDATE desc";
             }
+            else if (m_UserInfo.DataType == DatabaseType.Access)
+            {
+                strSql = @"SELECT tbBargain.BargainNum,tbBargain.BARGAINCODE, tbBargain.BARGAINNAME,tbBargain.BARGAINAMOUNT,tbBargain.PUTONDATE,tbBargainTypeDic.BargainTypeName,(select sum(iif(isnull(GetMoney),0,GetMoney))/10000.0000                                 from tbBargainMoney where BargainNum=tbBargain.BargainNum) as YiShouMoney  FROM tbBargain tbBargain  left join tbBargainTypeDic  tbBargainTypeDic  on tbBargainTypeDic.BargainTypeNum   = tbBargain.BargainTypeNum  where (1=1) {0}  order by PUTONDATE desc";
+            }
 
             //只看本部门的，还要考虑是否有下级部门
             string chilDeptStr = @" and tbBargain.UserNum in(select UserNum from tbUserInfo where DepartNum in(select DepartNum from tbDepart where TopDepartNum={0}))";
