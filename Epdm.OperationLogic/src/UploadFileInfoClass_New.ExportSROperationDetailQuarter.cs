@@ -243,7 +243,7 @@ namespace Epdm.OperationLogic
                     int iDw = int.Parse(dr["DWORKPHASENUM"].ToString());
 
                     // Design rows take different amount columns depending on the phase code. Codes
-                    // 100, 300 and 311–319 count the whole completed contract amount. Codes
+                    // 100, 300, 311–314 and 319 count the whole completed contract amount. Codes
                     // 351–359, 810 and 820 count only the special design charge.
                     switch (iDw)
                     {
